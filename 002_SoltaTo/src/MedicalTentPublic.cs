@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members.
+/// </summary>
+internal class MedicalTentPublic
+{
+}

@@ -1,0 +1,10 @@
+using SoltaTo.PB.Table;
+/// <summary>
+/// Holds no data and does nothing yet.
+/// </summary>
+public class QuickBuyVO
+{
+	public QuickBuyVO()
+	{
+	}
+}

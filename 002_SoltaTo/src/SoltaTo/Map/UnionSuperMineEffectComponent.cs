@@ -1,0 +1,153 @@
+using UnityEngine;
+using SoltaTo.Map;
+
+namespace SoltaTo.Map
+{
+    /// <summary>
+    /// Shows construction effects and toggles animators on a union super mine according to its
+    /// building state.
+    /// </summary>
+    public class UnionSuperMineEffectComponent : SoltaTo.Entity.IEntityComponent
+    {
+        private UnionBuildingEntity EntityOwner;
+
+        public UnionSuperMineEffectComponent(UnionBuildingEntity entity)
+        {
+            EntityOwner = entity;
+        }
+
+        private Transform buildeffect;
+        private Animator[] animators;
+
+
+        public void UpdateState(MapUnionBuildingState state)
+        {
+            // Animators are stopped while unopened or under construction and run when finished or
+            // garrisoned; Damaged only clears effects.
+            if (state == MapUnionBuildingState.Unopend)
+            {
+                StopAnimators();
+                LoadUnFinishedEffect();
+            }
+            else if (state == MapUnionBuildingState.Damaged)
+            {
+                ReleaseEffect();
+            }
+            else if (state == MapUnionBuildingState.UnderBuilding)
+            {
+                StopAnimators();
+                LoadBuildingEffect();
+            }
+            else if (state == MapUnionBuildingState.Finished)
+            {
+                StartAnimators();
+                ReleaseEffect();
+            }
+            else if (state == MapUnionBuildingState.Garrison)
+            {
+                StartAnimators();
+                ReleaseEffect();
+            }
+        }
+
+        public void Init()
+        {
+            //特效
+            buildeffect = EntityOwner.EntityObj.transform.Find("buildeffect");
+
+            animators = EntityOwner.EntityObj.transform.Find("Animator")
+                .GetComponentsInChildren<Animator>();
+        }
+
+        private void StartAnimators()
+        {
+            if (animators != null)
+            {
+                for (int i = 0; i < animators.Length; i++)
+                {
+                    animators[i].enabled = true;
+                }
+            }
+        }
+
+        private void StopAnimators()
+        {
+            if (animators != null)
+            {
+                for (int i = 0; i < animators.Length; i++)
+                {
+                    animators[i].enabled = false;
+                }
+            }
+        }
+
+        public void LoadBuildingEffect()
+        {
+            // Clears the previous effect first so that switching state leaves only one effect
+            // under buildeffect.
+            ReleaseEffect();
+            Singleton<ResourceMgr>.Instance.LoadAsync("Prefabs/Effect/Scene/Map/BuildWorking", LoadBuildingEffectRes);
+        }
+
+        public void LoadUnFinishedEffect()
+        {
+            ReleaseEffect();
+            // The load is asynchronous, so a state change before it finishes can attach an effect
+            // after a release.
+            Singleton<ResourceMgr>.Instance.LoadAsync("Prefabs/Effect/Scene/Map/BuildUnFinished", LoadUnFinishedEffectRes);
+        }
+
+
+        void LoadBuildingEffectRes(AssetResource asset)
+        {
+            if (asset == null || asset.resObj == null)
+            {
+                Debuger.LogError("Entity ResLoad Error" + asset.path);
+                return;
+            }
+
+            GameObject go = SingletonMB<SoltaTo.ObjectPool.PoolMgr>.Instance.InitPool(asset.resObj, SoltaTo.ObjectPool.PoolType.Entity);
+            // The pooled effect is parented to the buildeffect node, where ReleaseEffect finds it.
+            ComUtil.AttachIdentity(buildeffect.transform, go.transform);
+        }
+
+        void LoadUnFinishedEffectRes(AssetResource asset)
+        {
+            if (asset == null || asset.resObj == null)
+            {
+                Debuger.LogError("Entity ResLoad Error" + asset.path);
+                return;
+            }
+
+            GameObject go = SingletonMB<SoltaTo.ObjectPool.PoolMgr>.Instance.InitPool(asset.resObj, SoltaTo.ObjectPool.PoolType.Entity);
+            ComUtil.AttachIdentity(buildeffect.transform, go.transform);
+        }
+
+
+        void ReleaseEffect()
+        {
+            // Walks the children of buildeffect and returns each to the entity pool.
+            for (int i = 0; i < buildeffect.childCount; ++i)
+            {
+                var go = buildeffect.transform.GetChild(i).gameObject;
+                SingletonMB<SoltaTo.ObjectPool.PoolMgr>.Instance.ReleasePool(go, SoltaTo.ObjectPool.PoolType.Entity);
+            }
+           
+        }
+
+        public void Refresh()
+        {
+
+        }
+
+        public void Update()
+        {
+
+        }
+
+        public void Destroy(bool isDestroyData = true)
+        {
+            ReleaseEffect();
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace SoltaTo.PB.Proto
+{
+    /// <summary>
+    /// Mark-as-read response, identifier 1321.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"ReadMailResp")]
+    public class ReadMailResp : global::ProtoBuf.IExtensible
+    {
+        private readonly global::System.Collections.Generic.List<int> _mail_ids = new global::System.Collections.Generic.List<int>();
+        [global::ProtoBuf.ProtoContract(Name = @"DEF")]
+        public enum DEF
+        {
+
+            [global::ProtoBuf.ProtoEnum(Name = @"ID", Value = 1321)]
+            ID = 1321
+
+        }
+
+        /// <summary>
+        /// Never null; empty when the message lists no ids.
+        /// </summary>
+        [global::ProtoBuf.ProtoMember(1, Name = @"mail_ids", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        public global::System.Collections.Generic.List<int> mail_ids
+        {
+            get { return _mail_ids; }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SyncBaseLoader : SingletonMB<SyncBaseLoader>
+{
+    public T Load<T>(string bundleName) where T : UnityEngine.Object
+    {
+        T assets = null;
+
+        return assets;
+    }
+}

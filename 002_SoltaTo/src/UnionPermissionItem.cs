@@ -1,0 +1,174 @@
+using Proto = SoltaTo.PB.Proto;
+using Table = SoltaTo.PB.Table;
+using UnityEngine;
+
+
+//--------------------------------------------------------------------------
+//                                 权限ITEM
+//--------------------------------------------------------------------------
+public class UnionPermissionItem : LoopItem
+{
+    /// <summary>
+    /// 0 means the normal-rank table and 1 means the special-office table. OnInit sets it, and it
+    /// is passed as the first key to the permission data center.
+    /// </summary>
+    private int itemConstant =0000; //itemNum静态数据模块常数
+    private int itemNum;            //权限表里的ID号
+
+    public const string permisssionNameLbl = "titlesNameLbl";   //联盟权限名
+    private const string casingLineSpr = "casingLineSpr7";      //间隔线
+
+    public const string r4Btn = "r4Btn";                    //R4；盟主权限按钮
+    public const string r3Btn = "r3Btn";                    //R3；副盟主权限按钮
+    public const string r2Btn = "r2Btn";                    //R2；长老权限按钮
+    public const string r1Btn = "r1Btn";                    //R1；成员权限按钮
+
+    public const string signR4Spr = "r4Btn/signR4Spr";      //R4提示；盟主权限符号
+    public const string signR3Spr = "r3Btn/signR3Spr";      //R3提示；副盟主权限符号
+    public const string signR2Spr = "r2Btn/signR2Spr";      //R2提示；长老权限符号
+    public const string signR1Spr = "r1Btn/signR1Spr";      //R1提示；成员权限符号
+
+    public const int itemId = 100;
+
+    protected override void OnInit()
+    {
+        Trans.Init(new[] { 
+            permisssionNameLbl,r4Btn, r3Btn, r2Btn, r1Btn,
+            signR4Spr,signR3Spr, signR2Spr, signR1Spr,casingLineSpr});
+        InitEvent();
+        // Objects whose name starts with "item" stay on the normal table, and all others switch to
+        // the special table. The name must have at least four characters, or Substring throws.
+        if (name.Substring(0, 4) != "item")
+        {
+            itemConstant = 1;
+        }
+    }
+    protected override void InitView(int index)
+    {
+        // index is 1-based, so only the first row shows the separator line.
+        if (index == 1)
+        {
+            Trans[casingLineSpr].activeSelf = true;     //间隔线
+        }
+        else
+        {
+            Trans[casingLineSpr].activeSelf = false;
+        }
+        // The row index selects from the list GetDataByState(1) returns, so row 1 maps to element
+        // 0. The index must not exceed that list's length.
+        itemNum = Table.TableDataMgr.GetTable<Table.PermissionTable>().GetDataByState(1)[index - 1].ID;   //所有权限表的ID
+        Trans[permisssionNameLbl].text = UIUtil.XLAT(Table.TableDataMgr.GetTable<Table.PermissionTable>().GetDataById(itemNum).Desc);
+        // Normal rows read rank keys 104 to 101 into columns R4 to R1. Special rows read office
+        // keys 201 to 204 into the same columns.
+        if (itemConstant == 0)
+        {
+            Trans[signR4Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, 104, itemNum);
+            Trans[signR3Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, 103, itemNum);
+            Trans[signR2Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, 102, itemNum);
+            Trans[signR1Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, 101, itemNum);
+        }
+        else
+        {
+            Trans[signR4Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, 201, itemNum);
+            Trans[signR3Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, 202, itemNum);
+            Trans[signR2Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, 203, itemNum);
+            Trans[signR1Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, 204, itemNum);
+        }
+    }
+
+   
+
+    //按钮绑定
+    private void InitEvent()
+    {
+        Trans[r4Btn].onClick = OnR4Btn;
+        Trans[r3Btn].onClick = OnR3Btn;
+        Trans[r2Btn].onClick = OnR2Btn;
+        Trans[r1Btn].onClick = OnR1Btn;
+    }
+
+    //--------------------------------------------------------------------------
+    //                                点击按钮修改权限
+    //--------------------------------------------------------------------------
+    //点击按钮
+    private void OnR4Btn()
+    {
+        // Clicks do nothing unless the editor is in modify mode. The sprite is flipped first, and
+        // its new state decides whether to add or remove.
+        if (UnionPermisssionMeditor.modificationOrAffirm)
+        {
+            Trans[signR4Spr].activeSelf = !Trans[signR4Spr].activeSelf;
+            if (itemConstant == 0)
+            {
+                AddOrRemove(Trans[signR4Spr].activeSelf, 104);
+            }
+            else
+            {
+                AddOrRemove(Trans[signR4Spr].activeSelf, 201);
+            }
+        }
+    }
+    //点击按钮
+    private void OnR3Btn()
+    {
+        if (UnionPermisssionMeditor.modificationOrAffirm)
+        {
+            Trans[signR3Spr].activeSelf = !Trans[signR3Spr].activeSelf;
+            if (itemConstant == 0)
+            {
+                AddOrRemove(Trans[signR3Spr].activeSelf, 103);
+            }
+            else
+            {
+                AddOrRemove(Trans[signR3Spr].activeSelf, 202);
+            }
+        }
+    }
+    private void OnR2Btn()
+    {
+        if (UnionPermisssionMeditor.modificationOrAffirm)
+        {
+            Trans[signR2Spr].activeSelf = !Trans[signR2Spr].activeSelf;
+            if (itemConstant == 0)
+            {
+                AddOrRemove(Trans[signR2Spr].activeSelf, 102);
+            }
+            else
+            {
+                AddOrRemove(Trans[signR2Spr].activeSelf, 203);
+            }
+        }
+    }
+    private void OnR1Btn()
+    {
+        if (UnionPermisssionMeditor.modificationOrAffirm)
+        {
+            Trans[signR1Spr].activeSelf = !Trans[signR1Spr].activeSelf;
+            if (itemConstant == 0)
+            {
+                AddOrRemove(Trans[signR1Spr].activeSelf, 101);
+            }
+            else
+            {
+                AddOrRemove(Trans[signR1Spr].activeSelf, 204);
+            }
+        }
+    }
+
+    //按钮操作方法
+    private void AddOrRemove(bool boo,int num)
+    {
+        {
+            if (boo)
+            {
+                //添加权限
+                Singleton<UnionPermisssionDataCenter>.Instance.AddDictionary(itemConstant, num, itemNum);
+            }
+            else
+            {
+                //删除权限
+                Singleton<UnionPermisssionDataCenter>.Instance.RemoveDic(itemConstant, num, itemNum);
+            }
+        }
+    }
+}

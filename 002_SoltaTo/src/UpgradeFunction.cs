@@ -1,0 +1,11 @@
+public enum UpgradeFunction
+{
+    /// <summary>
+    /// The values are explicit, so reordering members does not change what an int maps to.
+    /// </summary>
+    Meet = 0,
+    UnMeet = 1,
+    Jump = 2,
+    GetMore = 3,
+    ResearchAcce = 4,
+}
