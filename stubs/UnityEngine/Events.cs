@@ -1,0 +1,6 @@
+// Stand-in for the Unity engine: UnityEngine.Events (UnityAction).
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+}

@@ -1,0 +1,199 @@
+// Stand-in for the Unity engine: UnityEngine.Object (names, destruction, Instantiate, DontDestroyOnLoad).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        static int nextId;
+        readonly int id = ++nextId;
+        string _name = "";
+        internal bool destroyed;
+        internal bool dontDestroy;
+
+        public virtual string name { get { return _name; } set { _name = value ?? ""; } }
+        public HideFlags hideFlags { get; set; }
+
+        public int GetInstanceID() { return id; }
+        public override string ToString() { return name + " (" + GetType().FullName + ")"; }
+        public override bool Equals(object other) { return other is Object o ? this == o : other == null && !Alive(this); }
+        public override int GetHashCode() { return id; }
+
+        internal static bool Alive(Object o) { return (object)o != null && !o.destroyed; }
+
+        public static bool operator ==(Object a, Object b)
+        {
+            if ((object)a == (object)b) return true;
+            if ((object)a == null) return !Alive(b);
+            if ((object)b == null) return !Alive(a);
+            return false;
+        }
+        public static bool operator !=(Object a, Object b) { return !(a == b); }
+        public static implicit operator bool(Object o) { return Alive(o); }
+
+        public static void Destroy(Object obj) { Destroy(obj, 0f); }
+        public static void Destroy(Object obj, float t)
+        {
+            if (!Alive(obj)) return;
+            EngineLoop.ScheduleDestroy(obj, Time.time + t);
+        }
+
+        public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
+        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
+        {
+            if (!Alive(obj)) return;
+            if (obj is GameObject go) go.DestroyTree();
+            else if (obj is Component c) c.DestroyComponent();
+            else obj.destroyed = true;
+        }
+
+        public static void DontDestroyOnLoad(Object target)
+        {
+            GameObject go = target is Component c ? c.gameObject : target as GameObject;
+            if (go != null) go.transform.root.gameObject.dontDestroy = true;
+        }
+
+        public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
+        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent, false); }
+        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Instantiate((Object)original, parent, worldPositionStays); }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Instantiate((Object)original, position, rotation, parent); }
+
+        public static Object Instantiate(Object original) { return Clone(original, null, false, null); }
+        public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent, false, null); }
+        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) { return Clone(original, parent, instantiateInWorldSpace, null); }
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Instantiate(original, position, rotation, null); }
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
+        {
+            return Clone(original, parent, false, t => { t.position = position; t.rotation = rotation; });
+        }
+
+        static Object Clone(Object original, Transform parent, bool worldStays, Action<Transform> place)
+        {
+            if (!Alive(original)) throw new ArgumentException("The Object you want to instantiate is null.");
+            GameObject srcGo = original is Component sc ? sc.gameObject : original as GameObject;
+            if (srcGo == null)
+            {
+                var copy = (Object)CreateLike(original.GetType());
+                CopyFields(original, copy, new Dictionary<object, object>(), typeof(Object));
+                copy.name = original.name + "(Clone)";
+                return copy;
+            }
+            var map = new Dictionary<object, object>();
+            GameObject clone = CopyTree(srcGo, map);
+            clone.name = srcGo.name + "(Clone)";
+            foreach (var pair in new List<KeyValuePair<object, object>>(map))
+                if (pair.Key is Component && !(pair.Key is Transform))
+                    CopyFields(pair.Key, pair.Value, map, typeof(Object));
+            if (parent != null) clone.transform.SetParent(parent, worldStays);
+            place?.Invoke(clone.transform);
+            clone.Activate();
+            return original is Component ? (Object)map[original] : clone;
+        }
+
+        static GameObject CopyTree(GameObject src, Dictionary<object, object> map)
+        {
+            var go = new GameObject(src.name, true);
+            map[src] = go;
+            map[src.transform] = go.transform;
+            go.tag = src.tag;
+            go.layer = src.layer;
+            go.SetActiveSilently(src.activeSelf);
+            Transform st = src.transform, t = go.transform;
+            t.localPosition = st.localPosition; t.localRotation = st.localRotation; t.localScale = st.localScale;
+            foreach (var c in src.components)
+            {
+                if (c is Transform || !Alive(c)) continue;
+                var nc = (Component)CreateLike(c.GetType());
+                map[c] = nc;
+                go.Attach(nc, false);
+                if (c is Behaviour b) ((Behaviour)nc).SetEnabledSilently(b.enabled);
+            }
+            for (int i = 0; i < st.childCount; i++)
+                CopyTree(st.GetChild(i).gameObject, map).transform.SetParent(t, false);
+            return go;
+        }
+
+        internal static object CreateLike(Type type)
+        {
+            try { return Activator.CreateInstance(type, true); }
+            catch (MissingMethodException) { return System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type); }
+        }
+
+        static bool IsEngineBase(Type t)
+        {
+            return t == typeof(Object) || t == typeof(Component) || t == typeof(Behaviour) || t == typeof(MonoBehaviour) || t == typeof(Transform);
+        }
+
+        // Copies the fields that the component's own classes declare, remapping references inside the copied hierarchy.
+        static void CopyFields(object from, object to, Dictionary<object, object> map, Type stopAt)
+        {
+            for (Type t = from.GetType(); t != null && t != typeof(object); t = t.BaseType)
+            {
+                if (IsEngineBase(t)) continue;
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsInitOnly && f.FieldType.IsValueType) { f.SetValue(to, f.GetValue(from)); continue; }
+                    f.SetValue(to, CopyValue(f.GetValue(from), map));
+                }
+            }
+        }
+
+        static object CopyValue(object v, Dictionary<object, object> map)
+        {
+            if (v == null || v is string || v.GetType().IsValueType || v is Delegate) return v;
+            object mapped;
+            if (map.TryGetValue(v, out mapped)) return mapped;
+            if (v is Object) return v;
+            Type type = v.GetType();
+            if (v is Array arr)
+            {
+                var na = (Array)arr.Clone();
+                map[v] = na;
+                for (int i = 0; i < na.Length; i++) na.SetValue(CopyValue(arr.GetValue(i), map), i);
+                return na;
+            }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                var nl = (IList)Activator.CreateInstance(type);
+                map[v] = nl;
+                foreach (var e in (IList)v) nl.Add(CopyValue(e, map));
+                return nl;
+            }
+            if (type.IsDefined(typeof(SerializableAttribute), false) && !(v is IEnumerable))
+            {
+                object n = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
+                map[v] = n;
+                CopyFields(v, n, map, typeof(object));
+                return n;
+            }
+            return v;
+        }
+
+        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
+        public static Object FindObjectOfType(Type type)
+        {
+            var all = FindObjectsOfType(type);
+            return all.Length > 0 ? all[0] : null;
+        }
+        public static T[] FindObjectsOfType<T>() where T : Object { return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o); }
+        public static Object[] FindObjectsOfType(Type type)
+        {
+            var list = new List<Object>();
+            foreach (var go in GameObject.Live())
+            {
+                if (!go.activeInHierarchy) continue;
+                if (type.IsInstanceOfType(go)) list.Add(go);
+                foreach (var c in go.components)
+                    if (type.IsInstanceOfType(c) && Alive(c)) list.Add(c);
+            }
+            return list.ToArray();
+        }
+    }
+
+    [Flags]
+    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
+}
