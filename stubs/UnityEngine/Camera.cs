@@ -1,11 +1,9 @@
-// Stand-in for the Unity engine: Camera, with real orthographic and perspective projection between world, viewport and screen points; it renders nothing.
-using System;
+// Stand-in for the Unity engine: Camera, with real orthographic projection between world, viewport and screen points; it renders nothing.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
-
+    // The project's cameras are orthographic (they zoom through orthographicSize), so that is the only projection here.
     public class Camera : Behaviour
     {
         private static readonly List<Camera> cameras = new List<Camera>();
@@ -29,52 +27,32 @@ namespace UnityEngine
             }
         }
 
-        public bool orthographic { get; set; }
+        // Half the height of the view, in world units.
         public float orthographicSize { get; set; } = 5f;
-        public float fieldOfView { get; set; } = 60f;
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
-        public float depth { get; set; }
-        public int cullingMask { get; set; } = -1;
-        public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-        public Color backgroundColor { get; set; }
         // Normalized viewport rectangle on the screen.
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 
-        public Rect pixelRect
+        private Rect pixelRect
         {
             get { return new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height); }
         }
-        public int pixelWidth { get { return (int)pixelRect.width; } }
-        public int pixelHeight { get { return (int)pixelRect.height; } }
         public float aspect { get { Rect r = pixelRect; return r.height > 0f ? r.width / r.height : 1f; } }
-
-        // Half the height of the view at the given distance in front of the camera.
-        private float HalfHeight(float distance)
-        {
-            return orthographic ? orthographicSize : (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2f) * distance;
-        }
 
         // z of the result is the distance in front of the camera, in world units.
         public Vector3 WorldToViewportPoint(Vector3 position)
         {
             Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
-            float h = HalfHeight(local.z);
-            if (h == 0f) return new Vector3(0.5f, 0.5f, local.z);
+            float h = orthographicSize;
             return new Vector3(0.5f + local.x / (2f * h * aspect), 0.5f + local.y / (2f * h), local.z);
         }
 
         public Vector3 ViewportToWorldPoint(Vector3 position)
         {
-            float h = HalfHeight(position.z);
+            float h = orthographicSize;
             Vector3 local = new Vector3((position.x - 0.5f) * 2f * h * aspect, (position.y - 0.5f) * 2f * h, position.z);
             return transform.position + transform.rotation * local;
-        }
-
-        public Vector3 ViewportToScreenPoint(Vector3 position)
-        {
-            Rect r = pixelRect;
-            return new Vector3(r.x + position.x * r.width, r.y + position.y * r.height, position.z);
         }
 
         public Vector3 ScreenToViewportPoint(Vector3 position)
@@ -83,16 +61,21 @@ namespace UnityEngine
             return new Vector3((position.x - r.x) / r.width, (position.y - r.y) / r.height, position.z);
         }
 
+        private Vector3 ViewportToScreenPoint(Vector3 position)
+        {
+            Rect r = pixelRect;
+            return new Vector3(r.x + position.x * r.width, r.y + position.y * r.height, position.z);
+        }
+
         public Vector3 WorldToScreenPoint(Vector3 position) { return ViewportToScreenPoint(WorldToViewportPoint(position)); }
         public Vector3 ScreenToWorldPoint(Vector3 position) { return ViewportToWorldPoint(ScreenToViewportPoint(position)); }
 
-        // The ray starts on the near plane; an orthographic ray runs along the view, a perspective one away from the eye.
-        public Ray ViewportPointToRay(Vector3 position)
+        // The ray starts on the near plane and runs along the view.
+        public Ray ScreenPointToRay(Vector3 position)
         {
-            Vector3 origin = ViewportToWorldPoint(new Vector3(position.x, position.y, nearClipPlane));
-            Vector3 direction = orthographic ? transform.rotation * Vector3.forward : origin - transform.position;
-            return new Ray(origin, direction);
+            Vector3 viewport = ScreenToViewportPoint(position);
+            Vector3 origin = ViewportToWorldPoint(new Vector3(viewport.x, viewport.y, nearClipPlane));
+            return new Ray(origin, transform.rotation * Vector3.forward);
         }
-        public Ray ScreenPointToRay(Vector3 position) { return ViewportPointToRay(ScreenToViewportPoint(position)); }
     }
 }

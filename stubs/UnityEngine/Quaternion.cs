@@ -36,29 +36,32 @@ namespace UnityEngine
             {
                 // Rotation matrix terms of this quaternion (unit length assumed).
                 float m12 = 2f * (y * z - w * x);   // -sin(pitch)
-                float pitch, yaw, roll;
+                double pitch, yaw, roll;
                 if (Math.Abs(m12) < 0.99999f)
                 {
-                    pitch = (float)Math.Asin(-m12);
-                    yaw = (float)Math.Atan2(2f * (x * z + w * y), 1f - 2f * (x * x + y * y));
-                    roll = (float)Math.Atan2(2f * (x * y + w * z), 1f - 2f * (x * x + z * z));
+                    pitch = Math.Asin(-m12);
+                    yaw = Math.Atan2(2f * (x * z + w * y), 1f - 2f * (x * x + y * y));
+                    roll = Math.Atan2(2f * (x * y + w * z), 1f - 2f * (x * x + z * z));
                 }
                 else
                 {
-                    pitch = m12 < 0f ? Mathf.PI / 2f : -Mathf.PI / 2f;
-                    yaw = (float)Math.Atan2(-2f * (x * z - w * y), 1f - 2f * (y * y + z * z));
+                    pitch = m12 < 0f ? Math.PI / 2 : -Math.PI / 2;
+                    yaw = Math.Atan2(-2f * (x * z - w * y), 1f - 2f * (y * y + z * z));
                     roll = 0f;
                 }
-                return new Vector3(Wrap(pitch * Mathf.Rad2Deg), Wrap(yaw * Mathf.Rad2Deg), Wrap(roll * Mathf.Rad2Deg));
+                return new Vector3(Wrap(pitch), Wrap(yaw), Wrap(roll));
             }
-            set { this = Euler(value); }
         }
 
-        private static float Wrap(float deg)
+        // Degrees in [0, 360); within 1e-3 of a whole degree gives the whole degree, so that set angles read back exactly.
+        private static float Wrap(double rad)
         {
-            deg %= 360f;
-            if (deg < 0f) deg += 360f;
-            return deg >= 359.9999f ? 0f : deg;
+            double deg = rad * 180.0 / Math.PI;
+            deg %= 360.0;
+            if (deg <= 0.0) deg += 360.0;
+            double whole = Math.Round(deg);
+            if (Math.Abs(deg - whole) < 1e-3) deg = whole;
+            return deg >= 360.0 ? 0f : (float)deg;
         }
 
         // Rotation whose forward (+z) points along forward and whose up is as near upwards as it can be.
@@ -125,33 +128,6 @@ namespace UnityEngine
         {
             float m = (float)Math.Sqrt(Dot(q, q));
             return m < Mathf.Epsilon ? identity : new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
-        }
-        public static float Angle(Quaternion a, Quaternion b)
-        {
-            float d = Math.Min(Math.Abs(Dot(a, b)), 1f);
-            return d > 0.999999f ? 0f : (float)Math.Acos(d) * 2f * Mathf.Rad2Deg;
-        }
-        public static Quaternion Lerp(Quaternion a, Quaternion b, float t) { return LerpUnclamped(a, b, Mathf.Clamp01(t)); }
-        public static Quaternion LerpUnclamped(Quaternion a, Quaternion b, float t)
-        {
-            if (Dot(a, b) < 0f) b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-            return Normalize(new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
-        }
-        public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            float d = Dot(a, b);
-            if (d < 0f) { b = new Quaternion(-b.x, -b.y, -b.z, -b.w); d = -d; }
-            if (d > 0.9995f) return LerpUnclamped(a, b, t);
-            double theta = Math.Acos(d);
-            float sa = (float)(Math.Sin((1 - t) * theta) / Math.Sin(theta));
-            float sb = (float)(Math.Sin(t * theta) / Math.Sin(theta));
-            return new Quaternion(a.x * sa + b.x * sb, a.y * sa + b.y * sb, a.z * sa + b.z * sb, a.w * sa + b.w * sb);
-        }
-        public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
-        {
-            float angle = Angle(from, to);
-            return angle == 0f ? to : Slerp(from, to, Math.Min(1f, maxDegreesDelta / angle));
         }
 
         public static Quaternion operator *(Quaternion a, Quaternion b)

@@ -5,12 +5,10 @@ namespace UnityEngine
     {
         private static System.Random s_Random = new System.Random();
 
-        public static void InitState(int seed) { s_Random = new System.Random(seed); }
 
         // Both ends inclusive.
         public static float Range(float min, float max) { return min + (float)s_Random.NextDouble() * (max - min); }
         // min inclusive, max exclusive; max itself when the range is empty.
         public static int Range(int min, int max) { return max <= min ? min : s_Random.Next(min, max); }
-        public static float value { get { return (float)s_Random.NextDouble(); } }
     }
 }
