@@ -1,0 +1,134 @@
+// Stand-in for the Unity engine: Resources (view files under Assets/Resources give GameObjects, art gives blank placeholders) and TextAsset.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        readonly byte[] data;
+        public TextAsset() : this("") { }
+        public TextAsset(string text) { data = Encoding.UTF8.GetBytes(text ?? ""); }
+        internal TextAsset(byte[] bytes) { data = bytes; }
+        public string text { get { return Encoding.UTF8.GetString(data); } }
+        public byte[] bytes { get { return data; } }
+        public override string ToString() { return text; }
+    }
+
+    public static class Resources
+    {
+        static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
+        static readonly Dictionary<string, Type> componentTypes = new Dictionary<string, Type>();
+        static readonly string[] textExtensions = { ".txt", ".bytes", ".json", ".xml", ".csv" };
+
+        static string Root { get { return Path.Combine(Application.dataPath, "Resources"); } }
+
+        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            string key = path + "|" + systemTypeInstance.FullName;
+            Object found;
+            if (cache.TryGetValue(key, out found) && found) return found;
+            found = LoadFile(Path.Combine(Root, path), systemTypeInstance);
+            if (found != null) cache[key] = found;
+            return found;
+        }
+
+        static Object LoadFile(string file, Type type)
+        {
+            string name = Path.GetFileName(file);
+            bool wantsAny = type == typeof(Object);
+            if ((wantsAny || type == typeof(GameObject)) && File.Exists(file + ".prefab")) return ReadView(file + ".prefab", name);
+            if (wantsAny || type == typeof(TextAsset))
+                foreach (string ext in textExtensions)
+                    if (File.Exists(file + ext)) return new TextAsset(File.ReadAllBytes(file + ext)) { name = name };
+            if (type == typeof(TextAsset) || type.IsAbstract && !wantsAny) return null;
+            // Art (models, effects, textures, sounds) is not shipped: a blank object stands in for it.
+            Object blank = wantsAny || type == typeof(GameObject) ? new GameObject(name, true) : (Object)Object.CreateLike(type);
+            blank.name = name;
+            return blank;
+        }
+
+        public static T[] LoadAll<T>(string path) where T : Object
+        {
+            var list = new List<T>();
+            string dir = Path.Combine(Root, path);
+            if (!Directory.Exists(dir)) return list.ToArray();
+            foreach (string file in Directory.GetFiles(dir))
+            {
+                string rel = Path.Combine(path, Path.GetFileNameWithoutExtension(file)).Replace('\\', '/');
+                if (Path.GetExtension(file) == ".prefab" && typeof(T).IsAssignableFrom(typeof(GameObject)) || Array.IndexOf(textExtensions, Path.GetExtension(file)) >= 0 && typeof(T).IsAssignableFrom(typeof(TextAsset)))
+                    list.Add(Load<T>(rel));
+            }
+            return list.ToArray();
+        }
+
+        public static AsyncOperation UnloadUnusedAssets()
+        {
+            var op = new AsyncOperation();
+            op.Complete();
+            return op;
+        }
+
+        // A view file: the first line lists the root's components; each further line is
+        // "child/path Component Component ...". A name may hold spaces: the components are the
+        // longest run of known component type names at the end of the line.
+        static GameObject ReadView(string file, string name)
+        {
+            string[] lines = File.ReadAllLines(file);
+            var root = new GameObject(name, true);
+            for (int i = 0; i < lines.Length; i++)
+            {
+                string[] tokens = lines[i].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                if (i > 0 && tokens.Length == 0) continue;
+                int k = i == 0 ? 0 : 1;
+                while (k < tokens.Length && !Array.TrueForAll(tokens[k..], t => ComponentType(t) != null)) k++;
+                GameObject go = i == 0 ? root : Child(root.transform, string.Join(" ", tokens, 0, k));
+                for (int j = k; j < tokens.Length; j++)
+                {
+                    Type t = ComponentType(tokens[j]);
+                    if (t == null) Debug.LogWarning(file + ": unknown component " + tokens[j]);
+                    else go.AddComponent(t);
+                }
+            }
+            return root;
+        }
+
+        static GameObject Child(Transform root, string path)
+        {
+            Transform t = root;
+            foreach (string part in path.Split('/'))
+            {
+                Transform next = t.Find(part);
+                if (next == null)
+                {
+                    next = new GameObject(part).transform;
+                    next.SetParent(t, false);
+                }
+                t = next;
+            }
+            return t.gameObject;
+        }
+
+        static Type ComponentType(string name)
+        {
+            Type found;
+            if (componentTypes.TryGetValue(name, out found)) return found;
+            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try { types = asm.GetTypes(); }
+                catch (System.Reflection.ReflectionTypeLoadException e) { types = Array.FindAll(e.Types, x => x != null); }
+                foreach (var t in types)
+                    if ((t.Name == name || t.FullName == name) && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract) { found = t; break; }
+                if (found != null) break;
+            }
+            componentTypes[name] = found;
+            return found;
+        }
+    }
+}
