@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using PureMVC.Interfaces;
-using UniLinq;
 using UnityEngine;
 using SoltaTo.PB.Proto;
 using SoltaTo.PB.Table;
