@@ -1,0 +1,191 @@
+// Stand-in for the TiledSharp library: a small reader of Tiled TMX map files (XML), with the members the map code calls.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Xml.Linq;
+using UnityEngine;
+
+namespace TiledSharp
+{
+    public class TmxMap
+    {
+        public OrientationType Orientation { get; private set; }
+        public int Width { get; private set; }
+        public int Height { get; private set; }
+        public int TileWidth { get; private set; }
+        public int TileHeight { get; private set; }
+        public List<TmxTileset> Tilesets { get; private set; }
+        public List<TmxLayer> Layers { get; private set; }
+
+        /// <summary>
+        /// Pixel rect of each gid's tile in its tileset image, y counted up from the image's bottom
+        /// edge as texture coordinates are.
+        /// </summary>
+        public Dictionary<int, Rect> TileRects { get; private set; }
+
+        /// <summary>
+        /// Set by the scene that shows the map: the parent of the layer objects and the objects made.
+        /// </summary>
+        public GameObject Parent { get; set; }
+        public List<GameObject> LayerGameObjects { get; set; }
+
+        public TmxMap(string filename)
+        {
+            XElement map = XDocument.Load(filename).Element("map");
+            string dir = Path.GetDirectoryName(Path.GetFullPath(filename));
+            OrientationType orientation;
+            Orientation = Enum.TryParse((string)map.Attribute("orientation"), true, out orientation) ? orientation : OrientationType.Unknown;
+            Width = (int)map.Attribute("width");
+            Height = (int)map.Attribute("height");
+            TileWidth = (int)map.Attribute("tilewidth");
+            TileHeight = (int)map.Attribute("tileheight");
+            Tilesets = map.Elements("tileset").Select(e => new TmxTileset(e, dir)).ToList();
+            Layers = map.Elements("layer").Select(e => new TmxLayer(e)).ToList();
+            TileRects = new Dictionary<int, Rect>();
+            foreach (TmxTileset tileset in Tilesets)
+                tileset.AddTileRects(TileRects);
+        }
+    }
+
+    public class TmxTileset : ITmxElement
+    {
+        public string Name { get; private set; }
+        public int FirstGid { get; private set; }
+        public int TileWidth { get; private set; }
+        public int TileHeight { get; private set; }
+        public int Spacing { get; private set; }
+        public int Margin { get; private set; }
+        public TmxImage Image { get; private set; }
+        public TmxTileOffset TileOffset { get; private set; }
+
+        public TmxTileset(XElement e, string dir)
+        {
+            FirstGid = (int?)e.Attribute("firstgid") ?? 1;
+            string source = (string)e.Attribute("source");
+            if (source != null)
+            {
+                // An external tileset (.tsx); its image path is relative to the .tsx file.
+                string path = Path.Combine(dir, source);
+                e = XDocument.Load(path).Element("tileset");
+                dir = Path.GetDirectoryName(path);
+            }
+            Name = (string)e.Attribute("name");
+            TileWidth = (int)e.Attribute("tilewidth");
+            TileHeight = (int)e.Attribute("tileheight");
+            Spacing = (int?)e.Attribute("spacing") ?? 0;
+            Margin = (int?)e.Attribute("margin") ?? 0;
+            XElement image = e.Element("image");
+            if (image != null)
+                Image = new TmxImage(image, dir);
+            XElement offset = e.Element("tileoffset");
+            TileOffset = offset == null ? new TmxTileOffset(0, 0) : new TmxTileOffset((int)offset.Attribute("x"), (int)offset.Attribute("y"));
+        }
+
+        internal void AddTileRects(Dictionary<int, Rect> rects)
+        {
+            if (Image == null || Image.Width == null || Image.Height == null)
+                return;
+            int columns = (Image.Width.Value - 2 * Margin + Spacing) / (TileWidth + Spacing);
+            int rows = (Image.Height.Value - 2 * Margin + Spacing) / (TileHeight + Spacing);
+            for (int i = 0; i < columns * rows; i++)
+            {
+                int x = Margin + i % columns * (TileWidth + Spacing);
+                int top = Margin + i / columns * (TileHeight + Spacing);
+                rects[FirstGid + i] = new Rect(x, Image.Height.Value - top - TileHeight, TileWidth, TileHeight);
+            }
+        }
+    }
+
+    public class TmxImage
+    {
+        public string Source { get; private set; }
+        public int? Width { get; private set; }
+        public int? Height { get; private set; }
+
+        public TmxImage(XElement e, string dir)
+        {
+            Source = Path.Combine(dir, (string)e.Attribute("source"));
+            Width = (int?)e.Attribute("width");
+            Height = (int?)e.Attribute("height");
+        }
+    }
+
+    public class TmxTileOffset
+    {
+        public int X { get; private set; }
+        public int Y { get; private set; }
+
+        public TmxTileOffset(int x, int y)
+        {
+            X = x;
+            Y = y;
+        }
+    }
+
+    public class TmxLayer : ITmxElement
+    {
+        public string Name { get; private set; }
+
+        /// <summary>
+        /// One tile per cell, row by row; an empty cell has Gid 0.
+        /// </summary>
+        public List<TmxLayerTile> Tiles { get; private set; }
+
+        public TmxLayer(XElement e)
+        {
+            Name = (string)e.Attribute("name");
+            int width = (int)e.Attribute("width");
+            Tiles = ReadGids(e.Element("data")).Select((gid, i) => new TmxLayerTile(gid, i % width, i / width)).ToList();
+        }
+
+        static IEnumerable<uint> ReadGids(XElement data)
+        {
+            string encoding = (string)data.Attribute("encoding");
+            if (encoding == "csv")
+                return data.Value.Split(new[] { ',', '\n', '\r', ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries).Select(uint.Parse).ToList();
+            if (encoding == "base64")
+            {
+                Stream stream = new MemoryStream(Convert.FromBase64String(data.Value.Trim()));
+                string compression = (string)data.Attribute("compression");
+                if (compression == "gzip")
+                    stream = new GZipStream(stream, CompressionMode.Decompress);
+                else if (compression == "zlib")
+                    stream = new ZLibStream(stream, CompressionMode.Decompress);
+                var bytes = new MemoryStream();
+                stream.CopyTo(bytes);
+                byte[] b = bytes.ToArray();
+                var gids = new List<uint>(b.Length / 4);
+                for (int i = 0; i + 3 < b.Length; i += 4)
+                    gids.Add(BitConverter.ToUInt32(b, i));
+                return gids;
+            }
+            return data.Elements("tile").Select(t => (uint?)t.Attribute("gid") ?? 0).ToList();
+        }
+    }
+
+    public class TmxLayerTile
+    {
+        const uint FlippedHorizontally = 0x80000000;
+        const uint FlippedVertically = 0x40000000;
+        const uint FlippedDiagonally = 0x20000000;
+
+        public int Gid { get; private set; }
+        public int X { get; private set; }
+        public int Y { get; private set; }
+        public bool HorizontalFlip { get; private set; }
+        public bool VerticalFlip { get; private set; }
+        public bool DiagonalFlip { get; private set; }
+
+        public TmxLayerTile(uint id, int x, int y)
+        {
+            X = x;
+            Y = y;
+            HorizontalFlip = (id & FlippedHorizontally) != 0;
+            VerticalFlip = (id & FlippedVertically) != 0;
+            DiagonalFlip = (id & FlippedDiagonally) != 0;
+            Gid = (int)(id & ~(FlippedHorizontally | FlippedVertically | FlippedDiagonally));
+        }
+    }
+}
