@@ -1,5 +1,4 @@
 using UnityEngine;
-using MIROVIA.Animator;
 using SoltaTo.Map.UI;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using PureMVC.Interfaces;
 using UnityEngine;
-using MIROVIA.Animator;
 
 /// <summary>
 /// Mediator for the popup that lists each helper's soldiers.

@@ -1,0 +1,46 @@
+// Stand-in for NGUI: UIProgressBar, UISlider and UIScrollBar; the value stays in 0..1 and a change runs onChange.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIProgressBar : UIWidgetContainer
+{
+    public static UIProgressBar current;
+
+    public int numberOfSteps = 0;
+    public List<EventDelegate> onChange = new List<EventDelegate>();
+
+    protected float mValue = 1f;
+
+    public float value
+    {
+        get
+        {
+            if (numberOfSteps > 1) return Mathf.RoundToInt(mValue * (numberOfSteps - 1)) / (float)(numberOfSteps - 1);
+            return mValue;
+        }
+        set { Set(value); }
+    }
+
+    public void Set(float val, bool notify = true)
+    {
+        val = Mathf.Clamp01(val);
+        if (mValue == val) return;
+        float before = value;
+        mValue = val;
+        if (!notify || before == value) return;
+        UIProgressBar prev = current;
+        current = this;
+        try { EventDelegate.Execute(onChange); }
+        finally { current = prev; }
+    }
+}
+
+public class UISlider : UIProgressBar
+{
+    public float sliderValue { get { return value; } set { this.value = value; } }
+}
+
+public class UIScrollBar : UISlider
+{
+    public float barSize = 1f;
+}
