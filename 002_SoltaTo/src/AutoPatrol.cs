@@ -2,7 +2,6 @@ using UnityEngine;
 using SoltaTo.PB.Table;
 using System.Collections.Generic;
 using SoltaTo.PB.ProtoBuf;
-using Utils.Table;
 
 // AutoPatrol 巡逻人
 internal class AutoPatrol : MonoBehaviour

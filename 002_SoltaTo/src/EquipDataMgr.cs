@@ -5,7 +5,6 @@ using System.Text;
 using SoltaTo.PB;
 using SoltaTo.PB.Table;
 using SoltaTo.PB.Proto;
-using ZQBase;
 using UnityEngine;
 
 public class EquipDataMgr : Singleton<EquipDataMgr>

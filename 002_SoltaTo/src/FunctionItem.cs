@@ -1,4 +1,3 @@
-using GameDataModel;
 using UnityEngine;
 using SoltaTo.PB;
 using SoltaTo.PB.Proto;

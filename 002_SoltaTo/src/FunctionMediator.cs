@@ -3,7 +3,6 @@ using SoltaTo.PB.Proto;
 using PureMVC.Interfaces;
 using SoltaTo.PB.Table;
 using UnityEngine;
-using GameDataModel;
 using System;
 
 /// <summary>

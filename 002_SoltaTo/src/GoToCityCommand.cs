@@ -1,5 +1,4 @@
 using UnityEngine;
-using ConnectServer;
 using PureMVC.Interfaces;
 using PureMVC.Patterns.Command;
 

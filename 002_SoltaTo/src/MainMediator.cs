@@ -3,11 +3,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using PureMVC.Interfaces;
-using Cfg;
-using Cfg.MyEnum;
 using SoltaTo.PB.Table;
 using SoltaTo.PB.Proto;
-using ZQEngine.IO.Manage;
 
 /// <summary>
 /// Mediator for the main in-game screen. It holds its View only while the window is open. Every

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using PureMVC.Interfaces;
-using Games.GlobalDefine;
-using Extensions;
 using SoltaTo.PB.Proto;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using States;
 using System.Collections;
 using SoltaTo.PB.Table;
 

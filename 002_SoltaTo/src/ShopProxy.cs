@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using PureMVC.Interfaces;
 using SoltaTo.PB.Proto;
-using PMGLua;
 using SoltaTo.PB.Table;
 
 /// <summary>

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Message;
-using DataCenter;
-using Data;
 
 /// <summary>
 /// Grid screen for one storage tab; the mode field picks inventory or equipment data, and rows are

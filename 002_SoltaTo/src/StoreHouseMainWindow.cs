@@ -1,6 +1,4 @@
 using UnityEngine;
-using Message;
-using Data;
 
 /// <summary>
 /// Full screen storage window with a materials tab and an equipment tab, each a StorageWindow

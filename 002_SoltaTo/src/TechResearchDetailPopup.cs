@@ -1,7 +1,6 @@
 using UnityEngine;
 using SoltaTo.PB.Proto;
 using SoltaTo.PB.Table;
-using Tinting;
 
 /// <summary>
 /// Detail popup for one tech: current and next level values, the research countdown, and the gold

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using SoltaTo.PB.Proto;
-using UILib;
 
 /// <summary>
 /// 烽烟四起.兵种垂直滚动视图页面

@@ -4,7 +4,6 @@
 using PureMVC.Interfaces;
 using System.Collections.Generic;
 using SoltaTo.PB.Proto;
-using TelbeLix;
 
 /// <summary>
 /// Mediator for the member list; it fills the shared member data and the officer post slots from a

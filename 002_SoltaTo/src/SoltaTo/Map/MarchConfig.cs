@@ -1,4 +1,3 @@
-using CatClient;
 using UnityEngine;
 using SoltaTo.PB.Proto;
 using SoltaTo.CConfigTable;

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Game;
-using Zaldara.Tytg.Commons.MapConstants;
 using SoltaTo.PB.Table;
 using SoltaTo.PB.Proto;
 using MonoBehaviour = UnityEngine.MonoBehaviour;

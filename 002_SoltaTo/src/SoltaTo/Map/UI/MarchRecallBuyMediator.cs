@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ServerProto_Message;
 using SoltaTo.Entity;
 
 namespace SoltaTo.Map.UI

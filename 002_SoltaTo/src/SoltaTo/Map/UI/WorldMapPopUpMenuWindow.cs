@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
-using RenmeNia;
 using SoltaTo;
 using SoltaTo.Entity;
 using SoltaTo.PB;
