@@ -6,8 +6,6 @@ namespace UnityEngine
 {
     public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
 
-    public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
-
     public static class Application
     {
         // Folder of persistentDataPath: the environment variable that the start script and tests set, else beside the build.
@@ -18,11 +16,8 @@ namespace UnityEngine
 
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
         public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
         public static string version { get { return "1.0.0"; } }
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
         public static string dataPath { get { return Path.Combine(AppContext.BaseDirectory, "Assets"); } }
         public static string streamingAssetsPath { get { return dataPath + "/StreamingAssets"; } }
@@ -54,6 +49,12 @@ namespace UnityEngine
         public static int width { get; set; } = 1280;
         public static int height { get; set; } = 720;
         public static int sleepTimeout { get; set; }
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+        public const int SystemSetting = -2;
     }
 
     public static class SystemInfo

@@ -31,16 +31,11 @@ namespace UnityEngine
         public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { owner.GetComponentsInChildren(includeInactive, result); }
         public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return owner.GetComponentsInChildren(type, includeInactive); }
         public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) { return owner.GetComponentsInParent<T>(includeInactive); }
 
         public void SendMessage(string methodName) { owner.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
         public void SendMessage(string methodName, SendMessageOptions options) { owner.SendMessage(methodName, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { owner.SendMessage(methodName, value, options); }
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.SendMessageUpwards(methodName, value, options); }
-        public void BroadcastMessage(string methodName) { owner.BroadcastMessage(methodName); }
-        public void BroadcastMessage(string methodName, object parameter) { owner.BroadcastMessage(methodName, parameter); }
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { owner.BroadcastMessage(methodName, parameter, options); }
 
         internal void Wake()
         {
@@ -57,7 +52,6 @@ namespace UnityEngine
             if (this is MonoBehaviour mb)
             {
                 mb.StopAllCoroutines();
-                mb.CancelInvoke();
                 if (awoken) Messages.Send(this, "OnDestroy", null);
             }
             destroyed = true;
@@ -90,10 +84,6 @@ namespace UnityEngine
     {
         internal bool started;
         internal readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal readonly List<EngineLoop.Invocation> invokes = new List<EngineLoop.Invocation>();
-
-        public bool useGUILayout { get; set; }
-        public static void print(object message) { Debug.Log(message); }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -128,16 +118,6 @@ namespace UnityEngine
             foreach (var co in coroutines.ToArray()) if (co.methodName == methodName) co.Stop();
         }
         public void StopAllCoroutines() { foreach (var co in coroutines.ToArray()) co.Stop(); }
-
-        public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            invokes.Add(new EngineLoop.Invocation { method = methodName, due = Time.time + time, repeat = repeatRate });
-        }
-        public void CancelInvoke() { invokes.Clear(); }
-        public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.method == methodName); }
-        public bool IsInvoking() { return invokes.Count > 0; }
-        public bool IsInvoking(string methodName) { return invokes.Exists(i => i.method == methodName); }
     }
 
     // Finds and calls the engine messages (Awake, Update, OnClick...) on any access level, as Unity does.

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the frame loop (Start/Update/LateUpdate, coroutines, Invoke, end-of-frame Destroy) and Time.
+// Stand-in for the Unity engine: the frame loop (Start/Update/LateUpdate, coroutines, end-of-frame Destroy) and Time.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,8 +10,6 @@ namespace UnityEngine
     // What Unity's player does each frame; the host and the tests call RunFrame or Run.
     public static class EngineLoop
     {
-        internal class Invocation { public string method; public float due; public float repeat; }
-
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly List<Coroutine> running = new List<Coroutine>();
         static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
@@ -55,7 +53,6 @@ namespace UnityEngine
             }
             CallAll("Update");
             Resume(Coroutine.Wait.Frame);
-            RunInvokes();
             CallAll("LateUpdate");
             Resume(Coroutine.Wait.EndOfFrame);
             DestroyDue();
@@ -75,22 +72,6 @@ namespace UnityEngine
             foreach (var co in running.ToArray())
                 if (!co.done && co.Ready(phase)) co.Step();
             running.RemoveAll(c => c.done);
-        }
-
-        static void RunInvokes()
-        {
-            foreach (var mb in behaviours.ToArray())
-            {
-                if (mb.destroyed || mb.invokes.Count == 0 || !mb.isActiveAndEnabled) continue;
-                foreach (var inv in mb.invokes.ToArray())
-                {
-                    if (inv.due > Time.time) continue;
-                    if (inv.repeat > 0) inv.due += inv.repeat; else mb.invokes.Remove(inv);
-                    var m = Messages.Find(mb.GetType(), inv.method, 0);
-                    if (m != null) Messages.Call(mb, m, null);
-                    else Debug.LogError("Trying to Invoke method: " + mb.GetType().Name + "." + inv.method + " couldn't be called.");
-                }
-            }
         }
 
         static void DestroyDue()
@@ -134,28 +115,6 @@ namespace UnityEngine
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        readonly float until;
-        public WaitForSecondsRealtime(float time) { until = Time.realtimeSinceStartup + time; }
-        public override bool keepWaiting { get { return Time.realtimeSinceStartup < until; } }
-    }
-
-    public class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return !predicate(); } }
-    }
-
-    public class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return predicate(); } }
-    }
 
     public abstract class CustomYieldInstruction : IEnumerator
     {
@@ -168,12 +127,9 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         internal bool doneValue;
-        public event Action<AsyncOperation> completed;
         public bool isDone { get { return doneValue; } }
         public virtual float progress { get { return doneValue ? 1f : 0f; } }
-        public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
-        internal void Complete() { if (doneValue) return; doneValue = true; completed?.Invoke(this); }
+        internal void Complete() { doneValue = true; }
     }
 
     // A running coroutine: a stack of IEnumerators and what the top one waits for.
@@ -244,22 +200,14 @@ namespace UnityEngine
         static readonly Stopwatch clock = Stopwatch.StartNew();
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
-        public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
-        public static float smoothDeltaTime { get { return deltaTime; } }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float fixedTime { get { return time; } }
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; internal set; }
         public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
-        internal static float levelLoadTime;
 
         internal static void Advance(float step)
         {
             unscaledDeltaTime = step;
-            unscaledTime += step;
             deltaTime = step * timeScale;
             time += deltaTime;
         }

@@ -31,12 +31,10 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return _transform; } }
-        public GameObject gameObject { get { return this; } }
         public string tag { get { return _tag; } set { _tag = value ?? "Untagged"; } }
         public int layer { get; set; }
         public bool isStatic { get; set; }
         public bool activeSelf { get { return activeSelfValue; } }
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
         internal bool activeInTree
         {
             get { return activeSelfValue && (_transform.parent == null || _transform.parent.gameObject.activeInTree); }
@@ -45,7 +43,6 @@ namespace UnityEngine
         {
             get { return !destroyed && activeInTree && !_transform.root.gameObject.detached; }
         }
-        public SceneManagement.Scene scene { get { return SceneManagement.SceneManager.GetActiveScene(); } }
 
         public bool CompareTag(string tag) { return _tag == tag; }
 
@@ -193,12 +190,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var list = new List<T>();
-            for (Transform t = _transform; t != null; t = t.parent) list.AddRange(t.gameObject.GetComponents<T>());
-            return list.ToArray();
-        }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
@@ -211,19 +202,6 @@ namespace UnityEngine
                     if (c is MonoBehaviour && Alive(c) && Messages.Send(c, methodName, value)) received = true;
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            for (Transform t = _transform; t != null; t = t.parent) t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-        }
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            var tree = new List<GameObject>();
-            Collect(tree);
-            foreach (var go in tree) go.SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
         }
 
         internal static IEnumerable<GameObject> Live()
@@ -256,17 +234,10 @@ namespace UnityEngine
             foreach (var go in Live()) if (go.name == name && go.activeInHierarchy) return go;
             return null;
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
         public static GameObject FindGameObjectWithTag(string tag)
         {
             foreach (var go in Live()) if (go._tag == tag && go.activeInHierarchy) return go;
             return null;
-        }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var list = new List<GameObject>();
-            foreach (var go in Live()) if (go._tag == tag && go.activeInHierarchy) list.Add(go);
-            return list.ToArray();
         }
 
         // Destroys the object and its children: OnDisable, then OnDestroy on each component.

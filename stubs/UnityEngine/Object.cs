@@ -15,7 +15,6 @@ namespace UnityEngine
         internal bool dontDestroy;
 
         public virtual string name { get { return _name; } set { _name = value ?? ""; } }
-        public HideFlags hideFlags { get; set; }
 
         public int GetInstanceID() { return id; }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
@@ -57,18 +56,14 @@ namespace UnityEngine
         }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent, false); }
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Instantiate((Object)original, parent, worldPositionStays); }
+        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Instantiate((Object)original, position, rotation, parent); }
 
         public static Object Instantiate(Object original) { return Clone(original, null, false, null); }
         public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent, false, null); }
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) { return Clone(original, parent, instantiateInWorldSpace, null); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Instantiate(original, position, rotation, null); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            return Clone(original, parent, false, t => { t.position = position; t.rotation = rotation; });
+            return Clone(original, null, false, t => { t.position = position; t.rotation = rotation; });
         }
 
         static Object Clone(Object original, Transform parent, bool worldStays, Action<Transform> place)
@@ -172,28 +167,5 @@ namespace UnityEngine
             }
             return v;
         }
-
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static Object FindObjectOfType(Type type)
-        {
-            var all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
-        }
-        public static T[] FindObjectsOfType<T>() where T : Object { return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o); }
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            var list = new List<Object>();
-            foreach (var go in GameObject.Live())
-            {
-                if (!go.activeInHierarchy) continue;
-                if (type.IsInstanceOfType(go)) list.Add(go);
-                foreach (var c in go.components)
-                    if (type.IsInstanceOfType(c) && Alive(c)) list.Add(c);
-            }
-            return list.ToArray();
-        }
     }
-
-    [Flags]
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
 }

@@ -9,8 +9,6 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex { get { return -1; } }
-        public bool isLoaded { get { return true; } }
     }
 
     public static class SceneManager
@@ -40,7 +38,6 @@ namespace UnityEngine.SceneManagement
                 foreach (var go in new List<GameObject>(GameObject.Live()))
                     if (go.transform.parent == null && !go.dontDestroy) Object.DestroyImmediate(go);
                 active = new Scene { name = load.Key };
-                Time.levelLoadTime = Time.time;
                 load.Value.Complete();
                 sceneLoaded?.Invoke(active, LoadSceneMode.Single);
             }
