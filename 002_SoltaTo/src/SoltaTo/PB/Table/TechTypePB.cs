@@ -76,12 +76,11 @@ namespace SoltaTo.PB.Table
 			get { return _ChildNode; }
 		}
 
-		private int _OpenTech;
-		[ProtoMember(9, IsRequired = true, Name = @"OpenTech", DataFormat = DataFormat.TwosComplement)]
-		public int OpenTech
+		private readonly List<int> _OpenTech = new List<int>();
+		[ProtoMember(9, Name = @"OpenTech", DataFormat = DataFormat.TwosComplement)]
+		public List<int> OpenTech
 		{
 			get { return _OpenTech; }
-			set { _OpenTech = value; }
 		}
 
 		private IExtension extensionObject;
