@@ -31,6 +31,12 @@ namespace TiledSharp
         public GameObject Parent { get; set; }
         public List<GameObject> LayerGameObjects { get; set; }
 
+        /// <summary>
+        /// Set by the scene that shows the map: one material and one texture for each tileset.
+        /// </summary>
+        public List<Material> DefaultMaterial { get; set; }
+        public List<Texture> MapTexture { get; set; }
+
         public TmxMap(string filename)
         {
             XElement map = XDocument.Load(filename).Element("map");
