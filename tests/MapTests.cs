@@ -39,7 +39,6 @@ public class MapTests
         Assert.Equal(0, csv[8].Gid);
         // Gid 4 is the tileset image's bottom-right tile; texture rects count y from the bottom.
         Rect rect = map.TileRects[4];
-        Assert.Equal(new Vector2(64, 0), rect.position);
-        Assert.Equal(new Vector2(64, 32), rect.size);
+        Assert.Equal(new[] { 64f, 0f, 64f, 32f }, new[] { rect.x, rect.y, rect.width, rect.height });
     }
 }
