@@ -18,7 +18,7 @@ public abstract class UITweener : MonoBehaviour
     public List<EventDelegate> onFinished = new List<EventDelegate>();
 
     bool mStarted;
-    float mStartTime;
+    float mDelayLeft;
     float mFactor;
     float mDirection = 1f;
 
@@ -26,15 +26,19 @@ public abstract class UITweener : MonoBehaviour
 
     void Update()
     {
-        float time = ignoreTimeScale ? Time.unscaledTime : Time.time;
         float delta = ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
         if (!mStarted)
         {
             mStarted = true;
-            mStartTime = time + delay;
+            mDelayLeft = delay;
             delta = 0f;
         }
-        if (time < mStartTime) return;
+        if (mDelayLeft > 0f)
+        {
+            mDelayLeft -= delta;
+            if (mDelayLeft > 0f) return;
+            delta = -mDelayLeft;
+        }
         mFactor += (duration > 0f ? delta / duration : 1f) * mDirection;
         if (style == Style.Loop)
         {
