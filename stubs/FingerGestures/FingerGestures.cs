@@ -56,13 +56,6 @@ public abstract class GestureRecognizerTS<T> : GestureRecognizer where T : Gestu
     public delegate void GestureEventHandler(T gesture);
 
     public event GestureEventHandler OnGesture;
-
-    // Hands a recognised gesture to the listeners, or sends it as a message when UseSendMessage is set.
-    protected void RaiseEvent(T gesture)
-    {
-        if (OnGesture != null) OnGesture(gesture);
-        if (UseSendMessage) gameObject.SendMessage("On" + typeof(T).Name, gesture, SendMessageOptions.DontRequireReceiver);
-    }
 }
 
 public class TapRecognizer : GestureRecognizerTS<TapGesture>

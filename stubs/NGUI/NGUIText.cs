@@ -14,9 +14,6 @@ public static class NGUIText
     public static int maxLines = 0;
     public static bool encoding = false;
     public static bool useSymbols = false;
-    public static Alignment alignment = Alignment.Left;
-
-    public static void Update() { Update(true); }
 
     public static void Update(bool request)
     {

@@ -6,7 +6,6 @@ public class UIButtonColor : UIWidgetContainer
 {
     public enum State { Normal, Hover, Pressed, Disabled }
 
-    public GameObject tweenTarget;
     protected State mState = State.Normal;
     protected Color mDefaultColor = Color.white;
 

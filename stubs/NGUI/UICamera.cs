@@ -9,11 +9,7 @@ public class UICamera : MonoBehaviour
     public class MouseOrTouch
     {
         public Vector2 pos;
-        public Vector2 lastPos;
-        public Vector2 delta;
         public Vector2 totalDelta;
-        public GameObject current;
-        public GameObject pressed;
         public ClickNotification clickNotification = ClickNotification.Always;
     }
 
@@ -22,7 +18,6 @@ public class UICamera : MonoBehaviour
     public static int currentTouchID = -100;
     public static MouseOrTouch currentTouch = new MouseOrTouch();
     public static Vector3 lastWorldPosition = Vector3.zero;
-    public static GameObject hoveredObject;
 
     void Awake()
     {
@@ -37,9 +32,5 @@ public class UICamera : MonoBehaviour
     }
 
     // Nothing is under a screen point: there is no UI geometry to hit.
-    public static bool Raycast(Vector3 inPos)
-    {
-        hoveredObject = null;
-        return false;
-    }
+    public static bool Raycast(Vector3 inPos) { return false; }
 }

@@ -63,7 +63,7 @@ public class UIInput : MonoBehaviour
 
     public void Submit() { Run(onSubmit); }
 
-    public void UpdateLabel()
+    void UpdateLabel()
     {
         if (label == null) label = GetComponentInChildren<UILabel>();
         if (label == null) return;

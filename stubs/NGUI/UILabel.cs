@@ -15,8 +15,6 @@ public class UILabel : UIWidget
     public Effect effectStyle = Effect.None;
     public Color effectColor = Color.black;
     public Vector2 effectDistance = Vector2.one;
-    public bool supportEncoding = true;
-    public int maxLineCount = 0;
 
     public string text
     {
@@ -30,15 +28,6 @@ public class UILabel : UIWidget
 
     public int fontSize { get { return mFontSize; } set { mFontSize = Mathf.Clamp(value, 0, 256); } }
 
-    public Vector2 printedSize
-    {
-        get
-        {
-            UpdateNGUIText();
-            return NGUIText.CalculatePrintedSize(mText);
-        }
-    }
-
     // Hands this label's settings to NGUIText, for measuring and wrapping.
     public void UpdateNGUIText()
     {
@@ -47,10 +36,9 @@ public class UILabel : UIWidget
         NGUIText.dynamicFont = trueTypeFont;
         NGUIText.regionWidth = overflowMethod == Overflow.ResizeFreely ? 1000000 : mWidth;
         NGUIText.regionHeight = overflowMethod == Overflow.ResizeFreely || overflowMethod == Overflow.ResizeHeight ? 1000000 : mHeight;
-        NGUIText.maxLines = maxLineCount;
-        NGUIText.encoding = supportEncoding;
-        NGUIText.alignment = alignment;
-        NGUIText.Update();
+        NGUIText.maxLines = 0;
+        NGUIText.encoding = true;
+        NGUIText.Update(false);
     }
 
     void FitText()
@@ -61,10 +49,5 @@ public class UILabel : UIWidget
         Vector2 size = NGUIText.CalculatePrintedSize(wrapped);
         if (overflowMethod == Overflow.ResizeFreely) mWidth = Mathf.Max(2, Mathf.CeilToInt(size.x));
         mHeight = Mathf.Max(2, Mathf.CeilToInt(size.y));
-    }
-
-    public override void MakePixelPerfect()
-    {
-        if (overflowMethod == Overflow.ResizeFreely || overflowMethod == Overflow.ResizeHeight) FitText();
     }
 }

@@ -24,14 +24,12 @@ public class UIPanel : UIRect
 
     public Vector2 clipOffset { get { return mClipOffset; } set { mClipOffset = value; } }
 
-    public Vector4 finalClipRegion
+    internal Vector4 finalClipRegion
     {
         get { return new Vector4(mClipRange.x + mClipOffset.x, mClipRange.y + mClipOffset.y, mClipRange.z, mClipRange.w); }
     }
 
     public float width { get { return mClipRange.z; } }
-
-    public float height { get { return mClipRange.w; } }
 
     public Vector2 GetViewSize() { return new Vector2(mClipRange.z, mClipRange.w); }
 

@@ -6,28 +6,18 @@ public class UIProgressBar : UIWidgetContainer
 {
     public static UIProgressBar current;
 
-    public int numberOfSteps = 0;
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
     protected float mValue = 1f;
 
-    public float value
-    {
-        get
-        {
-            if (numberOfSteps > 1) return Mathf.RoundToInt(mValue * (numberOfSteps - 1)) / (float)(numberOfSteps - 1);
-            return mValue;
-        }
-        set { Set(value); }
-    }
+    public float value { get { return mValue; } set { Set(value); } }
 
     public void Set(float val, bool notify = true)
     {
         val = Mathf.Clamp01(val);
         if (mValue == val) return;
-        float before = value;
         mValue = val;
-        if (!notify || before == value) return;
+        if (!notify) return;
         UIProgressBar prev = current;
         current = this;
         try { EventDelegate.Execute(onChange); }
@@ -42,5 +32,4 @@ public class UISlider : UIProgressBar
 
 public class UIScrollBar : UISlider
 {
-    public float barSize = 1f;
 }

@@ -35,8 +35,6 @@ public abstract class UIRect : MonoBehaviour
 
     public abstract float alpha { get; set; }
 
-    public bool isAnchored { get { return leftAnchor.target || rightAnchor.target || bottomAnchor.target || topAnchor.target; } }
-
     public void SetAnchor(Transform t)
     {
         leftAnchor.target = t;

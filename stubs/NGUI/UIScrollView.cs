@@ -4,10 +4,9 @@ using UnityEngine;
 public class UIScrollView : MonoBehaviour
 {
     public delegate void OnDragNotification();
-    public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
+    public enum Movement { Horizontal, Vertical, Unrestricted }
 
     public Movement movement = Movement.Horizontal;
-    public Vector2 customMovement = new Vector2(1f, 0f);
     public bool restrictWithinPanel = true;
     public OnDragNotification onDragStarted;
     public OnDragNotification onDragFinished;
@@ -27,12 +26,12 @@ public class UIScrollView : MonoBehaviour
 
     public bool canMoveHorizontally
     {
-        get { return movement == Movement.Horizontal || movement == Movement.Unrestricted || (movement == Movement.Custom && customMovement.x != 0f); }
+        get { return movement == Movement.Horizontal || movement == Movement.Unrestricted || false; }
     }
 
     public bool canMoveVertically
     {
-        get { return movement == Movement.Vertical || movement == Movement.Unrestricted || (movement == Movement.Custom && customMovement.y != 0f); }
+        get { return movement == Movement.Vertical || movement == Movement.Unrestricted || false; }
     }
 
     // Bounds of the content in the panel's space.
@@ -49,11 +48,6 @@ public class UIScrollView : MonoBehaviour
         co.y -= relative.y;
         p.clipOffset = co;
         if (p.onClipMove != null) p.onClipMove(p);
-    }
-
-    public void MoveAbsolute(Vector3 absolute)
-    {
-        MoveRelative(transform.InverseTransformPoint(absolute) - transform.InverseTransformPoint(Vector3.zero));
     }
 
     // Shows the part of the content at x (0 left, 1 right) and y (0 top, 1 bottom).

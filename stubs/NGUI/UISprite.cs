@@ -31,7 +31,7 @@ public class UISprite : UIBasicSprite
         set { mAtlas = value; }
     }
 
-    public UISpriteData GetAtlasSprite() { return string.IsNullOrEmpty(mSpriteName) ? null : atlas.GetSprite(mSpriteName); }
+    internal UISpriteData GetAtlasSprite() { return string.IsNullOrEmpty(mSpriteName) ? null : atlas.GetSprite(mSpriteName); }
 
     public override void MakePixelPerfect()
     {

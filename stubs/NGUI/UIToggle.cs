@@ -9,7 +9,6 @@ public class UIToggle : UIWidgetContainer
 
     public int group = 0;
     public bool startsActive = false;
-    public bool optionCanBeNone = false;
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
     bool mIsActive = true;
@@ -22,7 +21,7 @@ public class UIToggle : UIWidgetContainer
         set
         {
             if (!mStarted) startsActive = value;
-            else if (group == 0 || value || optionCanBeNone || !mIsActive) Set(value, true);
+            else if (group == 0 || value || !mIsActive) Set(value, true);
         }
     }
 

@@ -22,8 +22,6 @@ public abstract class UITweener : MonoBehaviour
     float mFactor;
     float mDirection = 1f;
 
-    public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
-
     void Update()
     {
         float delta = ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
@@ -75,8 +73,6 @@ public abstract class UITweener : MonoBehaviour
 
     public void SetOnFinished(EventDelegate.Callback del) { EventDelegate.Set(onFinished, del); }
 
-    public void AddOnFinished(EventDelegate.Callback del) { EventDelegate.Add(onFinished, del); }
-
     // Back to the start of the current direction; the delay counts again.
     public void ResetToBeginning()
     {
@@ -87,15 +83,13 @@ public abstract class UITweener : MonoBehaviour
 
     public void PlayForward() { Play(true); }
 
-    public void PlayReverse() { Play(false); }
-
     public void Play(bool forward)
     {
         mDirection = forward ? 1f : -1f;
         enabled = true;
     }
 
-    public void Toggle()
+    internal void Toggle()
     {
         mDirection = -mDirection;
         enabled = true;

@@ -35,10 +35,8 @@ public class UIWidget : UIRect
 
     public bool isVisible { get { return enabled && gameObject.activeInHierarchy && mColor.a > 0.001f; } }
 
-    public Vector2 localSize { get { return new Vector2(mWidth, mHeight); } }
-
     // Where the pivot sits inside the rectangle: (0,0) bottom left, (1,1) top right.
-    public Vector2 pivotOffset
+    internal Vector2 pivotOffset
     {
         get
         {
@@ -51,7 +49,7 @@ public class UIWidget : UIRect
     }
 
     // Corners in the widget's own space: bottom left, top left, top right, bottom right.
-    public Vector3[] localCorners
+    internal Vector3[] localCorners
     {
         get
         {
@@ -78,8 +76,6 @@ public class UIWidget : UIRect
     }
 
     public virtual void MakePixelPerfect() { }
-
-    public void MarkAsChanged() { }
 
     // Fits a BoxCollider on the object to the widget, when the widget asks for it.
     public void ResizeCollider()

@@ -11,19 +11,14 @@ namespace PathologicalGames
 
     public class SpawnPoolsDict
     {
-        readonly Dictionary<string, SpawnPool> pools = new Dictionary<string, SpawnPool>();
-
         // A new pool on its own object, named after the pool.
         public SpawnPool Create(string poolName)
         {
             var go = new GameObject(poolName + "Pool");
             SpawnPool pool = go.AddComponent<SpawnPool>();
             pool.poolName = poolName;
-            pools[poolName] = pool;
             return pool;
         }
-
-        public bool TryGetValue(string poolName, out SpawnPool pool) { return pools.TryGetValue(poolName, out pool) && pool != null; }
     }
 
     // The prefabs a pool has spawned, by name.
@@ -34,8 +29,6 @@ namespace PathologicalGames
         public bool TryGetValue(string prefabName, out Transform prefab) { return prefabs.TryGetValue(prefabName, out prefab); }
 
         public bool Remove(string prefabName) { return prefabs.Remove(prefabName); }
-
-        public bool ContainsKey(string prefabName) { return prefabs.ContainsKey(prefabName); }
 
         internal void Add(Transform prefab) { prefabs[prefab.name] = prefab; }
     }
