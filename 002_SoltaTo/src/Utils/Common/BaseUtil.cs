@@ -497,7 +497,7 @@ namespace Utils.Common
         }
 
         #region syncHeight
-        public static Vector3 SyncHeight(Vector3 position)
+        public static Vector3 SyncHeight(this Vector3 position)
         {
             // Depth follows y, 0.01 per unit, so objects higher on screen sort behind lower ones.
             return new Vector3(position.x, position.y, position.y * 0.01f);
