@@ -12,6 +12,8 @@ namespace UnityEngine
 
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 
+        public Vector2 position { get { return new Vector2(x, y); } }
+        public Vector2 size { get { return new Vector2(width, height); } }
         public float xMin { get { return Math.Min(x, x + width); } set { float old = xMax; x = value; width = old - x; } }
         public float yMin { get { return Math.Min(y, y + height); } set { float old = yMax; y = value; height = old - y; } }
         public float xMax { get { return Math.Max(x, x + width); } set { width = value - x; } }
