@@ -61,30 +61,26 @@ namespace TiledSharp
         public int FirstGid { get; private set; }
         public int TileWidth { get; private set; }
         public int TileHeight { get; private set; }
-        public int Spacing { get; private set; }
-        public int Margin { get; private set; }
         public TmxImage Image { get; private set; }
         public TmxTileOffset TileOffset { get; private set; }
+        readonly int spacing;
+        readonly int margin;
 
         public TmxTileset(XElement e, string dir)
         {
             FirstGid = (int?)e.Attribute("firstgid") ?? 1;
             string source = (string)e.Attribute("source");
+            // An external tileset (.tsx) lies at a path relative to the map file.
             if (source != null)
-            {
-                // An external tileset (.tsx); its image path is relative to the .tsx file.
-                string path = Path.Combine(dir, source);
-                e = XDocument.Load(path).Element("tileset");
-                dir = Path.GetDirectoryName(path);
-            }
+                e = XDocument.Load(Path.Combine(dir, source)).Element("tileset");
             Name = (string)e.Attribute("name");
             TileWidth = (int)e.Attribute("tilewidth");
             TileHeight = (int)e.Attribute("tileheight");
-            Spacing = (int?)e.Attribute("spacing") ?? 0;
-            Margin = (int?)e.Attribute("margin") ?? 0;
+            spacing = (int?)e.Attribute("spacing") ?? 0;
+            margin = (int?)e.Attribute("margin") ?? 0;
             XElement image = e.Element("image");
             if (image != null)
-                Image = new TmxImage(image, dir);
+                Image = new TmxImage(image);
             XElement offset = e.Element("tileoffset");
             TileOffset = offset == null ? new TmxTileOffset(0, 0) : new TmxTileOffset((int)offset.Attribute("x"), (int)offset.Attribute("y"));
         }
@@ -93,12 +89,12 @@ namespace TiledSharp
         {
             if (Image == null || Image.Width == null || Image.Height == null)
                 return;
-            int columns = (Image.Width.Value - 2 * Margin + Spacing) / (TileWidth + Spacing);
-            int rows = (Image.Height.Value - 2 * Margin + Spacing) / (TileHeight + Spacing);
+            int columns = (Image.Width.Value - 2 * margin + spacing) / (TileWidth + spacing);
+            int rows = (Image.Height.Value - 2 * margin + spacing) / (TileHeight + spacing);
             for (int i = 0; i < columns * rows; i++)
             {
-                int x = Margin + i % columns * (TileWidth + Spacing);
-                int top = Margin + i / columns * (TileHeight + Spacing);
+                int x = margin + i % columns * (TileWidth + spacing);
+                int top = margin + i / columns * (TileHeight + spacing);
                 rects[FirstGid + i] = new Rect(x, Image.Height.Value - top - TileHeight, TileWidth, TileHeight);
             }
         }
@@ -106,13 +102,11 @@ namespace TiledSharp
 
     public class TmxImage
     {
-        public string Source { get; private set; }
         public int? Width { get; private set; }
         public int? Height { get; private set; }
 
-        public TmxImage(XElement e, string dir)
+        public TmxImage(XElement e)
         {
-            Source = Path.Combine(dir, (string)e.Attribute("source"));
             Width = (int?)e.Attribute("width");
             Height = (int?)e.Attribute("height");
         }
@@ -142,8 +136,7 @@ namespace TiledSharp
         public TmxLayer(XElement e)
         {
             Name = (string)e.Attribute("name");
-            int width = (int)e.Attribute("width");
-            Tiles = ReadGids(e.Element("data")).Select((gid, i) => new TmxLayerTile(gid, i % width, i / width)).ToList();
+            Tiles = ReadGids(e.Element("data")).Select(gid => new TmxLayerTile(gid)).ToList();
         }
 
         static IEnumerable<uint> ReadGids(XElement data)
@@ -178,16 +171,12 @@ namespace TiledSharp
         const uint FlippedDiagonally = 0x20000000;
 
         public int Gid { get; private set; }
-        public int X { get; private set; }
-        public int Y { get; private set; }
         public bool HorizontalFlip { get; private set; }
         public bool VerticalFlip { get; private set; }
         public bool DiagonalFlip { get; private set; }
 
-        public TmxLayerTile(uint id, int x, int y)
+        public TmxLayerTile(uint id)
         {
-            X = x;
-            Y = y;
             HorizontalFlip = (id & FlippedHorizontally) != 0;
             VerticalFlip = (id & FlippedVertically) != 0;
             DiagonalFlip = (id & FlippedDiagonally) != 0;
