@@ -59,3 +59,27 @@ public class EngineTests
         Assert.Null(GameObject.Find("City"));
     }
 }
+
+public class ResourcesTests
+{
+    [Fact]
+    public void ViewFileGivesAHierarchyAndMissingArtAPlaceholder()
+    {
+        EngineLoop.Reset();
+        string dir = System.IO.Path.Combine(Application.dataPath, "Resources", "TestViews");
+        System.IO.Directory.CreateDirectory(dir);
+        System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "City.prefab"), "CityScene\nArea\nAreaGroup\nBuild/Slot 1 BoxCollider\n");
+        try
+        {
+            var prefab = Resources.Load<GameObject>("TestViews/City");
+            Assert.NotNull(prefab.GetComponent<CityScene>());
+            Assert.NotNull(prefab.transform.Find("Build/Slot 1").GetComponent<BoxCollider>());
+
+            var city = (GameObject)Object.Instantiate(Resources.Load("TestViews/City"));
+            Assert.Same(city.transform.Find("Build"), CityScene.BuildTrans);
+            Assert.NotNull(Resources.Load<GameObject>("Effects/NoSuchArt"));
+            Assert.Null(Resources.Load<TextAsset>("TestViews/NoSuchText"));
+        }
+        finally { System.IO.Directory.Delete(dir, true); }
+    }
+}

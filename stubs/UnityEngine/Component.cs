@@ -118,6 +118,9 @@ namespace UnityEngine
             foreach (var co in coroutines.ToArray()) if (co.methodName == methodName) co.Stop();
         }
         public void StopAllCoroutines() { foreach (var co in coroutines.ToArray()) co.Stop(); }
+
+        // Calls the method after the delay, in the frame loop, unless the behaviour is destroyed first.
+        public void Invoke(string methodName, float time) { EngineLoop.Invoke(this, methodName, Time.time + time); }
     }
 
     // Finds and calls the engine messages (Awake, Update, OnClick...) on any access level, as Unity does.

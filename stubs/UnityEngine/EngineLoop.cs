@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the frame loop (Start/Update/LateUpdate, coroutines, end-of-frame Destroy) and Time.
+// Stand-in for the Unity engine: the frame loop (Start/Update/LateUpdate, coroutines, Invoke, end-of-frame Destroy) and Time.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,6 +12,7 @@ namespace UnityEngine
     {
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly List<Coroutine> running = new List<Coroutine>();
+        static readonly List<KeyValuePair<float, KeyValuePair<MonoBehaviour, string>>> invokes = new List<KeyValuePair<float, KeyValuePair<MonoBehaviour, string>>>();
         static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
         static bool quitRequested;
 
@@ -22,6 +23,10 @@ namespace UnityEngine
 
         internal static void Register(MonoBehaviour mb) { behaviours.Add(mb); }
         internal static void StartCoroutine(Coroutine co) { running.Add(co); co.Step(); }
+        internal static void Invoke(MonoBehaviour mb, string method, float due)
+        {
+            invokes.Add(new KeyValuePair<float, KeyValuePair<MonoBehaviour, string>>(due, new KeyValuePair<MonoBehaviour, string>(mb, method)));
+        }
         internal static void ScheduleDestroy(Object obj, float due) { doomed.Add(new KeyValuePair<Object, float>(obj, due)); }
 
         // Runs frames until Application.Quit or maxFrames; returns the number of frames run.
@@ -53,6 +58,7 @@ namespace UnityEngine
             }
             CallAll("Update");
             Resume(Coroutine.Wait.Frame);
+            RunInvokes();
             CallAll("LateUpdate");
             Resume(Coroutine.Wait.EndOfFrame);
             DestroyDue();
@@ -72,6 +78,18 @@ namespace UnityEngine
             foreach (var co in running.ToArray())
                 if (!co.done && co.Ready(phase)) co.Step();
             running.RemoveAll(c => c.done);
+        }
+
+        static void RunInvokes()
+        {
+            foreach (var inv in invokes.ToArray())
+            {
+                if (inv.Key > Time.time) continue;
+                invokes.Remove(inv);
+                MonoBehaviour mb = inv.Value.Key;
+                var m = Messages.Find(mb.GetType(), inv.Value.Value, 0);
+                if (!mb.destroyed && m != null) Messages.Call(mb, m, null);
+            }
         }
 
         static void DestroyDue()
@@ -100,6 +118,7 @@ namespace UnityEngine
             foreach (var go in new List<GameObject>(GameObject.Live())) if (go.transform.parent == null) Object.DestroyImmediate(go);
             behaviours.Clear();
             running.Clear();
+            invokes.Clear();
             doomed.Clear();
             GameObject.Compact();
             quitRequested = false;

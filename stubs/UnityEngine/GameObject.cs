@@ -31,6 +31,7 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return _transform; } }
+        public GameObject gameObject { get { return this; } }
         public string tag { get { return _tag; } set { _tag = value ?? "Untagged"; } }
         public int layer { get; set; }
         public bool isStatic { get; set; }
