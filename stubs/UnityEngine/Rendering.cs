@@ -113,7 +113,8 @@ namespace UnityEngine
 
     public class SpriteRenderer : Renderer
     {
-        public Sprite sprite { get; set; }
+        // Renderers stand for prefab art, so they start with a blank sprite.
+        public Sprite sprite { get; set; } = new Sprite();
         public Color color { get; set; } = Color.white;
         public bool flipX { get; set; }
         public bool flipY { get; set; }
