@@ -19,19 +19,16 @@ public class EventDelegate
         return true;
     }
 
-    // Runs every delegate of the list in order; one-shot ones are removed once run.
+    // Runs the delegates the list holds when called, in order; one-shot ones are removed once run.
+    // Callbacks a delegate adds to the list wait for the next call.
     public static void Execute(List<EventDelegate> list)
     {
         if (list == null) return;
-        for (int i = 0; i < list.Count; )
+        foreach (EventDelegate del in list.ToArray())
         {
-            EventDelegate del = list[i];
-            if (del == null) { list.RemoveAt(i); continue; }
+            if (del == null) continue;
             del.Execute();
-            if (i >= list.Count) break;
-            if (list[i] != del) continue;
-            if (del.oneShot) { list.RemoveAt(i); continue; }
-            ++i;
+            if (del.oneShot) list.Remove(del);
         }
     }
 

@@ -71,6 +71,20 @@ public abstract class UITweener : MonoBehaviour
 
     protected abstract void OnUpdate(float factor, bool isFinished);
 
+    // The tween of type T on go (added when missing), set to play forward from its start.
+    public static T Begin<T>(GameObject go, float duration, float delay = 0f) where T : UITweener
+    {
+        T comp = go.GetComponent<T>();
+        if (comp == null) comp = go.AddComponent<T>();
+        comp.mStarted = false;
+        comp.mFactor = 0f;
+        comp.mDirection = 1f;
+        comp.duration = duration;
+        comp.delay = delay;
+        comp.enabled = true;
+        return comp;
+    }
+
     public void SetOnFinished(EventDelegate.Callback del) { EventDelegate.Set(onFinished, del); }
 
     // Back to the start of the current direction; the delay counts again.
@@ -108,6 +122,14 @@ public class TweenAlpha : UITweener
     }
 
     protected override void OnUpdate(float factor, bool isFinished) { value = Mathf.Lerp(from, to, factor); }
+
+    public static TweenAlpha Begin(GameObject go, float duration, float alpha, float delay = 0f)
+    {
+        TweenAlpha comp = Begin<TweenAlpha>(go, duration, delay);
+        comp.from = comp.value;
+        comp.to = alpha;
+        return comp;
+    }
 }
 
 public class TweenPosition : UITweener
@@ -123,6 +145,14 @@ public class TweenPosition : UITweener
     }
 
     protected override void OnUpdate(float factor, bool isFinished) { value = from * (1f - factor) + to * factor; }
+
+    public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
+    {
+        TweenPosition comp = Begin<TweenPosition>(go, duration);
+        comp.from = comp.value;
+        comp.to = pos;
+        return comp;
+    }
 }
 
 public class TweenRotation : UITweener
@@ -146,6 +176,14 @@ public class TweenScale : UITweener
     public Vector3 value { get { return transform.localScale; } set { transform.localScale = value; } }
 
     protected override void OnUpdate(float factor, bool isFinished) { value = from * (1f - factor) + to * factor; }
+
+    public static TweenScale Begin(GameObject go, float duration, Vector3 scale)
+    {
+        TweenScale comp = Begin<TweenScale>(go, duration);
+        comp.from = comp.value;
+        comp.to = scale;
+        return comp;
+    }
 }
 
 public class TweenHeight : UITweener
