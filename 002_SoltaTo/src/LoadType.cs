@@ -1,0 +1,18 @@
+/// <summary>
+/// Where ResourceMgr loads an asset from.
+/// </summary>
+public enum LoadType
+{
+    Resources,
+    Assetbundle,
+    Binary,
+}
+
+/// <summary>
+/// Outcome of a BatchLoader batch.
+/// </summary>
+public enum LoadResult
+{
+    LoadSucess,
+    LoadFailed,
+}

@@ -1,0 +1,19 @@
+/// <summary>
+/// Lazily created single instance of T, made on first access to Instance.
+/// </summary>
+public class Singleton<T> where T : class, new()
+{
+    private static T instance;
+
+    public static T Instance
+    {
+        get
+        {
+            if (instance == null)
+            {
+                instance = new T();
+            }
+            return instance;
+        }
+    }
+}
