@@ -1,7 +1,6 @@
 using UnityEngine;
 using PureMVC.Interfaces;
 using ProtoBuf;
-using PureMVC.Utilities;
 using SoltaTo.PB.Proto;
 using SoltaTo.PB.Table;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using SoltaTo.PB.Table;
 using System.Collections.Generic;
-using SoltaTo.PB.ProtoBuf;
 
 // AutoPatrol 巡逻人
 internal class AutoPatrol : MonoBehaviour

@@ -1,6 +1,5 @@
 using UnityEngine;
 using SoltaTo.Map;
-using SoltaTo.Config;
 
 /// <summary>
 /// 数据中心 : 当前坐标

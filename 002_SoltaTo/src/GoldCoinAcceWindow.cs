@@ -1,4 +1,3 @@
-using SoltaTo.PB.ConstData;
 using SoltaTo.PB.Table;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using SoltaTo.PB.Table;
-using SoltaTo.PB.ConstData;
 using SoltaTo.PB.Proto;
 
 /// <summary>

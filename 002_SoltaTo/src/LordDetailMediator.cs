@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using SoltaTo.PB.Bean;
-using SoltaTo.PB.Dao;
-using SoltaTo.PB.Dbo;
 using SoltaTo.PB.Table;
 using SoltaTo.PB.Proto;
 

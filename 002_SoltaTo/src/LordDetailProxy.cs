@@ -1,9 +1,5 @@
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
-using SoltaTo.PB.Bean;
-using SoltaTo.PB.DataContext;
-using SoltaTo.PB.Dao;
-using SoltaTo.PB.Dbo;
 using SoltaTo.PB.Table;
 using SoltaTo.PB.Proto;
 

@@ -1,4 +1,3 @@
-using Debuger;
 using PureMVC.Interfaces;
 using PureMVC.Patterns.Mediator;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Debuger;
 using PureMVC.Interfaces;
 using UnityEngine;
 

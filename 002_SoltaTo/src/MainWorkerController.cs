@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using SoltaTo.UI;
 
 /// <summary>
 /// 主界面 工作队 model

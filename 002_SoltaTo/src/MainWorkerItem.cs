@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using SoltaTo.UI;
 
 /// <summary>
 /// One row of the worker drawer; it subscribes to the shared timer only while it shows a Build

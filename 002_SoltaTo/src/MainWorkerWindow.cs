@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SoltaTo.ObjectPool;
-using SoltaTo.UI;
 using UnityEngine;
 
 /// <summary>

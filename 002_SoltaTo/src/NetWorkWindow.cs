@@ -1,4 +1,3 @@
-using SoltaTo.Data;
 
 public class NetWorkWindow : UIBase
 {

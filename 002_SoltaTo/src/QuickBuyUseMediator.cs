@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using PureMVC.Interfaces;
 using UnityEngine;
-using SoltaTo.PB.Msg;
 using SoltaTo.PB.Table;
 /// <summary>
 /// Opens the quick buy-or-use window for a supply subtype and refreshes it when items change or an

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using PureMVC.Interfaces;
-using SoltaTo.PB.ProtoBuf;
 using SoltaTo.PB.Table;
 using System.Collections.Generic;
 using Pathfinding;

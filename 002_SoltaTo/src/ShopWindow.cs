@@ -1,5 +1,4 @@
 using SoltaTo.PB.Table;
-using SoltaTo.Common.Extend;
 using SoltaTo.PB.Proto;
 
 public class ShopWindow : UIBase

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SoltaTo.Common.Utils;
 using SoltaTo.PB.Table;
 using SoltaTo.PB.Proto;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SoltaTo.Common.Data;
 using SoltaTo.PB.Proto;
 
 /// <summary>

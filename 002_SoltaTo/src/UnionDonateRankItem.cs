@@ -1,5 +1,3 @@
-using SoltaTo.Common;
-using SoltaTo.Manager;
 using SoltaTo.PB.Proto;
 using SoltaTo.PB.Table;
 

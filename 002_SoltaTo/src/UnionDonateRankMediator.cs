@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using PureMVC.Interfaces;
-using SoltaTo.Common;
-using SoltaTo.Manager;
 
 /// <summary>
 /// Mediator for the donation ranking window with daily, weekly and all-time tabs. Each tab's data

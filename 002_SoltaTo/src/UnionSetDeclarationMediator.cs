@@ -1,7 +1,5 @@
 using PureMVC.Interfaces;
-using SoltaTo.Common;
 using System.Collections.Generic;
-using SoltaTo.Manager;
 using SoltaTo.PB.Proto;
 using System;
 using SoltaTo.PB;

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using PureMVC.Interfaces;
-using SoltaTo.Common;
-using SoltaTo.Manager;
 using SoltaTo.PB.Proto;
 
 /// <summary>

@@ -1,6 +1,4 @@
-using SoltaTo.Common;
 using PureMVC.Interfaces;
-using SoltaTo.Manager;
 using System.Collections.Generic;
 
 /// <summary>

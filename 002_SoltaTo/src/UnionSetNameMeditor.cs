@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using SoltaTo.Common;
 using PureMVC.Interfaces;
-using SoltaTo.Manager;
 using SoltaTo.PB;
 using SoltaTo.PB.Table;
 

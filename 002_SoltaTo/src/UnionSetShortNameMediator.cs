@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using SoltaTo.Common;
 using PureMVC.Interfaces;
-using SoltaTo.Manager;
 using SoltaTo.PB;
 using SoltaTo.PB.Proto;
 using SoltaTo.PB.Table;

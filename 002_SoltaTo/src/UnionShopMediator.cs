@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using PureMVC.Interfaces;
 using SoltaTo;
-using SoltaTo.Common;
-using SoltaTo.Manager;
 using SoltaTo.PB;
 using SoltaTo.PB.Proto;
 using SoltaTo.PB.Table;

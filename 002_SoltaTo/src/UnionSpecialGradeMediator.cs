@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using SoltaTo.Common;
-using SoltaTo.Manager;
 using PureMVC.Interfaces;
 
 /// <summary>

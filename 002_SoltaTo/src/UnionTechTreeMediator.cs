@@ -1,6 +1,4 @@
 using PureMVC.Interfaces;
-using SoltaTo.Common;
-using SoltaTo.Manager;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SoltaTo.Alert;
 using SoltaTo.PB.Table;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using SoltaTo.Alert;
 using SoltaTo.PB.Table;
 
 /// <summary>

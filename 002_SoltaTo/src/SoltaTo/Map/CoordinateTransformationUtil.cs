@@ -1,7 +1,5 @@
 using UnityEngine;
-using SoltaTo.ClientCoordinateTransform;
 using TiledSharp;
-using SoltaTo.UI;
 using SoltaTo.PB.Table;
 
 namespace SoltaTo.Map

@@ -2,11 +2,9 @@ using UnityEngine;
 using SoltaTo;
 using TiledSharp;
 using SoltaTo.Util;
-using SoltaTo.Config;
 using SoltaTo.PB.Table;
 using SoltaTo.Entity;
 using SoltaTo.PB.Proto;
-using SoltaTo.PB.Message;
 
 namespace SoltaTo.Map
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using SoltaTo.PB.Proto;
 using SoltaTo.PB.Table;
 using SoltaTo.Util;
-using SoltaTo.Event;
 namespace SoltaTo.Map
 {
     ///<summary>

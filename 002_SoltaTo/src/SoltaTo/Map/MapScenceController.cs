@@ -1,6 +1,5 @@
 using UnityEngine;
 using SoltaTo.Map.UI;
-using SoltaTo.UI;
 
 namespace SoltaTo.Map
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using SoltaTo.PB.Proto;
-using SoltaTo.CConfigTable;
 using SoltaTo.PB;
 using DG.Tweening;
 using SoltaTo.Entity;

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using SoltaTo.Map;
-using SoltaTo.UI;
 
 namespace SoltaTo.Map.UI
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using SoltaTo.Map;
-using SoltaTo.UI;
 
 namespace SoltaTo.Map.UI
 {
