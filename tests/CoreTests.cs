@@ -1,0 +1,90 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Threading;
+using CielaSpike;
+using UnityEngine;
+using Xunit;
+
+public class CoreTests
+{
+    [Fact]
+    public void GlobalEventReachesHandlersOfItsSignatureUntilRemoved()
+    {
+        var received = new List<int>();
+        Callback<int> handler = v => received.Add(v);
+        GlobalEventMgr events = Singleton<GlobalEventMgr>.Instance;
+
+        events.AddListener<int>("core_test_level", handler);
+        events.Broadcast("core_test_level", 7);
+        events.Broadcast("core_test_level");
+        events.Broadcast("core_test_level", "7");
+        events.RemoveListener<int>("core_test_level", handler);
+        events.Broadcast("core_test_level", 8);
+
+        Assert.Equal(new[] { 7 }, received);
+    }
+
+    static IEnumerator Steps(List<int> log)
+    {
+        for (int i = 1; i <= 3; i++)
+        {
+            log.Add(i);
+            yield return null;
+        }
+    }
+
+    [Fact]
+    public void CoroutineTaskRunsPausesAndReportsHowItEnded()
+    {
+        EngineLoop.Reset();
+        var log = new List<int>();
+        var endings = new List<bool>();
+        var task = new CoroutineTask(Steps(log));
+        task.Finished += manual => endings.Add(manual);
+
+        task.Pause();
+        for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+        int whilePaused = log.Count;
+        task.Unpause();
+        for (int i = 0; i < 6; i++) EngineLoop.RunFrame();
+
+        Assert.Equal(1, whilePaused);
+        Assert.Equal(new[] { 1, 2, 3 }, log);
+        Assert.Equal(new[] { false }, endings);
+        Assert.False(task.Running);
+
+        var stopped = new CoroutineTask(Steps(new List<int>()));
+        stopped.Finished += manual => endings.Add(manual);
+        stopped.Stop();
+        EngineLoop.RunFrame();
+        Assert.Equal(new[] { false, true }, endings);
+    }
+
+    [Fact]
+    public void NinjaTaskRunsOffTheMainThreadExceptBetweenJumps()
+    {
+        EngineLoop.Reset();
+        int mainThread = Thread.CurrentThread.ManagedThreadId;
+        var threads = new List<int>();
+        IEnumerator Work()
+        {
+            lock (threads) threads.Add(Thread.CurrentThread.ManagedThreadId);
+            yield return Ninja.JumpToUnity;
+            lock (threads) threads.Add(Thread.CurrentThread.ManagedThreadId);
+            yield return Ninja.JumpBack;
+            lock (threads) threads.Add(Thread.CurrentThread.ManagedThreadId);
+        }
+
+        SingletonMB<CoroutineUtils>.Instance.StartCoroutineAsync(Work());
+        for (int i = 0; i < 500 && threads.Count < 3; i++)
+        {
+            EngineLoop.RunFrame();
+            Thread.Sleep(2);
+        }
+
+        Assert.Equal(3, threads.Count);
+        Assert.NotEqual(mainThread, threads[0]);
+        Assert.Equal(mainThread, threads[1]);
+        Assert.NotEqual(mainThread, threads[2]);
+    }
+}
