@@ -87,4 +87,26 @@ public class CoreTests
         Assert.Equal(mainThread, threads[1]);
         Assert.NotEqual(mainThread, threads[2]);
     }
+
+    [Fact]
+    public void QuantitySliderMapsItsBarToWholeNumbersInRange()
+    {
+        EngineLoop.Reset();
+        var root = new GameObject("CommonSlider");
+        var bar = new GameObject("Slider").AddComponent<UISlider>();
+        bar.transform.SetParent(root.transform, false);
+        var slider = root.AddComponent<CommonSliderCmp>();
+        var reported = new List<int>();
+        slider.OnSliderChanging += reported.Add;
+
+        slider.SetMaxValue(11);
+        slider.SetMinValue(1);
+        slider.SetDefaultValue(20);
+        Assert.Equal(11, slider.CurrentValue);
+        Assert.Equal(1f, bar.value);
+
+        bar.value = 0.5f;
+        Assert.Equal(6, slider.CurrentValue);
+        Assert.Equal(new[] { 11, 6 }, reported);
+    }
 }
