@@ -109,4 +109,24 @@ public class CoreTests
         Assert.Equal(6, slider.CurrentValue);
         Assert.Equal(new[] { 11, 6 }, reported);
     }
+
+    [Fact]
+    public void ThreadHelperRunsWorkOffTheMainThreadAndItsCallbackOnUpdate()
+    {
+        int mainThread = Thread.CurrentThread.ManagedThreadId;
+        int workThread = mainThread;
+        object endArgs = null;
+        ThreadHelper.Instance.RunAsync("core_test_work", args => workThread = Thread.CurrentThread.ManagedThreadId, null,
+            args => endArgs = args, "done");
+
+        for (int i = 0; i < 500 && endArgs == null; i++)
+        {
+            Thread.Sleep(2);
+            ThreadHelper.Instance.Update();
+        }
+
+        Assert.Equal("done", endArgs);
+        Assert.NotEqual(mainThread, workThread);
+        Assert.True(ThreadHelper.Instance.IsOver("core_test_work"));
+    }
 }

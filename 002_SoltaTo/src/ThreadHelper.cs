@@ -295,9 +295,11 @@ public class ThreadHelper
         // stays false for this entry.
         if (model.BeginCallBack != null)
         {            
-            // BeginInvoke runs the delegate on a pool thread and calls ThreadFinishCallBack with
-            // the model as AsyncState when it returns.
-            model.CallBackResult = model.BeginCallBack.BeginInvoke(model.BeginArgs, new AsyncCallback(ThreadFinishCallBack), model);
+            // The delegate runs on a pool thread (delegate BeginInvoke is not supported on .NET),
+            // then ThreadFinishCallBack is called with the model as AsyncState.
+            System.Threading.Tasks.Task task = System.Threading.Tasks.Task.Factory.StartNew(m => model.BeginCallBack(model.BeginArgs), model);
+            task.ContinueWith(ThreadFinishCallBack);
+            model.CallBackResult = task;
         }        
     }
 
