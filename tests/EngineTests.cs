@@ -46,6 +46,22 @@ public class EngineTests
     }
 
     [Fact]
+    public void CoroutineWaitsItsSecondsInTheFrameLoop()
+    {
+        EngineLoop.Reset();
+        var effect = new GameObject("Effect");
+        new GameObject("Texture", typeof(UITexture)).transform.SetParent(effect.transform, false);
+        effect.AddComponent<MarchResultEffect>();
+
+        EngineLoop.Run(1);
+        Assert.Equal(1f, effect.transform.localScale.x);
+        EngineLoop.Run(1);
+        Assert.True(effect.transform.localScale.x > 3f);
+        EngineLoop.Run(40);
+        Assert.Equal(1f, effect.transform.localScale.x, 2);
+    }
+
+    [Fact]
     public void DestroyTakesEffectAtTheEndOfTheFrame()
     {
         EngineLoop.Reset();
