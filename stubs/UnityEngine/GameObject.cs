@@ -40,10 +40,8 @@ namespace UnityEngine
         {
             get { return activeSelfValue && (_transform.parent == null || _transform.parent.gameObject.activeInTree); }
         }
-        public bool activeInHierarchy
-        {
-            get { return !destroyed && activeInTree && !_transform.root.gameObject.detached; }
-        }
+        internal bool inScene { get { return !destroyed && !detached && (_transform.parent == null || _transform.parent.gameObject.inScene); } }
+        public bool activeInHierarchy { get { return activeInTree && inScene; } }
 
         public bool CompareTag(string tag) { return _tag == tag; }
 
@@ -210,7 +208,7 @@ namespace UnityEngine
             for (int i = 0; i < all.Count; i++)
             {
                 var go = all[i];
-                if (!go.destroyed && !go.detached && !go._transform.root.gameObject.detached) yield return go;
+                if (go.inScene) yield return go;
             }
         }
 

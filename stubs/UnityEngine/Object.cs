@@ -73,7 +73,7 @@ namespace UnityEngine
             if (srcGo == null)
             {
                 var copy = (Object)CreateLike(original.GetType());
-                CopyFields(original, copy, new Dictionary<object, object>(), typeof(Object));
+                CopyFields(original, copy, new Dictionary<object, object>());
                 copy.name = original.name + "(Clone)";
                 return copy;
             }
@@ -82,7 +82,7 @@ namespace UnityEngine
             clone.name = srcGo.name + "(Clone)";
             foreach (var pair in new List<KeyValuePair<object, object>>(map))
                 if (pair.Key is Component && !(pair.Key is Transform))
-                    CopyFields(pair.Key, pair.Value, map, typeof(Object));
+                    CopyFields(pair.Key, pair.Value, map);
             if (parent != null) clone.transform.SetParent(parent, worldStays);
             place?.Invoke(clone.transform);
             clone.Activate();
@@ -123,23 +123,28 @@ namespace UnityEngine
             return t == typeof(Object) || t == typeof(Component) || t == typeof(Behaviour) || t == typeof(MonoBehaviour) || t == typeof(Transform);
         }
 
-        // Copies the fields that the component's own classes declare, remapping references inside the copied hierarchy.
-        static void CopyFields(object from, object to, Dictionary<object, object> map, Type stopAt)
+        static readonly object keep = new object();
+
+        // Copies what Unity would serialize of the fields that the component's own classes declare
+        // (values, strings, engine objects remapped into the copy, arrays, lists, [Serializable]
+        // classes); the copy keeps its own fresh value of other fields (dictionaries, delegates...).
+        static void CopyFields(object from, object to, Dictionary<object, object> map)
         {
             for (Type t = from.GetType(); t != null && t != typeof(object); t = t.BaseType)
             {
                 if (IsEngineBase(t)) continue;
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly && f.FieldType.IsValueType) { f.SetValue(to, f.GetValue(from)); continue; }
-                    f.SetValue(to, CopyValue(f.GetValue(from), map));
+                    if (f.IsNotSerialized || f.IsInitOnly && !f.FieldType.IsValueType) continue;
+                    object v = CopyValue(f.GetValue(from), map);
+                    if (v != keep) f.SetValue(to, v);
                 }
             }
         }
 
         static object CopyValue(object v, Dictionary<object, object> map)
         {
-            if (v == null || v is string || v.GetType().IsValueType || v is Delegate) return v;
+            if (v == null || v is string || v.GetType().IsValueType) return v;
             object mapped;
             if (map.TryGetValue(v, out mapped)) return mapped;
             if (v is Object) return v;
@@ -148,24 +153,24 @@ namespace UnityEngine
             {
                 var na = (Array)arr.Clone();
                 map[v] = na;
-                for (int i = 0; i < na.Length; i++) na.SetValue(CopyValue(arr.GetValue(i), map), i);
+                for (int i = 0; i < na.Length; i++) { object e = CopyValue(arr.GetValue(i), map); if (e != keep) na.SetValue(e, i); }
                 return na;
             }
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
             {
                 var nl = (IList)Activator.CreateInstance(type);
                 map[v] = nl;
-                foreach (var e in (IList)v) nl.Add(CopyValue(e, map));
+                foreach (var e in (IList)v) { object c = CopyValue(e, map); nl.Add(c == keep ? e : c); }
                 return nl;
             }
-            if (type.IsDefined(typeof(SerializableAttribute), false) && !(v is IEnumerable))
+            if (type.IsDefined(typeof(SerializableAttribute), false) && !(v is IEnumerable) && !(v is Delegate))
             {
                 object n = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
                 map[v] = n;
-                CopyFields(v, n, map, typeof(object));
+                CopyFields(v, n, map);
                 return n;
             }
-            return v;
+            return keep;
         }
     }
 }
