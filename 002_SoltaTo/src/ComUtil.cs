@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 
-public class ComUtil {
+public static class ComUtil {
     #region 一般计算
     /// <summary>
     /// 当前位置与目标位置的距离小于 一定范围 则【进入结束】
@@ -113,7 +113,7 @@ public class ComUtil {
         return (to - from).normalized;
     }
 
-    public static void AttachIdentity(Transform parent, Transform child) {
+    public static void AttachIdentity(this Transform parent, Transform child) {
         if (parent == null || child == null) {
             return;
         }
@@ -139,7 +139,7 @@ public class ComUtil {
     #endregion
 
     #region 获得组建
-    public static T GetSafeComponent<T>(GameObject obj) where T : Component {
+    public static T GetSafeComponent<T>(this GameObject obj) where T : Component {
         T t = obj.GetComponent<T>();
         if (!t) {
             t = obj.AddComponent<T>();
@@ -183,7 +183,7 @@ public class ComUtil {
     #endregion
 
     #region GONGNGNENGNEG
-    public static void DoAcitonInChildren<T>(GameObject obj, Action<T, int> doAction) where T : Component {
+    public static void DoAcitonInChildren<T>(this GameObject obj, Action<T, int> doAction) where T : Component {
         T[] ts = obj.transform.GetComponentsInChildren<T>();
         if (ts != null && ts.Length > 0) {
             for (int i = 0; i < ts.Length; i++) {
