@@ -14,7 +14,7 @@ namespace UnityEngine
         static readonly List<Coroutine> running = new List<Coroutine>();
         static readonly List<KeyValuePair<float, KeyValuePair<MonoBehaviour, string>>> invokes = new List<KeyValuePair<float, KeyValuePair<MonoBehaviour, string>>>();
         static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
-        static bool quitRequested;
+        static bool quitRequested, quitSent;
 
         // Seconds of game time that each frame adds; when Paced, Run also waits that long in real time.
         public static float FrameTime = 1f / 30f;
@@ -30,6 +30,7 @@ namespace UnityEngine
         internal static void ScheduleDestroy(Object obj, float due) { doomed.Add(new KeyValuePair<Object, float>(obj, due)); }
 
         // Runs frames until Application.Quit or maxFrames; returns the number of frames run.
+        // After Application.Quit it sends OnApplicationQuit once (Quit then Run(0) ends a run that stopped on its frame count).
         public static int Run(int maxFrames)
         {
             int n = 0;
@@ -108,8 +109,10 @@ namespace UnityEngine
 
         static void SendQuit()
         {
+            if (quitSent) return;
+            quitSent = true;
             foreach (var mb in behaviours.ToArray())
-                if (!mb.destroyed) Messages.Send(mb, "OnApplicationQuit", null);
+                if (!mb.destroyed && mb.awoken) Messages.Send(mb, "OnApplicationQuit", null);
         }
 
         // Destroys every object and clears the loop (tests start from an empty scene).
@@ -121,7 +124,7 @@ namespace UnityEngine
             invokes.Clear();
             doomed.Clear();
             GameObject.Compact();
-            quitRequested = false;
+            quitRequested = quitSent = false;
         }
     }
 
