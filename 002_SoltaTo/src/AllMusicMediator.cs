@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using PureMVC.Interfaces;
 using PureMVC.Patterns;
 using Utils;
-using SoltaTo.PB.Proto.Startup;
 
 /// <summary>
 /// Routes "play audio" and "play background music" notifications to the AllMusicControl found on

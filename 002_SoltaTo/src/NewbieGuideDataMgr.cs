@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using SoltaTo;
 using SoltaTo.PB.Table;
-using SoltaTo.PB.Proto.Battle;
 using Utils.Common;
 
 /// <summary>

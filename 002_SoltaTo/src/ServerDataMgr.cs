@@ -389,7 +389,7 @@ public class ServerDataMgr : Singleton<ServerDataMgr>
         for (int i = 0; i < soldierInfoLst.Count; i++)
         {
             // Only soldiers in the city count; other states are excluded.
-            if (soldierInfoLst[i].soldier_state == SoldierInfo.State.SIS_INCITY)
+            if (soldierInfoLst[i].soldier_state == SoldierInfo.Soldier_State.FLAG)
             {
                 var soldierPb = TableDataMgr.GetTable<SoldierTable>().GetData(soldierInfoLst[i].cfg_id);
                 // One unknown cfg_id makes the whole total 0, discarding counts already summed.

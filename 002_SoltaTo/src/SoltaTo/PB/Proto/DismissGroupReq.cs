@@ -1,0 +1,30 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace SoltaTo.PB.Proto
+{
+    [Serializable, ProtoContract(Name = @"DismissGroupReq")]
+    public class DismissGroupReq : IExtensible
+    {
+        private int _id;
+        [DefaultValue(0)]
+        [ProtoMember(1, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement)]
+        public int id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
+        [ProtoContract(Name = @"DEF")]
+        public enum DEF
+        {
+            [ProtoEnum(Name = @"ID", Value = 9030)]
+            ID = 9030
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

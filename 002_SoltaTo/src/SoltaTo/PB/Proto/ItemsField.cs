@@ -1,0 +1,41 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace SoltaTo.PB.Proto
+{
+    [Serializable, ProtoContract(Name = @"ItemsField")]
+    public class ItemsField : IExtensible
+    {
+        private int _count;
+        [DefaultValue(0)]
+        [ProtoMember(1, IsRequired = false, Name = @"count", DataFormat = DataFormat.TwosComplement)]
+        public int count
+        {
+            get { return _count; }
+            set { _count = value; }
+        }
+
+        private int _item_id;
+        [DefaultValue(0)]
+        [ProtoMember(2, IsRequired = false, Name = @"item_id", DataFormat = DataFormat.TwosComplement)]
+        public int item_id
+        {
+            get { return _item_id; }
+            set { _item_id = value; }
+        }
+
+        private int _ser_id;
+        [DefaultValue(0)]
+        [ProtoMember(3, IsRequired = false, Name = @"ser_id", DataFormat = DataFormat.TwosComplement)]
+        public int ser_id
+        {
+            get { return _ser_id; }
+            set { _ser_id = value; }
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

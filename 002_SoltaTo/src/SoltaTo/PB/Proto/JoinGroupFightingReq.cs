@@ -1,0 +1,65 @@
+using System;
+using System.ComponentModel;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace SoltaTo.PB.Proto
+{
+    [Serializable, ProtoContract(Name = @"JoinGroupFightingReq")]
+    public class JoinGroupFightingReq : IExtensible
+    {
+        private int _castle_id;
+        [DefaultValue(0)]
+        [ProtoMember(1, IsRequired = false, Name = @"castle_id", DataFormat = DataFormat.TwosComplement)]
+        public int castle_id
+        {
+            get { return _castle_id; }
+            set { _castle_id = value; }
+        }
+
+        private int _client_action;
+        [DefaultValue(0)]
+        [ProtoMember(2, IsRequired = false, Name = @"client_action", DataFormat = DataFormat.TwosComplement)]
+        public int client_action
+        {
+            get { return _client_action; }
+            set { _client_action = value; }
+        }
+
+        private int _id;
+        [DefaultValue(0)]
+        [ProtoMember(3, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement)]
+        public int id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
+        private readonly List<SoldierInfo> _soldiers = new List<SoldierInfo>();
+        [ProtoMember(4, Name = @"soldiers", DataFormat = DataFormat.Default)]
+        public List<SoldierInfo> soldiers
+        {
+            get { return _soldiers; }
+        }
+
+        private int _take_pet_id;
+        [DefaultValue(0)]
+        [ProtoMember(5, IsRequired = false, Name = @"take_pet_id", DataFormat = DataFormat.TwosComplement)]
+        public int take_pet_id
+        {
+            get { return _take_pet_id; }
+            set { _take_pet_id = value; }
+        }
+
+        [ProtoContract(Name = @"DEF")]
+        public enum DEF
+        {
+            [ProtoEnum(Name = @"ID", Value = 9058)]
+            ID = 9058
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace SoltaTo.PB.Proto
+{
+    [Serializable, ProtoContract(Name = @"MailRoserInfo")]
+    public class MailRoserInfo : IExtensible
+    {
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

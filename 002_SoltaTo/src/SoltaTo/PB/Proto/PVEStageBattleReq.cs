@@ -1,0 +1,38 @@
+using System;
+using System.ComponentModel;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace SoltaTo.PB.Proto
+{
+    [Serializable, ProtoContract(Name = @"PVEStageBattleReq")]
+    public class PVEStageBattleReq : IExtensible
+    {
+        private int _id;
+        [DefaultValue(0)]
+        [ProtoMember(1, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement)]
+        public int id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
+        private readonly List<SoldierInfo> _soldiers = new List<SoldierInfo>();
+        [ProtoMember(2, Name = @"soldiers", DataFormat = DataFormat.Default)]
+        public List<SoldierInfo> soldiers
+        {
+            get { return _soldiers; }
+        }
+
+        [ProtoContract(Name = @"DEF")]
+        public enum DEF
+        {
+            [ProtoEnum(Name = @"ID", Value = 9074)]
+            ID = 9074
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

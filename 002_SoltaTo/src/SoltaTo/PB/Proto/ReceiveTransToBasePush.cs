@@ -1,0 +1,29 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace SoltaTo.PB.Proto
+{
+    [Serializable, ProtoContract(Name = @"ReceiveTransToBasePush")]
+    public class ReceiveTransToBasePush : IExtensible
+    {
+        private Position _pos = null;
+        [ProtoMember(1, IsRequired = false, Name = @"pos", DataFormat = DataFormat.Default)]
+        public Position pos
+        {
+            get { return _pos; }
+            set { _pos = value; }
+        }
+
+        [ProtoContract(Name = @"DEF")]
+        public enum DEF
+        {
+            [ProtoEnum(Name = @"ID", Value = 9605)]
+            ID = 9605
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.ComponentModel;
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace SoltaTo.PB.Proto
+{
+    [Serializable, ProtoContract(Name = @"TaskListResp")]
+    public class TaskListResp : IExtensible
+    {
+        private readonly List<Task> _items = new List<Task>();
+        [ProtoMember(1, Name = @"items", DataFormat = DataFormat.Default)]
+        public List<Task> items
+        {
+            get { return _items; }
+        }
+
+        [ProtoContract(Name = @"DEF")]
+        public enum DEF
+        {
+            [ProtoEnum(Name = @"ID", Value = 9135)]
+            ID = 9135
+        }
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}
