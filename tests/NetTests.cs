@@ -1,0 +1,90 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using GameServerStandIn;
+using SoltaTo.Net;
+using SoltaTo.PB.Proto;
+using Xunit;
+
+public class NetTests
+{
+    // What ThreadHelperLoop does each frame, until the condition holds.
+    static void Pump(Func<bool> done)
+    {
+        var watch = Stopwatch.StartNew();
+        while (!done() && watch.ElapsedMilliseconds < 5000)
+        {
+            ThreadHelper.Instance.Update();
+            Thread.Sleep(5);
+        }
+        Assert.True(done());
+    }
+
+    static void Connect(NetMgr net, int port)
+    {
+        bool? connected = null;
+        net.Connect(ConnectType.Game, IPAddress.Loopback.ToString(), port, ok => connected = ok);
+        Pump(() => connected != null);
+        Assert.True(connected);
+    }
+
+    [Fact]
+    public void RequestGetsTheResponseAndPushesTheServerReadFromItsFolder()
+    {
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        File.WriteAllText(Path.Combine(folder, "GetRoleNameResp.json"), "{\"name\": \"Lord Ash\"}");
+        File.WriteAllText(Path.Combine(folder, "pushes.json"), "{\"GetRoleNameReq\": [\"CheckUpgradeResp\"]}");
+        File.WriteAllText(Path.Combine(folder, "CheckUpgradeResp.json"), "{\"version\": 7, \"files\": [{\"url\": \"a\"}, {\"url\": \"b\"}]}");
+        var server = new Server(folder, 0);
+        server.Start();
+        var net = new NetMgr();
+        GetRoleNameResp resp = null;
+        CheckUpgradeResp push = null;
+        int mainThread = Environment.CurrentManagedThreadId, callbackThread = 0;
+        net.AddMapping<GetRoleNameReq, GetRoleNameResp>(r => { resp = r; callbackThread = Environment.CurrentManagedThreadId; });
+        net.AddPushListen<CheckUpgradeResp>(p => push = p);
+        Connect(net, server.Port);
+
+        net.SendRequest(new GetRoleNameReq { career = 1 }, ConnectType.Game);
+        Pump(() => push != null);
+        Assert.Equal("Lord Ash", resp.name);
+        Assert.Equal(mainThread, callbackThread);
+        Assert.Equal(7, push.version);
+        Assert.Equal("b", push.files[1].url);
+        Assert.True(net.ServerTime > 0);
+        net.CloseAll();
+        server.Stop();
+    }
+
+    [Fact]
+    public void ErrorCodeSkipsTheCallbackAndALostSocketIsReported()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var net = new NetMgr();
+        bool called = false;
+        int errorCode = 0;
+        ConnectType? lost = null;
+        net.AddMapping<GetRoleNameReq, GetRoleNameResp>(r => called = true);
+        net.onReceive = (head, isResponse) => errorCode = head.ErrorCode;
+        net.onDisconnect = type => lost = type;
+        Connect(net, ((IPEndPoint)listener.LocalEndpoint).Port);
+
+        using (TcpClient client = listener.AcceptTcpClient())
+        {
+            byte[] frame = NetMgr.Pack(new ProtoHead { ErrorCode = 12 }, new GetRoleNameResp { name = "x" });
+            Assert.Equal(15, NetMgr.HeadSize);
+            Assert.Equal(frame.Length, BitConverter.ToInt16(frame, 0));
+            client.GetStream().Write(frame, 0, frame.Length);
+        }
+        Pump(() => lost != null);
+        Assert.Equal(12, errorCode);
+        Assert.False(called);
+        Assert.Equal(ConnectType.Game, lost);
+        Assert.False(net.IsConnected(ConnectType.Game));
+        listener.Stop();
+    }
+}
