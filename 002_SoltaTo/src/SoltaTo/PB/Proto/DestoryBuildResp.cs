@@ -16,6 +16,15 @@ namespace SoltaTo.PB.Proto
             set { _retcode = value; }
         }
 
+        private int _id;
+        [DefaultValue(0)]
+        [ProtoMember(2, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement)]
+        public int id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
         [ProtoContract(Name = @"DEF")]
         public enum DEF
         {

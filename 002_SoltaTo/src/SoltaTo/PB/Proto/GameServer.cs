@@ -25,6 +25,24 @@ namespace SoltaTo.PB.Proto
             set { _port = value; }
         }
 
+        private int _id;
+        [DefaultValue(0)]
+        [ProtoMember(3, IsRequired = false, Name = @"id", DataFormat = DataFormat.TwosComplement)]
+        public int id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
+        private string _name = "";
+        [DefaultValue("")]
+        [ProtoMember(4, IsRequired = false, Name = @"name", DataFormat = DataFormat.Default)]
+        public string name
+        {
+            get { return _name; }
+            set { _name = value; }
+        }
+
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -15,10 +15,10 @@ namespace SoltaTo.PB.Proto
             set { _power = value; }
         }
 
-        private float _return_rate;
-        [DefaultValue(0f)]
-        [ProtoMember(2, IsRequired = false, Name = @"return_rate", DataFormat = DataFormat.FixedSize)]
-        public float return_rate
+        private int _return_rate;
+        [DefaultValue(0)]
+        [ProtoMember(2, IsRequired = false, Name = @"return_rate", DataFormat = DataFormat.TwosComplement)]
+        public int return_rate
         {
             get { return _return_rate; }
             set { _return_rate = value; }

@@ -16,6 +16,14 @@ namespace SoltaTo.PB.Proto
             set { _plan_id = value; }
         }
 
+        private MapEntity _entity = null;
+        [ProtoMember(2, IsRequired = false, Name = @"entity", DataFormat = DataFormat.Default)]
+        public MapEntity entity
+        {
+            get { return _entity; }
+            set { _entity = value; }
+        }
+
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -141,6 +141,15 @@ namespace SoltaTo.PB.Proto
             set { _union_score = value; }
         }
 
+        private string _bugle = "";
+        [DefaultValue("")]
+        [ProtoMember(16, IsRequired = false, Name = @"bugle", DataFormat = DataFormat.Default)]
+        public string bugle
+        {
+            get { return _bugle; }
+            set { _bugle = value; }
+        }
+
         private IExtension extensionObject;
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
         { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
