@@ -25,7 +25,7 @@ public class TimeDataMgr : Singleton<TimeDataMgr>
         // realtimeSinceStartup keeps advancing while the game is paused or timeScale is 0. The
         // estimate therefore follows wall time. For example, a sync at 1000 with 5.4 s elapsed
         // gives 1005.
-        get { return _serverTime + Mathf.RoundToInt(Time.realtimeSinceStartup - _intervalTime); }
+        get { return _serverTime + Mathf.RoundToInt(UnityEngine.Time.realtimeSinceStartup - _intervalTime); }
     }
 
     private WaitForSeconds waitSecondTime = new WaitForSeconds(1f);
@@ -105,20 +105,20 @@ public class TimeDataMgr : Singleton<TimeDataMgr>
         if(_serverTime == 0 && _intervalTime == 0)
         {
             _serverTime = serverTime;
-            _intervalTime = Time.realtimeSinceStartup;
+            _intervalTime = UnityEngine.Time.realtimeSinceStartup;
         }
         else
         {
             //对比客户端和服务器的间隔
             int intervalServerTime = serverTime - _serverTime;
-            float intervalLocalTime = Time.realtimeSinceStartup - _intervalTime;
+            float intervalLocalTime = UnityEngine.Time.realtimeSinceStartup - _intervalTime;
             // Drift of up to 1 s is tolerated. Beyond that the base is reset, so the clock can
             // jump forward or back.
             if(System.Math.Abs(intervalServerTime - intervalLocalTime) > 1)
             {
                 Debuger.Log("本地与服务器时间有误差 进行时间校对-->误差={0}", (intervalServerTime - intervalLocalTime).ToString());
                 _serverTime = serverTime;
-                _intervalTime = Time.realtimeSinceStartup;
+                _intervalTime = UnityEngine.Time.realtimeSinceStartup;
             }
         }
     }
