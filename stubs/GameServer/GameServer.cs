@@ -105,8 +105,10 @@ namespace GameServerStandIn
                         }
                     }
                 }
-                catch (Exception e) when (e is IOException || e is ObjectDisposedException)
+                catch (Exception e)
                 {
+                    if (!(e is IOException || e is ObjectDisposedException))
+                        Console.WriteLine("closing the connection: " + e.Message);
                 }
             }
         }
