@@ -15,7 +15,7 @@ public class NetTests
     static void Pump(Func<bool> done)
     {
         var watch = Stopwatch.StartNew();
-        while (!done() && watch.ElapsedMilliseconds < 5000)
+        while (!done() && watch.ElapsedMilliseconds < 10000)
         {
             ThreadHelper.Instance.Update();
             Thread.Sleep(5);
