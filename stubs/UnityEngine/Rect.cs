@@ -14,11 +14,11 @@ namespace UnityEngine
 
         public Vector2 position { get { return new Vector2(x, y); } }
         public Vector2 size { get { return new Vector2(width, height); } }
-        public float xMin { get { return Math.Min(x, x + width); } set { float old = xMax; x = value; width = old - x; } }
-        public float yMin { get { return Math.Min(y, y + height); } set { float old = yMax; y = value; height = old - y; } }
-        public float xMax { get { return Math.Max(x, x + width); } set { width = value - x; } }
-        public float yMax { get { return Math.Max(y, y + height); } set { height = value - y; } }
-
+        // Edges follow x and width as set, so xMin may pass xMax when width goes negative.
+        public float xMin { get { return x; } set { float old = xMax; x = value; width = old - x; } }
+        public float yMin { get { return y; } set { float old = yMax; y = value; height = old - y; } }
+        public float xMax { get { return x + width; } set { width = value - x; } }
+        public float yMax { get { return y + height; } set { height = value - y; } }
 
         public static bool operator ==(Rect a, Rect b) { return a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height; }
         public static bool operator !=(Rect a, Rect b) { return !(a == b); }
