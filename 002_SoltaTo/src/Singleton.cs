@@ -16,4 +16,12 @@ public class Singleton<T> where T : class, new()
             return instance;
         }
     }
+
+    /// <summary>
+    /// Called when the scene that the instance serves goes away; subclasses release and reset what
+    /// they hold there. The instance itself stays for the next scene.
+    /// </summary>
+    public virtual void OnDestroy()
+    {
+    }
 }
