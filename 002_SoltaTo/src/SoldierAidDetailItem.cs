@@ -1,5 +1,6 @@
 using UnityEngine;
 using SoltaTo.PB.Proto;
+using SoltaTo.Map;
 using SoltaTo.Map.UI;
 
 /// <summary>
