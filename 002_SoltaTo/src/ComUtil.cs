@@ -47,7 +47,7 @@ public static class ComUtil {
     }
     #endregion
     #region UI视图类
-    public static void Attach(Transform parent, Transform child) {
+    public static void Attach(this Transform parent, Transform child) {
         Attach(parent, child, true);
     }
     /// <summary>
