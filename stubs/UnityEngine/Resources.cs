@@ -21,6 +21,7 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
         static readonly Dictionary<string, Type> componentTypes = new Dictionary<string, Type>();
+        static int indexedAssemblies;
         static readonly string[] textExtensions = { ".txt", ".bytes", ".json", ".xml", ".csv" };
 
         static string Root { get { return Path.Combine(Application.dataPath, "Resources"); } }
@@ -114,21 +115,29 @@ namespace UnityEngine
             return t.gameObject;
         }
 
+        // Component types of the loaded assemblies by name and full name, indexed again when assemblies are added.
         static Type ComponentType(string name)
         {
-            Type found;
-            if (componentTypes.TryGetValue(name, out found)) return found;
-            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+            var assemblies = AppDomain.CurrentDomain.GetAssemblies();
+            if (assemblies.Length != indexedAssemblies)
             {
-                Type[] types;
-                try { types = asm.GetTypes(); }
-                catch (System.Reflection.ReflectionTypeLoadException e) { types = Array.FindAll(e.Types, x => x != null); }
-                foreach (var t in types)
-                    if ((t.Name == name || t.FullName == name) && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract) { found = t; break; }
-                if (found != null) break;
+                indexedAssemblies = assemblies.Length;
+                componentTypes.Clear();
+                foreach (var asm in assemblies)
+                {
+                    Type[] types;
+                    try { types = asm.GetTypes(); }
+                    catch (System.Reflection.ReflectionTypeLoadException e) { types = Array.FindAll(e.Types, x => x != null); }
+                    foreach (var t in types)
+                        if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
+                        {
+                            if (!componentTypes.ContainsKey(t.Name)) componentTypes[t.Name] = t;
+                            componentTypes[t.FullName] = t;
+                        }
+                }
             }
-            componentTypes[name] = found;
-            return found;
+            Type found;
+            return componentTypes.TryGetValue(name, out found) ? found : null;
         }
     }
 }
