@@ -129,11 +129,6 @@ namespace UnityEngine
             foreach (var c in components) if (type.IsInstanceOfType(c) && Alive(c)) return c;
             return null;
         }
-        public Component GetComponent(string type)
-        {
-            foreach (var c in components) if (c.GetType().Name == type && Alive(c)) return c;
-            return null;
-        }
         public T[] GetComponents<T>() { return Array.ConvertAll(GetComponents(typeof(T)), c => (T)(object)c); }
         public Component[] GetComponents(Type type)
         {
@@ -141,24 +136,19 @@ namespace UnityEngine
             foreach (var c in components) if (type.IsInstanceOfType(c) && Alive(c)) list.Add(c);
             return list.ToArray();
         }
-        public void GetComponents<T>(List<T> results) { results.Clear(); results.AddRange(GetComponents<T>()); }
 
-        public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-        public T GetComponentInChildren<T>(bool includeInactive) { object c = GetComponentInChildren(typeof(T), includeInactive); return c == null ? default(T) : (T)c; }
-        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-        public Component GetComponentInChildren(Type type, bool includeInactive)
+        public T GetComponentInChildren<T>()
         {
             var list = new List<Component>();
-            CollectComponents(type, includeInactive, list, true);
-            return list.Count > 0 ? list[0] : null;
+            CollectComponents(typeof(T), false, list, true);
+            return list.Count > 0 ? (T)(object)list[0] : default(T);
         }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             return Array.ConvertAll(GetComponentsInChildren(typeof(T), includeInactive), c => (T)(object)c);
         }
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { result.Clear(); result.AddRange(GetComponentsInChildren<T>(includeInactive)); }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
+        Component[] GetComponentsInChildren(Type type, bool includeInactive)
         {
             var list = new List<Component>();
             CollectComponents(type, includeInactive, list, false);
