@@ -37,6 +37,7 @@ public class CoreTests
     public void CoroutineTaskRunsPausesAndReportsHowItEnded()
     {
         EngineLoop.Reset();
+        var host = new GameObject("Main").AddComponent<TaskMgr>();
         var log = new List<int>();
         var endings = new List<bool>();
         var task = new CoroutineTask(Steps(log));
@@ -52,6 +53,7 @@ public class CoreTests
         Assert.Equal(new[] { 1, 2, 3 }, log);
         Assert.Equal(new[] { false }, endings);
         Assert.False(task.Running);
+        Assert.Same(host, SingletonMB<TaskMgr>.Instance);
 
         var stopped = new CoroutineTask(Steps(new List<int>()));
         stopped.Finished += manual => endings.Add(manual);
