@@ -1,3 +1,4 @@
+// Working replacement for Thread Ninja (CielaSpike): the Task that StartCoroutineAsync runs, a coroutine on a worker thread.
 using System;
 using System.Collections;
 using System.Threading;
