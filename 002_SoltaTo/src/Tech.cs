@@ -140,29 +140,29 @@ public class Tech : SlotDataBase
     {
         get
         {
-            AddAttributeField field = new AddAttributeField();
+            AddAttributeField @field = new AddAttributeField();
             // Level 0 reads the table row for level 1, only to get the attribute name.
             TechLevelPB levelCfg = GetCfgLevelData(0);
             if (levelCfg == null)
             {
-                return field;
+                return @field;
             }
 
-            field.Name = levelCfg.Attr.Name;
+            @field.Name = levelCfg.Attr.Name;
 
             if (CurLevel == 0)
             {
-                field.Value = 0;
+                @field.Value = 0;
             }
             else
             {
                 // The row for CurLevel - 1 is the config of CurLevel. A missing row would throw
                 // here.
                 levelCfg = GetCfgLevelData(CurLevel - 1);
-                field.Value = levelCfg.Attr.Value;
+                @field.Value = levelCfg.Attr.Value;
             }
 
-            return field;
+            return @field;
         }
     }
     //解锁其他项
