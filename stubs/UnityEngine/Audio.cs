@@ -8,5 +8,7 @@ namespace UnityEngine
         public AudioClip clip { get; set; }
 
         public void Play() { }
+
+        public void Stop() { }
     }
 }
