@@ -30,9 +30,9 @@ public class AccountSettingWindow : UIFullScreen
     #endregion
 
     #region 事件
-    public const string bind_wnd = "bind_wnd";
-    public const string switchAccount_wnd = "switchAccount_wnd";
-    public const string nextStart_btn = "nextStart_btn";
+    public const string BIND_WND = "bind_wnd";
+    public const string SWITCH_ACCOUNT_WND = "switchAccount_wnd";
+    public const string NEXT_START_BTN = "nextStart_btn";
     #endregion
 
     protected override void OnInit()
@@ -114,17 +114,17 @@ public class AccountSettingWindow : UIFullScreen
 
     private void OnBindBtn()
     {
-        Broadcast(bind_wnd);
+        Broadcast(BIND_WND);
     }
 
     private void OnSwitchAccountBtn()
     {
-        Broadcast(switchAccount_wnd);
+        Broadcast(SWITCH_ACCOUNT_WND);
     }
 
     private void OnNextStartBnt()
     {
-        Broadcast(nextStart_btn);
+        Broadcast(NEXT_START_BTN);
     }
 
     /// <summary>

@@ -5,6 +5,7 @@ public class BaseMediator<SubMediator, SubWindow> : Mediator
     where SubWindow : UnityEngine.MonoBehaviour
 {
     public static readonly string NAME = typeof(SubMediator).Name;
+    protected const string PreClose = UIBase.PreClose;
     private static SubMediator _mediator = null;
     public BaseMediator(object viewComponent = null)
         : base(BaseMediator<SubMediator, SubWindow>.NAME, viewComponent)

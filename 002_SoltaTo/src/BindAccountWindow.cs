@@ -19,9 +19,9 @@ public class BindAccountWindow : UIFullScreen
 
     #region 事件
 
-    public const string faceBook_btn = "faceBook_btn";
-    public const string googlePLay_btn = "googlePLay_btn";
-    public const string weChat_btn = "weChat_btn";
+    public const string FACEBOOK_BTN = "faceBook_btn";
+    public const string GOOGLEPLAY_BTN = "googlePLay_btn";
+    public const string WECHAT_BTN = "weChat_btn";
     #endregion
 
     protected override void OnInit()
@@ -72,17 +72,17 @@ public class BindAccountWindow : UIFullScreen
     /// </summary>
     private void OnFacebookBtn()
     {
-        Broadcast(faceBook_btn);
+        Broadcast(FACEBOOK_BTN);
     }
 
     private void OnGoodgleplayBtn()
     {
-        Broadcast(googlePLay_btn);
+        Broadcast(GOOGLEPLAY_BTN);
     }
 
     private void OnWechatBtn()
     {
-        Broadcast(weChat_btn);
+        Broadcast(WECHAT_BTN);
     }
 
 

@@ -47,7 +47,7 @@ public class ContactsItem : LoopItem
 
     void OnItemClick()
     {
-        Debuger.Debuger.Log("点击了item--->" + Index);
+        Debuger.Log("点击了item--->" + Index);
     }
 
     /// <summary>
@@ -72,7 +72,7 @@ public class ContactsItem : LoopItem
     {
         if (asset == null || asset.resObj == null)
         {
-            Debuger.Debuger.LogError("资源加载失败。" + (asset != null ? asset.path : string.Empty));
+            Debuger.LogError("资源加载失败。" + (asset != null ? asset.path : string.Empty));
             return;
         }
 

@@ -23,8 +23,8 @@ public class LanguageSetWindow : UIFullScreen
 
     private SoltaTo.PB.Proto.SystemSetInfo info;
 
-    public const string close_wnd = "close_wnd";
-    public const string automatic_translation = "automatic_translation";
+    public const string CLOSE_WND = "close_wnd";
+    public const string AUTOMATIC_TRANSLATION = "automatic_translation";
 
     public LanguageSetWindow()
     {
@@ -70,12 +70,12 @@ public class LanguageSetWindow : UIFullScreen
 
     void OnCloseBtn()
     {
-        Broadcast(close_wnd);
+        Broadcast(CLOSE_WND);
     }
 
     void OnAutomaticTranslationBtn()
     {
-        Broadcast(automatic_translation);
+        Broadcast(AUTOMATIC_TRANSLATION);
     }
 
     public override void OnPreClose()

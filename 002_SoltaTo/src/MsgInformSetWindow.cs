@@ -23,7 +23,7 @@ public class MsgInformSetWindow : UIFullScreen
     private const string InformItem9 = "bgTex/scrollViewBg/scrollView/Table/InformItem9";
     private const string InformItem10 = "bgTex/scrollViewBg/scrollView/Table/InformItem10";
 
-    public const string close_wnd = "close_wnd";
+    public const string CLOSE_WND = "close_wnd";
     public MsgInformSetWindow()
     {
     }
@@ -58,7 +58,7 @@ public class MsgInformSetWindow : UIFullScreen
 
     void OnCloseBtn()
     {
-        Broadcast(close_wnd);
+        Broadcast(CLOSE_WND);
     }
 
     /// <summary>

@@ -8,7 +8,7 @@ using SoltaTo.PB.Table;
 /// <summary>
 /// Used to help UI
 /// </summary>
-public class UIUtil
+public static class UIUtil
 {
 	#region shader
 
@@ -391,7 +391,7 @@ public class UIUtil
 	/// </summary>
 	/// <param name="key"></param>
 	/// <param name="isBold"></param>
-	public static string XLAT(string key, bool isBold = false, bool isUpper = false)
+	public static string XLAT(this string key, bool isBold = false, bool isUpper = false)
 	{
 		string str = LocalizationMgr.GetLanguage(key);
 		// A missing translation falls back to the key itself, so untranslated keys show up as
