@@ -59,14 +59,14 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
 
-        public static Object Instantiate(Object original) { return Clone(original, null, false, null); }
-        public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent, false, null); }
+        public static Object Instantiate(Object original) { return Clone(original, null, null); }
+        public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent, null); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            return Clone(original, null, false, t => { t.position = position; t.rotation = rotation; });
+            return Clone(original, null, t => { t.position = position; t.rotation = rotation; });
         }
 
-        static Object Clone(Object original, Transform parent, bool worldStays, Action<Transform> place)
+        static Object Clone(Object original, Transform parent, Action<Transform> place)
         {
             if (!Alive(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject srcGo = original is Component sc ? sc.gameObject : original as GameObject;
@@ -83,8 +83,10 @@ namespace UnityEngine
             foreach (var pair in new List<KeyValuePair<object, object>>(map))
                 if (pair.Key is Component && !(pair.Key is Transform))
                     CopyFields(pair.Key, pair.Value, map);
-            if (parent != null) clone.transform.SetParent(parent, worldStays);
-            place?.Invoke(clone.transform);
+            Transform ct = clone.transform, st = srcGo.transform;
+            if (parent != null) ct.SetParent(parent, false);
+            else if (st.parent != null) { ct.position = st.position; ct.rotation = st.rotation; ct.localScale = st.lossyScale; }
+            place?.Invoke(ct);
             clone.Activate();
             return original is Component ? (Object)map[original] : clone;
         }
