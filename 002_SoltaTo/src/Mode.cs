@@ -1,9 +1,9 @@
 /// <summary>
-/// What a storage grid lists: props (InventoryMode is the same tab) or equipment.
+/// 仓库页签: 道具/装备
 /// </summary>
 public enum Mode
 {
-    Prop,
-    Equip,
-    InventoryMode = Prop,
+    InventoryMode = 0,
+    Prop = 0,
+    Equip = 1,
 }
