@@ -57,7 +57,7 @@ public class CityGainMainMediator : BaseMediator<CityGainMainMediator, CityGainM
     {
         if (View)
         {
-            View.AddListener(UIMgr.UIEvent.PreClose, OnPreClose);
+            View.AddListener(PreClose, OnPreClose);
             View.AddListener(CityGainMainWindow.closeBtn, OnCloseBtn);
         }
     }
@@ -67,7 +67,7 @@ public class CityGainMainMediator : BaseMediator<CityGainMainMediator, CityGainM
     {
         if (View)
         {
-            View.RemoveListener(UIMgr.UIEvent.PreClose, OnPreClose);
+            View.RemoveListener(PreClose, OnPreClose);
             View.RemoveListener(CityGainMainWindow.closeBtn, OnCloseBtn);
         }
     }

@@ -44,7 +44,7 @@ public class CityGainMainWindow : UIFullScreen
 
     public override void OnPreClose()
     {
-        Broadcast(UIMgr.UIEvent.PreClose);
+        Broadcast(PreClose);
     }
 
     /// <summary>

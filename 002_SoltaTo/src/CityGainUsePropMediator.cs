@@ -17,7 +17,7 @@ public class CityGainUsePropMediator : BaseMediator<CityGainUsePropMediator, Cit
     {
         if (View)
         {
-            View.AddListener(UIMgr.UIEvent.PreClose, OnPreClose);
+            View.AddListener(PreClose, OnPreClose);
         }
     }
     // 移除相应按钮监听事件
@@ -25,7 +25,7 @@ public class CityGainUsePropMediator : BaseMediator<CityGainUsePropMediator, Cit
     {
         if (View)
         {
-            View.RemoveListener(UIMgr.UIEvent.PreClose, OnPreClose);
+            View.RemoveListener(PreClose, OnPreClose);
         }
     }
 

@@ -163,7 +163,7 @@ public class CityGainUsePropWindow : UIFullScreen, IPoolRelease
         Singleton<ServerDataMgr>.Instance.OnItemChanged -= OnItemChange;
 
         ReleaseToPool();
-        Broadcast(UIMgr.UIEvent.PreClose);
+        Broadcast(PreClose);
     }
 
     public void ReleaseToPool()

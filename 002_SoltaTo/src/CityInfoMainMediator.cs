@@ -82,7 +82,7 @@ class CityInfoMainMediator : BaseMediator<CityInfoMainMediator, CityInfoMainWind
     {
         if (View)
         {
-            View.AddListener(UIMgr.UIEvent.PreClose, OnPreClose);
+            View.AddListener(PreClose, OnPreClose);
         }
     }
     
@@ -91,7 +91,7 @@ class CityInfoMainMediator : BaseMediator<CityInfoMainMediator, CityInfoMainWind
     {
         if (View)
         {
-            View.RemoveListener(UIMgr.UIEvent.PreClose, OnPreClose);
+            View.RemoveListener(PreClose, OnPreClose);
         }
     }
 

@@ -20,6 +20,6 @@ internal class CityInfoMainWindow : UIFullScreen
     public override void OnCloseBtnClick()
     {
         base.OnCloseBtnClick();
-        Broadcast(UIMgr.UIEvent.PreClose);
+        Broadcast(PreClose);
     }
 }

@@ -86,8 +86,8 @@ public class MainWorkerWindow : UIBase
         _playTween = Trans[WorkerBtn].GetComponent<UIPlayTween>();
 
         //添加动画
-        _bgTween = TweenUtil.AddTweenHeight(Trans.Root.gameObject, _bgDefaultHeight, _bgDefaultHeight);
-        _btnTween = TweenUtil.AddTweenPosition(Trans[WorkerBtn].gameObject, Vector3.zero, Vector3.zero);
+        _bgTween = TweenUtil.AddTweenHeight(Trans.Root.gameObject, _bgDefaultHeight, _bgDefaultHeight, 0.05f);
+        _btnTween = TweenUtil.AddTweenPosition(Trans[WorkerBtn].gameObject, Vector3.zero, Vector3.zero, 0.05f);
     }
 
     protected override void OnEnable()
@@ -146,7 +146,7 @@ public class MainWorkerWindow : UIBase
                     // the rows instead of showing them.
                     if (_isOpen)
                     {
-                        TweenUtil.AddTweenPosition(item, pos2, pos1);
+                        TweenUtil.AddTweenPosition(item, pos2, pos1, 0.05f);
                         item.transform.localPosition = pos2;
 
                         TweenUtil.AddTweenAlpha(item, alpha2, alpha1, 0.05f);
@@ -154,7 +154,7 @@ public class MainWorkerWindow : UIBase
                     }
                     else
                     {
-                        TweenUtil.AddTweenPosition(item, pos1, pos2);
+                        TweenUtil.AddTweenPosition(item, pos1, pos2, 0.05f);
                         item.transform.localPosition = pos1;
 
                         TweenUtil.AddTweenAlpha(item, alpha1, alpha2, 0.05f);

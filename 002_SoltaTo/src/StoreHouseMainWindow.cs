@@ -57,7 +57,7 @@ public class StoreHouseMainWindow : UIFullScreen
     /// </summary>
     public void UpdateHighlights(StorageBlockView sbv)
     {
-        if (curWinType == WIN_TYPE.Inventory)
+        if (curWinType == WIN_TYPE.INVENTORY)
         {
             InventoryView.UpdateHighlights(sbv);
         }
@@ -69,7 +69,7 @@ public class StoreHouseMainWindow : UIFullScreen
 
     public void RefreshData(WIN_TYPE winType)
     {
-        if (winType == WIN_TYPE.Inventory)
+        if (winType == WIN_TYPE.INVENTORY)
         {
             InventoryView.Refresh();
         }
@@ -85,7 +85,7 @@ public class StoreHouseMainWindow : UIFullScreen
         Trans[Close].onClick = OnCloseBtnClick;
 
         // Each tab passes its WIN_TYPE as an int, and OnSwitch casts it back.
-        Trans[leftTab].AddClickEx(OnSwitch, (int)WIN_TYPE.Inventory);
+        Trans[leftTab].AddClickEx(OnSwitch, (int)WIN_TYPE.INVENTORY);
 
         Trans[rightTab].AddClickEx(OnSwitch, (int)WIN_TYPE.EQUIPPING);
 
@@ -109,7 +109,7 @@ public class StoreHouseMainWindow : UIFullScreen
     public void OnOpenCurSubWin(WIN_TYPE wintype)
     {
         curWinType = wintype;
-        if (wintype == WIN_TYPE.Inventory)
+        if (wintype == WIN_TYPE.INVENTORY)
         {
             Trans[InventoryWnd].gameObject.SetActive(true);
         }
@@ -121,7 +121,7 @@ public class StoreHouseMainWindow : UIFullScreen
 
     public void OnCloseCurSubWin(WIN_TYPE wintype)
     {
-        if (wintype == WIN_TYPE.Inventory)
+        if (wintype == WIN_TYPE.INVENTORY)
         {
             Trans[InventoryWnd].gameObject.SetActive(false);
         }

@@ -50,7 +50,7 @@ public class TechTreeWindow : UIFullScreen, IPoolRelease
 
     public override void OnPreClose()
     {
-        Broadcast(UIWindow.PreClose);
+        Broadcast(PreClose);
     }
 
     public void RefreshView()

@@ -149,7 +149,7 @@ public class TrainDataMgr : Singleton<TrainDataMgr>
             }
             else
             {
-                return info.cfg_id == soldierID && (info.soldier_state == SoldierInfo.Soldier_State.NORMAL || info.soldier_state == SoldierInfo.Soldier_State.BATTLE);
+                return info.cfg_id == soldierID && (info.soldier_state == SoldierInfo.Soldier_State.FLAG || info.soldier_state == SoldierInfo.Soldier_State.BATTLE);
             }
         });
 

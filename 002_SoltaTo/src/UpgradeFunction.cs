@@ -8,4 +8,10 @@ public enum UpgradeFunction
     Jump = 2,
     GetMore = 3,
     ResearchAcce = 4,
+    // Names the demand builders set; DemandItem reads them as Meet, Jump and GetMore.
+    FunctionOn = Meet,
+    UnMeetBuild = Jump,
+    Upgrade = Jump,
+    UnMeetResEnounth = GetMore,
+    Get = GetMore,
 }

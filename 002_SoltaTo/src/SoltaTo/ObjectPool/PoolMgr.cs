@@ -53,6 +53,14 @@ namespace SoltaTo.ObjectPool
             ReleasePool(sourceID, obj, type);
         }
 
+        public void ReleasePool(List<GameObject> objs, PoolType type)
+        {
+            for (int i = 0; i < objs.Count; i++)
+            {
+                ReleasePool(objs[i], type);
+            }
+        }
+
         public void ReleasePool(int sourceID, GameObject obj, PoolType type)
         {
             if (obj == null)

@@ -8,9 +8,9 @@ namespace SoltaTo.PB.Proto
     [Serializable, ProtoContract(Name = @"TowerDetailArmyInfo")]
     public class TowerDetailArmyInfo : IExtensible
     {
-        private readonly List<BitPlayer> _action_player_lst = new List<BitPlayer>();
+        private readonly List<ActionPlayerLst> _action_player_lst = new List<ActionPlayerLst>();
         [ProtoMember(1, Name = @"action_player_lst", DataFormat = DataFormat.Default)]
-        public List<BitPlayer> action_player_lst
+        public List<ActionPlayerLst> action_player_lst
         {
             get { return _action_player_lst; }
         }
