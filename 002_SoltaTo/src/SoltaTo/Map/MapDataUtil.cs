@@ -873,6 +873,32 @@ namespace SoltaTo.Map
 		}
 
 		/// <summary>
+		/// 当前点击的玩家主城的等级、id、玩家名和坐标，找不到返回false
+		/// </summary>
+		public static bool GetCurrentClickedPalyerCastle(out int castleLv, out int castleID, out string playerName, out Vector2 castlePos)
+		{
+			castleLv = -1;
+			castleID = -1;
+			playerName = string.Empty;
+			castlePos = Vector2.zero;
+			TileData _tiledata = TileGridDataMgr.Instance.CurrentClickTileData;
+			if (_tiledata == null || _tiledata.Type != (int)MapEntityType.Castle)
+			{
+				return false;
+			}
+			MapBuildingEntity _castle = MapEntityMgr.Instance.GetMapBuildingEntity(_tiledata.ServerID);
+			if (_castle == null || _castle.EntityVO == null || _castle.EntityVO.WorldProp == null)
+			{
+				return false;
+			}
+			castleLv = _castle.EntityVO.WorldProp.lv;
+			castleID = _castle.EntityVO.ServerID;
+			playerName = _castle.EntityVO.PlayerInfo != null ? _castle.EntityVO.PlayerInfo.name : string.Empty;
+			castlePos = _castle.EntityVO.TilePosition;
+			return true;
+		}
+
+		/// <summary>
 		/// 获得自己的城主城的等级信息，找不到返回-1作为失败处理
 		/// </summary>
 		/// <returns></returns>
