@@ -44,7 +44,7 @@ public class WorkerLoopItem : LoopItem
         if (entity != null && entity.EntityVO != null)
         {
             Singleton<GameCameraMgr>.Instance.MoveToBuilding(entity.EntityVO.Position);
-            AppFacade.Instance.SendNotification(CityMediator.ShowBuildFunction, entity.EntityVO);
+            AppFacade.Instance.SendNotification(UIConstruction.SHOW_BUILD_FUNCTION, entity.EntityVO);
             AppFacade.Instance.SendNotification("HIDE_WORKER");
         }
     }
