@@ -43,7 +43,10 @@ public class AudioManager : SingletonMB<AudioManager>
         }
     }
 
-    public void PlaySound(GameSoundEnum sound)
+    /// <summary>
+    /// A sound given a target plays from that object; otherwise from the manager.
+    /// </summary>
+    public void PlaySound(GameSoundEnum sound, GameObject target = null)
     {
         Init();
         string clipName = sound.ToString().ToLower();
@@ -52,7 +55,7 @@ public class AudioManager : SingletonMB<AudioManager>
         {
             return;
         }
-        AudioSource source = isMusic ? _music : GetSoundSource(sound);
+        AudioSource source = isMusic ? _music : GetSoundSource(sound, target);
         source.clip = Singleton<ResourceMgr>.Instance.Load<AudioClip>(AUDIO_PATH + clipName);
         source.Play();
     }
@@ -74,9 +77,15 @@ public class AudioManager : SingletonMB<AudioManager>
         }
     }
 
-    private AudioSource GetSoundSource(GameSoundEnum sound)
+    private AudioSource GetSoundSource(GameSoundEnum sound, GameObject target)
     {
         AudioSource source;
+        if (target != null)
+        {
+            source = target.GetComponent<AudioSource>() ?? target.AddComponent<AudioSource>();
+            _sounds[sound] = source;
+            return source;
+        }
         if (!_sounds.TryGetValue(sound, out source))
         {
             source = gameObject.AddComponent<AudioSource>();

@@ -128,7 +128,7 @@ public class NewbieGuideDataMgr : Singleton<NewbieGuideDataMgr>
     {
         if (IsOpenNewbieGuide)
         {
-            // With 0, the top task decides: a task in TAKE state triggers ReceiveTask and a
+            // With 0, the top task decides: an ACTIVE task triggers ReceiveTask and a
             // FINISHED task triggers FinishTask. A nonzero id triggers ReceiveTaskReward. Both
             // paths apply only to tasks of Type 1.
             if (taskID == 0)
@@ -138,7 +138,7 @@ public class NewbieGuideDataMgr : Singleton<NewbieGuideDataMgr>
                 {
                     if (data.taskPB.Type == 1)
                     {
-                        if (data.task.state == SoltaTo.PB.Proto.Task.TaskState.TAKE)
+                        if (data.task.state == SoltaTo.PB.Proto.Task.TaskState.ACTIVE)
                         {
                             return InitNewbieGuide(TriggerType.ReceiveTask, data.task.cfg_id);
                         } 

@@ -493,7 +493,7 @@ public static class UIUtil
     /// <param name="attrValue">Attribute value.</param>
     public static string GetAttrString(string attrName, int attrValue)
     {
-        AttributePB attribute = TableDataMgr.GetTable<AttributeTable>().GetDataByIndex<string>(attrName);
+        AttributePB attribute = TableDataMgr.GetTable<AttributeTable>().GetDataByIndex(attrName);
         if (attribute == null)
             return string.Empty;
         // 按百分比显示的属性值计算处理
