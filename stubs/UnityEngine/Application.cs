@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: Application (a Linux player; paths under the build output, Quit ends the frame loop).
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 
 namespace UnityEngine
@@ -38,9 +39,20 @@ namespace UnityEngine
 
         public static void Quit() { EngineLoop.RequestQuit(); }
 
+        // As in Unity, handlers run on the main thread: what other threads log is handed on at the next frame.
+        static readonly ConcurrentQueue<Action> otherThreadLogs = new ConcurrentQueue<Action>();
+        internal static int mainThread = Environment.CurrentManagedThreadId;
+
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
-            logMessageReceived?.Invoke(condition, stackTrace, type);
+            if (Environment.CurrentManagedThreadId == mainThread) logMessageReceived?.Invoke(condition, stackTrace, type);
+            else otherThreadLogs.Enqueue(() => logMessageReceived?.Invoke(condition, stackTrace, type));
+        }
+
+        internal static void RaiseOtherThreadLogs()
+        {
+            Action raise;
+            while (otherThreadLogs.TryDequeue(out raise)) raise();
         }
     }
 

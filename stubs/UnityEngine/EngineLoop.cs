@@ -51,7 +51,9 @@ namespace UnityEngine
 
         public static void RunFrame()
         {
+            Application.mainThread = Environment.CurrentManagedThreadId;
             Time.Advance(FrameTime);
+            Application.RaiseOtherThreadLogs();
             SceneManagement.SceneManager.LoadPending();
             foreach (var mb in behaviours.ToArray())
             {
