@@ -16,7 +16,7 @@ namespace SoltaTo.Map
     /// <summary>
     /// 联盟建筑实体数据
     /// </summary>
-    public class UnionBuildingEntityVO : IMapEntityVO, IOwnerStateType, IBelongOccuyState
+    public class UnionBuildingEntityVO : IEntityVO, IMapEntityVO, IOwnerStateType, IBelongOccuyState
     {
         #region 公共属性
 
