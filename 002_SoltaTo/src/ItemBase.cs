@@ -51,11 +51,17 @@ public class ItemBase
     }
 
     /// <summary>
-    /// The name in the colour of the item's quality.
+    /// NGUI colour tags of qualities 1 to 7, as the equipment's.
+    /// </summary>
+    private static readonly string[] QualityColor = { "[717171]", "[ffffff]", "[30d78b]", "[4f8dc1]", "[954fc1]", "[fba846]", "[f5f0b7]" };
+
+    /// <summary>
+    /// The name in the colour of the item's quality; an unknown quality gives grey.
     /// </summary>
     public string GetColorDisplayName()
     {
-        return string.Format(Singleton<EquipUtl>.Instance.GetQualityColorString(CfgData == null ? 0 : CfgData.Quality), displayName);
+        int quality = CfgData == null ? 0 : CfgData.Quality;
+        return UIUtil.GetColorBBCodeString(displayName, quality < 1 || quality > QualityColor.Length ? QualityColor[0] : QualityColor[quality - 1]);
     }
 
     /// <summary>

@@ -413,7 +413,7 @@ public static class UIUtil
 	/// </summary>
 	/// <returns>The bold bbcodestring.</returns>
 	/// <param name="source">Source.</param>
-	public static string GetBoldBBCodeString(string source)
+	public static string GetBoldBBCodeString(this string source)
 	{
 		return string.Format("[b]{0}[-]", source);
 	}

@@ -26,11 +26,12 @@ namespace SoltaTo.PB.Proto
             set { _drawState = value; }
         }
 
-        private readonly List<SoltaTo.PB.Table.ItemField> _fields = new List<SoltaTo.PB.Table.ItemField>();
+        private List<SoltaTo.PB.Table.ItemField> _fields = new List<SoltaTo.PB.Table.ItemField>();
         [ProtoMember(3, Name = @"fields", DataFormat = DataFormat.Default)]
         public List<SoltaTo.PB.Table.ItemField> fields
         {
             get { return _fields; }
+            set { _fields = value; }
         }
 
         private string _title = "";
