@@ -62,6 +62,22 @@ public class EngineTests
     }
 
     [Fact]
+    public void SceneLoadKeepsOnlyWhatIsKeptOnLoad()
+    {
+        EngineLoop.Reset();
+        new TimeMgr();
+        var city = CityRoot(true);
+
+        var load = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("Map");
+        Assert.False(load.isDone);
+        EngineLoop.RunFrame();
+        Assert.True(load.isDone);
+        Assert.True(city == null);
+        Assert.NotNull(GameObject.Find("TimeMgr"));
+        Assert.Equal("Map", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
     public void DestroyTakesEffectAtTheEndOfTheFrame()
     {
         EngineLoop.Reset();
