@@ -9,6 +9,14 @@ namespace SoltaTo.PB.Table
     /// </summary>
     public class OverviewTable : TableBase<OverviewPB, OverviewData>, ITable
     {
+        /// <summary>
+        /// Row types: Home rows are the window's queues; the queues' entries have types 2 to 7.
+        /// </summary>
+        public class OverviewStateType
+        {
+            public const int Home = 1;
+        }
+
         public override string TablePath
         {
             get
