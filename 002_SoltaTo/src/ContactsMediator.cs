@@ -46,13 +46,14 @@ public class ContactsMediator : BaseMediator<ContactsMediator, ContactsWindow>
     /// </summary>
     private void OnSwitchTab(int tab)
     {
-        Ldh.Clear();
+        Ldh.SetData(new List<ContactsVO>());
         View.RefreshView();
     }
 
     private void OnEnsure()
     {
-        string[] names = Ldh.GetSelected().Select(vo => vo.name).ToArray();
+        List<ContactsVO> picked = Ldh.GetSelected();
+        string[] names = picked == null ? new string[0] : picked.Select(vo => vo.name).ToArray();
         AppFacade.Instance.SendNotification("RefreshMailWriteWindow", names);
     }
 
