@@ -203,6 +203,7 @@ public class AppFacade : Facade
         this.RegisterMediator(new MailResSupportMediator());
         this.RegisterMediator(new MailBeSeeMediator());
         this.RegisterMediator(new MailWriteMediator());
+        this.RegisterMediator(new ContactsMediator());
         this.RegisterMediator(new MailPlayerDialogMediator());
         this.RegisterMediator(new MailMainMediator());
         this.RegisterMediator(new MailEntryMediator());
