@@ -1,0 +1,2 @@
+// The xunit project (tests/) reaches the game's internal data classes (RankDataCenter, WishTreeDataMgr...).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
