@@ -41,4 +41,17 @@ public class MapTests
         Rect rect = map.TileRects[4];
         Assert.Equal(new[] { 64f, 0f, 64f, 32f }, new[] { rect.x, rect.y, rect.width, rect.height });
     }
+
+    [Fact]
+    public void HorizontallyFlippedTileGetsAMirroredQuad()
+    {
+        TmxMap map = LoadSmallMap();
+        Vector3[] plain, flipped;
+        int[] triangles;
+        map.GetVerticesForTile(map.Layers[0].Tiles[0], 2, 1, 0, out plain, out triangles);
+        map.GetVerticesForTile(map.Layers[0].Tiles[2 + 1 * map.Width], 2, 1, 0, out flipped, out triangles);
+        Assert.Equal(map.GetTileWorldPosition(2, 1), plain[0]);
+        Assert.Equal(plain[2], flipped[0]);
+        Assert.Equal(plain[0], flipped[2]);
+    }
 }

@@ -20,8 +20,7 @@ namespace TiledSharp
         public List<TmxLayer> Layers { get; private set; }
 
         /// <summary>
-        /// Pixel rect of each gid's tile in its tileset image, y counted up from the image's bottom
-        /// edge as texture coordinates are.
+        /// The TileRects of all tilesets.
         /// </summary>
         public Dictionary<int, Rect> TileRects { get; private set; }
 
@@ -51,7 +50,8 @@ namespace TiledSharp
             Layers = map.Elements("layer").Select(e => new TmxLayer(e)).ToList();
             TileRects = new Dictionary<int, Rect>();
             foreach (TmxTileset tileset in Tilesets)
-                tileset.AddTileRects(TileRects);
+                foreach (KeyValuePair<int, Rect> rect in tileset.TileRects)
+                    TileRects[rect.Key] = rect.Value;
         }
     }
 
@@ -63,8 +63,12 @@ namespace TiledSharp
         public int TileHeight { get; private set; }
         public TmxImage Image { get; private set; }
         public TmxTileOffset TileOffset { get; private set; }
-        readonly int spacing;
-        readonly int margin;
+
+        /// <summary>
+        /// Pixel rect of each gid's tile in the tileset image, y counted up from the image's bottom
+        /// edge as texture coordinates are.
+        /// </summary>
+        public Dictionary<int, Rect> TileRects { get; private set; }
 
         public TmxTileset(XElement e, string dir)
         {
@@ -76,26 +80,23 @@ namespace TiledSharp
             Name = (string)e.Attribute("name");
             TileWidth = (int)e.Attribute("tilewidth");
             TileHeight = (int)e.Attribute("tileheight");
-            spacing = (int?)e.Attribute("spacing") ?? 0;
-            margin = (int?)e.Attribute("margin") ?? 0;
             XElement image = e.Element("image");
             if (image != null)
                 Image = new TmxImage(image);
             XElement offset = e.Element("tileoffset");
             TileOffset = offset == null ? new TmxTileOffset(0, 0) : new TmxTileOffset((int)offset.Attribute("x"), (int)offset.Attribute("y"));
-        }
-
-        internal void AddTileRects(Dictionary<int, Rect> rects)
-        {
+            TileRects = new Dictionary<int, Rect>();
             if (Image == null || Image.Width == null || Image.Height == null)
                 return;
+            int spacing = (int?)e.Attribute("spacing") ?? 0;
+            int margin = (int?)e.Attribute("margin") ?? 0;
             int columns = (Image.Width.Value - 2 * margin + spacing) / (TileWidth + spacing);
             int rows = (Image.Height.Value - 2 * margin + spacing) / (TileHeight + spacing);
             for (int i = 0; i < columns * rows; i++)
             {
                 int x = margin + i % columns * (TileWidth + spacing);
                 int top = margin + i / columns * (TileHeight + spacing);
-                rects[FirstGid + i] = new Rect(x, Image.Height.Value - top - TileHeight, TileWidth, TileHeight);
+                TileRects[FirstGid + i] = new Rect(x, Image.Height.Value - top - TileHeight, TileWidth, TileHeight);
             }
         }
     }
