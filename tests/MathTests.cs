@@ -34,4 +34,34 @@ public class MathTests
         Assert.Equal(305, area.positionID);
         Assert.Equal(3, area.About);
     }
+
+    [Fact]
+    public void DraggingTheDialTurnsItAlongTheUICameraRay()
+    {
+        EngineLoop.Reset();
+        var cameraObject = new GameObject("UICamera");
+        cameraObject.transform.position = new Vector3(0, 0, -10);
+        UICamera.currentCamera = cameraObject.AddComponent<Camera>();
+
+        var dialObject = new GameObject("Dial");
+        for (int i = 0; i < 3; i++) new GameObject("Item" + i).transform.SetParent(dialObject.transform, false);
+        var dial = dialObject.AddComponent<UICircleScrollView>();
+        EngineLoop.RunFrame();
+
+        UICamera.lastWorldPosition = Vector3.zero;
+        dial.Press(true);
+        var touch = UICamera.currentTouch;
+        touch.totalDelta = Vector2.zero;
+        touch.pos = new Vector2(Screen.width / 2f, Screen.height / 2f);
+        dial.Drag();
+        // A tenth of the screen height is one world unit under an orthographic size of 5.
+        touch.pos += new Vector2(0, Screen.height / 10f);
+        dial.Drag();
+
+        float angle = 1f * Time.unscaledDeltaTime * dial.MoveSpeed * Mathf.Deg2Rad;
+        Vector3 first = dialObject.transform.GetChild(0).localPosition;
+        Assert.True(angle > 0f);
+        Assert.Equal(-200f + Mathf.Cos(angle) * 200f, first.x, 3);
+        Assert.Equal(Mathf.Sin(angle) * 200f, first.y, 3);
+    }
 }
