@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using SoltaTo.PB.Proto;
 using Xunit;
 
@@ -25,5 +26,32 @@ public class CityTests
 
         mgr.UpdateDict(new List<TroopInfo> { Troop(11, 3) });
         Assert.Equal(new[] { 11 }, mgr.GetDict().Keys);
+    }
+
+    // Resource hot-fix: each listed file is fetched from the resource folder, kept on the device
+    // when its MD5 matches the list, and reported as failed when it does not.
+    [Fact]
+    public void HotFixDownloadKeepsFilesWhoseMd5MatchesAndReportsTheOthers()
+    {
+        UnityEngine.EngineLoop.Reset();
+        string root = Path.Combine(Path.GetTempPath(), "cityhotfix" + System.Guid.NewGuid().ToString("N"));
+        string remote = Path.Combine(root, "remote"), device = Path.Combine(root, "device");
+        Directory.CreateDirectory(remote);
+        byte[] good = { 1, 2, 3 };
+        File.WriteAllBytes(Path.Combine(remote, "good.bytes"), good);
+        File.WriteAllBytes(Path.Combine(remote, "bad.bytes"), new byte[] { 9 });
+        var goodInfo = new ABFileInfo { Name = "good.bytes", MD5 = "5289DF737DF57326FCDD22597AFB1FAC" };
+        var badInfo = new ABFileInfo { Name = "bad.bytes", MD5 = "00000000000000000000000000000000" };
+        List<ABFileInfo> failed = null;
+        ResDownloadMgr mgr = SingletonMB<ResDownloadMgr>.Instance;
+        mgr.Init(new List<ABFileInfo> { goodInfo, badInfo }, "file://" + remote, device, 1, 4, null, list => failed = list);
+        mgr.StartAll();
+        for (int i = 0; i < 60 && failed == null; i++) UnityEngine.EngineLoop.RunFrame();
+
+        Assert.Equal(new[] { badInfo }, failed);
+        Assert.Equal(good, File.ReadAllBytes(Path.Combine(device, "good.bytes")));
+        Assert.False(File.Exists(Path.Combine(device, "bad.bytes")));
+        Assert.False(mgr.IsAllSuccessful());
+        Directory.Delete(root, true);
     }
 }
