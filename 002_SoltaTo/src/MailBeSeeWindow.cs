@@ -32,7 +32,7 @@ using Table = SoltaTo.PB.Table;
             // cards under content.
             ReleaseToPool();
 
-            Broadcast(this.PreClose);  
+            Broadcast(PreClose);  
         }
 
         public void ReleaseToPool()

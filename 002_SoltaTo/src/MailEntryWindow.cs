@@ -119,7 +119,7 @@ public class MailEntryWindow : UIFullScreen
 
     public override void OnPreClose()
     {
-        Broadcast(this.PreClose);
+        Broadcast(PreClose);
 
         MailLoopItem.inSelectMode = false;
     }

@@ -89,7 +89,7 @@ public class MailMainWindow : UIFullScreen
     {
         Trans[closeBtn].onClick = base.OnCloseBtnClick;
         Trans[backBtn].onClick = base.OnBackBtnClick;
-        Trans[writeBtn].onClick = () => { AppFacade.Instance.SendNotification(NotifyTypes.ShowMailWriteWindow); };
+        Trans[writeBtn].onClick = () => { AppFacade.Instance.SendNotification(NotifyConst.ShowMailWriteWindow); };
     }
 
     void InitCategory()

@@ -59,7 +59,7 @@ public class MailWriteMediator : BaseMediator<MailWriteMediator, MailWriteWindow
     {
         if (unionMailRx < 0)
         {
-            Debuger.Debuger.LogError("OnSendUnion, unionMailRx can not be negative!");
+            Debuger.LogError("OnSendUnion, unionMailRx can not be negative!");
             return;
         }
         msg = StrUtil.ForceUTF8Encode(msg);
@@ -138,7 +138,7 @@ public class MailWriteMediator : BaseMediator<MailWriteMediator, MailWriteWindow
         }
         else
         {
-            Debuger.Debuger.LogError("联盟邮件发送，服务器不应该返回num<=0!");
+            Debuger.LogError("联盟邮件发送，服务器不应该返回num<=0!");
         }
     }
 
@@ -149,7 +149,7 @@ public class MailWriteMediator : BaseMediator<MailWriteMediator, MailWriteWindow
         unionMail = true;
         if (View)
         {
-            Debuger.Debuger.LogError("view exist!");
+            Debuger.LogError("view exist!");
             return;
         }
         StringBuilder rxs = new StringBuilder();
@@ -188,7 +188,7 @@ public class MailWriteMediator : BaseMediator<MailWriteMediator, MailWriteWindow
         unionMail = false;
         if (View)
         {
-            Debuger.Debuger.LogError("view exist!");
+            Debuger.LogError("view exist!");
             return;
         }
         targetNames = body;
@@ -257,7 +257,7 @@ public class MailWriteMediator : BaseMediator<MailWriteMediator, MailWriteWindow
         }
         else
         {
-            Debuger.Debuger.LogError("MailWriteWindow is null?");
+            Debuger.LogError("MailWriteWindow is null?");
         }
 
     }
@@ -279,7 +279,7 @@ public class MailWriteMediator : BaseMediator<MailWriteMediator, MailWriteWindow
         }
         else
         {
-            Debuger.Debuger.LogError("MailWriteWindow is null?");
+            Debuger.LogError("MailWriteWindow is null?");
         }
     }
 

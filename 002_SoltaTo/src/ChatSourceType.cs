@@ -1,0 +1,7 @@
+/// <summary>
+/// Who a chat message comes from.
+/// </summary>
+public enum ChatSourceType
+{
+    Player,
+}

@@ -1,0 +1,35 @@
+using System.Collections.Generic;
+using PureMVC.Interfaces;
+
+/// <summary>
+/// Detail view for a fight report mail.
+/// </summary>
+public class MailFightReportlMediator : MailSubMediatorBase<MailFightReportlMediator, MailFightReportWnd2>
+{
+    public override IList<string> ListNotificationInterests()
+    {
+        return new List<string> { MailNotifyPublic.ShowMailFightReportWindow };
+    }
+
+    public override void HandleNotification(INotification notification)
+    {
+        if (notification.Name == MailNotifyPublic.ShowMailFightReportWindow)
+            notification.Receive((MailBase vo) => { OpenSubWindow(vo); });
+    }
+
+    protected override void OpenSubWindow(MailBase vo)
+    {
+        if (vo == null)
+            return;
+        Singleton<UIMgr>.Instance.PushUIAsync<MailFightReportWnd2>(GameDefine.UIPathDefine.MailFightReportPanel, a =>
+            {
+                if (a != null)
+                {
+                    View = a;
+                    AddEvent();
+                    curVO = vo;
+                    a.ReFreshView(curVO);
+                }
+            }, UIMgr.Layer.UI);
+    }
+}
