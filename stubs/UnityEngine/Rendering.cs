@@ -20,6 +20,7 @@ namespace UnityEngine
             shader = source.shader;
             mainTexture = source.mainTexture;
             mainTextureScale = source.mainTextureScale;
+            mainTextureOffset = source.mainTextureOffset;
             renderQueue = source.renderQueue;
             foreach (var kv in source.colors) colors[kv.Key] = kv.Value;
         }
@@ -27,6 +28,7 @@ namespace UnityEngine
         public Shader shader { get; set; }
         public Texture mainTexture { get; set; }
         public Vector2 mainTextureScale { get; set; } = Vector2.one;
+        public Vector2 mainTextureOffset { get; set; }
         public int renderQueue { get; set; } = 2000;
 
         public void SetColor(string name, Color value) { colors[name] = value; }

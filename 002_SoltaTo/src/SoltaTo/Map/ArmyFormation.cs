@@ -170,7 +170,7 @@ namespace SoltaTo.Map{
 		/// </summary>
 		public void Attack(Vector2 deltaPos,float radius)
 		{
-			if(m_formationData.ArmyUnitData.ArmyMissile == SoltaTo.Map.ArmyMissile.Shortrange)
+			if(m_formationData.ArmyUnitData.ArmyMissile == MissileType.None)
 			{
 				//计算队伍到达攻击点的位置偏移(deltaPos除外)
 				Vector2[] ret = CalcFormationAttackPos();

@@ -177,7 +177,7 @@ namespace SoltaTo.Map
 		public static MarchStepType GetMarchStepType(MapMarchQueueVO vo)
 		{
 			MarchStepType _st = MarchStepType.None;
-			if (vo.TargetType == MarchTargetClass.Tile) {
+			if (vo.TargetType == MarchTargetType.FootPrint) {
 				Vector2 _castlePos = TileGridDataMgr.Instance.SelfCastlePos;
 				// A tile target counts as a return if it is the own castle tile or the tile one
 				// step diagonally up from it. For a castle at (10,20), both (10,20) and (11,21)
@@ -744,7 +744,7 @@ namespace SoltaTo.Map
         {
             // This relies on every super mine kind lying between Mine and gold_mine in the enum,
             // with both ends included. Reordering that enum changes the result.
-            if((UnionBuildType)childType >= UnionBuildType.Mine && (UnionBuildType)childType <= UnionBuildType.gold_mine)
+            if((UnionBuildEnum)childType >= UnionBuildEnum.Mine && (UnionBuildEnum)childType <= UnionBuildEnum.gold_mine)
             {
                 return true;
             }
@@ -764,7 +764,7 @@ namespace SoltaTo.Map
                 return false;
             }
             // Only the Occupy and Fortress child kinds can be taken as territory.
-            if(vo.WorldProp.Child == ((int)UnionBuildType.Occupy) || vo.WorldProp.Child == ((int)UnionBuildType.Fortress)) 
+            if(vo.WorldProp.Child == ((int)UnionBuildEnum.Occupy) || vo.WorldProp.Child == ((int)UnionBuildEnum.Fortress)) 
             {
                 return true;
             }

@@ -507,7 +507,7 @@ namespace SoltaTo.Map
 
             // Resource fields open the occupation window; type 4 is compared as a literal rather
             // than through the enum.
-            if (pTileData.Type == (int)SoltaTo.Entity.EntityType.ResourceField)
+            if (pTileData.Type == (int)MapEntityType.ResourceField)
             {
                 AppFacade.Instance.SendNotification("ShowResourceFieldOccupyDescriptionWindow");
         }

@@ -302,7 +302,7 @@ namespace SoltaTo.Map
                 }
                 else if (vo.UnionBuildingState == MapUnionBuildingState.Damaged)//损毁
                 {
-                    tileData.State = (int)MapBuildingEntityState.Destroyed;//损毁
+                    tileData.State = (int)MapUnionStateType.Destroyed;//损毁
                 }
                 else
                 {

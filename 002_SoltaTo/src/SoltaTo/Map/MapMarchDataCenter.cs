@@ -482,7 +482,7 @@ namespace SoltaTo.Map
         public int CalcTargetResourceBearLoad()
         {
             TileData curClickTile = TileGridDataMgr.Instance.CurrentClickTileData;
-            if (curClickTile == null || curClickTile.Type != (int)MapEntityType.MapBuilding)
+            if (curClickTile == null || curClickTile.Type != (int)MapEntityType.ResourceField)
             {
                 return -1;
             }

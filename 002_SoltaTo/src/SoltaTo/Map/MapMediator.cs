@@ -110,7 +110,7 @@ namespace SoltaTo.Map
             // Checked before any scene change, so an invalid coordinate never leaves the city.
             if (!Singleton<TileGridDataMgr>.Instance.IsTilePosValid(vo.X, vo.Y))
             {
-                Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("InvalidCoordinates"), (byte)NotificationEnum.ToastMessageEnum.InvalidCoordinates, string.Empty, string.Empty);
+                Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("InvalidCoordinates"), MsgBoxType.MBBT_OK, string.Empty, string.Empty);
                 return;
             }
 
@@ -146,7 +146,7 @@ namespace SoltaTo.Map
                     {
                         // Union-type buildings recall defenders by the entity's own id. Other
                         // buildings quit by the tile's server id.
-                        if (mapBuildingEntity.EntityVO.Type == (int)EntityType.Union)
+                        if (mapBuildingEntity.EntityVO.Type == (int)MapEntityType.UnionBuilding)
                         {
                             int uid = mapBuildingEntity.EntityVO.ServerID;
                             BaseProxy<MapUnionProxy>.Instance.SendRecallDefenseReq(uid);
@@ -182,7 +182,7 @@ namespace SoltaTo.Map
                     MapBuildingEntity mapBuildingEntity = Singleton<MapEntityMgr>.Instance.GetMapBuildingEntity(queueObj.TargetID);
                     // Only reinforcement of a union building uses the defense recall; every other
                     // queue entry sends quit to its target.
-                    if (mapBuildingEntity && mapBuildingEntity.EntityVO.Type == (int)EntityType.Union
+                    if (mapBuildingEntity && mapBuildingEntity.EntityVO.Type == (int)MapEntityType.UnionBuilding
                         && queueObj.ActionType == MarchActionType.Reinforce)
                     {
                         BaseProxy<MapUnionProxy>.Instance.SendRecallDefenseReq(queueObj.TargetID);
@@ -200,7 +200,7 @@ namespace SoltaTo.Map
             // Attack and rally both stop at a protected castle before any window opens.
             if (Singleton<TileGridDataMgr>.Instance.IsCurrentClickCastleProtected())
             {
-                Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("ProtectTips"), ((byte)NotificationEnum.ToastMessageEnum.OpenCaseWindowTip), string.Empty, string.Empty);
+                Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("ProtectTips"), MsgBoxType.MBBT_OK, string.Empty, string.Empty);
                 return;
             }
 			AppFacade.Instance.SendNotification<MarchWindowType>("ShowMarchWindow", MarchWindowType.None);
@@ -210,7 +210,7 @@ namespace SoltaTo.Map
         {
             if (Singleton<TileGridDataMgr>.Instance.IsCurrentClickCastleProtected())
             {
-                Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("ProtectTips"), ((byte)NotificationEnum.ToastMessageEnum.OpenCaseWindowTip), string.Empty, string.Empty);
+                Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("ProtectTips"), MsgBoxType.MBBT_OK, string.Empty, string.Empty);
                 return;
             }
             AppFacade.Instance.SendNotification("StartMass");
@@ -360,7 +360,7 @@ namespace SoltaTo.Map
 
                 // Only union buildings have a soldier detail request when no march is selected;
                 // other tiles do nothing.
-                if (tile != null && tile.Type == (int)EntityType.UnionBuilding)
+                if (tile != null && tile.Type == (int)MapEntityType.UnionBuilding)
                 {
                     BaseProxy<MapUnionProxy>.Instance.SendReadBuildSoldierReq(tile.ServerID);
                 }

@@ -25,5 +25,7 @@ namespace SoltaTo.Map
         Active = 11,
         /// <summary>采集中</summary>
         Collecting = 12,
+        /// <summary>未开启</summary>
+        Unopend = 13,
     }
 }

@@ -226,7 +226,7 @@ namespace SoltaTo.Map
             TileData tileData = Singleton<TileGridDataMgr>.Instance.CurrentClickTileData;
             // Only alliance-building tiles request details. Other tile types, or no selection, do
             // nothing.
-            if (tileData != null && tileData.Type == (int)MapTileObjectType.UnionBuilding)
+            if (tileData != null && tileData.Type == (int)MapEntityType.UnionBuilding)
             {
                 MapUnionProxy.Instance.SendReadBuildingReq(tileData.ServerID);
             }
@@ -241,11 +241,11 @@ namespace SoltaTo.Map
             }
             // Alliance buildings and monster tiles use different requests for their soldier lists.
             // Other tile types send nothing.
-            if (tileData.Type == (int)MapTileObjectType.UnionBuilding)
+            if (tileData.Type == (int)MapEntityType.UnionBuilding)
             {
                 MapUnionProxy.Instance.SendReadBuildSoldierReq(tileData.ServerID);
             }
-            else if (tileData.Type == (int)MapTileObjectType.Monster)
+            else if (tileData.Type == (int)MapEntityType.Monster)
             {
                 MapUnionProxy.Instance.SendDefenseListReq(tileData.ServerID);
             }
@@ -265,7 +265,7 @@ namespace SoltaTo.Map
         void HandleStartBuildUnionBuilding()
         {
             TileData tileData = Singleton<TileGridDataMgr>.Instance.CurrentClickTileData;
-            if (tileData != null && tileData.Type == (int)MapTileObjectType.UnionBuilding)
+            if (tileData != null && tileData.Type == (int)MapEntityType.UnionBuilding)
             {
                 // The building must also be loaded as a map entity. The entity's ServerID is what
                 // gets sent.
@@ -285,7 +285,7 @@ namespace SoltaTo.Map
         void HandleStartGarrisonSoliders()
         {
             TileData tileData = Singleton<TileGridDataMgr>.Instance.CurrentClickTileData;
-            if (tileData != null && tileData.Type == (int)MapTileObjectType.UnionBuilding)
+            if (tileData != null && tileData.Type == (int)MapEntityType.UnionBuilding)
             {
                 MapUnionProxy.Instance.SendGarrisonReq(tileData.ServerID);
             }
@@ -295,7 +295,7 @@ namespace SoltaTo.Map
             TileData tileData = Singleton<TileGridDataMgr>.Instance.CurrentClickTileData;
             // Reinforcing targets monster tiles. This step asks for defence info, and
             // HandleStartReinforce sends the join.
-            if (tileData != null && tileData.Type == (int)MapTileObjectType.Monster)
+            if (tileData != null && tileData.Type == (int)MapEntityType.Monster)
             {
                 MapUnionProxy.Instance.SendDefenseInfoReq(tileData.ServerID);
             }
@@ -303,7 +303,7 @@ namespace SoltaTo.Map
         void HandleStartReinforce()
         {
             TileData tileData = Singleton<TileGridDataMgr>.Instance.CurrentClickTileData;
-            if (tileData != null && tileData.Type == (int)MapTileObjectType.Monster)
+            if (tileData != null && tileData.Type == (int)MapEntityType.Monster)
             {
                 MapUnionProxy.Instance.SendJoinDefReq(tileData.ServerID);
             }
@@ -315,7 +315,7 @@ namespace SoltaTo.Map
         void HandleStartDesmantleUnionBuilding()
         {
             TileData tileData = Singleton<TileGridDataMgr>.Instance.CurrentClickTileData;
-            if (tileData != null && tileData.Type == (int)MapTileObjectType.UnionBuilding)
+            if (tileData != null && tileData.Type == (int)MapEntityType.UnionBuilding)
             {
                 // Dismantling goes through MarchProxy's conquest request with this fixed value,
                 // not through MapUnionProxy.
@@ -428,7 +428,7 @@ namespace SoltaTo.Map
             {
                 return;
             }
-            BaseProxy<MarchProxy>.Instance.SendGroupToReq(castleId, Singleton<MapMarchDataCenter>.Instance.MassingAttackConveneTime, (int)MarchType.MarchTypeMass);
+            BaseProxy<MarchProxy>.Instance.SendGroupToReq(castleId, Singleton<MapMarchDataCenter>.Instance.MassingAttackConveneTime, (int)MarchActionType.LaunchRallyAttack);
         }
 
         void HandleJoinMassingAttack()
@@ -439,7 +439,7 @@ namespace SoltaTo.Map
             // and each entry is marked FLAG. For example, {101: SelectNum 5, 102: SelectNum 0}
             // yields one entry with cfg_id 101 and num 5.
             List<SoltaTo.PB.Proto.SoldierInfo> soldiers = Singleton<MapMarchDataCenter>.Instance.FlagSoldiersDic.Where(x => x.Value.SelectNum > 0).Select(x => (new SoltaTo.PB.Proto.SoldierInfo { id = x.Value.ServerID, cfg_id = x.Key, num = x.Value.SelectNum, soldier_state = SoltaTo.PB.Proto.SoldierInfo.Soldier_State.FLAG })).ToList();
-            MassProxy.Instance.SendJoinGroupFightingReq(massId, castleId, (int)MarchType.MarchTypeMassJoin, soldiers);
+            MassProxy.Instance.SendJoinGroupFightingReq(massId, castleId, (int)MarchActionType.PartakeRally, soldiers);
         }
       
         void HandleCheckExplain()
@@ -455,7 +455,7 @@ namespace SoltaTo.Map
             {
                 // The format string takes the owner's alliance name first, then the translated
                 // building name. The dialog has no cancel button.
-                Singleton<UIMgr>.Instance.MsgBox(string.Format(UIUtil.XLAT("ViewOthers"),entity.EntityVO.PlayerInfo.union_name,UIUtil.XLAT(entity.EntityVO.WorldProp.Name)), (byte)DialogType.NoCancel, string.Empty, string.Empty);
+                Singleton<UIMgr>.Instance.MsgBox(string.Format(UIUtil.XLAT("ViewOthers"),entity.EntityVO.PlayerInfo.union_name,UIUtil.XLAT(entity.EntityVO.WorldProp.Name)), MsgBoxType.MBBT_OK, string.Empty, string.Empty);
             }
         }
 

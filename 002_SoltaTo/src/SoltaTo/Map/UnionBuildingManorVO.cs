@@ -89,7 +89,7 @@ namespace SoltaTo.Map
             // Both corners are kept inside the map before the outline is built.
             this.LeftTopPos = Singleton<TileGridDataMgr>.Instance.ClampVector2InMapRange(this.LeftTopPos);
 			this.RightBottomPos = Singleton<TileGridDataMgr>.Instance.ClampVector2InMapRange(this.RightBottomPos);
-			this.ManorTypeData = ((vo.PlayerInfo.union_id == Singleton<UserDataMgr>.Instance.UnionID) ? ManorType.Alliance : ManorType.EnemyAlliance);
+			this.ManorTypeData = ((vo.PlayerInfo.union_id == Singleton<UserDataMgr>.Instance.UnionID) ? ManorType.SelfAlliance : ManorType.EnemyAlliance);
 			this.BuildRectPolygon();
 		}
 		/// <summary>

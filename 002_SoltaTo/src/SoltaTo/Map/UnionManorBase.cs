@@ -132,7 +132,7 @@ namespace SoltaTo.Map
 		}
 		public void SetColor(ManorType manorType)
 		{
-			if (manorType == ManorType.Alliance)
+			if (manorType == ManorType.SelfAlliance)
 			{
 				this.SetColor(Color.green);
 				return;

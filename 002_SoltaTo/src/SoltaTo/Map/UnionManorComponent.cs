@@ -151,7 +151,7 @@ namespace SoltaTo.Map
         {
             // Friend or enemy coloring compares the changed union id with this building's owner
             // union.
-            ManorType manorType = unionId == EntityOwner.EntityVO.PlayerInfo.union_id ? ManorType.Friend : ManorType.Enemy;
+            ManorType manorType = unionId == EntityOwner.EntityVO.PlayerInfo.union_id ? ManorType.SelfAlliance : ManorType.EnemyAlliance;
             if(manorRadiateCom)
             {
                 manorRadiateCom.SetColor(manorType);

@@ -72,7 +72,7 @@ namespace SoltaTo.Map
 			UnionManorVO manorPolygon = Singleton<ManorMgr>.Instance.GetManorPolygon(unionId);
 			this.SetPolygon(manorPolygon.UnionCastlePolygonList, false);
 			// Green for the player's own alliance, red for any other.
-			this.SetColor((unionId == Singleton<UserDataMgr>.Instance.UnionID) ? ManorType.Alliance : ManorType.EnemyAlliance);
+			this.SetColor((unionId == Singleton<UserDataMgr>.Instance.UnionID) ? ManorType.SelfAlliance : ManorType.EnemyAlliance);
 		}
 		public override void UpdateManor(List<Vector2> polygons)
 		{

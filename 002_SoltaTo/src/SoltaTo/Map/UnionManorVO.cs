@@ -139,7 +139,7 @@ namespace SoltaTo.Map
         {
             // A territory is Self only when the player's new alliance id equals this alliance's
             // id, otherwise it is recoloured as Enemy.
-            ManorType manorType = unionId == UnionID ? ManorType.Self : ManorType.Enemy;
+            ManorType manorType = unionId == UnionID ? ManorType.SelfAlliance : ManorType.EnemyAlliance;
             if (UnionTotalManorPolygon)
             {
                 UnionTotalManorPolygon.SetColorWithManorType(manorType);

@@ -215,7 +215,7 @@ namespace SoltaTo.Map.UI
                 this.canMarchMaxNum = Singleton<MapMarchDataCenter>.Instance.MaxMarchSoldierNum;
                 if (base.View.MarchWindowType == MarchWindowType.JoinMassAttack)
                 {
-                    MarchHitRallyVo joinMassVo = Singleton<MapMarchDataCenter>.Instance.JoinMassVo;
+                    JoinMassVO joinMassVo = Singleton<MapMarchDataCenter>.Instance.JoinMassVo;
                     if (joinMassVo != null)
                     {
                         int maxSoldierAmt = joinMassVo.MaxSoldierAmt;
@@ -374,7 +374,7 @@ namespace SoltaTo.Map.UI
                 if (currentClickTileData != null)
                 {
                     actionType = MarchActionType.None;
-                    if ((currentClickTileData.Type == 1) && (currentClickTileData.BelongOccuyStateType.MapOccupyState == MapOccupy.NeverOccupy))
+                    if ((currentClickTileData.Type == 1) && (currentClickTileData.BelongOccuyStateType.MapOccupyState == MapOccupy.UnOccupy))
                     {
                         actionType = MarchActionType.Collection;
                     }
@@ -775,7 +775,7 @@ namespace SoltaTo.Map.UI
                 Vector2 selfCastlePos = Singleton<TileGridDataMgr>.Instance.SelfCastlePos;
                 TileData currentClickTileData = Singleton<TileGridDataMgr>.Instance.CurrentClickTileData;
                 base.View.UpdateCoordinateNum((int) currentClickTile.x, (int) currentClickTile.y);
-                if (base.View.MarchWindowType == MarchWindowType.JuqingFight)
+                if (base.View.MarchWindowType == MarchWindowType.PVEStageAttack)
                 {
                     if (currentClickTileData == null)
                     {
@@ -796,7 +796,7 @@ namespace SoltaTo.Map.UI
                         {
                             base.View.InitMarhcingWindowType(MarchWindowType.AttackMonster);
                         }
-                        else if ((currentClickTileData.Type == 1) && (currentClickTileData.BelongOccuyStateType.MapOccupyState == MapOccupy.NeverOccupy))
+                        else if ((currentClickTileData.Type == 1) && (currentClickTileData.BelongOccuyStateType.MapOccupyState == MapOccupy.UnOccupy))
                         {
                             base.View.InitMarhcingWindowType(MarchWindowType.CollectResource);
                         }

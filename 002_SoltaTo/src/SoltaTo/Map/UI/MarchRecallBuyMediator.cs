@@ -79,7 +79,7 @@ namespace SoltaTo.Map.UI
                     // bought.
                     if (data.ItemBuyGold < goldCount && data.IsNeedBuy)
                     {
-                        Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText11"), MessageStatu.OkCancel).OnConfirm(() =>
+                        Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText11"), MsgBoxType.MB_OkCancel).OnConfirm(() =>
                         {
                             // The confirm callback re-reads the current army when it fires,
                             // because it may have changed while the box was open.
@@ -89,7 +89,7 @@ namespace SoltaTo.Map.UI
                     }
                     else if (data.ItemBuyGold > goldCount)
                     {
-                        Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), MessageStatu.OkCancel);
+                        Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), MsgBoxType.MB_OkCancel);
                     }
                     else
                     {

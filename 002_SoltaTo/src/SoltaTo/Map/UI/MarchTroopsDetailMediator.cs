@@ -16,7 +16,7 @@ namespace SoltaTo.Map.UI
         {
             if (View)
             {
-                View.AddListener(EventString.PreClose, OnPreClose);
+                View.AddListener("PreClose", OnPreClose);
             }
         }
 
@@ -24,7 +24,7 @@ namespace SoltaTo.Map.UI
         {
             if (View)
             {
-                View.RemoveListener(EventString.PreClose, OnPreClose);
+                View.RemoveListener("PreClose", OnPreClose);
             }
         }
 

@@ -144,7 +144,7 @@ namespace SoltaTo.Map.UI
 
                 if (null != tileData)//不为迷雾地块
                 {
-                    if (tileData.Type == TileGridType.MonsterLv6)//刷新城市的归属信息
+                    if (tileData.Type == (int)MapEntityType.Castle)//刷新城市的归属信息
                     {
                         var castle = Singleton<MapEntityMgr>.Instance
                             .GetMapBuildingEntity(tileData.ServerID);
@@ -160,7 +160,7 @@ namespace SoltaTo.Map.UI
                             Singleton<TileGridDataMgr>.Instance.SetTileData(tileData, tilePos, castle.EntityVO.WorldProp.Range);
                         }
                     }
-                    else if (tileData.Type == TileGridType.AllianceCastle)//刷新盟城的归属信息
+                    else if (tileData.Type == (int)MapEntityType.UnionBuilding)//刷新盟城的归属信息
                     {
                         var unionCastle = Singleton<MapEntityMgr>.Instance
                             .GetUnionBuildingEntity(tileData.ServerID);
@@ -178,7 +178,7 @@ namespace SoltaTo.Map.UI
                     // Alliance buildings are matched by ChildType and build state in their own
                     // table. Every other tile type is matched by Type, belong and occupy in
                     // WorldFuncTable.
-                    if (tileData.Type != TileGridType.AllianceCastle)
+                    if (tileData.Type != (int)MapEntityType.UnionBuilding)
                     {
                         var info = new WorldFuncPB();
                         var list = TableDataMgr.GetTable<WorldFuncTable>().GetAllData();

@@ -125,12 +125,12 @@ namespace SoltaTo.Map.UI
 			}
 			else if (tileData != null)
 			{
-				if (tileData.Type == TileType.Res)
+				if (tileData.Type == (int)MapEntityType.ResourceField)
 				{
 					Trans[SpriteBgEntityName].activeSelf = false;
 					Trans[SpriteBgUserName].activeSelf = false;
 				}
-				else if (tileData.Type == TileType.Home)
+				else if (tileData.Type == (int)MapEntityType.Castle)
 				{
 					MapBuildingEntity mapBuildingEntity = Singleton<MapEntityMgr>.Instance.GetMapBuildingEntity(tileData.ServerID);
 					if (mapBuildingEntity)
@@ -139,7 +139,7 @@ namespace SoltaTo.Map.UI
 						Trans[SpriteBgUserName].activeSelf = false;
 					}
 				}
-				else if (tileData.Type == TileType.Mine)
+				else if (tileData.Type == (int)MapEntityType.MarchTent)
 				{
 					MapBuildingEntity mapBuildingEntity = Singleton<MapEntityMgr>.Instance.GetMapBuildingEntity(tileData.ServerID);
 					if (mapBuildingEntity)
@@ -198,7 +198,7 @@ namespace SoltaTo.Map.UI
 					// handlers.
 					Singleton<TimeDataMgr>.Instance.OnTimerEvent += OnResInfoChangedTimer;
 					break;
-				case MapOccupy.Nobody:
+				case MapOccupy.UnOccupy:
 					var name = gatherInfo.ResVO.WorldProp.Name;
 					var lv = gatherInfo.ResVO.WorldProp.lv;
 					Trans[LabelUserName].text = $"{UIUtil.XLAT(name)} {UIUtil.XLAT("Lv")}{lv}";

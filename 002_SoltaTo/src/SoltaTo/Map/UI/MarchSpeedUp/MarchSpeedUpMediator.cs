@@ -26,21 +26,21 @@ namespace SoltaTo.Map.UI.MarchSpeedUp
         private void AddEvent()
         {
             Singleton <ServerDataMgr>.Instance.OnItemChanged += OnItemChangedEvent;
-            Singleton <GlobalEventMgr>.Instance.AddListener<MarchSpeedUpItemVO>(EventString.MarhcingSpeedUpBuy, OnMarchSpeedUpBuy);
-            Singleton <GlobalEventMgr>.Instance.AddListener<MarchSpeedUpItemVO>(EventString.MarchingSpeedUpBuyAndUse, OnMarchSpeedUpBuyAndUse);
-            Singleton <GlobalEventMgr>.Instance.AddListener<int>(EventString.MarchingSpeedUpUse, OnMarchingSpeedUpUse);
+            Singleton <GlobalEventMgr>.Instance.AddListener<MarchSpeedUpItemVO>(MarchSpeedUpItemView.MarhcingSpeedUpBuy, OnMarchSpeedUpBuy);
+            Singleton <GlobalEventMgr>.Instance.AddListener<MarchSpeedUpItemVO>(MarchSpeedUpItemView.MarchingSpeedUpBuyAndUse, OnMarchSpeedUpBuyAndUse);
+            Singleton <GlobalEventMgr>.Instance.AddListener<int>(MarchSpeedUpItemView.MarchingSpeedUpUse, OnMarchingSpeedUpUse);
             // The window broadcasts PreClose from its own OnPreClose. That is the single place
             // where these subscriptions are dropped.
-            View.AddListener(EventString.PreClose, OnPreClose);
+            View.AddListener("PreClose", OnPreClose);
         }
 
         private void RemoveEvent()
         {
             Singleton <ServerDataMgr>.Instance.OnItemChanged -= OnItemChangedEvent;
-            Singleton <GlobalEventMgr>.Instance.RemoveListener<MarchSpeedUpItemVO>(EventString.MarhcingSpeedUpBuy, OnMarchSpeedUpBuy);
-            Singleton <GlobalEventMgr>.Instance.RemoveListener<MarchSpeedUpItemVO>(EventString.MarchingSpeedUpBuyAndUse, OnMarchSpeedUpBuyAndUse);
-            Singleton <GlobalEventMgr>.Instance.RemoveListener<int>(EventString.MarchingSpeedUpUse, OnMarchingSpeedUpUse);
-            View.RemoveListener(EventString.PreClose, OnPreClose);
+            Singleton <GlobalEventMgr>.Instance.RemoveListener<MarchSpeedUpItemVO>(MarchSpeedUpItemView.MarhcingSpeedUpBuy, OnMarchSpeedUpBuy);
+            Singleton <GlobalEventMgr>.Instance.RemoveListener<MarchSpeedUpItemVO>(MarchSpeedUpItemView.MarchingSpeedUpBuyAndUse, OnMarchSpeedUpBuyAndUse);
+            Singleton <GlobalEventMgr>.Instance.RemoveListener<int>(MarchSpeedUpItemView.MarchingSpeedUpUse, OnMarchingSpeedUpUse);
+            View.RemoveListener("PreClose", OnPreClose);
         }
 
         public override IList<string> ListNotificationInterests()
@@ -242,7 +242,7 @@ namespace SoltaTo.Map.UI.MarchSpeedUp
             {
                 // Buys exactly one item, using the shop ID and not the item ID, and only after the
                 // player confirms.
-                Singleton <UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText11"), MessageBoxType.btn_desc, string.Empty, string.Empty).OnConfirm(delegate
+                Singleton <UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText11"), MsgBoxType.MB_OkCancel, string.Empty, string.Empty).OnConfirm(delegate
                     {
                         var item = new ItemsField();
                         item.item_id = vo.ItemInfo.ShopID;
@@ -252,7 +252,7 @@ namespace SoltaTo.Map.UI.MarchSpeedUp
             }
             else
             {
-                Singleton <UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), MessageBoxType.btn_desc, string.Empty, string.Empty);
+                Singleton <UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), MsgBoxType.MB_OkCancel, string.Empty, string.Empty);
             }
         }
 
@@ -288,7 +288,7 @@ namespace SoltaTo.Map.UI.MarchSpeedUp
             }
             else
             {
-                Singleton <UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), MessageBoxType.btn_desc, string.Empty, string.Empty);
+                Singleton <UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), MsgBoxType.MB_OkCancel, string.Empty, string.Empty);
             }
         }
 
