@@ -87,7 +87,6 @@ public class ChatProxy : BaseProxy<ChatProxy> {
             return;
         }
 
-        // Only a signal is sent; the channel list itself is not passed on.
-        AppFacade.Instance.SendNotification("NetChannelListInit");
+        AppFacade.Instance.SendNotification("NetChannelListInit", resp.my_channel_list);
     }
 }

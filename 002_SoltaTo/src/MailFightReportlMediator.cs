@@ -32,4 +32,11 @@ public class MailFightReportlMediator : MailSubMediatorBase<MailFightReportlMedi
                 }
             }, UIMgr.Layer.UI);
     }
+
+    // Shares the report in the chat once; the button then greys.
+    protected override void OnShareBtn()
+    {
+        AppFacade.Instance.SendNotification(NotifyConst.ShareFightReport, curVO.mail);
+        View.DeActiveShareBtn();
+    }
 }

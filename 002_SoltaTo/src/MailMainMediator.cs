@@ -8,25 +8,12 @@ public class MailMainMediator : BaseMediator<MailMainMediator, MailMainWindow>
 {
     public override IList<string> ListNotificationInterests()
     {
-        return new List<string> { MailNotifyPublic.OpenMailMain, MailNotifyPublic.CloseMailMain };
+        return new List<string> { MailNotifyPublic.OpenMailMain };
     }
 
     public override void HandleNotification(INotification notification)
     {
-        switch (notification.Name)
-        {
-            case MailNotifyPublic.OpenMailMain:
-                Singleton<UIMgr>.Instance.PushUIAsync<MailMainWindow>(GameDefine.UIPathDefine.MailMainPanel, a =>
-                {
-                    if (a != null)
-                        View = a;
-                }, UIMgr.Layer.UI);
-                break;
-            case MailNotifyPublic.CloseMailMain:
-                if (View)
-                    Singleton<UIMgr>.Instance.PopUI(View, UIMgr.Layer.UI);
-                View = null;
-                break;
-        }
+        if (notification.Name == MailNotifyPublic.OpenMailMain)
+            Singleton<UIMgr>.Instance.PushUIAsync<MailMainWindow>(GameDefine.UIPathDefine.MailMainPanel, a => { View = a; }, UIMgr.Layer.UI);
     }
 }
