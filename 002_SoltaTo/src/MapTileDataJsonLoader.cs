@@ -4,19 +4,13 @@ using UnityEngine;
 using LitJson;
 
 /// <summary>
-/// 地图格子数据: the gid of every tile, row by row (index x + y * 1200), read from a JSON file
+/// 地图格子数据: the gid of every tile, row by row (index x + y * Wight), read from a JSON TileDataJson
 /// </summary>
 public class MapTileDataJsonLoader : Singleton<MapTileDataJsonLoader>
 {
     public const string DataPath = "GameMaps/MapTileData.json";
-    public const int MapWidth = 1200;
 
-    public class MapTileDatas
-    {
-        public int[] Datas = new int[0];
-    }
-
-    public MapTileDatas datas = new MapTileDatas();
+    public TileDataJson datas = new TileDataJson { Datas = new int[0] };
 
     public int this[int index]
     {
@@ -25,7 +19,7 @@ public class MapTileDataJsonLoader : Singleton<MapTileDataJsonLoader>
 
     public int this[int x, int y]
     {
-        get { return datas.Datas[x + y * MapWidth]; }
+        get { return datas.Datas[x + y * datas.Wight]; }
     }
 
     /// <summary>
@@ -37,7 +31,7 @@ public class MapTileDataJsonLoader : Singleton<MapTileDataJsonLoader>
         string path = Path.Combine(Application.streamingAssetsPath, DataPath);
         if (File.Exists(path))
         {
-            datas = JsonMapper.ToObject<MapTileDatas>(File.ReadAllText(path));
+            datas = JsonMapper.ToObject<TileDataJson>(File.ReadAllText(path));
             loaded = true;
         }
         else
@@ -52,6 +46,6 @@ public class MapTileDataJsonLoader : Singleton<MapTileDataJsonLoader>
 
     public void Clear()
     {
-        datas = new MapTileDatas();
+        datas = new TileDataJson { Datas = new int[0] };
     }
 }
