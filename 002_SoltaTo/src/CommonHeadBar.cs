@@ -32,7 +32,7 @@ public class CommonHeadBar : MonoBehaviour {
         center.gameObject.SetActive(false);
         right.gameObject.SetActive(false);
     }
-    public virtual void Set(string _left, string _center, string _right) {
+    public virtual void Set(string _left, string _center, string _right = null) {
         _Set(left, _left);
         _Set(center, _center);
         _Set(right, _right);

@@ -292,7 +292,7 @@ public class MassDataMgr : Singleton<MassDataMgr>
     /// <param name="Type">Type.</param>
     public bool IsCastle(int Type)
     {
-        if (Type == (int)MapEntityType.MapEntityTypePlayerCity) { return true; }
+        if (Type == (int)SoltaTo.Map.MapEntityType.Castle) { return true; }
         return false;
     }
     /// <summary>
@@ -302,7 +302,7 @@ public class MassDataMgr : Singleton<MassDataMgr>
     /// <param name="Type">Type.</param>
     public bool IsUnionBuild(int Type)
     {
-        if (Type == (int)MapEntityType.MapEntityTypeUnionBuilding) { return true; }
+        if (Type == (int)SoltaTo.Map.MapEntityType.UnionBuilding) { return true; }
         return false;
     }
 

@@ -2,6 +2,7 @@ using SoltaTo;
 using SoltaTo.Entity;
 using UnityEngine;
 using SoltaTo.Map.UI;
+using SoltaTo.PB.Table;
 
 namespace SoltaTo.Map
 {

@@ -513,7 +513,7 @@ namespace SoltaTo.Map
         }
             else if (pTileData.Type == 4)
             {
-                SoltaTo.Entity.UnionBuildingEntity unionBuildEntity = Singleton<MapEntityMgr>.Instance.GetUnionBuildingEntity(pTileData.ServerID);
+                UnionBuildingEntity unionBuildEntity = Singleton<MapEntityMgr>.Instance.GetUnionBuildingEntity(pTileData.ServerID);
 
                 // Only a magic mine child of a union building opens a window. Its build id is
                 // stored first so that window can read it.

@@ -84,7 +84,7 @@ namespace SoltaTo.Map.UI
             
             MapMarchQueueVO queueVO = list[Index-1];
 
-            if (queueVO.TargetType == MarchQueueType.March)
+            if (queueVO.TargetType == MarchTargetType.FootPrint)
             {
                 March march = Singleton<MapMarchMgr>.Instance.GetMapMarch(queueVO.TargetID);
                 if (march == null)   //march为null的代表此时此刻从服务器上获取到目标行军数据，但是march没有添加进去，可能我们还在计算march的数据，此时只能模拟一次点击操作
