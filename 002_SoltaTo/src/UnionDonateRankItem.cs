@@ -37,7 +37,7 @@ public class UnionDonateRankItem : LoopItem
 
         T[RankLbl].text = Rank.ToString();
         T[NameLbl].text = Name;
-        T[DonateLbl].text = Donate.NumberFormat();
+        T[DonateLbl].text = DataUtil.NumberFormat(Donate);
 
         PlayerImagePB pib = TableDataMgr.GetTable<PlayerImageTable>().GetData(IconID);
         if (pib == null)

@@ -223,7 +223,7 @@ public class UnionMainWindow : UIFullScreen
 
     public override void OnPreClose()
     {
-        Broadcast(UIBasicWindow.PreClose);
+        Broadcast(UIBase.PreClose);
     }
 
     #endregion

@@ -60,7 +60,7 @@ public class UnionManageInviteWnd: UIFullScreen
 
     public override void OnPreClose()
     {
-        Broadcast(UIBasicWindow.PreClose);
+        Broadcast(UIBase.PreClose);
     }
 	#endregion
 

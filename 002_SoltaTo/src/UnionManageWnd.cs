@@ -211,7 +211,7 @@ public class UnionManageWnd: UIFullScreen
 
     public override void OnPreClose()
     {
-        Broadcast(UIBasicWindow.PreClose);
+        Broadcast(UIBase.PreClose);
     }
 
     /// <summary>

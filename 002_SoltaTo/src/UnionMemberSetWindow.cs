@@ -123,7 +123,7 @@ public class UnionMemberSetWindow : UIPopup
     
     public override void OnPreClose()
     {
-        Broadcast(UIBasicWindow.PreClose);
+        Broadcast(UIBase.PreClose);
     }
 	
 	#endregion
