@@ -215,7 +215,7 @@ public class DetailMediator : BaseMediator<DetailMediator, MonoBehaviour>//æ¿€æ´
         }
         // Resource fields can also be removed while producing; any other building only when idle,
         // and only if the table sets Dismantle to 1.
-        if (buildInfo.build_state == BuildInfo.BuildState.NONE || (CityMgr.IsResField((BuildType)buildPB.ID) && buildInfo.build_state == BuildInfo.BuildState.PRODUCING))
+        if (buildInfo.build_state == BuildInfo.BuildState.NONE_BUILD_STATE || (CityMgr.IsResField((BuildType)buildPB.ID) && buildInfo.build_state == BuildInfo.BuildState.PRODUCING))
         {
             detailBuilder.detailType = buildPB.Dismantle == 1 ? BuildOperationType.Remove : BuildOperationType.Null;
         }

@@ -68,7 +68,7 @@ public class EquipLoopItem : LoopItem {
 								 NotEnoughLvlLabel});
 		
 		Trans[WearBtn].onClick = WearItemReq;
-		Trans[LoopItemViewBg].AddClickEx(FolderLoopItem);
+		Trans[LoopItemViewBg].AddClickEx(FolderLoopItem, 0);
 		// Rows start collapsed; UpdateFolderState flips from this state.
 		folderState = FolderState.Close;
 		

@@ -26,7 +26,7 @@ public class EquipLoopItemLower : EquipLoopItem {
 		Trans.Init( new string[]{bg,LabelDesc,LabelNumbers});
 		// Starts as Open because a lower row exists only while its upper row is expanded.
 		folderState = FolderState.Open;
-		Trans[bg].AddClickEx(FolderLoopItem);
+		Trans[bg].AddClickEx(FolderLoopItem, 0);
 	}
 	
 	public void UpdateInfo(string desc, string number){

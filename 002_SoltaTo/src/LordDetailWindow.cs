@@ -218,9 +218,9 @@ public class LordDetailWindow : UIFullScreen
         string name = (vo.union_name == string.Empty) ? vo.name : "(" + vo.union_name + ")" + vo.name;
         Trans[NAME_LABEL].text = UIUtil.GetBoldBBCodeString(name);
 
-        Trans[RANK_LABEL].text = UIUtil.XLAT("Rank", toUpper: true);
-        Trans[SKILL_LABEL].text = UIUtil.XLAT("Skill", toUpper: true);
-        Trans[SETTING_LABEL].text = UIUtil.XLAT("Setting", toUpper: true);
+        Trans[RANK_LABEL].text = UIUtil.XLAT("Rank", isUpper: true);
+        Trans[SKILL_LABEL].text = UIUtil.XLAT("Skill", isUpper: true);
+        Trans[SETTING_LABEL].text = UIUtil.XLAT("Setting", isUpper: true);
 
         UpdateHeroTexture();
         // Stamina is read from the item base count, not from the VO.

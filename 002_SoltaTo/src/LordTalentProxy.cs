@@ -7,6 +7,8 @@ using SoltaTo.PB.Proto;
 /// </summary>
 public class LordTalentProxy : BaseProxy<LordTalentProxy>
 {
+    public const string show_lord_talent_detail_window = NotifyPublic.SHOW_LORD_TALENT_DETAIL_WINDOW;
+    public const string study_lord_talent_result = NotifyPublic.STUDY_LORD_TALENT_RESULT;
     private bool isReset;
     private int useSkillID;
     public LordTalentProxy()

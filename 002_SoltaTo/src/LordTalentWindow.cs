@@ -379,7 +379,7 @@ internal class LordTalentWindow : UIFullScreen
                 // server request is sent only after the player confirms. Any other type does
                 // nothing.
                 string[] openNeed = itemGroup.OpenNeed.Split(new char[]{','});
-                if(int.Parse(openNeed[0]) == (int)MIROVIA.BaseType.ItemBaseType.Gold)
+                if(int.Parse(openNeed[0]) == (int)ItemBaseType.Gold)
                 {
                     string str = string.Format(UIUtil.XLAT("Talent_Txt7"), openNeed[1]);
                     UIMgr.Instance.MsgBox(str, (byte)42, string.Empty, string.Empty).OnConfirm(delegate(){
@@ -421,7 +421,7 @@ internal class LordTalentWindow : UIFullScreen
             if(!LordTalentDataCenter.Instance.isGroup3Open)
             {
                 string[] openNeed = itemGroup.OpenNeed.Split(new char[]{','});
-                if(int.Parse(openNeed[0]) == (int)MIROVIA.BaseType.ItemBaseType.Gold)
+                if(int.Parse(openNeed[0]) == (int)ItemBaseType.Gold)
                 {
                     string str = string.Format(UIUtil.XLAT("Talent_Txt4"), openNeed[1], ((int)TalentGroup.Group3).ToString());
                     UIMgr.Instance.MsgBox(str, (byte)42, string.Empty, string.Empty).OnConfirm(delegate(){
@@ -458,7 +458,7 @@ internal class LordTalentWindow : UIFullScreen
                     AppFacade.Instance.SendNotification("click_lord_talent_reset_button");
                 else
                 {
-                    if(needItemID == (int)MIROVIA.BaseType.ItemBaseType.Gold)
+                    if(needItemID == (int)ItemBaseType.Gold)
                         UIMgr.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), (byte)46, string.Empty, string.Empty);
                     else
                         UIMgr.Instance.MsgBox(LocalizationMgr.GetLanguage("Error8001"), (byte)46, string.Empty, string.Empty);
@@ -487,7 +487,7 @@ internal class LordTalentWindow : UIFullScreen
                 AppFacade.Instance.SendNotification("active_lord_talent_group");
             else
             {
-                if(needItemID == (int)MIROVIA.BaseType.ItemBaseType.Gold)
+                if(needItemID == (int)ItemBaseType.Gold)
                     UIMgr.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), (byte)46, string.Empty, string.Empty);
                 else
                     UIMgr.Instance.MsgBox(LocalizationMgr.GetLanguage("Error8001"), (byte)46, string.Empty, string.Empty);

@@ -215,7 +215,7 @@ public class OtherLordDetailWindow : UIFullScreen
     {
         foreach (string childName in id_ui_mapping.Values)
         {
-            (Trans[childName].transform.Find("quality")).GetComponent<UISprite>().spriteName = Singleton<EquipUtl>.Instance.GetQualitySpriteName((int)JALVEDOR.SGS.EquipQualityType.EQUIP_BASE_QUALITY_WHITE);
+            (Trans[childName].transform.Find("quality")).GetComponent<UISprite>().spriteName = Singleton<EquipUtl>.Instance.GetQualitySpriteName((int)EquipQualityType.EQUIP_BASE_QUALITY_WHITE);
         }
 
         (Trans[TouKui].transform.Find("icon")).GetComponent<UISprite>().spriteName = "ZB_TK0";
@@ -231,7 +231,7 @@ public class OtherLordDetailWindow : UIFullScreen
     /// </summary>
     private void OnAllyLordEquipClick(GameObject obj, int t)
     {
-        EquipVO vo_1 = Singleton<EquipDataMgr>.Instance.GetOthersActiveEquipByType((JALVEDOR.SGS.EquipPart)t);
+        EquipVO vo_1 = Singleton<EquipDataMgr>.Instance.GetOthersActiveEquipByType(t);
         if (vo_1 == null)
         {
             Debuger.LogError(string.Format("OnAllyLordEquipClick GetOthersActiveEquipByType:{0} return NULL!", t));
@@ -263,7 +263,7 @@ public class OtherLordDetailWindow : UIFullScreen
     }
     private void OnOtherLordEquipClick(GameObject obj, int t)
     {
-        EquipVO vo_1 = Singleton<EquipDataMgr>.Instance.GetOthersActiveEquipByType((JALVEDOR.SGS.EquipPart)t);
+        EquipVO vo_1 = Singleton<EquipDataMgr>.Instance.GetOthersActiveEquipByType(t);
         // A slot with nothing equipped does nothing on click.
         if (vo_1 != null)
         {
