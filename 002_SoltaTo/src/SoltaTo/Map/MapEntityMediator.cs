@@ -507,13 +507,13 @@ namespace SoltaTo.Map
 
             // Resource fields open the occupation window; type 4 is compared as a literal rather
             // than through the enum.
-            if (pTileData.Type == (int)SoltaTo.Entity.EntityType.ResourceField)
+            if (pTileData.Type == (int)MapEntityType.ResourceField)
             {
                 AppFacade.Instance.SendNotification("ShowResourceFieldOccupyDescriptionWindow");
         }
             else if (pTileData.Type == 4)
             {
-                SoltaTo.Entity.UnionBuildingEntity unionBuildEntity = Singleton<MapEntityMgr>.Instance.GetUnionBuildingEntity(pTileData.ServerID);
+                UnionBuildingEntity unionBuildEntity = Singleton<MapEntityMgr>.Instance.GetUnionBuildingEntity(pTileData.ServerID);
 
                 // Only a magic mine child of a union building opens a window. Its build id is
                 // stored first so that window can read it.
