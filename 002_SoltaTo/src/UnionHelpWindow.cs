@@ -11,13 +11,12 @@ public class UnionHelpWindow : UIFullScreen
     private const string scrollView = "scrollViewBg/scrollView";
     public const string allHelpBtn = "allHelpBtn";
     private const string allHelpLbl = "allHelpBtn/allHelpLbl";
-    private const string noHelp = "noHelp";
 
     public LoopTool loopTool;
 
     protected override void OnInit()
     {
-        Trans.Init(new[] { closeBtn, backBtn, titleSpr, scrollView, allHelpBtn, allHelpLbl, noHelp });
+        Trans.Init(new[] { closeBtn, backBtn, titleSpr, scrollView, allHelpBtn, allHelpLbl });
 
         loopTool = transform.Find("scrollViewBg/scrollView/loopTool").GetComponent<LoopTool>();
         Trans[closeBtn].onClick = OnCloseBtnClick;
@@ -40,10 +39,6 @@ public class UnionHelpWindow : UIFullScreen
     public void UpdateItem()
     {
         var center = Singleton<UnionMemberDataCenter>.Instance;
-        int count = center.MyHelpInfoDic.Count + center.helpInfoDic.Count;
-        Trans[noHelp].activeSelf = count == 0;
-        // Only the other members' requests can be helped, so the button greys when there are none.
-        UIUtil.SetBtnGray(Trans[allHelpBtn], center.helpInfoDic.Count == 0);
-        loopTool.Init(count, null);
+        loopTool.Init(center.MyHelpInfoDic.Count + center.helpInfoDic.Count, null);
     }
 }

@@ -9,13 +9,12 @@ public class UnionInviteWindow : UIFullScreen
     public const string backBtn = "Top/BackButton";
     public const string titleSpr = "Top/NameLabel";
     private const string scrollView = "scrollViewBg/scrollView";
-    private const string noInvite = "noInvite";
 
     public LoopTool loopTool;
 
     protected override void OnInit()
     {
-        Trans.Init(new[] { closeBtn, backBtn, titleSpr, scrollView, noInvite });
+        Trans.Init(new[] { closeBtn, backBtn, titleSpr, scrollView });
 
         loopTool = transform.Find("scrollViewBg/scrollView/loopTool").GetComponent<LoopTool>();
         Trans[closeBtn].onClick = OnCloseBtnClick;
@@ -34,7 +33,6 @@ public class UnionInviteWindow : UIFullScreen
 
     public void RefreshWindow(int count)
     {
-        Trans[noInvite].activeSelf = count == 0;
         loopTool.Init(count, null);
         Trans[scrollView].scrollView.ResetPosition();
     }
