@@ -232,7 +232,7 @@ public class AppFacade : Facade
         this.RegisterMediator(new SoltaTo.Map.UI.MarchRecallBuyMediator());
         this.RegisterMediator(new TerritoryMediator());
         this.RegisterMediator(new UnionBuildOpenMediator());
-        this.RegisterMediator(new UnionBuildLookMediator());
+        this.RegisterMediator(new SoltaTo.Map.UnionBuildLookMediator());
         this.RegisterMediator(new SuperMineMediator());
         this.RegisterMediator(new ActiveInvestMediator());
         this.RegisterMediator(new MagicMineInvestMediator());

@@ -118,12 +118,15 @@ public class MailDataCenter : Singleton<MailDataCenter>
         ReadMail(category, mailIds);
     }
 
-    public int GetTotalUnread()
+    public int TotalUnreadNum
     {
-        int total = 0;
-        foreach (var group in groups.Values)
-            total += group.UnreadNum;
-        return total;
+        get
+        {
+            int total = 0;
+            foreach (var group in groups.Values)
+                total += group.UnreadNum;
+            return total;
+        }
     }
 
     void SetUnread(int category, int num)
@@ -132,7 +135,7 @@ public class MailDataCenter : Singleton<MailDataCenter>
         if (onUnreadChange != null)
             onUnreadChange(category, GetGroupData(category).UnreadNum);
         if (onTotalUnreadChange != null)
-            onTotalUnreadChange(GetTotalUnread());
+            onTotalUnreadChange(TotalUnreadNum);
     }
 
     static MailBase Find(MailGroupData group, int id)

@@ -20,7 +20,7 @@ public class NetController : Singleton<NetController>
 
     private string _loginIP;
     private int _loginPort;
-    private Timer _heartbeatTimer;
+    private System.Threading.Timer _heartbeatTimer;
     private DateTime _lastHeartbeatResp;
     private bool _isReconnecting;
     private int _reconnectCount;
@@ -150,7 +150,7 @@ public class NetController : Singleton<NetController>
     {
         StopHeartbeat();
         _lastHeartbeatResp = DateTime.Now;
-        _heartbeatTimer = new Timer((state) => ThreadHelper.Instance.MainThreadCallBack(OnHeartbeat, null), null, HeartbeatInterval, HeartbeatInterval);
+        _heartbeatTimer = new System.Threading.Timer((state) => ThreadHelper.Instance.MainThreadCallBack(OnHeartbeat, null), null, HeartbeatInterval, HeartbeatInterval);
     }
 
     private void StopHeartbeat()
@@ -177,8 +177,8 @@ public class NetController : Singleton<NetController>
 
     private void Delay(int milliseconds, Action action)
     {
-        Timer timer = null;
-        timer = new Timer((state) =>
+        System.Threading.Timer timer = null;
+        timer = new System.Threading.Timer((state) =>
         {
             timer.Dispose();
             ThreadHelper.Instance.MainThreadCallBack((arg) => action(), null);

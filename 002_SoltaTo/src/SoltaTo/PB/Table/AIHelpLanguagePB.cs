@@ -21,6 +21,14 @@ namespace SoltaTo.PB.Table
 			set { _ID = value; }
 		}
 
+		private string _Alias;
+		[ProtoMember(2, IsRequired = false, Name = @"Alias", DataFormat = DataFormat.Default)]
+		public string Alias
+		{
+			get { return _Alias; }
+			set { _Alias = value; }
+		}
+
 		private IExtension extensionObject;
 		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
 		{
