@@ -1,0 +1,29 @@
+// The start: does the engine's part and no more. Creates the GameObject that the scene holds with
+// Main on it, gives it the inspector's values, then runs frames until Application.Quit or the frame
+// count given on the command line. persistentDataPath comes from GAME_PERSISTENT_DATA_PATH.
+// Usage: dotnet run --project host [frames]
+using System;
+using UnityEngine;
+
+static class Program
+{
+    static int Main(string[] args)
+    {
+        int frames = args.Length > 0 ? int.Parse(args[0]) : 600;
+        GameObject go = new GameObject("Main");
+        go.SetActive(false);
+        global::Main main = go.AddComponent<global::Main>();
+        main.canDebugLog = true;
+        main.assetModel = AssetsModel.Embeded;
+        go.SetActive(true);
+        EngineLoop.Paced = true;
+        int run = EngineLoop.Run(frames);
+        Console.WriteLine("host: " + run + " frames run" + (EngineLoop.QuitRequested ? ", Application.Quit" : ""));
+        if (!EngineLoop.QuitRequested)
+        {
+            Application.Quit();
+            EngineLoop.Run(0);
+        }
+        return 0;
+    }
+}
