@@ -1,8 +1,10 @@
 // The start: does the engine's part and no more. Creates the GameObject that the scene holds with
 // Main on it, gives it the inspector's values, then runs frames until Application.Quit or the frame
-// count given on the command line. persistentDataPath comes from GAME_PERSISTENT_DATA_PATH.
+// count given on the command line, and tells which windows come up under the UI Root.
+// persistentDataPath comes from GAME_PERSISTENT_DATA_PATH.
 // Usage: dotnet run --project host [frames]
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 static class Program
@@ -10,6 +12,7 @@ static class Program
     static int Main(string[] args)
     {
         int frames = args.Length > 0 ? int.Parse(args[0]) : 600;
+        Console.WriteLine("host: Main starting");
         GameObject go = new GameObject("Main");
         go.SetActive(false);
         global::Main main = go.AddComponent<global::Main>();
@@ -17,7 +20,19 @@ static class Program
         main.assetModel = AssetsModel.Embeded;
         go.SetActive(true);
         EngineLoop.Paced = true;
-        int run = EngineLoop.Run(frames);
+        HashSet<UIBase> shown = new HashSet<UIBase>();
+        int run = 0;
+        while (run < frames && !EngineLoop.QuitRequested)
+        {
+            run += EngineLoop.Run(1);
+            GameObject root = GameObject.Find("UI Root");
+            if (root == null) continue;
+            foreach (UIBase window in root.GetComponentsInChildren<UIBase>())
+            {
+                if (shown.Add(window)) Console.WriteLine("host: frame " + run + ", window " + window.name);
+            }
+            shown.RemoveWhere(window => window == null || !window.gameObject.activeInHierarchy);
+        }
         Console.WriteLine("host: " + run + " frames run" + (EngineLoop.QuitRequested ? ", Application.Quit" : ""));
         if (!EngineLoop.QuitRequested)
         {
