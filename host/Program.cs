@@ -1,8 +1,9 @@
 // The start: does the engine's part and no more. Creates the GameObject that the scene holds with
 // Main on it, gives it the inspector's values, then runs frames until Application.Quit or the frame
-// count given on the command line, and tells which windows come up under the UI Root.
+// count given on the command line, and tells which windows come up under the UI Root. Given an
+// account and password as well, it types them into the login window and presses its login button.
 // persistentDataPath comes from GAME_PERSISTENT_DATA_PATH.
-// Usage: dotnet run --project host [frames]
+// Usage: dotnet run --project host [frames [account password]]
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -29,7 +30,14 @@ static class Program
             if (root == null) continue;
             foreach (UIBase window in root.GetComponentsInChildren<UIBase>())
             {
-                if (shown.Add(window)) Console.WriteLine("host: frame " + run + ", window " + window.name);
+                if (!shown.Add(window)) continue;
+                Console.WriteLine("host: frame " + run + ", window " + window.name);
+                if (window.name == "Login Panel" && args.Length > 2)
+                {
+                    window.transform.Find("User").GetComponent<UIInput>().value = args[1];
+                    window.transform.Find("Password").GetComponent<UIInput>().value = args[2];
+                    UICamera.Notify(window.transform.Find("LoginBtn").gameObject, "OnClick", null);
+                }
             }
             shown.RemoveWhere(window => window == null || !window.gameObject.activeInHierarchy);
         }
