@@ -15,9 +15,6 @@ public class MailchatTests
     }
 }
 
-// The job tests below need MailDataCenter and ChatMgr, which come into the build with AppFacade and
-// the UI layer (build/Pending.props); define MAILCHAT_JOBS, or drop the #if, once they are in.
-#if MAILCHAT_JOBS
 public class MailchatJobTests
 {
     static Mail NewMail(int id, int inbox, bool read = false, int contentType = 101)
@@ -102,4 +99,3 @@ public class MailchatJobTests
         Assert.Equal("salut", ChatMgr.Instance.GetRealShowText(vo));
     }
 }
-#endif
