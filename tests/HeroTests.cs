@@ -13,4 +13,30 @@ public class HeroTests
         Assert.Equal(3, vip.VipInfo.level);
         Assert.Equal(450, vip.VipInfo.point);
     }
+
+    // The skill bar list: enabled skills are usable, engaged and cooling skills are kept by id
+    // (a duplicate id keeps the first entry), and a later list replaces the earlier one.
+    [Fact]
+    public void ActiveSkillListSortsUsableEngagedAndCooling()
+    {
+        var center = new LordTalentDataCenter();
+        var resp = new EnableActiveSkillLstResp();
+        resp.enabled_skill_lst.AddRange(new[] { 1, 2 });
+        resp.engaged_skill_lst.Add(new ActiveSkillInfo { skill_id = 1, start_time = 100, total_time = 60 });
+        resp.engaged_skill_lst.Add(new ActiveSkillInfo { skill_id = 1, start_time = 200, total_time = 90 });
+        resp.cooling_skill_lst.Add(new ActiveSkillInfo { skill_id = 3, start_time = 50, total_time = 300 });
+        center.UpdateActiveSkillData(resp);
+
+        Assert.True(center.IsSkillActive(2));
+        Assert.False(center.IsSkillActive(3));
+        Assert.Equal(100, center.GetEngagedSkillData(1).start_time);
+        Assert.Null(center.GetEngagedSkillData(3));
+        Assert.Equal(300, center.GetCoolingSkillData(3).total_time);
+        Assert.Null(center.GetCoolingSkillData(1));
+
+        center.UpdateActiveSkillData(new EnableActiveSkillLstResp());
+        Assert.False(center.IsSkillActive(1));
+        Assert.Null(center.GetEngagedSkillData(1));
+        Assert.Null(center.GetCoolingSkillData(3));
+    }
 }
