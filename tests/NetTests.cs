@@ -4,9 +4,13 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Collections.Generic;
 using GameServerStandIn;
+using PureMVC.Interfaces;
+using PureMVC.Patterns.Mediator;
 using SoltaTo.Net;
 using SoltaTo.PB.Proto;
+using UnityEngine;
 using Xunit;
 
 public class NetTests
@@ -86,5 +90,49 @@ public class NetTests
         Assert.Equal(ConnectType.Game, lost);
         Assert.False(net.IsConnected(ConnectType.Game));
         listener.Stop();
+    }
+
+    // Catches the notification that ConnectProxy raises with the login server's answer.
+    class LoginRespCatcher : Mediator
+    {
+        public LoginResp resp;
+        public LoginRespCatcher() : base("LoginRespCatcher") { }
+        public override IList<string> ListNotificationInterests() { return new List<string> { "CONN_LOGIN_SERVER_RESP" }; }
+        public override void HandleNotification(INotification notification) { notification.Receive<LoginResp>(r => resp = r); }
+    }
+
+    [Fact]
+    public void LoginRequestOfConnectProxyGetsTheServersLoginResp()
+    {
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        File.WriteAllText(Path.Combine(folder, "LoginResp.json"), "{\"userid\": 4321, \"session\": 987, \"is_first\": true, \"last_server\": 3}");
+        var server = new Server(folder, 0);
+        server.Start();
+        EngineLoop.Reset();
+        // Reset destroyed the host that ThreadHelper made on first use (in the game it outlives scene loads).
+        new GameObject("_Theard").AddComponent<ThreadHelperLoop>();
+        var catcher = new LoginRespCatcher();
+        AppFacade.Instance.RegisterMediator(catcher);
+        bool? connected = null;
+        var watch = Stopwatch.StartNew();
+        NetController.Instance.InitSocket(ConnectType.Login, IPAddress.Loopback.ToString(), server.Port, ok =>
+        {
+            connected = ok;
+            if (ok)
+                BaseProxy<ConnectProxy>.Instance.SendConnectLoginServerReq(new AccountVO { UserName = "ash", PassWord = "pw" });
+        });
+        while (catcher.resp == null && connected != false && watch.ElapsedMilliseconds < 10000)
+        {
+            EngineLoop.RunFrame();
+            Thread.Sleep(5);
+        }
+        AppFacade.Instance.RemoveMediator("LoginRespCatcher");
+        NetController.Instance.CloseAllSocket();
+        server.Stop();
+        Assert.True(connected);
+        Assert.Equal(4321, catcher.resp.userid);
+        Assert.Equal(987, catcher.resp.session);
+        Assert.True(catcher.resp.is_first);
+        Assert.Equal(3, catcher.resp.last_server);
     }
 }
