@@ -74,6 +74,11 @@ namespace GameServerStandIn
             _listener.Stop();
         }
 
+        // Real-money purchases: no payment is ever made here, so they are always answered unpaid
+        // (a non-zero error code, and the client's callback is not called).
+        private static readonly HashSet<string> Unpaid = new HashSet<string> { "BuyPayGiftReq", "BuyRechargeGoldItemReq", "BuyMonthCardReq" };
+        private const short UnpaidErrorCode = 1;
+
         private void Serve(TcpClient client)
         {
             using (client)
@@ -96,12 +101,12 @@ namespace GameServerStandIn
                         if (_byName.TryGetValue(name + "Resp", out response) || _byName.TryGetValue(name + "Rsp", out response))
                         {
                             Console.WriteLine(request.Name + " -> " + response.Name);
-                            Send(stream, head, response);
+                            Send(stream, head, response, Unpaid.Contains(request.Name) ? UnpaidErrorCode : (short)0);
                         }
                         foreach (string push in Pushes(request.Name))
                         {
                             Console.WriteLine("push " + push);
-                            Send(stream, head, _byName[push]);
+                            Send(stream, head, _byName[push], 0);
                         }
                     }
                 }
@@ -113,9 +118,9 @@ namespace GameServerStandIn
             }
         }
 
-        private void Send(NetworkStream stream, ProtoHead head, Type type)
+        private void Send(NetworkStream stream, ProtoHead head, Type type, short errorCode)
         {
-            head.ErrorCode = 0;
+            head.ErrorCode = errorCode;
             head.ServerTime = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             byte[] data = NetMgr.Pack(head, Load(type.Name, type));
             stream.Write(data, 0, data.Length);
