@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using SoltaTo.PB.Proto;
 using Xunit;
 
@@ -53,5 +54,51 @@ public class CityTests
         Assert.False(File.Exists(Path.Combine(device, "bad.bytes")));
         Assert.False(mgr.IsAllSuccessful());
         Directory.Delete(root, true);
+    }
+
+    // Feeds a proxy's registered handler the server's message, as NetMgr does on a reply or push.
+    static void Deliver(object proxy, string handler, object message)
+    {
+        proxy.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(proxy, new[] { message });
+    }
+
+    // Train / dismiss soldiers: the soldier push replaces the city's soldier list in ServerDataMgr
+    // and sets the hospital flag in UserDataMgr; a push without a list changes neither.
+    [Fact]
+    public void SoldiersPushStoresTheCitySoldiersAndHospitalFlag()
+    {
+        var push = new SoldiersPush { has_hospital = true };
+        push.city_soldiers.Add(new SoldierInfo { cfg_id = 101, num = 40, soldier_state = SoldierInfo.Soldier_State.FLAG });
+        Deliver(new TrainProxy(), "HandleSoldiersPush", push);
+
+        Assert.Same(push.city_soldiers, Singleton<ServerDataMgr>.Instance.GetSoldierInfoLst());
+        Assert.True(Singleton<UserDataMgr>.Instance.IsOwnHurtSoldier);
+    }
+
+    // Construct: the build reply stores the new building by its position in ServerDataMgr
+    // (outside the city scene no entity is touched); a reply without info stores nothing.
+    [Fact]
+    public void BuildHouseReplyStoresTheBuildingByPosition()
+    {
+        Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Login;
+        var proxy = new CityProxy();
+        Deliver(proxy, "HandleBuildHouseResp", new BuildHouseResp { info = new BuildInfo { build_position = 9301, config_id = 5, id = 77 } });
+        Deliver(proxy, "HandleBuildHouseResp", new BuildHouseResp());
+
+        Assert.Equal(77, Singleton<ServerDataMgr>.Instance.GetBuildInfoByPositionID(9301).id);
+    }
+
+    // Workers: the dispatch reply sets the resource field's worker count and next active time,
+    // adding the field when it is new and updating it on a later reply.
+    [Fact]
+    public void DispatchWorkerReplySetsTheFieldPopulation()
+    {
+        var proxy = new CityProxy();
+        var next = new Progress();
+        Deliver(proxy, "HandleDispatchWorkerRespResp", new DispatchedPeopleResp { build_id = 9402, cur_people = 3, next_active_time = new Progress() });
+        Deliver(proxy, "HandleDispatchWorkerRespResp", new DispatchedPeopleResp { build_id = 9402, cur_people = 8, next_active_time = next });
+
+        Assert.Equal(8, Singleton<ServerDataMgr>.Instance.GetResFieldPopulationByID(9402));
+        Assert.Same(next, Singleton<ServerDataMgr>.Instance.GetResFieldProgressByID(9402));
     }
 }
