@@ -1,11 +1,77 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using SoltaTo.Net;
 using SoltaTo.PB.Proto;
 using Xunit;
 
-// The union (alliance) part. Its proxies, mediators and windows wait for the UI frame (UIBase,
-// BaseMediator, BaseProxy) and AppFacade, so these tests reach the jobs through the data centers
-// that the proxies fill.
+// The union (alliance) part. The job tests hand a server message to the handler that the proxy
+// registered (AppFacade registers the proxies) along NetMgr's own dispatch path, then read the data
+// the handler stores.
 public class UnionTests
 {
+    static void Receive(object msg)
+    {
+        Assert.NotNull(AppFacade.Instance);
+        NetMgr net = Singleton<NetMgr>.Instance;
+        var listeners = (IDictionary)typeof(NetMgr)
+            .GetField("_listeners", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(net);
+        object listener = listeners[(int)NetMgr.GetProtoID(msg.GetType())];
+        Assert.NotNull(listener);
+        typeof(NetMgr).GetMethod("Dispatch", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(net, new object[] { new ProtoHead(), listener, msg });
+    }
+
+    static UnionDonateRank Donor(int user, int score, int grade, int power)
+    {
+        return new UnionDonateRank { user_id = user, score = score, normal_grade = grade, power = power };
+    }
+
+    [Fact]
+    public void DonationRankReplyIsFiledUnderTheChosenTabSortedByScoreGradePower()
+    {
+        UnionDonateRankProxy proxy = BaseProxy<UnionDonateRankProxy>.Instance;
+        proxy.RankType = UnionDonateRankType.Weekly;
+        var resp = new UnionDonateRankResp();
+        resp.items.Add(Donor(1, 10, 1, 500));
+        resp.items.Add(Donor(2, 30, 1, 100));
+        resp.items.Add(Donor(3, 10, 2, 100));
+        resp.items.Add(Donor(4, 10, 1, 900));
+        Receive(resp);
+
+        Assert.Equal(4, proxy.GetDonateRankDataCount());
+        var order = new List<int>();
+        for (int i = 0; i < 4; i++)
+            order.Add(proxy.GetItemDataByIndex(i).user_id);
+        Assert.Equal(new[] { 2, 3, 4, 1 }, order);
+        Assert.Null(proxy.GetItemDataByIndex(4));
+        Assert.Same(resp.items, proxy.UnionDonateRankDic[UnionDonateRankType.Weekly]);
+    }
+
+    [Fact]
+    public void PersonalGiftListReplySetsTheGiftsAndTheBadgeCount()
+    {
+        var resp = new PersonalGiftListResp();
+        resp.gift_id.AddRange(new[] { 11, 12, 13 });
+        Receive(resp);
+
+        UnionGiftDataCenter gifts = Singleton<UnionGiftDataCenter>.Instance;
+        Assert.Equal(new[] { 11, 12, 13 }, gifts.GetPersonalGiftData());
+        Assert.Equal(3, gifts.GetPersonalGiftNum());
+        Assert.Equal(3, gifts.GetUnionGiftNum());
+    }
+
+    [Fact]
+    public void ShopItemListReplySetsThePlayerAndUnionScores()
+    {
+        var resp = new UnionShopItemListResp { self_score = 120, union_score = 4500 };
+        Receive(resp);
+
+        SelfUnionData data = Singleton<UnionDataMgr>.Instance.BasicData;
+        Assert.Equal(120, data.PlayerScore);
+        Assert.Equal(4500, data.UnionScore);
+    }
+
     static UnionHelpPack Help(int user, int build, int time)
     {
         return new UnionHelpPack { user_id = user, build_id = build, timestamp = time };
