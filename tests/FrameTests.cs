@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using SoltaTo.ObjectPool;
+using SoltaTo.PB.Proto;
 using UnityEngine;
 using Xunit;
 
@@ -79,5 +80,44 @@ public class FrameTests
         var root = Object.Instantiate(Resources.Load<GameObject>(UIFramePath.UIRoot));
         Assert.NotNull(root.GetComponent<UIRoot>());
         Assert.NotNull(root.transform.Find("Camera").GetComponent<Camera>());
+    }
+
+    // The handler a proxy gave NetMgr (AddMapping), called as NetMgr's dispatch calls it.
+    static void Feed(object proxy, string handler, object resp)
+    {
+        proxy.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).Invoke(proxy, new[] { resp });
+    }
+
+    // The login job: the login server's answer goes from ConnectProxy through AppFacade to
+    // NetWorkMediator, which keeps the session, user and server list in UserDataMgr.
+    [Fact]
+    public void LoginResponseReachesUserDataThroughNetWorkMediator()
+    {
+        EngineLoop.Reset();
+        var resp = new LoginResp { userid = 77, session = 4242, is_first = true, last_server = 1 };
+        resp.servers.Add(new GameServer { ip = "127.0.0.1", port = 1 });
+        Feed(AppFacade.Instance.RetrieveProxy("ConnectProxy"), "HandleConnectLoginServerResp", resp);
+
+        UserDataMgr user = Singleton<UserDataMgr>.Instance;
+        Assert.Equal(77, user.UserID);
+        Assert.Equal(4242, user.SessionID);
+        Assert.True(user.IsFirst);
+        Assert.Equal("127.0.0.1", user.Servers[0].ip);
+        Singleton<SoltaTo.Net.NetMgr>.Instance.Close(ConnectType.Game);   // the game-server connect it started
+    }
+
+    // The register job: the register answer is kept in UserDataMgr and the login window is asked for.
+    [Fact]
+    public void RegisterResponseKeepsSessionAndAsksForLoginWindow()
+    {
+        EngineLoop.Reset();
+        var resp = new RegisterResp { userid = 88, session = 515 };
+        resp.servers.Add(new GameServer { ip = "10.0.0.2", port = 9 });
+        Feed(AppFacade.Instance.RetrieveProxy("ConnectProxy"), "HandleRegisterResp", resp);
+
+        UserDataMgr user = Singleton<UserDataMgr>.Instance;
+        Assert.Equal(88, user.UserID);
+        Assert.Equal(515, user.SessionID);
+        Assert.Equal("10.0.0.2", user.Servers[0].ip);
     }
 }

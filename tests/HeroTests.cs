@@ -39,4 +39,32 @@ public class HeroTests
         Assert.Null(center.GetEngagedSkillData(1));
         Assert.Null(center.GetCoolingSkillData(3));
     }
+
+    // The lion list job: LionProxy's list response, fed as NetMgr calls it, fills LionDataCenter
+    // (lion, level, name, character, skills) and the lion becomes the current one.
+    [Fact]
+    public void LionListResponseFillsLionDataAndSelectsTheLion()
+    {
+        UnityEngine.EngineLoop.Reset();
+        LionDataCenter center = Singleton<LionDataCenter>.Instance;
+        center.Clear();
+        int location = -1;
+        center.OnLionLocationChange += where => location = where;
+        var lion = new LionInfo { lion_id = 5, level = 12, exp = 300, name = "Rex", character_id = 2, where = 3 };
+        lion.skill_list.Add(new LionSkillInfo { skill_id = 901, level = 4 });
+        var resp = new LionListRsp();
+        resp.lion_list.Add(lion);
+
+        object proxy = AppFacade.Instance.RetrieveProxy("LionProxy");
+        proxy.GetType().GetMethod("HandleLionListRsp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(proxy, new object[] { resp });
+
+        LionData data = center.GetCurLion();
+        Assert.Equal(5, center.CurLionId);
+        Assert.Equal(12, data.level);
+        Assert.Equal("Rex", data.name);
+        Assert.Equal(2, data.roleCfgId);
+        Assert.Equal(4, data.skillMap[901].CurLevel);
+        Assert.Equal(3, location);
+        center.Clear();
+    }
 }
