@@ -135,4 +135,43 @@ public class NetTests
         Assert.True(catcher.resp.is_first);
         Assert.Equal(3, catcher.resp.last_server);
     }
+
+    class ErrorCodeCatcher : Mediator
+    {
+        public int code;
+        public ErrorCodeCatcher() : base("ErrorCodeCatcher", null) { }
+        public override IList<string> ListNotificationInterests() { return new List<string> { "NET_ERROR_CODE" }; }
+        public override void HandleNotification(INotification notification) { notification.Receive<int>(c => code = c); }
+    }
+
+    [Fact]
+    public void MonthCardPurchaseIsAnsweredUnpaid()
+    {
+        var server = new Server(Directory.CreateTempSubdirectory().FullName, 0);
+        server.Start();
+        EngineLoop.Reset();
+        new GameObject("_Theard").AddComponent<ThreadHelperLoop>();
+        var catcher = new ErrorCodeCatcher();
+        AppFacade.Instance.RegisterMediator(catcher);
+        Singleton<GiftBagDataMgr>.Instance.monthCardInfo.isBuy = 0;
+        bool? connected = null;
+        var watch = Stopwatch.StartNew();
+        NetController.Instance.InitSocket(ConnectType.Game, IPAddress.Loopback.ToString(), server.Port, ok =>
+        {
+            connected = ok;
+            if (ok)
+                BaseProxy<GiftBagProxy>.Instance.SendBuyMonthCardReq();
+        });
+        while (catcher.code == 0 && connected != false && watch.ElapsedMilliseconds < 10000)
+        {
+            EngineLoop.RunFrame();
+            Thread.Sleep(5);
+        }
+        AppFacade.Instance.RemoveMediator("ErrorCodeCatcher");
+        NetController.Instance.CloseAllSocket();
+        server.Stop();
+        Assert.True(connected);
+        Assert.NotEqual(0, catcher.code);
+        Assert.Equal(0, Singleton<GiftBagDataMgr>.Instance.monthCardInfo.isBuy);
+    }
 }
