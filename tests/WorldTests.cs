@@ -103,4 +103,31 @@ public class WorldJobTests
         }
         finally { AppFacade.Instance.RemoveMediator(heard.MediatorName); }
     }
+
+    static SoltaTo.PB.Proto.MarchQueue Queue(int id, int action, int total, int passed) =>
+        new SoltaTo.PB.Proto.MarchQueue { id = id, client_action = action, pos = new SoltaTo.PB.Proto.Position { x = id, y = id },
+            progress = new SoltaTo.PB.Proto.LineProgress { total_time = total, pass_time = passed } };
+
+    // March queue: the pushed queue keeps marches with time left and gathering troops, drops
+    // idle and finished ones, and the queue views are told to redraw.
+    [Fact]
+    public void MarchQueuePushKeepsRunningAndGatheringMarches()
+    {
+        var heard = new Heard("UpdateMarchQueue");
+        AppFacade.Instance.RegisterMediator(heard);
+        try
+        {
+            var push = new SoltaTo.PB.Proto.PushMarchQueueInfo();
+            push.queue.Add(Queue(1, 1, 600, 150));
+            push.queue.Add(Queue(2, 0, 600, 150));
+            push.queue.Add(Queue(3, 1, 600, 600));
+            push.queue.Add(Queue(4, 2, -1, 0));
+            Deliver(push);
+            var queue = Singleton<SoltaTo.Map.MapMarchQueueMgr>.Instance.GetMarchQueueAll();
+            Assert.Equal(new[] { 1, 4 }, queue.ConvertAll(vo => vo.QueueID));
+            Assert.Equal(new Vector2(4, 4), queue[1].TargetTilePos);
+            Assert.Single(heard.Got);
+        }
+        finally { AppFacade.Instance.RemoveMediator(heard.MediatorName); Singleton<SoltaTo.Map.MapMarchQueueMgr>.Instance.ClearMarchQueue(); }
+    }
 }
