@@ -19,17 +19,6 @@ public class MailBeSeeMediator : MailSubMediatorBase<MailBeSeeMediator, MailBeSe
 
     protected override void OpenSubWindow(MailBase vo)
     {
-        if (vo == null)
-            return;
-        Singleton<UIMgr>.Instance.PushUIAsync<MailBeSeeWindow>(GameDefine.UIPathDefine.MailBeSee, a =>
-            {
-                if (a != null)
-                {
-                    View = a;
-                    AddEvent();
-                    curVO = vo;
-                    a.ReFreshView(curVO);
-                }
-            }, UIMgr.Layer.UI);
+        PushSubWindow(GameDefine.UIPathDefine.MailBeSee, vo);
     }
 }

@@ -19,18 +19,7 @@ public class MailFightReportlMediator : MailSubMediatorBase<MailFightReportlMedi
 
     protected override void OpenSubWindow(MailBase vo)
     {
-        if (vo == null)
-            return;
-        Singleton<UIMgr>.Instance.PushUIAsync<MailFightReportWnd2>(GameDefine.UIPathDefine.MailFightReportPanel, a =>
-            {
-                if (a != null)
-                {
-                    View = a;
-                    AddEvent();
-                    curVO = vo;
-                    a.ReFreshView(curVO);
-                }
-            }, UIMgr.Layer.UI);
+        PushSubWindow(GameDefine.UIPathDefine.MailFightReportPanel, vo);
     }
 
     // Shares the report in the chat once; the button then greys.

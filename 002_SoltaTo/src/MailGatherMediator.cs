@@ -19,17 +19,6 @@ public class MailGatherMediator : MailSubMediatorBase<MailGatherMediator, MailGa
 
     protected override void OpenSubWindow(MailBase vo)
     {
-        if (vo == null)
-            return;
-        Singleton<UIMgr>.Instance.PushUIAsync<MailGatherWnd>(GameDefine.UIPathDefine.MailGatherReportPanel, a =>
-            {
-                if (a != null)
-                {
-                    View = a;
-                    AddEvent();
-                    curVO = vo;
-                    a.ReFreshView(curVO);
-                }
-            }, UIMgr.Layer.UI);
+        PushSubWindow(GameDefine.UIPathDefine.MailGatherReportPanel, vo);
     }
 }

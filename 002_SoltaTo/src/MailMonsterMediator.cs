@@ -19,17 +19,6 @@ public class MailMonsterMediator : MailSubMediatorBase<MailMonsterMediator, Mail
 
     protected override void OpenSubWindow(MailBase vo)
     {
-        if (vo == null)
-            return;
-        Singleton<UIMgr>.Instance.PushUIAsync<MailMonsterWnd>(GameDefine.UIPathDefine.MailMonsterPanel, a =>
-            {
-                if (a != null)
-                {
-                    View = a;
-                    AddEvent();
-                    curVO = vo;
-                    a.ReFreshView(curVO);
-                }
-            }, UIMgr.Layer.UI);
+        PushSubWindow(GameDefine.UIPathDefine.MailMonsterPanel, vo);
     }
 }

@@ -19,17 +19,6 @@ public class MailParamsReportMediator : MailSubMediatorBase<MailParamsReportMedi
 
     protected override void OpenSubWindow(MailBase vo)
     {
-        if (vo == null)
-            return;
-        Singleton<UIMgr>.Instance.PushUIAsync<MailParamsReportWnd>(GameDefine.UIPathDefine.MailParamsReportPanel, a =>
-            {
-                if (a != null)
-                {
-                    View = a;
-                    AddEvent();
-                    curVO = vo;
-                    a.ReFreshView(curVO);
-                }
-            }, UIMgr.Layer.UI);
+        PushSubWindow(GameDefine.UIPathDefine.MailParamsReportPanel, vo);
     }
 }

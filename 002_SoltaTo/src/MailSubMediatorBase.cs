@@ -45,6 +45,26 @@ public class MailSubMediatorBase<SubMediator, SubWindow> : BaseMediator<SubMedia
     {
     }
 
+    /// <summary>
+    /// Opens the detail window at uiPath for the mail, binds its controls and shows the mail; a null
+    /// mail is ignored.
+    /// </summary>
+    protected void PushSubWindow(string uiPath, MailBase vo)
+    {
+        if (vo == null)
+            return;
+        Singleton<UIMgr>.Instance.PushUIAsync<SubWindow>(uiPath, a =>
+            {
+                if (a != null)
+                {
+                    View = a;
+                    AddEvent();
+                    curVO = vo;
+                    a.ReFreshView(curVO);
+                }
+            }, UIMgr.Layer.UI);
+    }
+
     protected virtual void OnFavoriteBox(bool flag)
     {
     }
