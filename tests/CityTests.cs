@@ -56,12 +56,6 @@ public class CityTests
         Directory.Delete(root, true);
     }
 
-    // Feeds a proxy's registered handler the server's message, as NetMgr does on a reply or push.
-    static void Deliver(object proxy, string handler, object message)
-    {
-        proxy.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(proxy, new[] { message });
-    }
-
     // Train / dismiss soldiers: the soldier push replaces the city's soldier list in ServerDataMgr
     // and sets the hospital flag in UserDataMgr; a push without a list changes neither.
     [Fact]
@@ -69,7 +63,7 @@ public class CityTests
     {
         var push = new SoldiersPush { has_hospital = true };
         push.city_soldiers.Add(new SoldierInfo { cfg_id = 101, num = 40, soldier_state = SoldierInfo.Soldier_State.FLAG });
-        Deliver(new TrainProxy(), "HandleSoldiersPush", push);
+        Play.Deliver(push);
 
         Assert.Same(push.city_soldiers, Singleton<ServerDataMgr>.Instance.GetSoldierInfoLst());
         Assert.True(Singleton<UserDataMgr>.Instance.IsOwnHurtSoldier);
@@ -81,9 +75,8 @@ public class CityTests
     public void BuildHouseReplyStoresTheBuildingByPosition()
     {
         Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Login;
-        var proxy = new CityProxy();
-        Deliver(proxy, "HandleBuildHouseResp", new BuildHouseResp { info = new BuildInfo { build_position = 9301, config_id = 5, id = 77 } });
-        Deliver(proxy, "HandleBuildHouseResp", new BuildHouseResp());
+        Play.Deliver(new BuildHouseResp { info = new BuildInfo { build_position = 9301, config_id = 5, id = 77 } });
+        Play.Deliver(new BuildHouseResp());
 
         Assert.Equal(77, Singleton<ServerDataMgr>.Instance.GetBuildInfoByPositionID(9301).id);
     }
@@ -93,10 +86,9 @@ public class CityTests
     [Fact]
     public void DispatchWorkerReplySetsTheFieldPopulation()
     {
-        var proxy = new CityProxy();
         var next = new Progress();
-        Deliver(proxy, "HandleDispatchWorkerRespResp", new DispatchedPeopleResp { build_id = 9402, cur_people = 3, next_active_time = new Progress() });
-        Deliver(proxy, "HandleDispatchWorkerRespResp", new DispatchedPeopleResp { build_id = 9402, cur_people = 8, next_active_time = next });
+        Play.Deliver(new DispatchedPeopleResp { build_id = 9402, cur_people = 3, next_active_time = new Progress() });
+        Play.Deliver(new DispatchedPeopleResp { build_id = 9402, cur_people = 8, next_active_time = next });
 
         Assert.Equal(8, Singleton<ServerDataMgr>.Instance.GetResFieldPopulationByID(9402));
         Assert.Same(next, Singleton<ServerDataMgr>.Instance.GetResFieldProgressByID(9402));

@@ -82,12 +82,6 @@ public class FrameTests
         Assert.NotNull(root.transform.Find("Camera").GetComponent<Camera>());
     }
 
-    // The handler a proxy gave NetMgr (AddMapping), called as NetMgr's dispatch calls it.
-    static void Feed(object proxy, string handler, object resp)
-    {
-        proxy.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).Invoke(proxy, new[] { resp });
-    }
-
     // The login job: the login server's answer goes from ConnectProxy through AppFacade to
     // NetWorkMediator, which keeps the session, user and server list in UserDataMgr.
     [Fact]
@@ -96,7 +90,7 @@ public class FrameTests
         EngineLoop.Reset();
         var resp = new LoginResp { userid = 77, session = 4242, is_first = true, last_server = 1 };
         resp.servers.Add(new GameServer { ip = "127.0.0.1", port = 1 });
-        Feed(AppFacade.Instance.RetrieveProxy("ConnectProxy"), "HandleConnectLoginServerResp", resp);
+        Play.Deliver(resp);
 
         UserDataMgr user = Singleton<UserDataMgr>.Instance;
         Assert.Equal(77, user.UserID);
@@ -113,7 +107,7 @@ public class FrameTests
         EngineLoop.Reset();
         var resp = new RegisterResp { userid = 88, session = 515 };
         resp.servers.Add(new GameServer { ip = "10.0.0.2", port = 9 });
-        Feed(AppFacade.Instance.RetrieveProxy("ConnectProxy"), "HandleRegisterResp", resp);
+        Play.Deliver(resp);
 
         UserDataMgr user = Singleton<UserDataMgr>.Instance;
         Assert.Equal(88, user.UserID);

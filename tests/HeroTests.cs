@@ -55,8 +55,7 @@ public class HeroTests
         var resp = new LionListRsp();
         resp.lion_list.Add(lion);
 
-        object proxy = AppFacade.Instance.RetrieveProxy("LionProxy");
-        proxy.GetType().GetMethod("HandleLionListRsp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(proxy, new object[] { resp });
+        Play.Deliver(resp);
 
         LionData data = center.GetCurLion();
         Assert.Equal(5, center.CurLionId);

@@ -106,41 +106,12 @@ public class ItemsTests
         Assert.Equal(0, wish.GetItemClickNumData(1100002));
     }
 
-    // Calls a proxy's response handler the way NetMgr does once OnRegister mapped it.
-    static void Answer(object proxy, string handler, object msg)
-    {
-        proxy.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-            .Invoke(proxy, new[] { msg });
-    }
-
-    // Records the names of the notifications a proxy sends, as a mediator would get them.
-    class Heard : Mediator
-    {
-        readonly string[] names;
-        public readonly List<string> Got = new List<string>();
-        public object Body;
-        public Heard(params string[] names) : base("ItemsTests.Heard") { this.names = names; }
-        public override IList<string> ListNotificationInterests() { return names; }
-        public override void HandleNotification(INotification n)
-        {
-            Got.Add(n.Name);
-            if (n.Name == names[0]) n.Receive<object>(b => Body = b);
-        }
-    }
-
-    static Heard Listen(params string[] names)
-    {
-        var heard = new Heard(names);
-        AppFacade.Instance.RegisterMediator(heard);
-        return heard;
-    }
-
     [Fact]
     public void DailyTaskClaimAnswerMarksTheRequestedBoxAndShowsTheRewards()
     {
         UnityEngine.EngineLoop.Reset();
-        var proxy = new DailyTaskProxy();
-        var heard = Listen("ShowBagRewardItemWindow", "update_box_btn_state");
+        object proxy = AppFacade.Instance.RetrieveProxy("DailyTaskProxy");
+        var heard = Play.Listen("ShowBagRewardItemWindow", "update_box_btn_state");
         try
         {
             Singleton<DailyTaskDataCenter>.Instance.ResetBoxState(new List<BoxState> { new BoxState { box_id = 1, state = false } });
@@ -148,19 +119,18 @@ public class ItemsTests
             typeof(DailyTaskProxy).GetField("rewardID", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(proxy, 1);
             var claim = new RecvDailyTaskRewardResp();
             claim.item.Add(new ItemsField { item_id = 1100001, count = 5 });
-            Answer(proxy, "HandleRecvDailyTaskRewardResp", claim);
+            Play.Deliver(claim);
             Assert.True(Singleton<DailyTaskDataCenter>.Instance.GetBoxState(1));
             Assert.Equal(new[] { "ShowBagRewardItemWindow", "update_box_btn_state" }, heard.Got);
             Assert.Same(claim.item, heard.Body);
         }
-        finally { AppFacade.Instance.RemoveMediator(heard.MediatorName); }
+        finally { Play.Forget(heard); }
     }
 
     [Fact]
     public void MonthCardBoughtThenDrawnCountsADayOffAndIsNoLongerClaimable()
     {
         UnityEngine.EngineLoop.Reset();
-        var proxy = new GiftBagProxy();
         var gifts = Singleton<GiftBagDataMgr>.Instance;
         int card = (int)WindowID.GiftBagWindowId.MonthCardWindow;
         // UpdateMonthCardInfo reads the card's Importance from GiftGradeTable, as loaded at start.
@@ -171,14 +141,14 @@ public class ItemsTests
         var tables = (Dictionary<System.Type, SoltaTo.PB.Table.ITable>)typeof(SoltaTo.PB.Table.TableDataMgr)
             .GetField("datas", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
         tables[typeof(SoltaTo.PB.Table.GiftGradeTable)] = grades;
-        var heard = Listen("draw_month_card_resp", "buy_month_card_resp");
+        var heard = Play.Listen("draw_month_card_resp", "buy_month_card_resp");
         try
         {
-            Answer(proxy, "HandBuyMonthCardResp", new BuyMonthCardResp());
+            Play.Deliver(new BuyMonthCardResp());
             Assert.Equal(30, gifts.monthCardInfo.remainingDays);
             Assert.Contains(card, gifts.drawGift);
 
-            Answer(proxy, "HandDrawMonthCardResp", new DrawMonthCardResp { isBuy = 1, nextTime = 86400 });
+            Play.Deliver(new DrawMonthCardResp { isBuy = 1, nextTime = 86400 });
             Assert.Equal(29, gifts.monthCardInfo.remainingDays);
             Assert.Equal(1, gifts.monthCardInfo.isDraw);
             Assert.Equal(86400, gifts.monthCardInfo.nextTime);
@@ -187,7 +157,7 @@ public class ItemsTests
         }
         finally
         {
-            AppFacade.Instance.RemoveMediator(heard.MediatorName);
+            Play.Forget(heard);
             tables.Remove(typeof(SoltaTo.PB.Table.GiftGradeTable));
         }
     }
@@ -196,18 +166,17 @@ public class ItemsTests
     public void LordBoardAnswerIsStoredAndTheDetailWindowAsked()
     {
         UnityEngine.EngineLoop.Reset();
-        var proxy = new RankProxy();
-        var heard = Listen(RankNotifypublic.SHOW_RANK_DETAIL_WIN);
+        var heard = Play.Listen(RankNotifypublic.SHOW_RANK_DETAIL_WIN);
         try
         {
             var resp = new RankChartLordResp { self_rank = 0 };
             resp.rank_lst.Add(new LordRankPack { ranking = 1, player_name = "Ash", val = 900 });
             Singleton<RankDataCenter>.Instance.rankState = RankState.Lord;
-            Answer(proxy, "HandleRankChartLordResp", resp);
+            Play.Deliver(resp);
             Assert.Equal(new[] { RankNotifypublic.SHOW_RANK_DETAIL_WIN }, heard.Got);
             Assert.Equal(1, Singleton<RankDataCenter>.Instance.GetDataCount());
             Assert.Equal("Ash", Singleton<RankDataCenter>.Instance.GetLordRankDataByIndex(1).PlayerName);
         }
-        finally { AppFacade.Instance.RemoveMediator(heard.MediatorName); }
+        finally { Play.Forget(heard); }
     }
 }

@@ -10,18 +10,6 @@ using Xunit;
 // the handler stores.
 public class UnionTests
 {
-    static void Receive(object msg)
-    {
-        Assert.NotNull(AppFacade.Instance);
-        NetMgr net = Singleton<NetMgr>.Instance;
-        var listeners = (IDictionary)typeof(NetMgr)
-            .GetField("_listeners", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(net);
-        object listener = listeners[(int)NetMgr.GetProtoID(msg.GetType())];
-        Assert.NotNull(listener);
-        typeof(NetMgr).GetMethod("Dispatch", BindingFlags.NonPublic | BindingFlags.Instance)
-            .Invoke(net, new object[] { new ProtoHead(), listener, msg });
-    }
-
     static UnionDonateRank Donor(int user, int score, int grade, int power)
     {
         return new UnionDonateRank { user_id = user, score = score, normal_grade = grade, power = power };
@@ -37,7 +25,7 @@ public class UnionTests
         resp.items.Add(Donor(2, 30, 1, 100));
         resp.items.Add(Donor(3, 10, 2, 100));
         resp.items.Add(Donor(4, 10, 1, 900));
-        Receive(resp);
+        Play.Deliver(resp);
 
         Assert.Equal(4, proxy.GetDonateRankDataCount());
         var order = new List<int>();
@@ -53,7 +41,7 @@ public class UnionTests
     {
         var resp = new PersonalGiftListResp();
         resp.gift_id.AddRange(new[] { 11, 12, 13 });
-        Receive(resp);
+        Play.Deliver(resp);
 
         UnionGiftDataCenter gifts = Singleton<UnionGiftDataCenter>.Instance;
         Assert.Equal(new[] { 11, 12, 13 }, gifts.GetPersonalGiftData());
@@ -65,7 +53,7 @@ public class UnionTests
     public void ShopItemListReplySetsThePlayerAndUnionScores()
     {
         var resp = new UnionShopItemListResp { self_score = 120, union_score = 4500 };
-        Receive(resp);
+        Play.Deliver(resp);
 
         SelfUnionData data = Singleton<UnionDataMgr>.Instance.BasicData;
         Assert.Equal(120, data.PlayerScore);

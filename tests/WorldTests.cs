@@ -30,25 +30,6 @@ public class WorldTests
 // handlers NetMgr holds; a server reply is dispatched through NetMgr to them.
 public class WorldJobTests
 {
-    static void Deliver<T>(T msg)
-    {
-        var unused = AppFacade.Instance;
-        var net = Singleton<SoltaTo.Net.NetMgr>.Instance;
-        var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-        var listeners = (System.Collections.IDictionary)typeof(SoltaTo.Net.NetMgr).GetField("_listeners", flags).GetValue(net);
-        object listener = listeners[(int)SoltaTo.Net.NetMgr.GetProtoID(typeof(T))];
-        typeof(SoltaTo.Net.NetMgr).GetMethod("Dispatch", flags).Invoke(net, new object[] { new SoltaTo.Net.ProtoHead(), listener, msg });
-    }
-
-    class Heard : PureMVC.Patterns.Mediator.Mediator
-    {
-        readonly string[] names;
-        public readonly System.Collections.Generic.List<PureMVC.Interfaces.INotification> Got = new System.Collections.Generic.List<PureMVC.Interfaces.INotification>();
-        public Heard(params string[] names) : base("WorldTestHeard") { this.names = names; }
-        public override System.Collections.Generic.IList<string> ListNotificationInterests() => names;
-        public override void HandleNotification(PureMVC.Interfaces.INotification n) => Got.Add(n);
-    }
-
     static SoltaTo.PB.Proto.MapLabel Mark(string name, int type, int x, int y) =>
         new SoltaTo.PB.Proto.MapLabel { name = name, type = type, position = new SoltaTo.PB.Proto.Position { x = x, y = y } };
 
@@ -59,49 +40,47 @@ public class WorldJobTests
     {
         var center = Singleton<MapMarkDataCenter>.Instance;
         center.Init();
-        var heard = new Heard(MapMarkPublic.RefreshMapMarkMainView);
-        AppFacade.Instance.RegisterMediator(heard);
+        var heard = Play.Listen(MapMarkPublic.RefreshMapMarkMainView);
         try
         {
             var fetch = new SoltaTo.PB.Proto.FetchMarkResp();
             fetch.marks.Add(Mark("a", 1, 1, 1));
             fetch.marks.Add(Mark("b", 2, 2, 2));
-            Deliver(fetch);
+            Play.Deliver(fetch);
             Assert.True(center.netInit);
             Assert.Equal(new[] { "b", "a" }, center.GetDataList().ConvertAll(m => m.Info.name));
 
-            Deliver(new SoltaTo.PB.Proto.MarkLocationResp { mark = Mark("c", 1, 3, 3), total = 3 });
+            Play.Deliver(new SoltaTo.PB.Proto.MarkLocationResp { mark = Mark("c", 1, 3, 3), total = 3 });
             Assert.Equal(new[] { "c", "a" }, center.GetDataList(1).ConvertAll(m => m.Info.name));
 
             var del = new SoltaTo.PB.Proto.DeleteMarkResp();
             del.ids.Add(new SoltaTo.PB.Proto.Position { x = 1, y = 1 });
-            Deliver(del);
+            Play.Deliver(del);
             Assert.Equal(new[] { "c", "b" }, center.GetDataList().ConvertAll(m => m.Info.name));
             Assert.Equal(new[] { "c" }, center.GetDataList(1).ConvertAll(m => m.Info.name));
             Assert.Single(heard.Got);
         }
-        finally { AppFacade.Instance.RemoveMediator(heard.MediatorName); center.ClearData(); }
+        finally { Play.Forget(heard); center.ClearData(); }
     }
 
     // Mass marches: the union's fighting list replaces the mass data and the mass windows hear it.
     [Fact]
     public void MassFightingListReachesMassDataAndWindows()
     {
-        var heard = new Heard(MapNetNotifyPublic.MsgFightLstResp);
-        AppFacade.Instance.RegisterMediator(heard);
+        var heard = Play.Listen(MapNetNotifyPublic.MsgFightLstResp);
         try
         {
             MassDataMgr.Instance.Dict[5] = null;
             var resp = new SoltaTo.PB.Proto.UnionMemberFightingListResp();
             resp.reports.Add(new SoltaTo.PB.Proto.FightingReport { id = 7 });
             resp.reports.Add(new SoltaTo.PB.Proto.FightingReport { id = 9 });
-            Deliver(resp);
+            Play.Deliver(resp);
             Assert.Equal(9, MassDataMgr.Instance.GetFightReportByMassID(9).id);
             Assert.Null(MassDataMgr.Instance.GetFightReportByMassID(8));
             Assert.Empty(MassDataMgr.Instance.Dict);
             Assert.Single(heard.Got);
         }
-        finally { AppFacade.Instance.RemoveMediator(heard.MediatorName); }
+        finally { Play.Forget(heard); }
     }
 
     static SoltaTo.PB.Proto.MarchQueue Queue(int id, int action, int total, int passed) =>
@@ -113,8 +92,7 @@ public class WorldJobTests
     [Fact]
     public void MarchQueuePushKeepsRunningAndGatheringMarches()
     {
-        var heard = new Heard("UpdateMarchQueue");
-        AppFacade.Instance.RegisterMediator(heard);
+        var heard = Play.Listen("UpdateMarchQueue");
         try
         {
             var push = new SoltaTo.PB.Proto.PushMarchQueueInfo();
@@ -122,12 +100,12 @@ public class WorldJobTests
             push.queue.Add(Queue(2, 0, 600, 150));
             push.queue.Add(Queue(3, 1, 600, 600));
             push.queue.Add(Queue(4, 2, -1, 0));
-            Deliver(push);
+            Play.Deliver(push);
             var queue = Singleton<SoltaTo.Map.MapMarchQueueMgr>.Instance.GetMarchQueueAll();
             Assert.Equal(new[] { 1, 4 }, queue.ConvertAll(vo => vo.QueueID));
             Assert.Equal(new Vector2(4, 4), queue[1].TargetTilePos);
             Assert.Single(heard.Got);
         }
-        finally { AppFacade.Instance.RemoveMediator(heard.MediatorName); Singleton<SoltaTo.Map.MapMarchQueueMgr>.Instance.ClearMarchQueue(); }
+        finally { Play.Forget(heard); Singleton<SoltaTo.Map.MapMarchQueueMgr>.Instance.ClearMarchQueue(); }
     }
 }

@@ -1,0 +1,79 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using PureMVC.Interfaces;
+using Xunit;
+using PureMVC.Patterns.Mediator;
+using SoltaTo.Net;
+using UnityEngine;
+
+// What the tests share: a server message handed to the handlers that the proxies gave NetMgr (as a
+// reply or push is dispatched on the main thread), the notifications a mediator would hear, and the
+// windows that the mediators open under the UI Root.
+static class Play
+{
+    const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+
+    public static void Deliver(object msg)
+    {
+        Assert.NotNull(AppFacade.Instance);
+        NetMgr net = Singleton<NetMgr>.Instance;
+        var listeners = (IDictionary)typeof(NetMgr).GetField("_listeners", Hidden).GetValue(net);
+        object listener = listeners[(int)NetMgr.GetProtoID(msg.GetType())];
+        Assert.NotNull(listener);
+        typeof(NetMgr).GetMethod("Dispatch", Hidden).Invoke(net, new object[] { new ProtoHead(), listener, msg });
+    }
+
+    // Records the notifications sent under the given names, with their first argument.
+    public class Heard : Mediator
+    {
+        readonly string[] names;
+        public readonly List<string> Got = new List<string>();
+        public object Body;
+        public Heard(params string[] names) : base("Play.Heard") { this.names = names; }
+        public override IList<string> ListNotificationInterests() { return names; }
+        public override void HandleNotification(INotification n)
+        {
+            Got.Add(n.Name);
+            if (n.Name == names[0]) n.Receive<object>(b => Body = b);
+        }
+    }
+
+    public static Heard Listen(params string[] names)
+    {
+        var heard = new Heard(names);
+        AppFacade.Instance.RegisterMediator(heard);
+        return heard;
+    }
+
+    public static void Forget(Heard heard)
+    {
+        AppFacade.Instance.RemoveMediator(heard.MediatorName);
+    }
+
+    // The windows open under the UI Root, by name.
+    public static List<string> Windows()
+    {
+        GameObject root = GameObject.Find("UI Root");
+        var names = new List<string>();
+        if (root != null)
+            foreach (UIBase window in root.GetComponentsInChildren<UIBase>())
+                names.Add(window.name);
+        return names;
+    }
+
+    public static T Window<T>() where T : UIBase
+    {
+        GameObject root = GameObject.Find("UI Root");
+        return root == null ? null : root.GetComponentInChildren<T>();
+    }
+
+    // A press on the child at path, as NGUI's camera sends it.
+    public static void Click(Component window, string path)
+    {
+        Transform target = path == "" ? window.transform : window.transform.Find(path);
+        Assert.NotNull(target);
+        UICamera.Notify(target.gameObject, "OnClick", null);
+        EngineLoop.RunFrame();
+    }
+}
