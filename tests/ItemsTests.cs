@@ -134,13 +134,9 @@ public class ItemsTests
         var gifts = Singleton<GiftBagDataMgr>.Instance;
         int card = (int)WindowID.GiftBagWindowId.MonthCardWindow;
         // UpdateMonthCardInfo reads the card's Importance from GiftGradeTable, as loaded at start.
-        var grades = new SoltaTo.PB.Table.GiftGradeTable();
         var rows = new SoltaTo.PB.Table.GiftGradeData();
         rows.giftGradePB.Add(new SoltaTo.PB.Table.GiftGradePB { ID = (int)GiftBagType.MonthCard, Importance = 3 });
-        grades.LoadTable(rows);
-        var tables = (Dictionary<System.Type, SoltaTo.PB.Table.ITable>)typeof(SoltaTo.PB.Table.TableDataMgr)
-            .GetField("datas", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-        tables[typeof(SoltaTo.PB.Table.GiftGradeTable)] = grades;
+        Play.UseTable<SoltaTo.PB.Table.GiftGradeTable>().LoadTable(rows);
         var heard = Play.Listen("draw_month_card_resp", "buy_month_card_resp");
         try
         {
@@ -158,7 +154,7 @@ public class ItemsTests
         finally
         {
             Play.Forget(heard);
-            tables.Remove(typeof(SoltaTo.PB.Table.GiftGradeTable));
+            Play.DropTable<SoltaTo.PB.Table.GiftGradeTable>();
         }
     }
 

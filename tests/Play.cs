@@ -24,6 +24,24 @@ static class Play
         typeof(NetMgr).GetMethod("Dispatch", Hidden).Invoke(net, new object[] { new ProtoHead(), listener, msg });
     }
 
+    static Dictionary<System.Type, SoltaTo.PB.Table.ITable> Tables
+    {
+        get { return (Dictionary<System.Type, SoltaTo.PB.Table.ITable>)typeof(SoltaTo.PB.Table.TableDataMgr).GetField("datas", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null); }
+    }
+
+    // A table as TableDataMgr holds it once loaded at the start; the test fills it with LoadTable.
+    public static T UseTable<T>() where T : class, SoltaTo.PB.Table.ITable, new()
+    {
+        var table = new T();
+        Tables[typeof(T)] = table;
+        return table;
+    }
+
+    public static void DropTable<T>()
+    {
+        Tables.Remove(typeof(T));
+    }
+
     // Records the notifications sent under the given names, with their first argument.
     public class Heard : Mediator
     {
