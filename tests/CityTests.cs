@@ -2,10 +2,67 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using SoltaTo.PB.Proto;
+using SoltaTo.PB.Table;
+using UnityEngine;
 using Xunit;
 
 public class CityTests
 {
+    static readonly List<System.Action> dropTables = new List<System.Action>();
+
+    // A clean frame loop with no window left open, and none of the rows a city test gave a table;
+    // a button takes no click in the first half second of the process (UITransEvent's interval).
+    static void Fresh()
+    {
+        EngineLoop.Reset();
+        while (UnityEngine.Time.realtimeSinceStartup < 0.6f) System.Threading.Thread.Sleep(20);
+        Singleton<UIMgr>.Instance.CloseAll();
+        foreach (System.Action drop in dropTables) drop();
+        dropTables.Clear();
+    }
+
+    static T Use<T>() where T : class, ITable, new()
+    {
+        dropTables.Add(Play.DropTable<T>);
+        return Play.UseTable<T>();
+    }
+
+    static void Frames(int n = 3)
+    {
+        for (int i = 0; i < n; i++) EngineLoop.RunFrame();
+    }
+
+    // A building of the given type and level as the server describes it, with its build and level
+    // rows (and the next level's) in the tables.
+    static CityEntityVO Building(BuildType type, int lv, BuildInfo.BuildState state = BuildInfo.BuildState.NONE_BUILD_STATE, Progress work = null)
+    {
+        int id = (int)type * 100 + lv;
+        var builds = new BuildData();
+        builds.buildPB.Add(new BuildPB { ID = (int)type, Name = "build" + (int)type });
+        Use<BuildTable>().LoadTable(builds);
+        var levels = new BuildLvData();
+        levels.buildLvPB.Add(new BuildLvPB { ID = id, BuildType = (int)type, lv = lv, NextID = id + 1, Workder = 2 });
+        levels.buildLvPB.Add(new BuildLvPB { ID = id + 1, BuildType = (int)type, lv = lv + 1, Workder = 3 });
+        Use<BuildLvTable>().LoadTable(levels);
+        var info = new BuildInfo { id = 600 + (int)type, config_id = id, build_position = 9000 + (int)type, build_state = state };
+        info.building_progress = state == BuildInfo.BuildState.BUILDING ? work : null;
+        info.working_progress = state == BuildInfo.BuildState.BUILDING ? null : work;
+        return new CityEntityVO(info);
+    }
+
+    // An hour's work that starts now on the server clock (as the login reply sets it).
+    static Progress HourFromNow()
+    {
+        int now = Singleton<TimeMgr>.Instance.GetCurrentServerTime();
+        Singleton<TimeDataMgr>.Instance.SetServerTime(now);
+        return new Progress { begin_time = now, total_time = 3600 };
+    }
+
+    static string Text(Component window, string path)
+    {
+        return window.transform.Find(path).GetComponent<UILabel>().text;
+    }
+
     static TroopInfo Troop(int playerId, params int[] nums)
     {
         var troop = new TroopInfo { pinfo = new BitPlayer { id = playerId } };
@@ -92,5 +149,105 @@ public class CityTests
 
         Assert.Equal(8, Singleton<ServerDataMgr>.Instance.GetResFieldPopulationByID(9402));
         Assert.Same(next, Singleton<ServerDataMgr>.Instance.GetResFieldProgressByID(9402));
+    }
+
+    // City gains: the gains list shows the table's visible gains; pressing one opens its props,
+    // listing those in the bag or sold in the shop.
+    [Fact]
+    public void CityGainsListVisibleGainsAndOpenTheirProps()
+    {
+        Fresh();
+        var gains = new CityGainData();
+        gains.cityGainPB.Add(new CityGainPB { ID = 1, Name = "g1", IsView = 1, ItemSubtypes = 7 });
+        gains.cityGainPB.Add(new CityGainPB { ID = 2, Name = "g2", IsView = 0 });
+        gains.cityGainPB.Add(new CityGainPB { ID = 3, Name = "g3", IsView = 1 });
+        Use<CityGainTable>().LoadTable(gains);
+        var items = new ItemData();
+        items.itemPB.Add(new ItemPB { ID = 501, Name = "p1", Subtypes = 7, ShopID = 9 });
+        items.itemPB.Add(new ItemPB { ID = 502, Name = "p2", Subtypes = 7 });
+        Use<ItemTable>().LoadTable(items);
+
+        AppFacade.Instance.SendNotification("chengshizengyi");
+        Frames();
+        var main = Play.Window<CityGainMainWindow>();
+        List<CityGainLoopItem> rows = main.GetComponentInChildren<LoopTool>().GetItemList<CityGainLoopItem>();
+        Assert.Equal(2, rows.Count);
+        Assert.Equal("g3", Text(rows[1], "mainText"));
+
+        Play.Click(rows[0], "seeBtn");
+        Frames();
+        var props = Play.Window<CityGainUsePropWindow>();
+        Assert.Single(props.GetComponentsInChildren<CityGainUsePropItem>());
+    }
+
+    // City info: the server's city totals fill the troop and production panels.
+    [Fact]
+    public void CityInfoShowsTheServersTroopsAndProduction()
+    {
+        Fresh();
+        AppFacade.Instance.SendNotification("chengshixinxi");
+        Frames();
+        var resp = new CityTotalInfoResp { soldier_total_num = 1200, city_soldier_num = 800 };
+        resp.produce_speed.Add(new AttrKV { id = (int)AttrID.FoodSpeed, value = 3600 });
+        Play.Deliver(resp);
+
+        var window = Play.Window<CityInfoMainWindow>();
+        Assert.Contains("CityInfo Panel", Play.Windows());
+        Assert.Equal("1,200", Text(window, "TroopItem/Item1/ValueLabel"));
+        Assert.Equal("3,600/h", Text(window, "ProductionItem/ContainerRes/Food/Label"));
+    }
+
+    // Gold speed-up: an upgrading building's window shows the time left; with too little gold the
+    // speed-up asks to charge instead of sending the request.
+    [Fact]
+    public void GoldSpeedUpShowsTheTimeLeftAndNeedsGold()
+    {
+        Fresh();
+        CityEntityVO farm = Building(BuildType.Farm, 3, BuildInfo.BuildState.BUILDING, HourFromNow());
+        AppFacade.Instance.SendNotification("jinbijiasu", farm);
+        Frames();
+
+        var window = Play.Window<GoldCoinAcceWindow>();
+        Assert.Contains(Text(window, "SpriteBottomBG/LabelRemainingTime"), new[] { DataUtil.SecondsFormat(3600), DataUtil.SecondsFormat(3599) });
+        Play.Click(window, "SpriteBottomBG/ButtonTrainAcce");
+        Assert.Contains(Play.Windows(), name => name.StartsWith("MessageBox"));
+        Assert.Contains("GoldCoinAcce Panel", Play.Windows());
+    }
+
+    // Prop speed-up: an upgrading building's window lists the speed-up props in the bag that the
+    // args table names for building, leaving out empty stacks.
+    [Fact]
+    public void PropSpeedUpListsTheBagsBuildSpeedUps()
+    {
+        Fresh();
+        var args = new ArgsData();
+        args.argsPB.Add(new ArgsPB { ID = 1, Name = "quick_produce_item", Value = "4,1|4,2" });
+        Use<ArgsTable>().LoadTable(args);
+        var items = new ItemData();
+        items.itemPB.Add(new ItemPB { ID = 701, Name = "speed1", Type = 4, Subtypes = 1 });
+        items.itemPB.Add(new ItemPB { ID = 702, Name = "speed2", Type = 4, Subtypes = 2 });
+        items.itemPB.Add(new ItemPB { ID = 703, Name = "speed3", Type = 4, Subtypes = 2 });
+        Use<ItemTable>().LoadTable(items);
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new List<ItemsField> {
+            new ItemsField { item_id = 701, count = 2 }, new ItemsField { item_id = 702, count = 5 }, new ItemsField { item_id = 703, count = 0 } });
+
+        AppFacade.Instance.SendNotification("jiasu", Building(BuildType.Farm, 3, BuildInfo.BuildState.BUILDING, HourFromNow()));
+        Frames();
+
+        var window = Play.Window<PropAccelerateWindow>();
+        Assert.Equal(2, window.transform.Find("SpriteBG/Scroll View/Grid").childCount);
+    }
+
+    // Build progress: an upgrading building's bar shows the upgrade icon and the time left.
+    [Fact]
+    public void BuildProgressBarShowsTheUpgradeTimeLeft()
+    {
+        Fresh();
+        AppFacade.Instance.SendNotification("ShowBuildProgress", Building(BuildType.Farm, 3, BuildInfo.BuildState.BUILDING, HourFromNow()));
+        Frames();
+
+        ProgressItem bar = Play.Window<ProgressWindow>().GetComponentInChildren<ProgressItem>();
+        Assert.Equal("JZ_ShengJi", bar.transform.Find("IconSprite").GetComponent<UISprite>().spriteName);
+        Assert.Contains(Text(bar, "ProgressLv/TimeLabel"), new[] { DataUtil.SecondsFormat(3600), DataUtil.SecondsFormat(3599) });
     }
 }
