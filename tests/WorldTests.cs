@@ -109,3 +109,38 @@ public class WorldJobTests
         finally { Play.Forget(heard); Singleton<SoltaTo.Map.MapMarchQueueMgr>.Instance.ClearMarchQueue(); }
     }
 }
+
+public class WorldWindowTests
+{
+    // The search starts from the main window's button on the world map; the answer hides the
+    // spinner, shows the main window again and points the arrow at the tile found.
+    [Fact]
+    public void SearchFromTheMainWindowAsksTheServerAndPointsTheArrowAtTheFind()
+    {
+        EngineLoop.Reset();
+        var scene = Singleton<SceneMgr>.Instance;
+        SceneType was = scene.CurrSceneType;
+        scene.CurrSceneType = SceneType.Map;
+        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowMainWindow");
+            EngineLoop.RunFrame();
+            Assert.Equal(new[] { "MainUI Panel", "Coordinate Panel", "MarchQueue Panel", "Compass Panel" }, Play.Windows());
+            Play.Click(Play.Window<MainWindow>(), "ContainerBottom/SearchWorldBtn");
+            var options = Play.Window<SearchWorldOptionsWindow>();
+            Assert.NotNull(options);
+            Play.Click(options, "SearchButton/SearchBtn");
+            Assert.DoesNotContain("SearchWorldOptions Panel", Play.Windows());
+            Assert.Equal(UIUtil.XLAT("Searching") + "...", Play.Window<SearchingWorldWindow>().transform.Find("Label").GetComponent<UILabel>().text);
+
+            var resp = new SoltaTo.PB.Proto.FindEntityResp();
+            resp.postions.Add(new SoltaTo.PB.Proto.Position { x = 30, y = 40 });
+            Play.Deliver(resp);
+            EngineLoop.RunFrame();
+            Assert.DoesNotContain("SearchingWorld Panel", Play.Windows());
+            Assert.Equal(new Vector2(30, 40), Play.Window<FoundHereArrowWindow>().ArrowTile);
+        }
+        finally { scene.CurrSceneType = was; }
+    }
+}
