@@ -112,16 +112,116 @@ public class WorldJobTests
 
 public class WorldWindowTests
 {
+    // On the world map, as the map scene leaves it: the scene type and its main camera.
+    static SceneType OnMap()
+    {
+        SceneType was = Singleton<SceneMgr>.Instance.CurrSceneType;
+        Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Map;
+        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+        return was;
+    }
+
+    // The tile that the map's camera is asked to move to (GlobalTransmitCoordinate).
+    static System.Collections.Generic.List<Vector2> Transmitted(out Callback<int, int, System.Action> hear)
+    {
+        var got = new System.Collections.Generic.List<Vector2>();
+        hear = (x, y, done) => got.Add(new Vector2(x, y));
+        Singleton<GlobalEventMgr>.Instance.AddListener("GlobalTransmitCoordinate", hear);
+        return got;
+    }
+
+    static string Text(Component window, string path) => window.transform.Find(path).GetComponent<UILabel>().text;
+
+    // Coordinates: the bar shows the kingdom and the tile the camera reports; pressing it opens
+    // the location window filled with the tile at the centre of the view.
+    [Fact]
+    public void CoordinateBarShowsTheTileAndOpensTheLocationWindow()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        var set = Singleton<SetDataMgr>.Instance;
+        var server = set.Servers;
+        set.Servers = new SoltaTo.PB.Proto.GameServer { name = "K7" };
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowCoordinateWindow");
+            EngineLoop.RunFrame();
+            var bar = Play.Window<SoltaTo.Map.UI.CoordinateWindow>();
+            AppFacade.Instance.SendNotification("UpdateCoordinateLabel", new CurrentCoordinateVO { X = 12, Y = 34 });
+            Assert.Equal(UIUtil.XLAT("KingDom") + ": K7   X: 12   Y: 34", Text(bar, "CoordinateBg/CoordinateLabel"));
+
+            Vector3 view = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(100, 200));
+            Camera.main.transform.position = new Vector3(view.x, view.y, -10);
+            Play.Click(bar, "CoordinateBg");
+            var location = Play.Window<SoltaTo.Map.UI.LocationWindow>();
+            Vector2 centre = CoordinateTransformationUtil.WorldPointToTiledPosition(Camera.main.ViewportToWorldPoint(new Vector3(0.5f, 0.5f)));
+            Assert.Equal(((int)centre.x).ToString(), location.transform.Find("XInputField").GetComponent<UIInput>().value);
+            Assert.Equal(((int)centre.y).ToString(), location.transform.Find("YInputField").GetComponent<UIInput>().value);
+            Assert.InRange(centre.x, 99, 101);
+            Assert.Equal("1001", location.transform.Find("KingdomInputField").GetComponent<UIInput>().value);
+        }
+        finally { set.Servers = server; Singleton<SceneMgr>.Instance.CurrSceneType = was; }
+    }
+
+    // Location: typed coordinates are held inside the map, and Go closes the window and asks the
+    // map camera to move there.
+    [Fact]
+    public void LocationGoToSendsTheTypedTileToTheMapCamera()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        var got = Transmitted(out var hear);
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowLocationWindow");
+            EngineLoop.RunFrame();
+            var location = Play.Window<SoltaTo.Map.UI.LocationWindow>();
+            Assert.Equal(UIUtil.XLAT("InputCordinates"), Text(location, "PopUpFrame/PopUpTop/LabelPopUpTitle"));
+            location.transform.Find("XInputField").GetComponent<UIInput>().value = "5000";
+            location.transform.Find("YInputField").GetComponent<UIInput>().value = "77";
+            location.transform.Find("KingdomInputField").GetComponent<UIInput>().value = "1";
+            Assert.Equal("1199", location.transform.Find("XInputField").GetComponent<UIInput>().value);
+
+            Play.Click(location, "GoToButton");
+            Assert.Equal(new[] { new Vector2(1199, 77) }, got);
+            Assert.DoesNotContain("Location Panel", Play.Windows());
+        }
+        finally { Singleton<GlobalEventMgr>.Instance.RemoveListener("GlobalTransmitCoordinate", hear); Singleton<SceneMgr>.Instance.CurrSceneType = was; }
+    }
+
+    // Compass: with the castle out of view it shows the distance to it, and pressing it sends the
+    // camera back to the castle.
+    [Fact]
+    public void CompassShowsTheWayHomeAndSendsTheCameraThere()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        Vector2 castle = tiles.SelfCastlePos;
+        tiles.SelfCastlePos = new Vector2(600, 500);
+        var got = Transmitted(out var hear);
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowWorldCompassWindow");
+            EngineLoop.RunFrame();
+            var compass = Play.Window<SoltaTo.Map.UI.CompassWindow>();
+            Assert.True(compass.transform.Find("SpriteCompass").gameObject.activeSelf);
+            Vector2 centre = CoordinateTransformationUtil.WorldPointToTiledPosition(Camera.main.ViewportToWorldPoint(new Vector3(0.5f, 0.5f)));
+            Assert.Equal(Mathf.RoundToInt(Vector2.Distance(centre, tiles.SelfCastlePos)) + " km", Text(compass, "SpriteCompass/LabelDistance"));
+
+            Play.Click(compass, "SpriteCompass");
+            Assert.Equal(new[] { new Vector2(600, 500) }, got);
+        }
+        finally { Singleton<GlobalEventMgr>.Instance.RemoveListener("GlobalTransmitCoordinate", hear); tiles.SelfCastlePos = castle; Singleton<SceneMgr>.Instance.CurrSceneType = was; }
+    }
+
     // The search starts from the main window's button on the world map; the answer hides the
     // spinner, shows the main window again and points the arrow at the tile found.
     [Fact]
     public void SearchFromTheMainWindowAsksTheServerAndPointsTheArrowAtTheFind()
     {
         EngineLoop.Reset();
-        var scene = Singleton<SceneMgr>.Instance;
-        SceneType was = scene.CurrSceneType;
-        scene.CurrSceneType = SceneType.Map;
-        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+        SceneType was = OnMap();
         try
         {
             AppFacade.Instance.SendNotification("ShowMainWindow");
@@ -141,6 +241,6 @@ public class WorldWindowTests
             Assert.DoesNotContain("SearchingWorld Panel", Play.Windows());
             Assert.Equal(new Vector2(30, 40), Play.Window<FoundHereArrowWindow>().ArrowTile);
         }
-        finally { scene.CurrSceneType = was; }
+        finally { Singleton<SceneMgr>.Instance.CurrSceneType = was; }
     }
 }
