@@ -7,6 +7,11 @@ public class UnionChoiceMemberItem : UnionInvitePlayerItem
 	const string receiveBtn = "receiveBtn";
 	const string refuseBtn = "refuseBtn";
 
+	protected override LoopDataHolder<UnionInvitePlayerItemVo> LDH
+	{
+		get { return BaseMediator<UnionApproveMemberMediator, UnionApproveMemberWnd>.Instance.Ldh; }
+	}
+
 	protected override void OnInit ()
 	{
 		Trans.Init(new string[]{icon, heroName, cityLevel, power, language, receiveBtn, refuseBtn});
