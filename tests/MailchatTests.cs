@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using SoltaTo.PB.Proto;
 using Xunit;
+using UnityEngine;
 
 public class MailchatTests
 {
@@ -97,5 +98,152 @@ public class MailchatJobTests
         vo.translatedContent = "salut";
         vo.showTranslate = true;
         Assert.Equal("salut", ChatMgr.Instance.GetRealShowText(vo));
+    }
+}
+
+// Each job of mail and chat as the program joins it: a window opened by its mediator's
+// notification, the server's answers handed to the proxies' handlers, and clicks on the views.
+public class MailchatWindowTests
+{
+    static MailBase Held(int id, int inbox, int contentType = 1)
+    {
+        var resp = new FetchMailResp { type = inbox, total = 1 };
+        resp.mails.Add(new Mail { id = id, type = inbox, from_user = "bob", content = new MailContent { type = contentType, str_info = "hey" } });
+        Singleton<MailDataCenter>.Instance.NetInitMails(resp);
+        return Singleton<MailDataCenter>.Instance.GetGroupData(inbox).Mails.Find(vo => vo.mail.id == id);
+    }
+
+    static UnityEngine.Transform Child(UIBase window, string path)
+    {
+        return window.transform.Find(path);
+    }
+
+    // The mail home job: the inbox buttons carry their names and icons, the remind answer lights the
+    // unread badge, and a click on an inbox opens its mail list.
+    [Fact]
+    public void MailMainShowsUnreadFromRemindAndOpensAnInbox()
+    {
+        UnityEngine.EngineLoop.Reset();
+        try
+        {
+            AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailMain);
+            UnityEngine.EngineLoop.RunFrame();
+            var main = Play.Window<MailMainWindow>();
+            Assert.Contains("MailMain Panel", Play.Windows());
+            Assert.Equal("Mail_01", Child(main, "cateParent/cate1/icon").GetComponent<UISprite>().spriteName);
+            Assert.False(Child(main, "cateParent/cate2/unreadLab").gameObject.activeSelf);
+
+            var remind = new QueryRemindResp();
+            remind.remind.Add(new Remind { type = 2, new_count = 3 });
+            Play.Deliver(remind);
+            UILabel badge = Child(main, "cateParent/cate2/unreadLab").GetComponent<UILabel>();
+            Assert.True(badge.gameObject.activeSelf);
+            Assert.Equal("3", badge.text);
+
+            Play.Click(main, "cateParent/cate2");
+            Assert.Contains("MailEntry Panel", Play.Windows());
+            Assert.Equal(2, BaseMediator<MailEntryMediator, MailEntryWindow>.Instance.CurCategory);
+        }
+        finally { Singleton<MailDataCenter>.Instance.GetGroupDataAll().Clear(); }
+    }
+
+    // The mail list and read jobs: the fetched page fills the list, a click on a row opens the mail's
+    // window, and the read answer marks it read in the inbox shown.
+    [Fact]
+    public void MailEntryListsFetchedMailsAndReadingOpensTheMail()
+    {
+        UnityEngine.EngineLoop.Reset();
+        try
+        {
+            AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailEntry, 1);
+            UnityEngine.EngineLoop.RunFrame();
+            var entry = Play.Window<MailEntryWindow>();
+            Assert.NotNull(entry);
+
+            var page = new FetchMailResp { type = 1, total = 2 };
+            page.mails.Add(new Mail { id = 41, type = 1, from_user = "ann", content = new MailContent { type = 1, str_info = "one" } });
+            page.mails.Add(new Mail { id = 42, type = 1, from_user = "ben", content = new MailContent { type = 1, str_info = "two" } });
+            Play.Deliver(page);
+            UnityEngine.EngineLoop.RunFrame();
+            var rows = entry.loopTool.GetItemList<MailLoopItem>();
+            Assert.Equal(2, rows.Count);
+            Assert.False(Child(entry, "noMailLabel").gameObject.activeSelf);
+
+            Play.Click(rows[0], "");
+            Assert.Contains("MailPlayerDialog Panel", Play.Windows());
+            var read = new ReadMailResp();
+            read.mail_ids.Add(41);
+            Play.Deliver(read);
+            Assert.True(Singleton<MailDataCenter>.Instance.GetGroupData(1).Mails[0].GetReaded());
+        }
+        finally { Singleton<MailDataCenter>.Instance.GetGroupDataAll().Clear(); }
+    }
+    // The write job: a reply to several players shows the first two names, the send answer with no
+    // failed name closes the window, and one with failed names keeps it open behind a message box.
+    [Fact]
+    public void MailWriteShowsTargetsAndClosesOnlyWhenEveryNameGotTheMail()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailWriteWindow, new[] { "ann", "ben", "cy" });
+        EngineLoop.RunFrame();
+        var write = Play.Window<MailWriteWindow>();
+        Assert.Equal("ann ben...", Child(write, "nameInput").GetComponent<UIInput>().value);
+        Child(write, "contentInput").GetComponent<UIInput>().value = "hello";
+        Play.Click(write, "CtrlNode/sendBtn");
+
+        var failed = new PlayerMailResp();
+        failed.failed_names.Add("cy");
+        Play.Deliver(failed);
+        EngineLoop.RunFrame();
+        Assert.Contains("MailWrite Panel", Play.Windows());
+        Play.Deliver(new PlayerMailResp());
+        EngineLoop.RunFrame();
+        Assert.DoesNotContain("MailWrite Panel", Play.Windows());
+    }
+
+    // The alliance mail job: the write window names every grade from the chosen one up, and the
+    // server's count of members reached closes it.
+    [Fact]
+    public void UnionMailWriteListsGradesFromTheChosenOneAndClosesOnACount()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification(MailNotifyPublic.ShowUnionMailWriteWindow, 104);
+        EngineLoop.RunFrame();
+        var write = Play.Window<MailWriteWindow>();
+        Assert.Equal("R4,R5", Child(write, "nameInput").GetComponent<UIInput>().value);
+        Play.Deliver(new SendUnionMailResp { num = 0 });
+        EngineLoop.RunFrame();
+        Assert.Contains("MailWrite Panel", Play.Windows());
+        Play.Deliver(new SendUnionMailResp { num = 3 });
+        EngineLoop.RunFrame();
+        Assert.DoesNotContain("MailWrite Panel", Play.Windows());
+    }
+
+    // The player letter, reply and delete jobs: the letter shows sender and text, reply opens the
+    // write window to the sender, delete closes it and the server's answer drops the mail.
+    [Fact]
+    public void PlayerLetterRepliesToItsSenderAndIsDeleted()
+    {
+        EngineLoop.Reset();
+        try
+        {
+            MailBase vo = Held(51, 1);
+            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailPlayerDialogWindow, vo);
+            EngineLoop.RunFrame();
+            var letter = Play.Window<MailPlayerDialogWindow>();
+            Assert.Equal("bob", Child(letter, "nameLabel").GetComponent<UILabel>().text);
+            Assert.Equal("hey", Child(letter, "scrollViewBg/scrollView/content/contentLabel").GetComponent<UILabel>().text);
+
+            Play.Click(letter, "CtrlNode/replyBtn");
+            Assert.Equal("bob", Child(Play.Window<MailWriteWindow>(), "nameInput").GetComponent<UIInput>().value);
+
+            Play.Click(letter, "CtrlNode/deleteBtn");
+            Assert.DoesNotContain("MailPlayerDialog Panel", Play.Windows());
+            var gone = new DeleteMailResp();
+            gone.mail_ids.Add(51);
+            Play.Deliver(gone);
+            Assert.Empty(Singleton<MailDataCenter>.Instance.GetGroupData(1).Mails);
+        }
+        finally { Singleton<MailDataCenter>.Instance.GetGroupDataAll().Clear(); }
     }
 }

@@ -45,7 +45,11 @@ public class MailEntryMediator : BaseMediator<MailEntryMediator, MailEntryWindow
         if (!View)
             return;
         Ldh.SetData(Singleton<MailDataCenter>.Instance.GetGroupData(CurCategory).Mails);
-        View.RefreshAtCurPos();
+        // The loop tool only refreshes rows it holds; a list that opened empty is built anew.
+        if (View.loopTool.GetItemList<MailLoopItem>().Count == 0)
+            View.RefreshAtBegin();
+        else
+            View.RefreshAtCurPos();
     }
 
     void OnFetchNew()

@@ -221,13 +221,14 @@ namespace UnityEngine
 
     public static class Time
     {
-        static readonly Stopwatch clock = Stopwatch.StartNew();
+        // Counted from the start of the process, as the player counts from its own start.
+        static readonly System.DateTime started = Process.GetCurrentProcess().StartTime;
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; internal set; }
-        public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
+        public static float realtimeSinceStartup { get { return (float)(System.DateTime.Now - started).TotalSeconds; } }
 
         internal static void Advance(float step)
         {
