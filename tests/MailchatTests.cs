@@ -246,4 +246,121 @@ public class MailchatWindowTests
         }
         finally { Singleton<MailDataCenter>.Instance.GetGroupDataAll().Clear(); }
     }
+    static SoltaTo.PB.Table.ItemTable Items(params int[] idAndPosType)
+    {
+        var rows = new SoltaTo.PB.Table.ItemData();
+        for (int i = 0; i < idAndPosType.Length; i += 2)
+            rows.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = idAndPosType[i], PosType = idAndPosType[i + 1] });
+        var table = Play.UseTable<SoltaTo.PB.Table.ItemTable>();
+        table.LoadTable(rows);
+        return table;
+    }
+
+    // The resource support and attachment jobs: an alliance mail with items opens the support window
+    // from its row, which shows the prop items; the claim answer marks it received and shows the
+    // rewards.
+    [Fact]
+    public void AllianceMailWithItemsOpensSupportWindowAndItsClaimMarksItReceived()
+    {
+        EngineLoop.Reset();
+        Items(1100001, (int)PropPosType.EMZBC_Prop);
+        var heard = Play.Listen("ShowBagRewardItemWindow");
+        try
+        {
+            var page = new FetchMailResp { type = 2, total = 1 };
+            var mail = new Mail { id = 61, type = 2, from_user = "lead", has_read = 1, content = new MailContent { type = 1 } };
+            mail.items.Add(new ItemsField { item_id = 1100001, count = 5 });
+            page.mails.Add(mail);
+            Singleton<MailDataCenter>.Instance.NetInitMails(page);
+            AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailEntry, 2);
+            EngineLoop.RunFrame();
+            Play.Click(Play.Window<MailEntryWindow>().loopTool.GetItemList<MailLoopItem>()[0], "");
+
+            var support = Play.Window<MailResSupportWnd>();
+            Assert.NotNull(support);
+            Assert.Equal("lead", Child(support, "tiao/from").GetComponent<UILabel>().text);
+            Assert.Equal(1, Child(support, "scrollViewBg/scrollView/content/MailPropGainPart/grid").childCount);
+
+            Play.Click(support, "scrollViewBg/scrollView/content/RecBtn");
+            var claim = new ReceiveAttachmentResp { reward = new Reward() };
+            claim.mail_ids.Add(61);
+            claim.reward.items.Add(new ItemsField { item_id = 1100001, count = 5 });
+            Play.Deliver(claim);
+            Assert.True(Singleton<MailDataCenter>.Instance.GetGroupData(2).Mails[0].GetRecieved());
+            Assert.Same(claim.reward.items, heard.Body);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<SoltaTo.PB.Table.ItemTable>();
+            Singleton<MailDataCenter>.Instance.GetGroupDataAll().Clear();
+        }
+    }
+
+    // The params report job: the report's text is the translated key filled with its params.
+    [Fact]
+    public void ParamsReportFillsItsTextFromTheParams()
+    {
+        EngineLoop.Reset();
+        Items();
+        try
+        {
+            MailBase vo = Held(71, 8);
+            vo.mail.content.params_report = new MailParamsReport { content = "Lost {0} of {1}" };
+            vo.mail.content.params_report.@params.AddRange(new[] { "3", "wood" });
+            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailParasReportWindow, vo);
+            EngineLoop.RunFrame();
+            var report = Play.Window<MailParamsReportWnd>();
+            Assert.Equal("Lost 3 of wood", Child(report, "scrollViewBg/scrollView/content/MainContent").GetComponent<UILabel>().text);
+            Assert.Equal("bob", Child(report, "tiao/from").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            Play.DropTable<SoltaTo.PB.Table.ItemTable>();
+            Singleton<MailDataCenter>.Instance.GetGroupDataAll().Clear();
+        }
+    }
+    static ChatMessagePush Said(int channel, params string[] lines)
+    {
+        var push = new ChatMessagePush();
+        foreach (string line in lines)
+            push.packs.Add(new ChatPack { id = channel, pid = 900, name = "zed", type = ChatType.CHCH_WORLD, message = line });
+        return push;
+    }
+
+    // The chat main and brief jobs: the window opens on the world channel, a pushed message is kept,
+    // reaches the brief line of the main UI and is added to the list; a typed message is sent and
+    // the input cleared; the alliance tab without an alliance shows the tip.
+    [Fact]
+    public void ChatMainShowsPushedWorldMessagesAndSendsTheTypedOne()
+    {
+        EngineLoop.Reset();
+        var heard = Play.Listen(NotifyConst.MainUIRecvChatMsg);
+        try
+        {
+            AppFacade.Instance.SendNotification(NotifyConst.OpenChatMainWindow);
+            EngineLoop.RunFrame();
+            var chat = Play.Window<ChatMainWindow>();
+            Assert.Equal(0, ChatMgr.Instance.CurChannelId);
+
+            Play.Deliver(Said(0, "hi all", "again"));
+            EngineLoop.RunFrame();
+            Assert.Equal("again", ((ChatVO)heard.Body).packData.message);
+            Assert.Equal(2, ChatDataCenter.Instance.GetCurChatQueue().GetLength());
+            Assert.NotEmpty(Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>().GetItemList<ChatItem>());
+
+            UIInput input = Child(chat, "InputPanel/InputNode/input").GetComponent<UIInput>();
+            input.value = "meet at 12:34";
+            Play.Click(chat, "InputPanel/InputNode/sendBtn");
+            Assert.Equal(string.Empty, input.value);
+
+            Play.Click(chat, "Toggle/tab2");
+            Assert.True(Child(chat, "upperPanel/forbiddeTip").gameObject.activeSelf);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            ChatDataCenter.Instance.Clear();
+        }
+    }
 }
