@@ -103,8 +103,17 @@ public class MailchatJobTests
 
 // Each job of mail and chat as the program joins it: a window opened by its mediator's
 // notification, the server's answers handed to the proxies' handlers, and clicks on the views.
-public class MailchatWindowTests
+public class MailchatWindowTests : System.IDisposable
 {
+    // The windows close as a scene change closes them, and the mail and chat data go.
+    public void Dispose()
+    {
+        Singleton<UIMgr>.Instance.CloseAll();
+        Singleton<MailDataCenter>.Instance.GetGroupDataAll().Clear();
+        ChatDataCenter.Instance.Clear();
+        Play.DropTable<SoltaTo.PB.Table.ItemTable>();
+    }
+
     static MailBase Held(int id, int inbox, int contentType = 1)
     {
         var resp = new FetchMailResp { type = inbox, total = 1 };
@@ -124,27 +133,23 @@ public class MailchatWindowTests
     public void MailMainShowsUnreadFromRemindAndOpensAnInbox()
     {
         UnityEngine.EngineLoop.Reset();
-        try
-        {
-            AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailMain);
-            UnityEngine.EngineLoop.RunFrame();
-            var main = Play.Window<MailMainWindow>();
-            Assert.Contains("MailMain Panel", Play.Windows());
-            Assert.Equal("Mail_01", Child(main, "cateParent/cate1/icon").GetComponent<UISprite>().spriteName);
-            Assert.False(Child(main, "cateParent/cate2/unreadLab").gameObject.activeSelf);
+        AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailMain);
+        UnityEngine.EngineLoop.RunFrame();
+        var main = Play.Window<MailMainWindow>();
+        Assert.Contains("MailMain Panel", Play.Windows());
+        Assert.Equal("Mail_01", Child(main, "cateParent/cate1/icon").GetComponent<UISprite>().spriteName);
+        Assert.False(Child(main, "cateParent/cate2/unreadLab").gameObject.activeSelf);
 
-            var remind = new QueryRemindResp();
-            remind.remind.Add(new Remind { type = 2, new_count = 3 });
-            Play.Deliver(remind);
-            UILabel badge = Child(main, "cateParent/cate2/unreadLab").GetComponent<UILabel>();
-            Assert.True(badge.gameObject.activeSelf);
-            Assert.Equal("3", badge.text);
+        var remind = new QueryRemindResp();
+        remind.remind.Add(new Remind { type = 2, new_count = 3 });
+        Play.Deliver(remind);
+        UILabel badge = Child(main, "cateParent/cate2/unreadLab").GetComponent<UILabel>();
+        Assert.True(badge.gameObject.activeSelf);
+        Assert.Equal("3", badge.text);
 
-            Play.Click(main, "cateParent/cate2");
-            Assert.Contains("MailEntry Panel", Play.Windows());
-            Assert.Equal(2, BaseMediator<MailEntryMediator, MailEntryWindow>.Instance.CurCategory);
-        }
-        finally { Singleton<MailDataCenter>.Instance.GetGroupDataAll().Clear(); }
+        Play.Click(main, "cateParent/cate2");
+        Assert.Contains("MailEntry Panel", Play.Windows());
+        Assert.Equal(2, BaseMediator<MailEntryMediator, MailEntryWindow>.Instance.CurCategory);
     }
 
     // The mail list and read jobs: the fetched page fills the list, a click on a row opens the mail's
@@ -153,30 +158,26 @@ public class MailchatWindowTests
     public void MailEntryListsFetchedMailsAndReadingOpensTheMail()
     {
         UnityEngine.EngineLoop.Reset();
-        try
-        {
-            AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailEntry, 1);
-            UnityEngine.EngineLoop.RunFrame();
-            var entry = Play.Window<MailEntryWindow>();
-            Assert.NotNull(entry);
+        AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailEntry, 1);
+        UnityEngine.EngineLoop.RunFrame();
+        var entry = Play.Window<MailEntryWindow>();
+        Assert.NotNull(entry);
 
-            var page = new FetchMailResp { type = 1, total = 2 };
-            page.mails.Add(new Mail { id = 41, type = 1, from_user = "ann", content = new MailContent { type = 1, str_info = "one" } });
-            page.mails.Add(new Mail { id = 42, type = 1, from_user = "ben", content = new MailContent { type = 1, str_info = "two" } });
-            Play.Deliver(page);
-            UnityEngine.EngineLoop.RunFrame();
-            var rows = entry.loopTool.GetItemList<MailLoopItem>();
-            Assert.Equal(2, rows.Count);
-            Assert.False(Child(entry, "noMailLabel").gameObject.activeSelf);
+        var page = new FetchMailResp { type = 1, total = 2 };
+        page.mails.Add(new Mail { id = 41, type = 1, from_user = "ann", content = new MailContent { type = 1, str_info = "one" } });
+        page.mails.Add(new Mail { id = 42, type = 1, from_user = "ben", content = new MailContent { type = 1, str_info = "two" } });
+        Play.Deliver(page);
+        UnityEngine.EngineLoop.RunFrame();
+        var rows = entry.loopTool.GetItemList<MailLoopItem>();
+        Assert.Equal(2, rows.Count);
+        Assert.False(Child(entry, "noMailLabel").gameObject.activeSelf);
 
-            Play.Click(rows[0], "");
-            Assert.Contains("MailPlayerDialog Panel", Play.Windows());
-            var read = new ReadMailResp();
-            read.mail_ids.Add(41);
-            Play.Deliver(read);
-            Assert.True(Singleton<MailDataCenter>.Instance.GetGroupData(1).Mails[0].GetReaded());
-        }
-        finally { Singleton<MailDataCenter>.Instance.GetGroupDataAll().Clear(); }
+        Play.Click(rows[0], "");
+        Assert.Contains("MailPlayerDialog Panel", Play.Windows());
+        var read = new ReadMailResp();
+        read.mail_ids.Add(41);
+        Play.Deliver(read);
+        Assert.True(Singleton<MailDataCenter>.Instance.GetGroupData(1).Mails[0].GetReaded());
     }
     // The write job: a reply to several players shows the first two names, the send answer with no
     // failed name closes the window, and one with failed names keeps it open behind a message box.
@@ -225,26 +226,22 @@ public class MailchatWindowTests
     public void PlayerLetterRepliesToItsSenderAndIsDeleted()
     {
         EngineLoop.Reset();
-        try
-        {
-            MailBase vo = Held(51, 1);
-            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailPlayerDialogWindow, vo);
-            EngineLoop.RunFrame();
-            var letter = Play.Window<MailPlayerDialogWindow>();
-            Assert.Equal("bob", Child(letter, "nameLabel").GetComponent<UILabel>().text);
-            Assert.Equal("hey", Child(letter, "scrollViewBg/scrollView/content/contentLabel").GetComponent<UILabel>().text);
+        MailBase vo = Held(51, 1);
+        AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailPlayerDialogWindow, vo);
+        EngineLoop.RunFrame();
+        var letter = Play.Window<MailPlayerDialogWindow>();
+        Assert.Equal("bob", Child(letter, "nameLabel").GetComponent<UILabel>().text);
+        Assert.Equal("hey", Child(letter, "scrollViewBg/scrollView/content/contentLabel").GetComponent<UILabel>().text);
 
-            Play.Click(letter, "CtrlNode/replyBtn");
-            Assert.Equal("bob", Child(Play.Window<MailWriteWindow>(), "nameInput").GetComponent<UIInput>().value);
+        Play.Click(letter, "CtrlNode/replyBtn");
+        Assert.Equal("bob", Child(Play.Window<MailWriteWindow>(), "nameInput").GetComponent<UIInput>().value);
 
-            Play.Click(letter, "CtrlNode/deleteBtn");
-            Assert.DoesNotContain("MailPlayerDialog Panel", Play.Windows());
-            var gone = new DeleteMailResp();
-            gone.mail_ids.Add(51);
-            Play.Deliver(gone);
-            Assert.Empty(Singleton<MailDataCenter>.Instance.GetGroupData(1).Mails);
-        }
-        finally { Singleton<MailDataCenter>.Instance.GetGroupDataAll().Clear(); }
+        Play.Click(letter, "CtrlNode/deleteBtn");
+        Assert.DoesNotContain("MailPlayerDialog Panel", Play.Windows());
+        var gone = new DeleteMailResp();
+        gone.mail_ids.Add(51);
+        Play.Deliver(gone);
+        Assert.Empty(Singleton<MailDataCenter>.Instance.GetGroupData(1).Mails);
     }
     static SoltaTo.PB.Table.ItemTable Items(params int[] idAndPosType)
     {
@@ -289,12 +286,7 @@ public class MailchatWindowTests
             Assert.True(Singleton<MailDataCenter>.Instance.GetGroupData(2).Mails[0].GetRecieved());
             Assert.Same(claim.reward.items, heard.Body);
         }
-        finally
-        {
-            Play.Forget(heard);
-            Play.DropTable<SoltaTo.PB.Table.ItemTable>();
-            Singleton<MailDataCenter>.Instance.GetGroupDataAll().Clear();
-        }
+        finally { Play.Forget(heard); }
     }
 
     // The params report job: the report's text is the translated key filled with its params.
@@ -302,24 +294,16 @@ public class MailchatWindowTests
     public void ParamsReportFillsItsTextFromTheParams()
     {
         EngineLoop.Reset();
-        Items();
-        try
-        {
-            MailBase vo = Held(71, 8);
-            vo.mail.content.params_report = new MailParamsReport { content = "Lost {0} of {1}" };
-            vo.mail.content.params_report.@params.AddRange(new[] { "3", "wood" });
-            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailParasReportWindow, vo);
-            EngineLoop.RunFrame();
-            var report = Play.Window<MailParamsReportWnd>();
-            Assert.Equal("Lost 3 of wood", Child(report, "scrollViewBg/scrollView/content/MainContent").GetComponent<UILabel>().text);
-            Assert.Equal("bob", Child(report, "tiao/from").GetComponent<UILabel>().text);
-        }
-        finally
-        {
-            Play.DropTable<SoltaTo.PB.Table.ItemTable>();
-            Singleton<MailDataCenter>.Instance.GetGroupDataAll().Clear();
-        }
+        MailBase vo = Held(71, 8);
+        vo.mail.content.params_report = new MailParamsReport { content = "Lost {0} of {1}" };
+        vo.mail.content.params_report.@params.AddRange(new[] { "3", "wood" });
+        AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailParasReportWindow, vo);
+        EngineLoop.RunFrame();
+        var report = Play.Window<MailParamsReportWnd>();
+        Assert.Equal("Lost 3 of wood", Child(report, "scrollViewBg/scrollView/content/MainContent").GetComponent<UILabel>().text);
+        Assert.Equal("bob", Child(report, "tiao/from").GetComponent<UILabel>().text);
     }
+
     static ChatMessagePush Said(int channel, params string[] lines)
     {
         var push = new ChatMessagePush();
@@ -357,10 +341,6 @@ public class MailchatWindowTests
             Play.Click(chat, "Toggle/tab2");
             Assert.True(Child(chat, "upperPanel/forbiddeTip").gameObject.activeSelf);
         }
-        finally
-        {
-            Play.Forget(heard);
-            ChatDataCenter.Instance.Clear();
-        }
+        finally { Play.Forget(heard); }
     }
 }
