@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using SoltaTo.PB.Proto;
 using Xunit;
+using UnityEngine;
 
 public class MailchatTests
 {
@@ -97,5 +98,249 @@ public class MailchatJobTests
         vo.translatedContent = "salut";
         vo.showTranslate = true;
         Assert.Equal("salut", ChatMgr.Instance.GetRealShowText(vo));
+    }
+}
+
+// Each job of mail and chat as the program joins it: a window opened by its mediator's
+// notification, the server's answers handed to the proxies' handlers, and clicks on the views.
+public class MailchatWindowTests : System.IDisposable
+{
+    // The windows close as a scene change closes them, and the mail and chat data go.
+    public void Dispose()
+    {
+        Singleton<UIMgr>.Instance.CloseAll();
+        Singleton<MailDataCenter>.Instance.GetGroupDataAll().Clear();
+        ChatDataCenter.Instance.Clear();
+        Play.DropTable<SoltaTo.PB.Table.ItemTable>();
+    }
+
+    static MailBase Held(int id, int inbox, int contentType = 1)
+    {
+        var resp = new FetchMailResp { type = inbox, total = 1 };
+        resp.mails.Add(new Mail { id = id, type = inbox, from_user = "bob", content = new MailContent { type = contentType, str_info = "hey" } });
+        Singleton<MailDataCenter>.Instance.NetInitMails(resp);
+        return Singleton<MailDataCenter>.Instance.GetGroupData(inbox).Mails.Find(vo => vo.mail.id == id);
+    }
+
+    static UnityEngine.Transform Child(UIBase window, string path)
+    {
+        return window.transform.Find(path);
+    }
+
+    // The mail home job: the inbox buttons carry their names and icons, the remind answer lights the
+    // unread badge, and a click on an inbox opens its mail list.
+    [Fact]
+    public void MailMainShowsUnreadFromRemindAndOpensAnInbox()
+    {
+        UnityEngine.EngineLoop.Reset();
+        AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailMain);
+        UnityEngine.EngineLoop.RunFrame();
+        var main = Play.Window<MailMainWindow>();
+        Assert.Contains("MailMain Panel", Play.Windows());
+        Assert.Equal("Mail_01", Child(main, "cateParent/cate1/icon").GetComponent<UISprite>().spriteName);
+        Assert.False(Child(main, "cateParent/cate2/unreadLab").gameObject.activeSelf);
+
+        var remind = new QueryRemindResp();
+        remind.remind.Add(new Remind { type = 2, new_count = 3 });
+        Play.Deliver(remind);
+        UILabel badge = Child(main, "cateParent/cate2/unreadLab").GetComponent<UILabel>();
+        Assert.True(badge.gameObject.activeSelf);
+        Assert.Equal("3", badge.text);
+
+        Play.Click(main, "cateParent/cate2");
+        Assert.Contains("MailEntry Panel", Play.Windows());
+        Assert.Equal(2, BaseMediator<MailEntryMediator, MailEntryWindow>.Instance.CurCategory);
+    }
+
+    // The mail list and read jobs: the fetched page fills the list, a click on a row opens the mail's
+    // window, and the read answer marks it read in the inbox shown.
+    [Fact]
+    public void MailEntryListsFetchedMailsAndReadingOpensTheMail()
+    {
+        UnityEngine.EngineLoop.Reset();
+        AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailEntry, 1);
+        UnityEngine.EngineLoop.RunFrame();
+        var entry = Play.Window<MailEntryWindow>();
+        Assert.NotNull(entry);
+
+        var page = new FetchMailResp { type = 1, total = 2 };
+        page.mails.Add(new Mail { id = 41, type = 1, from_user = "ann", content = new MailContent { type = 1, str_info = "one" } });
+        page.mails.Add(new Mail { id = 42, type = 1, from_user = "ben", content = new MailContent { type = 1, str_info = "two" } });
+        Play.Deliver(page);
+        UnityEngine.EngineLoop.RunFrame();
+        var rows = entry.loopTool.GetItemList<MailLoopItem>();
+        Assert.Equal(2, rows.Count);
+        Assert.False(Child(entry, "noMailLabel").gameObject.activeSelf);
+
+        Play.Click(rows[0], "");
+        Assert.Contains("MailPlayerDialog Panel", Play.Windows());
+        var read = new ReadMailResp();
+        read.mail_ids.Add(41);
+        Play.Deliver(read);
+        Assert.True(Singleton<MailDataCenter>.Instance.GetGroupData(1).Mails[0].GetReaded());
+    }
+    // The write job: a reply to several players shows the first two names, the send answer with no
+    // failed name closes the window, and one with failed names keeps it open behind a message box.
+    [Fact]
+    public void MailWriteShowsTargetsAndClosesOnlyWhenEveryNameGotTheMail()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailWriteWindow, new[] { "ann", "ben", "cy" });
+        EngineLoop.RunFrame();
+        var write = Play.Window<MailWriteWindow>();
+        Assert.Equal("ann ben...", Child(write, "nameInput").GetComponent<UIInput>().value);
+        Child(write, "contentInput").GetComponent<UIInput>().value = "hello";
+        Play.Click(write, "CtrlNode/sendBtn");
+
+        var failed = new PlayerMailResp();
+        failed.failed_names.Add("cy");
+        Play.Deliver(failed);
+        EngineLoop.RunFrame();
+        Assert.Contains("MailWrite Panel", Play.Windows());
+        Play.Deliver(new PlayerMailResp());
+        EngineLoop.RunFrame();
+        Assert.DoesNotContain("MailWrite Panel", Play.Windows());
+    }
+
+    // The alliance mail job: the write window names every grade from the chosen one up, and the
+    // server's count of members reached closes it.
+    [Fact]
+    public void UnionMailWriteListsGradesFromTheChosenOneAndClosesOnACount()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification(MailNotifyPublic.ShowUnionMailWriteWindow, 104);
+        EngineLoop.RunFrame();
+        var write = Play.Window<MailWriteWindow>();
+        Assert.Equal("R4,R5", Child(write, "nameInput").GetComponent<UIInput>().value);
+        Play.Deliver(new SendUnionMailResp { num = 0 });
+        EngineLoop.RunFrame();
+        Assert.Contains("MailWrite Panel", Play.Windows());
+        Play.Deliver(new SendUnionMailResp { num = 3 });
+        EngineLoop.RunFrame();
+        Assert.DoesNotContain("MailWrite Panel", Play.Windows());
+    }
+
+    // The player letter, reply and delete jobs: the letter shows sender and text, reply opens the
+    // write window to the sender, delete closes it and the server's answer drops the mail.
+    [Fact]
+    public void PlayerLetterRepliesToItsSenderAndIsDeleted()
+    {
+        EngineLoop.Reset();
+        MailBase vo = Held(51, 1);
+        AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailPlayerDialogWindow, vo);
+        EngineLoop.RunFrame();
+        var letter = Play.Window<MailPlayerDialogWindow>();
+        Assert.Equal("bob", Child(letter, "nameLabel").GetComponent<UILabel>().text);
+        Assert.Equal("hey", Child(letter, "scrollViewBg/scrollView/content/contentLabel").GetComponent<UILabel>().text);
+
+        Play.Click(letter, "CtrlNode/replyBtn");
+        Assert.Equal("bob", Child(Play.Window<MailWriteWindow>(), "nameInput").GetComponent<UIInput>().value);
+
+        Play.Click(letter, "CtrlNode/deleteBtn");
+        Assert.DoesNotContain("MailPlayerDialog Panel", Play.Windows());
+        var gone = new DeleteMailResp();
+        gone.mail_ids.Add(51);
+        Play.Deliver(gone);
+        Assert.Empty(Singleton<MailDataCenter>.Instance.GetGroupData(1).Mails);
+    }
+    static SoltaTo.PB.Table.ItemTable Items(params int[] idAndPosType)
+    {
+        var rows = new SoltaTo.PB.Table.ItemData();
+        for (int i = 0; i < idAndPosType.Length; i += 2)
+            rows.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = idAndPosType[i], PosType = idAndPosType[i + 1] });
+        var table = Play.UseTable<SoltaTo.PB.Table.ItemTable>();
+        table.LoadTable(rows);
+        return table;
+    }
+
+    // The resource support and attachment jobs: an alliance mail with items opens the support window
+    // from its row, which shows the prop items; the claim answer marks it received and shows the
+    // rewards.
+    [Fact]
+    public void AllianceMailWithItemsOpensSupportWindowAndItsClaimMarksItReceived()
+    {
+        EngineLoop.Reset();
+        Items(1100001, (int)PropPosType.EMZBC_Prop);
+        var heard = Play.Listen("ShowBagRewardItemWindow");
+        try
+        {
+            var page = new FetchMailResp { type = 2, total = 1 };
+            var mail = new Mail { id = 61, type = 2, from_user = "lead", has_read = 1, content = new MailContent { type = 1 } };
+            mail.items.Add(new ItemsField { item_id = 1100001, count = 5 });
+            page.mails.Add(mail);
+            Singleton<MailDataCenter>.Instance.NetInitMails(page);
+            AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailEntry, 2);
+            EngineLoop.RunFrame();
+            Play.Click(Play.Window<MailEntryWindow>().loopTool.GetItemList<MailLoopItem>()[0], "");
+
+            var support = Play.Window<MailResSupportWnd>();
+            Assert.NotNull(support);
+            Assert.Equal("lead", Child(support, "tiao/from").GetComponent<UILabel>().text);
+            Assert.Equal(1, Child(support, "scrollViewBg/scrollView/content/MailPropGainPart/grid").childCount);
+
+            Play.Click(support, "scrollViewBg/scrollView/content/RecBtn");
+            var claim = new ReceiveAttachmentResp { reward = new Reward() };
+            claim.mail_ids.Add(61);
+            claim.reward.items.Add(new ItemsField { item_id = 1100001, count = 5 });
+            Play.Deliver(claim);
+            Assert.True(Singleton<MailDataCenter>.Instance.GetGroupData(2).Mails[0].GetRecieved());
+            Assert.Same(claim.reward.items, heard.Body);
+        }
+        finally { Play.Forget(heard); }
+    }
+
+    // The params report job: the report's text is the translated key filled with its params.
+    [Fact]
+    public void ParamsReportFillsItsTextFromTheParams()
+    {
+        EngineLoop.Reset();
+        MailBase vo = Held(71, 8);
+        vo.mail.content.params_report = new MailParamsReport { content = "Lost {0} of {1}" };
+        vo.mail.content.params_report.@params.AddRange(new[] { "3", "wood" });
+        AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailParasReportWindow, vo);
+        EngineLoop.RunFrame();
+        var report = Play.Window<MailParamsReportWnd>();
+        Assert.Equal("Lost 3 of wood", Child(report, "scrollViewBg/scrollView/content/MainContent").GetComponent<UILabel>().text);
+        Assert.Equal("bob", Child(report, "tiao/from").GetComponent<UILabel>().text);
+    }
+
+    static ChatMessagePush Said(int channel, params string[] lines)
+    {
+        var push = new ChatMessagePush();
+        foreach (string line in lines)
+            push.packs.Add(new ChatPack { id = channel, pid = 900, name = "zed", type = ChatType.CHCH_WORLD, message = line });
+        return push;
+    }
+
+    // The chat main and brief jobs: the window opens on the world channel, a pushed message is kept,
+    // reaches the brief line of the main UI and is added to the list; a typed message is sent and
+    // the input cleared; the alliance tab without an alliance shows the tip.
+    [Fact]
+    public void ChatMainShowsPushedWorldMessagesAndSendsTheTypedOne()
+    {
+        EngineLoop.Reset();
+        var heard = Play.Listen(NotifyConst.MainUIRecvChatMsg);
+        try
+        {
+            AppFacade.Instance.SendNotification(NotifyConst.OpenChatMainWindow);
+            EngineLoop.RunFrame();
+            var chat = Play.Window<ChatMainWindow>();
+            Assert.Equal(0, ChatMgr.Instance.CurChannelId);
+
+            Play.Deliver(Said(0, "hi all", "again"));
+            EngineLoop.RunFrame();
+            Assert.Equal("again", ((ChatVO)heard.Body).packData.message);
+            Assert.Equal(2, ChatDataCenter.Instance.GetCurChatQueue().GetLength());
+            Assert.NotEmpty(Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>().GetItemList<ChatItem>());
+
+            UIInput input = Child(chat, "InputPanel/InputNode/input").GetComponent<UIInput>();
+            input.value = "meet at 12:34";
+            Play.Click(chat, "InputPanel/InputNode/sendBtn");
+            Assert.Equal(string.Empty, input.value);
+
+            Play.Click(chat, "Toggle/tab2");
+            Assert.True(Child(chat, "upperPanel/forbiddeTip").gameObject.activeSelf);
+        }
+        finally { Play.Forget(heard); }
     }
 }
