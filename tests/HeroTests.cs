@@ -1,4 +1,5 @@
 using SoltaTo.PB.Proto;
+using SoltaTo.PB.Table;
 using Xunit;
 
 // Lord, lion, equipment and VIP jobs: their proxies, windows and most data managers wait for AppFacade,
@@ -65,5 +66,121 @@ public class HeroTests
         Assert.Equal(4, data.skillMap[901].CurLevel);
         Assert.Equal(3, location);
         center.Clear();
+    }
+}
+
+// Each job as the program joins it: the mediator's notification opens the window from its view
+// file, the proxies' handlers take the server's messages, and the window shows them.
+public class HeroJobTests
+{
+    static T Shown<T>() where T : UIBase
+    {
+        UnityEngine.EngineLoop.RunFrame();
+        T window = Play.Window<T>();
+        Assert.NotNull(window);
+        return window;
+    }
+
+    static string Text(UnityEngine.Component window, string path)
+    {
+        return window.transform.Find(path).GetComponent<UILabel>().text;
+    }
+
+    // The lord detail job: the show notification asks for the lord, and the reply opens the window
+    // with the lord's name and experience.
+    [Fact]
+    public void LordDetailOpensOnTheDetailReply()
+    {
+        UnityEngine.EngineLoop.Reset();
+        int self = Singleton<UserDataMgr>.Instance.UserID;
+        AppFacade.Instance.SendNotification(LordDetailProxy.MSG_SHOW_LORD_DETAIL_WIN, self);
+        Play.Deliver(new HeroInfoResp { id = self, name = "Bob", union_name = "", exp = 30, max_exp = 100, lv = 4 });
+
+        LordDetailWindow window = Shown<LordDetailWindow>();
+        Assert.Contains("Bob", Text(window, "Top/NameSpr/LabelName"));
+        Assert.Contains("30/100", Text(window, "ContainerBottom/ContainerInfo/ContainerExp/LabelExp"));
+        Assert.Equal("Bob", Singleton<UserDataMgr>.Instance.UserName);
+    }
+
+    // The lord profile job: the show notification asks for the attributes, the record and the
+    // detail; the record reply opens the window with the name, level, icon, the record block and
+    // one block of attributes per view type.
+    [Fact]
+    public void LordProfileShowsRecordDetailAndAttributes()
+    {
+        UnityEngine.EngineLoop.Reset();
+        var attrs = new AttributeData();
+        attrs.attributePB.Add(new AttributePB { ID = 11, Index = "Food", ViewType = 1, Type = 1 });
+        Play.UseTable<AttributeTable>().LoadTable(attrs);
+        var images = new PlayerImageData();
+        images.playerImagePB.Add(new PlayerImagePB { ID = 3, Icon = "head3" });
+        Play.UseTable<PlayerImageTable>().LoadTable(images);
+        try
+        {
+            int self = Singleton<UserDataMgr>.Instance.UserID;
+            AppFacade.Instance.SendNotification("show_lord_profile_win", self);
+            var reply = new AttributeResp();
+            reply.attrs.Add(new AttrKV { id = 11, value = 50 });
+            Play.Deliver(reply);
+            Play.Deliver(new HeroInfoResp { id = self, name = "Ann", union_name = "", lv = 7, icon_id = 3, power = 900 });
+            Play.Deliver(new HeroRecordResp { id = self, win_times = 2 });
+
+            LordProfileWindow window = Shown<LordProfileWindow>();
+            Assert.Equal("Ann", Text(window, "basicInfoSpr/nameBgSpr/Label"));
+            Assert.EndsWith(":7", Text(window, "basicInfoSpr/lordLvLbl"));
+            Assert.Equal("head3", window.transform.Find("basicInfoSpr/picFrameSpr/picSpr").GetComponent<UISprite>().spriteName);
+            Assert.Equal(5, window.transform.Find("scrollview/uitable").childCount);
+        }
+        finally
+        {
+            Play.DropTable<AttributeTable>();
+            Play.DropTable<PlayerImageTable>();
+        }
+    }
+
+    // The change name job: the window opens with its texts, and the server's reply renames the
+    // user and reaches the lord screens.
+    [Fact]
+    public void ChangeNameWindowOpensAndTheReplyRenamesTheLord()
+    {
+        UnityEngine.EngineLoop.Reset();
+        AppFacade.Instance.SendNotification(NotifyConst.show_change_name_win);
+        LordChangeNameWindow window = Shown<LordChangeNameWindow>();
+        Assert.Equal(UIUtil.XLAT("LordRenamed"), Text(window, "LabelTitle"));
+        Assert.True(Singleton<LordDataCenter>.Instance.isLordChangeName);
+
+        var heard = Play.Listen(LordDetailProxy.MSG_CHANGE_NAME_RESP);
+        try
+        {
+            Play.Deliver(new ChangeNameResp { new_name = "Carl" });
+            Assert.Equal("Carl", heard.Body);
+            Assert.Equal("Carl", Singleton<UserDataMgr>.Instance.UserName);
+        }
+        finally { Play.Forget(heard); }
+    }
+
+    // The change icon job: the window lists one head per image row, and the server's reply sets
+    // the lord's icon.
+    [Fact]
+    public void ChangeIconWindowListsHeadsAndTheReplySetsTheIcon()
+    {
+        UnityEngine.EngineLoop.Reset();
+        var images = new PlayerImageData();
+        images.playerImagePB.Add(new PlayerImagePB { ID = 1, Icon = "head1", Resouce = "h1" });
+        images.playerImagePB.Add(new PlayerImagePB { ID = 2, Icon = "head2", Resouce = "h2" });
+        Play.UseTable<PlayerImageTable>().LoadTable(images);
+        try
+        {
+            AppFacade.Instance.SendNotification(NotifyConst.show_change_icon_win);
+            LordChangeIconWindow window = Shown<LordChangeIconWindow>();
+            UnityEngine.Transform grid = window.transform.Find("ScrollBG/ScrollView/Grid");
+            Assert.Equal(2, grid.childCount);
+            Assert.Equal("lingzhu02", grid.GetChild(1).GetComponent<UISprite>().spriteName);
+
+            Play.Deliver(new ChangeIconResp { new_icon_id = 2 });
+            Assert.Equal(2, Singleton<UserDataMgr>.Instance.IconID);
+            Assert.Equal(2, Singleton<LordDataCenter>.Instance.GetLordIconID());
+        }
+        finally { Play.DropTable<PlayerImageTable>(); }
     }
 }
