@@ -81,6 +81,13 @@ public class HeroJobTests
         return window;
     }
 
+    // UITransEvent drops a click that comes within 0.5 s of the last one, counted from the start.
+    static void Press(UnityEngine.Component window, string path)
+    {
+        while (UnityEngine.Time.realtimeSinceStartup < 0.6f) System.Threading.Thread.Sleep(20);
+        Play.Click(window, path);
+    }
+
     static string Text(UnityEngine.Component window, string path)
     {
         return window.transform.Find(path).GetComponent<UILabel>().text;
@@ -182,5 +189,75 @@ public class HeroJobTests
             Assert.Equal(2, Singleton<LordDataCenter>.Instance.GetLordIconID());
         }
         finally { Play.DropTable<PlayerImageTable>(); }
+    }
+
+    // The other lord job: the show notification opens the window and asks for the lord, whose
+    // reply fills the name and power.
+    [Fact]
+    public void OtherLordDetailShowsTheReply()
+    {
+        UnityEngine.EngineLoop.Reset();
+        AppFacade.Instance.SendNotification("show_other_lord_detail_win", 77);
+        OtherLordDetailWindow window = Shown<OtherLordDetailWindow>();
+
+        Play.Deliver(new OtherHeroInfoResp { id = 77, name = "Zed", union_name = "Wolves", power = 1234 });
+        Assert.Equal("1234", Text(window, "ContainerBottom/OtherPlayerInfo/ZhanLi/Label"));
+        Assert.Contains("(Wolves)Zed", Text(window, "Top/NameSpr/LabelName"));
+    }
+
+    // Talent rows as TalentTechTypeTable holds them: one fight talent with its place in the tree.
+    static void UseTalentRows()
+    {
+        var rows = new TalentTechTypeData();
+        rows.talentTechTypePB.Add(new TalentTechTypePB { ID = 101, Tree = 1, NameKey = "T101", DescKey = "D101", Icon = "t101", MaxLv = 5, Pos = "10,20", ChildNode = "", FatherNode = "" });
+        Play.UseTable<TalentTechTypeTable>().LoadTable(rows);
+    }
+
+    static LordTalentWindow OpenTalents()
+    {
+        AppFacade.Instance.SendNotification("show_lord_talent_window");
+        var resp = new TalentListResp { active_group_id = 1 };
+        var group = new TalentGroupInfo { group_id = 1, is_open = true, remain_tech_point = 3 };
+        group.active_tech_list.Add(new TalentTechInfo { tech_id = 101, level = 2 });
+        resp.tree_list.Add(group);
+        Play.Deliver(resp);
+        return Shown<LordTalentWindow>();
+    }
+
+    // The talents job: the talent list reply opens the window with one item per talent of the
+    // tree, showing the learned level, and the tree's total.
+    [Fact]
+    public void TalentListReplyOpensTheTalentTree()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UseTalentRows();
+        try
+        {
+            LordTalentWindow window = OpenTalents();
+            UnityEngine.Transform fight = window.transform.Find("Bottom/Fight/ScrollviewBG/ScrollView/ItemContainer");
+            Assert.Equal(1, fight.childCount);
+            Assert.Equal("2/5", Text(fight.GetChild(0), "LevelLabel"));
+            Assert.EndsWith(" X2", Text(window, "Bottom/Fight/NameLabel"));
+            Assert.False(window.transform.Find("Middle/TalentGroup1/LockSpr").gameObject.activeSelf);
+        }
+        finally { Play.DropTable<TalentTechTypeTable>(); }
+    }
+
+    // The talent detail job: a click on a talent of the tree opens its detail at its level.
+    [Fact]
+    public void TalentClickOpensItsDetail()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UseTalentRows();
+        try
+        {
+            LordTalentWindow tree = OpenTalents();
+            Press(tree.transform.Find("Bottom/Fight/ScrollviewBG/ScrollView/ItemContainer").GetChild(0), "");
+            LordTalentDetailWindow window = Shown<LordTalentDetailWindow>();
+            Assert.Equal("Lv:2", Text(window, "Middle/TalentStudyContainer/CurLevelLabel"));
+            Assert.Equal("Lv:3", Text(window, "Middle/TalentStudyContainer/NextLevelLabel"));
+            Assert.Equal("(2/5)", Text(window, "LordTalentItem/NumLabel"));
+        }
+        finally { Play.DropTable<TalentTechTypeTable>(); }
     }
 }
