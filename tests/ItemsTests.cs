@@ -3,6 +3,8 @@ using System.Reflection;
 using PureMVC.Interfaces;
 using PureMVC.Patterns.Mediator;
 using SoltaTo.PB.Proto;
+using SoltaTo.PB.Table;
+using UnityEngine;
 using Xunit;
 
 // Items, shop, tasks, events and ranks: the data centres the proxies hand the server's answers to,
@@ -174,5 +176,138 @@ public class ItemsTests
             Assert.Equal("Ash", Singleton<RankDataCenter>.Instance.GetLordRankDataByIndex(1).PlayerName);
         }
         finally { Play.Forget(heard); }
+    }
+
+    static string Text(Component window, string path)
+    {
+        return window.transform.Find(path).GetComponent<UILabel>().text;
+    }
+
+    // UITransEvent takes no click in the first half second of the clock, as a player could not press
+    // that soon; a test run alone can get there sooner.
+    static void Press(Component window, string path)
+    {
+        while (UnityEngine.Time.realtimeSinceStartup < 0.6f) System.Threading.Thread.Sleep(20);
+        Play.Click(window, path);
+    }
+
+    static int Rows<T>(Component window) where T : Component
+    {
+        return window.GetComponentsInChildren<T>().Length;
+    }
+
+    [Fact]
+    public void TaskListOpensTheTaskWindowAndTheMainTaskOpensItsDetail()
+    {
+        EngineLoop.Reset();
+        var rows = new TaskData();
+        rows.taskPB.Add(new TaskPB { ID = 101, Type = 1, ShortNote = "BuildFarm", Note = "Farms feed troops" });
+        rows.taskPB.Add(new TaskPB { ID = 201, Type = 2, ShortNote = "TrainTroops" });
+        Play.UseTable<TaskTable>().LoadTable(rows);
+        try
+        {
+            AppFacade.Instance.SendNotification("show_task_main_wnd");
+            var list = new TaskListResp();
+            list.items.Add(new Task { cfg_id = 101, times = 7, max_times = 5, state = Task.TaskState.FINISHED });
+            list.items.Add(new Task { cfg_id = 201, times = 1, max_times = 4 });
+            Play.Deliver(list);
+            EngineLoop.RunFrame();
+            var main = Play.Window<TaskMainWnd>();
+            Assert.Equal("BuildFarm", Text(main, "middleBtn/taskDescLbl"));
+            Assert.Equal("[b]5/5[-]", Text(main, "middleBtn/progressBar/progressLbl"));
+            Assert.True(main.transform.Find("middleBtn/recvRewardBtn").gameObject.activeSelf);
+            Assert.Equal(1, main.GetComponentInChildren<LoopTool>().maxCount);
+
+            Press(main, "middleBtn");
+            var detail = Play.Window<TaskDetailWnd>();
+            Assert.Equal("BuildFarm", Text(detail, "bgSpr/containerTop/taskNoteLbl"));
+            Assert.Equal("Farms feed troops", Text(detail, "bgSpr/containerTop/taskDescLbl"));
+        }
+        finally
+        {
+            Singleton<TaskDataCenter>.Instance.IsOpenWnd = false;
+            Play.DropTable<TaskTable>();
+        }
+    }
+
+    static ItemTable UseItems()
+    {
+        var items = new ItemData();
+        items.itemPB.Add(new ItemPB { ID = 1100001, Name = "Food", Icon = "item_food", Quality = 1, Type = 1, Subtypes = 1101, PosType = 1, PkgType = 1 });
+        items.itemPB.Add(new ItemPB { ID = 1100002, Name = "Wood", Icon = "item_wood", Quality = 1, Type = 1, Subtypes = 1102, PosType = 1, PkgType = 1 });
+        ItemTable table = Play.UseTable<ItemTable>();
+        table.LoadTable(items);
+        return table;
+    }
+
+    static void UseDailyTables()
+    {
+        UseItems();
+        var tasks = new DailyTaskData();
+        tasks.dailyTaskPB.Add(new DailyTaskPB { ID = 1, Name = "Hunt", Num = 5, SinglePoints = 2, TaskNote = "Hunt monsters" });
+        tasks.dailyTaskPB.Add(new DailyTaskPB { ID = 2, Name = "Gather", Num = 3, SinglePoints = 4 });
+        Play.UseTable<DailyTaskTable>().LoadTable(tasks);
+        var boxes = new DailyTaskRewardData();
+        boxes.dailyTaskRewardPB.Add(new DailyTaskRewardPB { ID = 1, Level = 1, Points = 20, BoxID = 1, Reward = "1100001,5|1100002,2" });
+        Play.UseTable<DailyTaskRewardTable>().LoadTable(boxes);
+    }
+
+    static void DropDailyTables()
+    {
+        Play.DropTable<DailyTaskTable>();
+        Play.DropTable<DailyTaskRewardTable>();
+        Play.DropTable<ItemTable>();
+    }
+
+    [Fact]
+    public void DailyTaskListOpensTheWindowAndARowOpensTheTaskDetail()
+    {
+        EngineLoop.Reset();
+        UseDailyTables();
+        try
+        {
+            AppFacade.Instance.SendNotification("meirirenwu");
+            var list = new DailyTaskListResp { total_score = 10 };
+            list.item.Add(new DailyTaskItem { task_id = 1, finished_num = 2 });
+            Play.Deliver(list);
+            EngineLoop.RunFrame();
+            var window = Play.Window<DailyTaskWindow>();
+            Assert.EndsWith("10", Text(window, "Middle/scoreLbl"));
+            Assert.Equal("20", Text(window, "Middle/ProgressScrollview/taskProgress/node1/Sprite/Label"));
+            ItemDailyTask[] rows = window.GetComponentsInChildren<ItemDailyTask>();
+            Assert.Equal(2, rows.Length);
+            Assert.Equal("2/5", Text(rows[0], "progressBar/progressLbl"));
+
+            Press(rows[0], "");
+            var detail = Play.Window<DailyTaskDetailWindow>();
+            Assert.Equal("Hunt", Text(detail, "BgTex/TitleLbl"));
+        }
+        finally { DropDailyTables(); }
+    }
+
+    [Fact]
+    public void DailyBoxDetailShowsTheRewardsAndItsClaimMarksTheBox()
+    {
+        EngineLoop.Reset();
+        UseDailyTables();
+        var daily = Singleton<DailyTaskDataCenter>.Instance;
+        daily.ResetBoxState(new List<BoxState> { new BoxState { box_id = 1, state = false } });
+        daily.UpdateTotalScore(30);
+        var heard = Play.Listen("ShowBagRewardItemWindow");
+        try
+        {
+            AppFacade.Instance.SendNotification("show_box_reward_detail_window", TableDataMgr.GetTable<DailyTaskRewardTable>().GetDataByLevel(1)[0]);
+            var window = Play.Window<BoxRewardDetailWindow>();
+            Assert.Equal(2, Rows<BoxRewardItem>(window));
+            Press(window, "RecRewardBtn");
+            Assert.Null(Play.Window<BoxRewardDetailWindow>());
+
+            var claim = new RecvDailyTaskRewardResp();
+            claim.item.Add(new ItemsField { item_id = 1100001, count = 5 });
+            Play.Deliver(claim);
+            Assert.True(daily.GetBoxState(1));
+            Assert.Same(claim.item, heard.Body);
+        }
+        finally { Play.Forget(heard); DropDailyTables(); }
     }
 }
