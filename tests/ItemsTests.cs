@@ -310,4 +310,48 @@ public class ItemsTests
         }
         finally { Play.Forget(heard); DropDailyTables(); }
     }
+
+    static BlockView[] Held(Component window)
+    {
+        return System.Array.FindAll(window.GetComponentsInChildren<BlockView>(), b => b.data != null);
+    }
+
+    [Fact]
+    public void BagShowsTheHeldItemsAndOneIsUsedFromItsTips()
+    {
+        EngineLoop.Reset();
+        UseItems();
+        // As the login answer does before the bag is asked for.
+        Singleton<BagMgr>.Instance.Init();
+        try
+        {
+            var bag = new QueryBagResp { pos_type = 1 };
+            bag.items.Add(new ItemsField { item_id = 1100001, count = 3 });
+            bag.items.Add(new ItemsField { item_id = 1100002, count = 2 });
+            Play.Deliver(bag);
+            AppFacade.Instance.SendNotification("OpenBagShopMainWindow");
+            EngineLoop.RunFrame();
+            var window = Play.Window<BagWindow>();
+            BlockView[] held = Held(window);
+            Assert.Equal(2, held.Length);
+            Assert.Equal("[b]3[-]", Text(held[0], "CountBg/CountLab"));
+
+            Press(held[0], "");
+            const string tips = "scrollViewBg/scrollView/table/BagItemTips2/di/";
+            Assert.Equal("[b]Food[-]", Text(window, tips + "itemName"));
+            Press(window, tips + "useBtn");
+            EngineLoop.RunFrame();
+            var use = Play.Window<BagUseItemWindow>();
+            Assert.Equal("Food", Text(use, "nameLab"));
+            Press(use, "useBtn");
+            Assert.Null(Play.Window<BagUseItemWindow>());
+
+            // The server takes the used item off with a push of the change.
+            var push = new UpdateIncItemPush();
+            push.items.Add(new ItemsField { item_id = 1100001, count = -1 });
+            Play.Deliver(push);
+            Assert.Equal("[b]2[-]", Text(Held(window)[0], "CountBg/CountLab"));
+        }
+        finally { Play.DropTable<ItemTable>(); }
+    }
 }

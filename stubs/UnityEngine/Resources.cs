@@ -77,7 +77,8 @@ namespace UnityEngine
 
         // A view file: the first line lists the root's components; each further line is
         // "child/path Component Component ...". A name may hold spaces: the components are the
-        // longest run of known component type names at the end of the line.
+        // longest run of known component type names at the end of the line. A child saved inactive
+        // in the prefab (a list item's template) ends its line with "(inactive)".
         static GameObject ReadView(string file, string name)
         {
             string[] lines = File.ReadAllLines(file);
@@ -86,6 +87,8 @@ namespace UnityEngine
             {
                 string[] tokens = lines[i].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 if (i > 0 && tokens.Length == 0) continue;
+                bool inactive = i > 0 && tokens.Length > 1 && tokens[tokens.Length - 1] == "(inactive)";
+                if (inactive) tokens = tokens[..^1];
                 int k = i == 0 ? 0 : 1;
                 while (k < tokens.Length && !Array.TrueForAll(tokens[k..], t => ComponentType(t) != null)) k++;
                 GameObject go = i == 0 ? root : Child(root.transform, string.Join(" ", tokens, 0, k));
@@ -95,6 +98,7 @@ namespace UnityEngine
                     if (t == null) Debug.LogWarning(file + ": unknown component " + tokens[j]);
                     else go.AddComponent(t);
                 }
+                if (inactive) go.SetActiveSilently(false);
             }
             return root;
         }
