@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using PureMVC.Interfaces;
@@ -234,7 +235,8 @@ public class ItemsTests
     {
         var items = new ItemData();
         items.itemPB.Add(new ItemPB { ID = 1100001, Name = "Food", Icon = "item_food", Quality = 1, Type = 1, Subtypes = 1101, PosType = 1, PkgType = 1 });
-        items.itemPB.Add(new ItemPB { ID = 1100002, Name = "Wood", Icon = "item_wood", Quality = 1, Type = 1, Subtypes = 1102, PosType = 1, PkgType = 1 });
+        items.itemPB.Add(new ItemPB { ID = 1100002, Name = "Wood", Icon = "item_wood", Quality = 1, Type = 1, Subtypes = 1102, PosType = 1, PkgType = 1, ShopID = 7 });
+        items.itemPB.Add(new ItemPB { ID = 1100005, Name = "Gold", Icon = "item_gold", Quality = 5, Type = 1, Subtypes = 1100 });
         ItemTable table = Play.UseTable<ItemTable>();
         table.LoadTable(items);
         return table;
@@ -353,5 +355,58 @@ public class ItemsTests
             Assert.Equal("[b]2[-]", Text(Held(window)[0], "CountBg/CountLab"));
         }
         finally { Play.DropTable<ItemTable>(); }
+    }
+
+    // ShopDataCenter builds its tab lists once, from the tables as they stand.
+    static void ForgetShopLists()
+    {
+        var lists = (IDictionary)typeof(ShopDataCenter).GetField("shopDic", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Singleton<ShopDataCenter>.Instance);
+        lists.Clear();
+    }
+
+    [Fact]
+    public void ShopTabListsTheGoodsAndTheBuyWindowSendsThePurchase()
+    {
+        EngineLoop.Reset();
+        UseItems();
+        var goods = new ShopData();
+        goods.shopPB.Add(new ShopPB { ID = 7, SubType = (int)ShopShowType.Supply, Sold = 1, Sort = 1, NeedItem = new ItemField { ItemID = 1100005, Count = 50 } });
+        Play.UseTable<ShopTable>().LoadTable(goods);
+        ForgetShopLists();
+        var heard = Play.Listen("buy_item_success_tips");
+        try
+        {
+            var held = new QueryBagResp();
+            held.items.Add(new ItemsField { item_id = 1100005, count = 120 });
+            Play.Deliver(held);
+            AppFacade.Instance.SendNotification("OpenBagShopMainWindow");
+            EngineLoop.RunFrame();
+            var main = Play.Window<BagShopMainWindow>();
+            Press(main, "TypeToggle/rightTab");
+            Assert.False(main.transform.Find("BagWnd").gameObject.activeSelf);
+            ShopItem row = main.shopWnd.GetComponentInChildren<ShopItem>();
+            Assert.Equal("Wood", Text(row, "Content/NameLabel"));
+            Assert.Equal(Color.white, row.transform.Find("BuyButton/BuyLabel").GetComponent<UILabel>().color);
+
+            Press(row, "BuyButton");
+            var buy = Play.Window<ShopBuyItemWindow>();
+            Assert.Equal("Wood", Text(buy, "NameLabel"));
+            Press(buy, "BuyButton");
+            Assert.Null(Play.Window<ShopBuyItemWindow>());
+
+            var bought = new BuyItemResp { reward = new Reward() };
+            bought.reward.items.Add(new ItemsField { item_id = 1100002, count = 1 });
+            Play.Deliver(bought);
+            Assert.Same(bought.reward.items, heard.Body);
+            // Closed as UIMgr closes it, so the bag mediator is back on the bag tab.
+            Singleton<UIMgr>.Instance.PopUI(main);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<ShopTable>();
+            Play.DropTable<ItemTable>();
+            ForgetShopLists();
+        }
     }
 }

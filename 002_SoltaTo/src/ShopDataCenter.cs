@@ -82,9 +82,7 @@ public class ShopDataCenter : Singleton<ShopDataCenter>
             return;
         }
 
-        // This result is discarded; CurrentNum is filled in only by GetShopItemVOByID, so cached
-        // list entries keep their default.
-        int currentNum = GetNeedItemCurrentNum(needItem.ID);
+        vo.CurrentNum = GetNeedItemCurrentNum(needItem.ID);
 
         vo.ShopInfo = shopInfo;
         vo.ItemInfo = itemInfo;

@@ -31,6 +31,7 @@ public class ShopWindow : UIBase
         });
 
         // The data center is reset to the supply tab so the first list built matches curShowType.
+        Singleton<ShopDataCenter>.Instance.Init();
         Singleton<ShopDataCenter>.Instance.TabType = ShopShowType.Supply;
 
         shopLoopTool = Trans[ShopLoopTool].GetComponent<LoopTool>();
