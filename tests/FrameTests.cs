@@ -129,7 +129,10 @@ public class FrameTests
         EngineLoop.Reset();
         AppFacade.Instance.SendNotification("ShowLogo");
         EngineLoop.RunFrame();
-        Assert.Contains("Logo Panel", Play.Windows());
+        var fade = Play.Window<LogoWindow>().transform.Find("LogoTexture").GetComponent<TweenAlpha>();
+        Assert.Equal(1f, fade.to);
+        for (int i = 0; i < 70; i++) EngineLoop.RunFrame();
+        Assert.Equal(0f, fade.to);      // two seconds on, the logo fades back out
     }
 
     // The login job: the login window shows the current server and its register / server buttons
@@ -303,6 +306,165 @@ public class FrameTests
         {
             System.IO.File.Delete(file);
             SetDataMgr.Instance.TermsServiceEnglish = null;
+        }
+    }
+
+    // The resource check: in asset bundle mode the logo's fade ends in the hot-fix window, whose
+    // list address can't be fetched here, so it says so.
+    [Fact]
+    public void AssetBundleModeChecksResourcesAfterTheLogo()
+    {
+        EngineLoop.Reset();
+        AssetsModel model = AssetsModelMgr.assetModel;
+        AssetsModelMgr.SetAssetBundleModel();
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowLogo");
+            for (int i = 0; i < 100 && Play.Window<MsgBoxBase>() == null; i++) EngineLoop.RunFrame();
+            Assert.Contains("ResHotFix Panel", Play.Windows());
+            Assert.Contains(Labels(Play.Window<MsgBoxBase>()), text => text.Contains("www download error"));
+            Assert.True(AssetsModelMgr.IsAssetBundleModel);
+        }
+        finally { AssetsModelMgr.assetModel = model; }
+    }
+
+    // The network window: reconnect attempts and waiting show in it; cancelling goes back to the
+    // login scene and window.
+    [Fact]
+    public void NetworkWindowShowsReconnectAndCancelGoesBackToLogin()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification("SHOW_RECONNECT", 2);
+        EngineLoop.RunFrame();
+        var net = Play.Window<NetWorkWindow>();
+        Assert.Equal("Reconnection(2/3)...", Text(net, "Reconnect/Content"));
+        AppFacade.Instance.SendNotification("SHOW_WAITING");
+        Assert.True(net.transform.Find("Waiting").gameObject.activeSelf);
+        AppFacade.Instance.SendNotification("HIDE_WAITING");
+        Assert.False(net.transform.Find("Waiting").gameObject.activeSelf);
+
+        Play.Click(net, "Reconnect/CancelBtn");
+        Assert.Null(Play.Window<NetWorkWindow>());
+        for (int i = 0; i < 150 && Play.Window<LoginWindow>() == null; i++) EngineLoop.RunFrame();
+        Assert.NotNull(Play.Window<LoginWindow>());
+        Assert.Equal(SceneType.Login, Singleton<SceneMgr>.Instance.CurrSceneType);
+    }
+
+    // Help: a window the help table names gets a help button, which opens that window's help text.
+    [Fact]
+    public void HelpButtonOfAListedWindowOpensItsHelp()
+    {
+        Settings();
+        var rows = new SoltaTo.PB.Table.HelpData();
+        rows.helpPB.Add(new SoltaTo.PB.Table.HelpPB { ID = 1, InterfaceName = "SystemSetting Panel", NoteKey = "SettingHelp" });
+        Play.UseTable<SoltaTo.PB.Table.HelpTable>().LoadTable(rows);
+        try
+        {
+            AppFacade.Instance.SendNotification("show_system_set_wnd");
+            EngineLoop.RunFrame();
+            Play.Click(Play.Window<SystemSettingWindow>(), "HelpBtn(Clone)");
+            Assert.Equal("SettingHelp", Text(Shown("Help Panel"), "ScrollView/helpLabel"));
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.HelpTable>(); }
+    }
+
+    // More info: the builder's title and description, one table row per item, the current level green.
+    [Fact]
+    public void MoreInfoShowsTheBuilderRows()
+    {
+        EngineLoop.Reset();
+        bool closed = false;
+        var builder = new MoreInfoBuilder { StrTitle = "Farm", StrDesc = "Grows food", CloseCallbackFunc = () => closed = true };
+        foreach (var cells in new[] { new[] { "Level", "Food" }, new[] { "1", "100" }, new[] { "2", "180" } })
+        {
+            var item = new MoreInfoItem { BSelected = cells[0] == "2" };
+            foreach (string cell in cells) item.Add(cell);
+            builder.Add(item);
+        }
+        AppFacade.Instance.SendNotification("showCommonMoreInfoWin", builder);
+        EngineLoop.RunFrame();
+        EngineLoop.RunFrame();
+        var info = Play.Window<MoreInfoWindow>();
+        Assert.Equal("Farm", Text(info, "top/nameLbl"));
+        Assert.Equal("Grows food", Text(info, "bgSpr/descLbl"));
+        Transform table = info.transform.Find("scrollview/table");
+        Assert.Equal(3, table.childCount);
+        Assert.Equal(new[] { "2", "180" }, Labels(table.GetChild(2)));
+        Assert.Equal(ConstColor.LightGreen, table.GetChild(2).Find("container/LabelLv").GetComponent<UILabel>().color);
+
+        Play.Click(info, "top/backBtn");
+        Assert.Null(Play.Window<MoreInfoWindow>());
+        Assert.True(closed);
+    }
+
+    // System tips: the server's daily-task score push and a purchase answer become toasts.
+    [Fact]
+    public void ScorePushAndPurchaseAnswerShowToasts()
+    {
+        Settings();
+        var words = new SoltaTo.PB.Table.LanguageData();
+        words.languagePB.Add(new SoltaTo.PB.Table.LanguagePB { ID = 1, Key = "Tips_Txt04", English = "Task score +{0}" });
+        Play.UseTable<SoltaTo.PB.Table.LanguageTable>().LoadTable(words);
+        var items = new SoltaTo.PB.Table.ItemData();
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 7, Name = "Sword" });
+        Play.UseTable<SoltaTo.PB.Table.ItemTable>().LoadTable(items);
+        try
+        {
+            Play.Deliver(new DailyTaskScoreIncreasePush { increase_score = 5 });
+            var buy = new BuyItemResp { reward = new Reward() };
+            buy.reward.items.Add(new ItemsField { item_id = 7, count = 1 });
+            Play.Deliver(buy);
+            for (int i = 0; i < 20; i++) EngineLoop.RunFrame();
+            Assert.Equal(new[] { "Task score +5", "Sword Buy_Success" }, Toasts());
+        }
+        finally
+        {
+            Play.DropTable<SoltaTo.PB.Table.LanguageTable>();
+            Play.DropTable<SoltaTo.PB.Table.ItemTable>();
+        }
+    }
+
+    // The newbie guide: the server's answer that a node ended starts the node that follows it;
+    // its dialog shows the NPC's words and a tap ends the node, which the server then confirms.
+    [Fact]
+    public void FinishedNodeStartsTheNextGuideDialogAndATapEndsIt()
+    {
+        EngineLoop.Reset();
+        var nodes = new SoltaTo.PB.Table.NewbieGuideData();
+        nodes.newbieGuidePB.Add(new SoltaTo.PB.Table.NewbieGuidePB { ID = 1, Type = (int)TriggerType.NodeGudie });
+        var second = new SoltaTo.PB.Table.NewbieGuidePB { ID = 2, Type = (int)TriggerType.NodeGudie, ParametOne = 1 };
+        second.Item.Add(11);
+        nodes.newbieGuidePB.Add(second);
+        Play.UseTable<SoltaTo.PB.Table.NewbieGuideTable>().LoadTable(nodes);
+        var steps = new SoltaTo.PB.Table.NewbieGuideSubData();
+        steps.newbieGuideSubPB.Add(new SoltaTo.PB.Table.NewbieGuideSubPB { ID = 11, GuideType = (int)GuideType.Dialog, ParametType = 1,
+            ParametOne = "GuideHello", ParametTwo = new SoltaTo.PB.Table.KvField { Key = (int)NpcTowardType.Left, Value = 5 } });
+        Play.UseTable<SoltaTo.PB.Table.NewbieGuideSubTable>().LoadTable(steps);
+        var npcs = new SoltaTo.PB.Table.NpcData();
+        npcs.npcPB.Add(new SoltaTo.PB.Table.NpcPB { ID = 5, Name = "Adviser", Picture = "adviser" });
+        Play.UseTable<NpcTable>().LoadTable(npcs);
+        NewbieGuideDataMgr guide = Singleton<NewbieGuideDataMgr>.Instance;
+        try
+        {
+            guide.Init(new List<int>());
+            Play.Deliver(new NewbieGuideResp { id = 1 });
+            EngineLoop.RunFrame();
+            var window = Play.Window<NewbieGuideWindow>();
+            Assert.Equal("Adviser", Text(window, "Dialog/Content/Title/Label"));
+            Assert.Equal("[b]GuideHello[-]", Text(window, "Dialog/Content/Label"));
+
+            Play.Click(window, "Dialog");
+            Assert.Null(guide.CurrentVO);
+            Assert.False(window.gameObject.activeSelf);
+            Play.Deliver(new NewbieGuideResp { id = 2 });
+            Assert.False(guide.IsOpenNewbieGuide);
+        }
+        finally
+        {
+            Play.DropTable<SoltaTo.PB.Table.NewbieGuideTable>();
+            Play.DropTable<SoltaTo.PB.Table.NewbieGuideSubTable>();
+            Play.DropTable<NpcTable>();
+            guide.Init(new List<int>());
         }
     }
 
