@@ -95,6 +95,7 @@ public class FrameTests
     public void LoginResponseReachesUserDataThroughNetWorkMediator()
     {
         EngineLoop.Reset();
+        NoReconnect();
         var resp = new LoginResp { userid = 77, session = 4242, is_first = true, last_server = 1 };
         resp.servers.Add(new GameServer { ip = "127.0.0.1", port = 1 });
         Play.Deliver(resp);
@@ -104,7 +105,9 @@ public class FrameTests
         Assert.Equal(4242, user.SessionID);
         Assert.True(user.IsFirst);
         Assert.Equal("127.0.0.1", user.Servers[0].ip);
-        Singleton<SoltaTo.Net.NetMgr>.Instance.Close(ConnectType.Game);   // the game-server connect it started
+        // Nothing listens on the game server's port: the player is told and the sockets close.
+        Pump(() => Play.Window<MsgBoxBase>() != null);
+        Assert.Contains("LoginTimeout", Labels(Play.Window<MsgBoxBase>()));
     }
 
     // The register job: the register answer is kept in UserDataMgr and the login window is asked for.
@@ -158,15 +161,6 @@ public class FrameTests
 
         Play.Click(login, "RegBtn");
         Assert.NotNull(Play.Window<RegisterWindow>());
-    }
-
-    [Fact]
-    public void RoleCreateWindowOpens()
-    {
-        EngineLoop.Reset();
-        AppFacade.Instance.SendNotification("SHOW_ROLE_CREATE_WND");
-        EngineLoop.RunFrame();
-        Assert.NotNull(Play.Window<RoleCreateWnd>());
     }
 
     // The settings job: each row of the system settings window opens its window, whose back
@@ -468,6 +462,66 @@ public class FrameTests
         }
     }
 
+    // Start to role create: the login answer names the game server (the stand-in here); the game
+    // server's enter-game answer for a player without a role loads the role-create scene, whose
+    // window lists the portraits and a random name, and refuses a name that breaks the rules.
+    [Fact]
+    public void EnterGameWithoutARoleOpensRoleCreateWhichChecksTheName()
+    {
+        Settings();
+        var first = new SoltaTo.PB.Table.FirstNameData();
+        first.firstNamePB.Add(new SoltaTo.PB.Table.FirstNamePB { ID = 1, Name = "Arno" });
+        Play.UseTable<SoltaTo.PB.Table.FirstNameTable>().LoadTable(first);
+        var last = new SoltaTo.PB.Table.LastNameData();
+        last.lastNamePB.Add(new SoltaTo.PB.Table.LastNamePB { ID = 1, Name = "Stone" });
+        Play.UseTable<SoltaTo.PB.Table.LastNameTable>().LoadTable(last);
+        var images = new SoltaTo.PB.Table.PlayerImageData();
+        for (int id = 1; id <= 2; id++)
+            images.playerImagePB.Add(new SoltaTo.PB.Table.PlayerImagePB { ID = id, Icon = "Head_0" + id, Resouce = "Head_0" + id });
+        Play.UseTable<SoltaTo.PB.Table.PlayerImageTable>().LoadTable(images);
+        var online = new SoltaTo.PB.Table.OnLineGiftData();                // the online gift the server names
+        online.onLineGiftPB.Add(new SoltaTo.PB.Table.OnLineGiftPB { ID = 1, Time = 60 });
+        Play.UseTable<SoltaTo.PB.Table.OnLineGiftTable>().LoadTable(online);
+        var grades = new SoltaTo.PB.Table.GiftGradeData();
+        grades.giftGradePB.Add(new SoltaTo.PB.Table.GiftGradePB { ID = (int)GiftBagType.OnLineGift, Importance = 1 });
+        Play.UseTable<SoltaTo.PB.Table.GiftGradeTable>().LoadTable(grades);
+        string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "EnterGameServerResp.json"), "{\"is_create_role\": false, " +
+            "\"castle_pos\": {\"x\": 1, \"y\": 1}, \"info\": {\"id\": 9, \"name\": \"p\", \"level\": 1}, " +
+            "\"build_info\": [{\"id\": 1, \"config_id\": 1, \"build_position\": 1}], \"system_set\": {\"using_language\": 100}, \"role_vip_info\": {}}");
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "OnLineGiftResp.json"), "{\"gift_id\": 1}");
+        var server = new GameServerStandIn.Server(folder, 0);
+        server.Start();
+        NoReconnect();
+        try
+        {
+            var login = new LoginResp { userid = 9, session = 3 };
+            login.servers.Add(new GameServer { id = 1, name = "S1", ip = "127.0.0.1", port = server.Port });
+            Play.Deliver(login);
+            Pump(() => Play.Window<RoleCreateWnd>() != null);
+            EngineLoop.RunFrame();
+            var role = Play.Window<RoleCreateWnd>();
+            Assert.Equal(SceneType.RoleCreate, Singleton<SceneMgr>.Instance.CurrSceneType);
+            Assert.Equal(2, role.transform.Find(RoleCreateWnd.grid).childCount);
+            UIInput name = role.transform.Find(RoleCreateWnd.input).GetComponent<UIInput>();
+            Assert.Equal("Arno·Stone", name.value);
+
+            name.value = "A b";
+            Play.Click(role, RoleCreateWnd.confirm_btn);
+            Assert.Equal(new[] { "LordName_Desc01" }, Toasts());
+        }
+        finally
+        {
+            Singleton<NetController>.Instance.CloseAllSocket();
+            server.Stop();
+            Play.DropTable<SoltaTo.PB.Table.FirstNameTable>();
+            Play.DropTable<SoltaTo.PB.Table.LastNameTable>();
+            Play.DropTable<SoltaTo.PB.Table.PlayerImageTable>();
+            Play.DropTable<SoltaTo.PB.Table.OnLineGiftTable>();
+            Play.DropTable<SoltaTo.PB.Table.GiftGradeTable>();
+        }
+    }
+
     // The settings the enter-game answer leaves in SetDataMgr; each test starts from a fresh copy.
     static SystemSetInfo Settings()
     {
@@ -476,6 +530,26 @@ public class FrameTests
         var info = new SystemSetInfo { using_language = 100 };
         SetDataMgr.Instance.systemSetInfo = info;
         return info;
+    }
+
+    // Other tests send game requests with no game socket, which starts NetController's reconnect
+    // (process-wide); what they left queued runs here, then the reconnect ends.
+    static void NoReconnect()
+    {
+        ThreadHelper.Instance.Update();
+        Singleton<NetController>.Instance.CloseReconnect(true);
+    }
+
+    // Frames, with the server's answers handed to the main thread, until the condition holds.
+    static void Pump(System.Func<bool> done)
+    {
+        var watch = System.Diagnostics.Stopwatch.StartNew();
+        while (!done() && watch.ElapsedMilliseconds < 15000)
+        {
+            ThreadHelper.Instance.Update();
+            EngineLoop.RunFrame();
+            System.Threading.Thread.Sleep(2);
+        }
     }
 
     static string Text(Component window, string path)
