@@ -125,12 +125,16 @@ public class FrameTests
         Assert.Equal("10.0.0.2", user.Servers[0].ip);
     }
 
-    // The logo job: Main's ShowLogo opens the logo window, whose fade runs out and loads the tables.
+    // The start and the logo job: Main, as the engine starts it, opens the logo window, which fades
+    // in and after two seconds fades out.
     [Fact]
-    public void ShowLogoOpensTheLogoWindow()
+    public void MainStartsTheLogoWhichFadesInAndOut()
     {
         EngineLoop.Reset();
-        AppFacade.Instance.SendNotification("ShowLogo");
+        var go = new GameObject("Main");
+        go.SetActive(false);
+        go.AddComponent<Main>().assetModel = AssetsModel.Embeded;
+        go.SetActive(true);
         EngineLoop.RunFrame();
         var fade = Play.Window<LogoWindow>().transform.Find("LogoTexture").GetComponent<TweenAlpha>();
         Assert.Equal(1f, fade.to);
