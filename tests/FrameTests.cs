@@ -95,6 +95,7 @@ public class FrameTests
     public void LoginResponseReachesUserDataThroughNetWorkMediator()
     {
         EngineLoop.Reset();
+        NoReconnect();
         var resp = new LoginResp { userid = 77, session = 4242, is_first = true, last_server = 1 };
         resp.servers.Add(new GameServer { ip = "127.0.0.1", port = 1 });
         Play.Deliver(resp);
@@ -104,7 +105,9 @@ public class FrameTests
         Assert.Equal(4242, user.SessionID);
         Assert.True(user.IsFirst);
         Assert.Equal("127.0.0.1", user.Servers[0].ip);
-        Singleton<SoltaTo.Net.NetMgr>.Instance.Close(ConnectType.Game);   // the game-server connect it started
+        // Nothing listens on the game server's port: the player is told and the sockets close.
+        Pump(() => Play.Window<MsgBoxBase>() != null);
+        Assert.Contains("LoginTimeout", Labels(Play.Window<MsgBoxBase>()));
     }
 
     // The register job: the register answer is kept in UserDataMgr and the login window is asked for.
@@ -122,14 +125,21 @@ public class FrameTests
         Assert.Equal("10.0.0.2", user.Servers[0].ip);
     }
 
-    // The logo job: Main's ShowLogo opens the logo window, whose fade runs out and loads the tables.
+    // The start and the logo job: Main, as the engine starts it, opens the logo window, which fades
+    // in and after two seconds fades out.
     [Fact]
-    public void ShowLogoOpensTheLogoWindow()
+    public void MainStartsTheLogoWhichFadesInAndOut()
     {
         EngineLoop.Reset();
-        AppFacade.Instance.SendNotification("ShowLogo");
+        var go = new GameObject("Main");
+        go.SetActive(false);
+        go.AddComponent<Main>().assetModel = AssetsModel.Embeded;
+        go.SetActive(true);
         EngineLoop.RunFrame();
-        Assert.Contains("Logo Panel", Play.Windows());
+        var fade = Play.Window<LogoWindow>().transform.Find("LogoTexture").GetComponent<TweenAlpha>();
+        Assert.Equal(1f, fade.to);
+        for (int i = 0; i < 70; i++) EngineLoop.RunFrame();
+        Assert.Equal(0f, fade.to);      // two seconds on, the logo fades back out
     }
 
     // The login job: the login window shows the current server and its register / server buttons
@@ -155,15 +165,6 @@ public class FrameTests
 
         Play.Click(login, "RegBtn");
         Assert.NotNull(Play.Window<RegisterWindow>());
-    }
-
-    [Fact]
-    public void RoleCreateWindowOpens()
-    {
-        EngineLoop.Reset();
-        AppFacade.Instance.SendNotification("SHOW_ROLE_CREATE_WND");
-        EngineLoop.RunFrame();
-        Assert.NotNull(Play.Window<RoleCreateWnd>());
     }
 
     // The settings job: each row of the system settings window opens its window, whose back
@@ -306,6 +307,225 @@ public class FrameTests
         }
     }
 
+    // The resource check: in asset bundle mode the logo's fade ends in the hot-fix window, whose
+    // list address can't be fetched here, so it says so.
+    [Fact]
+    public void AssetBundleModeChecksResourcesAfterTheLogo()
+    {
+        EngineLoop.Reset();
+        AssetsModel model = AssetsModelMgr.assetModel;
+        AssetsModelMgr.SetAssetBundleModel();
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowLogo");
+            for (int i = 0; i < 100 && Play.Window<MsgBoxBase>() == null; i++) EngineLoop.RunFrame();
+            Assert.Contains("ResHotFix Panel", Play.Windows());
+            Assert.Contains(Labels(Play.Window<MsgBoxBase>()), text => text.Contains("www download error"));
+            Assert.True(AssetsModelMgr.IsAssetBundleModel);
+        }
+        finally { AssetsModelMgr.assetModel = model; }
+    }
+
+    // The network window: reconnect attempts and waiting show in it; cancelling goes back to the
+    // login scene and window.
+    [Fact]
+    public void NetworkWindowShowsReconnectAndCancelGoesBackToLogin()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification("SHOW_RECONNECT", 2);
+        EngineLoop.RunFrame();
+        var net = Play.Window<NetWorkWindow>();
+        Assert.Equal("Reconnection(2/3)...", Text(net, "Reconnect/Content"));
+        AppFacade.Instance.SendNotification("SHOW_WAITING");
+        Assert.True(net.transform.Find("Waiting").gameObject.activeSelf);
+        AppFacade.Instance.SendNotification("HIDE_WAITING");
+        Assert.False(net.transform.Find("Waiting").gameObject.activeSelf);
+
+        Play.Click(net, "Reconnect/CancelBtn");
+        Assert.Null(Play.Window<NetWorkWindow>());
+        for (int i = 0; i < 150 && Play.Window<LoginWindow>() == null; i++) EngineLoop.RunFrame();
+        Assert.NotNull(Play.Window<LoginWindow>());
+        Assert.Equal(SceneType.Login, Singleton<SceneMgr>.Instance.CurrSceneType);
+    }
+
+    // Help: a window the help table names gets a help button, which opens that window's help text.
+    [Fact]
+    public void HelpButtonOfAListedWindowOpensItsHelp()
+    {
+        Settings();
+        var rows = new SoltaTo.PB.Table.HelpData();
+        rows.helpPB.Add(new SoltaTo.PB.Table.HelpPB { ID = 1, InterfaceName = "SystemSetting Panel", NoteKey = "SettingHelp" });
+        Play.UseTable<SoltaTo.PB.Table.HelpTable>().LoadTable(rows);
+        try
+        {
+            AppFacade.Instance.SendNotification("show_system_set_wnd");
+            EngineLoop.RunFrame();
+            Play.Click(Play.Window<SystemSettingWindow>(), "HelpBtn(Clone)");
+            Assert.Equal("SettingHelp", Text(Shown("Help Panel"), "ScrollView/helpLabel"));
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.HelpTable>(); }
+    }
+
+    // More info: the builder's title and description, one table row per item, the current level green.
+    [Fact]
+    public void MoreInfoShowsTheBuilderRows()
+    {
+        EngineLoop.Reset();
+        bool closed = false;
+        var builder = new MoreInfoBuilder { StrTitle = "Farm", StrDesc = "Grows food", CloseCallbackFunc = () => closed = true };
+        foreach (var cells in new[] { new[] { "Level", "Food" }, new[] { "1", "100" }, new[] { "2", "180" } })
+        {
+            var item = new MoreInfoItem { BSelected = cells[0] == "2" };
+            foreach (string cell in cells) item.Add(cell);
+            builder.Add(item);
+        }
+        AppFacade.Instance.SendNotification("showCommonMoreInfoWin", builder);
+        EngineLoop.RunFrame();
+        EngineLoop.RunFrame();
+        var info = Play.Window<MoreInfoWindow>();
+        Assert.Equal("Farm", Text(info, "top/nameLbl"));
+        Assert.Equal("Grows food", Text(info, "bgSpr/descLbl"));
+        Transform table = info.transform.Find("scrollview/table");
+        Assert.Equal(3, table.childCount);
+        Assert.Equal(new[] { "2", "180" }, Labels(table.GetChild(2)));
+        Assert.Equal(ConstColor.LightGreen, table.GetChild(2).Find("container/LabelLv").GetComponent<UILabel>().color);
+
+        Play.Click(info, "top/backBtn");
+        Assert.Null(Play.Window<MoreInfoWindow>());
+        Assert.True(closed);
+    }
+
+    // System tips: the server's daily-task score push and a purchase answer become toasts.
+    [Fact]
+    public void ScorePushAndPurchaseAnswerShowToasts()
+    {
+        Settings();
+        var words = new SoltaTo.PB.Table.LanguageData();
+        words.languagePB.Add(new SoltaTo.PB.Table.LanguagePB { ID = 1, Key = "Tips_Txt04", English = "Task score +{0}" });
+        Play.UseTable<SoltaTo.PB.Table.LanguageTable>().LoadTable(words);
+        var items = new SoltaTo.PB.Table.ItemData();
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 7, Name = "Sword" });
+        Play.UseTable<SoltaTo.PB.Table.ItemTable>().LoadTable(items);
+        try
+        {
+            Play.Deliver(new DailyTaskScoreIncreasePush { increase_score = 5 });
+            var buy = new BuyItemResp { reward = new Reward() };
+            buy.reward.items.Add(new ItemsField { item_id = 7, count = 1 });
+            Play.Deliver(buy);
+            for (int i = 0; i < 20; i++) EngineLoop.RunFrame();
+            Assert.Equal(new[] { "Task score +5", "Sword Buy_Success" }, Toasts());
+        }
+        finally
+        {
+            Play.DropTable<SoltaTo.PB.Table.LanguageTable>();
+            Play.DropTable<SoltaTo.PB.Table.ItemTable>();
+        }
+    }
+
+    // The newbie guide: the server's answer that a node ended starts the node that follows it;
+    // its dialog shows the NPC's words and a tap ends the node, which the server then confirms.
+    [Fact]
+    public void FinishedNodeStartsTheNextGuideDialogAndATapEndsIt()
+    {
+        EngineLoop.Reset();
+        var nodes = new SoltaTo.PB.Table.NewbieGuideData();
+        nodes.newbieGuidePB.Add(new SoltaTo.PB.Table.NewbieGuidePB { ID = 1, Type = (int)TriggerType.NodeGudie });
+        var second = new SoltaTo.PB.Table.NewbieGuidePB { ID = 2, Type = (int)TriggerType.NodeGudie, ParametOne = 1 };
+        second.Item.Add(11);
+        nodes.newbieGuidePB.Add(second);
+        Play.UseTable<SoltaTo.PB.Table.NewbieGuideTable>().LoadTable(nodes);
+        var steps = new SoltaTo.PB.Table.NewbieGuideSubData();
+        steps.newbieGuideSubPB.Add(new SoltaTo.PB.Table.NewbieGuideSubPB { ID = 11, GuideType = (int)GuideType.Dialog, ParametType = 1,
+            ParametOne = "GuideHello", ParametTwo = new SoltaTo.PB.Table.KvField { Key = (int)NpcTowardType.Left, Value = 5 } });
+        Play.UseTable<SoltaTo.PB.Table.NewbieGuideSubTable>().LoadTable(steps);
+        var npcs = new SoltaTo.PB.Table.NpcData();
+        npcs.npcPB.Add(new SoltaTo.PB.Table.NpcPB { ID = 5, Name = "Adviser", Picture = "adviser" });
+        Play.UseTable<NpcTable>().LoadTable(npcs);
+        NewbieGuideDataMgr guide = Singleton<NewbieGuideDataMgr>.Instance;
+        try
+        {
+            guide.Init(new List<int>());
+            Play.Deliver(new NewbieGuideResp { id = 1 });
+            EngineLoop.RunFrame();
+            var window = Play.Window<NewbieGuideWindow>();
+            Assert.Equal("Adviser", Text(window, "Dialog/Content/Title/Label"));
+            Assert.Equal("[b]GuideHello[-]", Text(window, "Dialog/Content/Label"));
+
+            Play.Click(window, "Dialog");
+            Assert.Null(guide.CurrentVO);
+            Assert.False(window.gameObject.activeSelf);
+            Play.Deliver(new NewbieGuideResp { id = 2 });
+            Assert.False(guide.IsOpenNewbieGuide);
+        }
+        finally
+        {
+            Play.DropTable<SoltaTo.PB.Table.NewbieGuideTable>();
+            Play.DropTable<SoltaTo.PB.Table.NewbieGuideSubTable>();
+            Play.DropTable<NpcTable>();
+            guide.Init(new List<int>());
+        }
+    }
+
+    // Start to role create: the login answer names the game server (the stand-in here); the game
+    // server's enter-game answer for a player without a role loads the role-create scene, whose
+    // window lists the portraits and a random name, and refuses a name that breaks the rules.
+    [Fact]
+    public void EnterGameWithoutARoleOpensRoleCreateWhichChecksTheName()
+    {
+        Settings();
+        var first = new SoltaTo.PB.Table.FirstNameData();
+        first.firstNamePB.Add(new SoltaTo.PB.Table.FirstNamePB { ID = 1, Name = "Arno" });
+        Play.UseTable<SoltaTo.PB.Table.FirstNameTable>().LoadTable(first);
+        var last = new SoltaTo.PB.Table.LastNameData();
+        last.lastNamePB.Add(new SoltaTo.PB.Table.LastNamePB { ID = 1, Name = "Stone" });
+        Play.UseTable<SoltaTo.PB.Table.LastNameTable>().LoadTable(last);
+        var images = new SoltaTo.PB.Table.PlayerImageData();
+        for (int id = 1; id <= 2; id++)
+            images.playerImagePB.Add(new SoltaTo.PB.Table.PlayerImagePB { ID = id, Icon = "Head_0" + id, Resouce = "Head_0" + id });
+        Play.UseTable<SoltaTo.PB.Table.PlayerImageTable>().LoadTable(images);
+        var online = new SoltaTo.PB.Table.OnLineGiftData();                // the online gift the server names
+        online.onLineGiftPB.Add(new SoltaTo.PB.Table.OnLineGiftPB { ID = 1, Time = 60 });
+        Play.UseTable<SoltaTo.PB.Table.OnLineGiftTable>().LoadTable(online);
+        var grades = new SoltaTo.PB.Table.GiftGradeData();
+        grades.giftGradePB.Add(new SoltaTo.PB.Table.GiftGradePB { ID = (int)GiftBagType.OnLineGift, Importance = 1 });
+        Play.UseTable<SoltaTo.PB.Table.GiftGradeTable>().LoadTable(grades);
+        string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "EnterGameServerResp.json"), "{\"is_create_role\": false, " +
+            "\"castle_pos\": {\"x\": 1, \"y\": 1}, \"info\": {\"id\": 9, \"name\": \"p\", \"level\": 1}, " +
+            "\"build_info\": [{\"id\": 1, \"config_id\": 1, \"build_position\": 1}], \"system_set\": {\"using_language\": 100}, \"role_vip_info\": {}}");
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "OnLineGiftResp.json"), "{\"gift_id\": 1}");
+        var server = new GameServerStandIn.Server(folder, 0);
+        server.Start();
+        NoReconnect();
+        try
+        {
+            var login = new LoginResp { userid = 9, session = 3 };
+            login.servers.Add(new GameServer { id = 1, name = "S1", ip = "127.0.0.1", port = server.Port });
+            Play.Deliver(login);
+            Pump(() => Play.Window<RoleCreateWnd>() != null);
+            EngineLoop.RunFrame();
+            var role = Play.Window<RoleCreateWnd>();
+            Assert.Equal(SceneType.RoleCreate, Singleton<SceneMgr>.Instance.CurrSceneType);
+            Assert.Equal(2, role.transform.Find(RoleCreateWnd.grid).childCount);
+            UIInput name = role.transform.Find(RoleCreateWnd.input).GetComponent<UIInput>();
+            Assert.Equal("Arno·Stone", name.value);
+
+            name.value = "A b";
+            Play.Click(role, RoleCreateWnd.confirm_btn);
+            Assert.Equal(new[] { "LordName_Desc01" }, Toasts());
+        }
+        finally
+        {
+            Singleton<NetController>.Instance.CloseAllSocket();
+            server.Stop();
+            Play.DropTable<SoltaTo.PB.Table.FirstNameTable>();
+            Play.DropTable<SoltaTo.PB.Table.LastNameTable>();
+            Play.DropTable<SoltaTo.PB.Table.PlayerImageTable>();
+            Play.DropTable<SoltaTo.PB.Table.OnLineGiftTable>();
+            Play.DropTable<SoltaTo.PB.Table.GiftGradeTable>();
+        }
+    }
+
     // The settings the enter-game answer leaves in SetDataMgr; each test starts from a fresh copy.
     static SystemSetInfo Settings()
     {
@@ -314,6 +534,26 @@ public class FrameTests
         var info = new SystemSetInfo { using_language = 100 };
         SetDataMgr.Instance.systemSetInfo = info;
         return info;
+    }
+
+    // Other tests send game requests with no game socket, which starts NetController's reconnect
+    // (process-wide); what they left queued runs here, then the reconnect ends.
+    static void NoReconnect()
+    {
+        ThreadHelper.Instance.Update();
+        Singleton<NetController>.Instance.CloseReconnect(true);
+    }
+
+    // Frames, with the server's answers handed to the main thread, until the condition holds.
+    static void Pump(System.Func<bool> done)
+    {
+        var watch = System.Diagnostics.Stopwatch.StartNew();
+        while (!done() && watch.ElapsedMilliseconds < 15000)
+        {
+            ThreadHelper.Instance.Update();
+            EngineLoop.RunFrame();
+            System.Threading.Thread.Sleep(2);
+        }
     }
 
     static string Text(Component window, string path)
