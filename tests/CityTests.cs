@@ -250,4 +250,118 @@ public class CityTests
         Assert.Equal("JZ_ShengJi", bar.transform.Find("IconSprite").GetComponent<UISprite>().spriteName);
         Assert.Contains(Text(bar, "ProgressLv/TimeLabel"), new[] { DataUtil.SecondsFormat(3600), DataUtil.SecondsFormat(3599) });
     }
+
+    static SoldierPB Soldier(int id, int lv, int food)
+    {
+        var soldier = new SoldierPB { ID = id, Name = "soldier" + id, Lv = lv, CureNeedItem = new ItemList() };
+        soldier.CureNeedItem.Items.Add(new ItemField { ItemID = 1100001, Count = food });
+        return soldier;
+    }
+
+    // Heal wounded: opening the hospital asks the server for its wounded; the reply opens the
+    // window with one row for each soldier in hospital.
+    [Fact]
+    public void HospitalListsTheServersWoundedSoldiers()
+    {
+        Fresh();
+        var soldiers = new SoldierData();
+        soldiers.soldierPB.Add(Soldier(101, 1, 10));
+        soldiers.soldierPB.Add(Soldier(102, 2, 20));
+        Use<SoldierTable>().LoadTable(soldiers);
+        AppFacade.Instance.SendNotification("yiliao", Building(BuildType.Hospital, 2));
+        Frames();
+        Assert.DoesNotContain("MedicalTent Panel", Play.Windows());
+
+        var resp = new HospitalSoldierResp { hospital_people_max = 500 };
+        resp.hospital_soldiers.Add(new SoldierInfo { cfg_id = 102, num = 7, soldier_state = SoldierInfo.Soldier_State.HOSPITAL });
+        resp.hospital_soldiers.Add(new SoldierInfo { cfg_id = 101, num = 5, soldier_state = SoldierInfo.Soldier_State.HOSPITAL });
+        resp.hospital_soldiers.Add(new SoldierInfo { cfg_id = 101, num = 9, soldier_state = SoldierInfo.Soldier_State.FLAG });
+        Play.Deliver(resp);
+        Frames();
+
+        Transform grid = Play.Window<MedicalTentHealWindow>().transform.Find("ScrollView/Grid");
+        var rows = new List<string>();
+        foreach (Transform row in grid)
+            if (row.name == "ItemSoldierClone") rows.Add(row.Find("LabelName").GetComponent<UILabel>().text);
+        Assert.Equal(new[] { "soldier101", "soldier102" }, rows);
+    }
+
+    // Fire wounded: the dismiss window counts up with its add button; the server's reply closes
+    // it and tells the hospital how many of that soldier are left.
+    [Fact]
+    public void FireWoundedSendsTheCountAndReportsWhatIsLeft()
+    {
+        Fresh();
+        AppFacade.Instance.SendNotification("show_medical_tent_fire_hurt", new MedicalTentFireVO { SoliderID = 101, Num = 20 });
+        Frames();
+        var window = Play.Window<MedicalTentFireHurtWindow>();
+        Play.Click(window, "TrainBGSprite/AddBtn");
+        Assert.Equal("1", Text(window, "TrainBGSprite/NumSprite/Label"));
+
+        Play.Heard heard = Play.Listen("fire_hurt_soldier_resp");
+        try
+        {
+            Play.Deliver(new DemobilizedSoldiersResp());
+            Frames();
+            Assert.Equal(19, ((MedicalTentFireVO)heard.Body).Num);
+            Assert.DoesNotContain("FireHurtSoldier Panel", Play.Windows());
+        }
+        finally { Play.Forget(heard); }
+    }
+
+    // Private soldiers: the camp asks the server for the hidden troops; the reply opens the window
+    // with the amount against the cap, and its hide button lists the city's marching troops up to
+    // the allowed level.
+    [Fact]
+    public void PrivateCampShowsTheReserveAndListsTroopsToHide()
+    {
+        Fresh();
+        var soldiers = new SoldierData();
+        soldiers.soldierPB.Add(new SoldierPB { ID = 201, Name = "s201", Type = 1, Lv = 1, CanMarch = 1 });
+        soldiers.soldierPB.Add(new SoldierPB { ID = 202, Name = "s202", Type = 2, Lv = 2, CanMarch = 1 });
+        soldiers.soldierPB.Add(new SoldierPB { ID = 203, Name = "s203", Type = 2, Lv = 5, CanMarch = 1 });
+        PvtSoldierMgr.Instance.ST = Use<SoldierTable>();
+        PvtSoldierMgr.Instance.ST.LoadTable(soldiers);
+        var push = new SoldiersPush();
+        foreach (int id in new[] { 201, 202, 203 }) push.city_soldiers.Add(new SoldierInfo { cfg_id = id, num = 10 });
+        Play.Deliver(push);
+
+        AppFacade.Instance.SendNotification("jinru", Building(BuildType.WonderLand, 1));
+        Frames();
+        Play.Deliver(new PrivateSoldierInfoResp { max_grade = 3, max_amt = 100 });
+        Frames();
+        var camp = Play.Window<PvtSoldierWnd>();
+        Assert.Equal("0/100", Text(camp, "Top/containerInfo/containerProp/propLbl"));
+
+        Play.Click(camp, "containerBottom/pvtBtn");
+        Frames();
+        Transform grid = Play.Window<PvtSelWnd>().transform.Find("scrollview/grid");
+        Assert.Equal(3, grid.childCount); // the row template and the two troops up to level 3
+    }
+
+    // Resource supply: the food tab lists the food packs in the bag, or on sale, to use or buy;
+    // the wood tab switches to the wood packs.
+    [Fact]
+    public void ResourceSupplyListsTheTabsPacks()
+    {
+        Fresh();
+        var items = new ItemData();
+        items.itemPB.Add(new ItemPB { ID = 801, Name = "food1", Type = 1, Subtypes = 1101 });
+        items.itemPB.Add(new ItemPB { ID = 802, Name = "food2", Type = 1, Subtypes = 1101 });
+        items.itemPB.Add(new ItemPB { ID = 803, Name = "food3", Type = 1, Subtypes = 1101 });
+        items.itemPB.Add(new ItemPB { ID = 804, Name = "wood1", Type = 1, Subtypes = 1102 });
+        Use<ItemTable>().LoadTable(items);
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new List<ItemsField> {
+            new ItemsField { item_id = 801, count = 3 }, new ItemsField { item_id = 803, count = 1 }, new ItemsField { item_id = 804, count = 2 } });
+
+        AppFacade.Instance.SendNotification("SHOW_RES_SUPPLY", (int)ItemSubType.Food);
+        Frames();
+        var window = Play.Window<ResSupplyWindow>();
+        List<ResSupplyItem> rows = window.GetComponentInChildren<LoopTool>().GetItemList<ResSupplyItem>();
+        Assert.Equal(2, rows.Count);
+
+        Play.Click(window, "Toggle/WoodTab");
+        rows = window.GetComponentInChildren<LoopTool>().GetItemList<ResSupplyItem>();
+        Assert.Equal("wood1", Text(Assert.Single(rows), "Content/NameLabel"));
+    }
 }
