@@ -58,6 +58,12 @@ public class CityTests
         return new Progress { begin_time = now, total_time = 3600 };
     }
 
+    // The two clocks (TimeMgr's and TimeDataMgr's) may stand a second apart.
+    static void AssertAboutAnHour(string shown)
+    {
+        Assert.Contains(shown, new[] { DataUtil.SecondsFormat(3601), DataUtil.SecondsFormat(3600), DataUtil.SecondsFormat(3599) });
+    }
+
     static string Text(Component window, string path)
     {
         return window.transform.Find(path).GetComponent<UILabel>().text;
@@ -208,7 +214,7 @@ public class CityTests
         Frames();
 
         var window = Play.Window<GoldCoinAcceWindow>();
-        Assert.Contains(Text(window, "SpriteBottomBG/LabelRemainingTime"), new[] { DataUtil.SecondsFormat(3600), DataUtil.SecondsFormat(3599) });
+        AssertAboutAnHour(Text(window, "SpriteBottomBG/LabelRemainingTime"));
         Play.Click(window, "SpriteBottomBG/ButtonTrainAcce");
         Assert.Contains(Play.Windows(), name => name.StartsWith("MessageBox"));
         Assert.Contains("GoldCoinAcce Panel", Play.Windows());
@@ -248,7 +254,7 @@ public class CityTests
 
         ProgressItem bar = Play.Window<ProgressWindow>().GetComponentInChildren<ProgressItem>();
         Assert.Equal("JZ_ShengJi", bar.transform.Find("IconSprite").GetComponent<UISprite>().spriteName);
-        Assert.Contains(Text(bar, "ProgressLv/TimeLabel"), new[] { DataUtil.SecondsFormat(3600), DataUtil.SecondsFormat(3599) });
+        AssertAboutAnHour(Text(bar, "ProgressLv/TimeLabel"));
     }
 
     static SoldierPB Soldier(int id, int lv, int food)
@@ -286,8 +292,8 @@ public class CityTests
         Assert.Equal(new[] { "soldier101", "soldier102" }, rows);
     }
 
-    // Fire wounded: the dismiss window counts up with its add button; the server's reply closes
-    // it and tells the hospital how many of that soldier are left.
+    // Fire wounded: the dismiss window starts at all the wounded of that soldier and counts down
+    // with its minus button; the server's reply closes it and tells the hospital what is left.
     [Fact]
     public void FireWoundedSendsTheCountAndReportsWhatIsLeft()
     {
@@ -295,15 +301,16 @@ public class CityTests
         AppFacade.Instance.SendNotification("show_medical_tent_fire_hurt", new MedicalTentFireVO { SoliderID = 101, Num = 20 });
         Frames();
         var window = Play.Window<MedicalTentFireHurtWindow>();
-        Play.Click(window, "TrainBGSprite/AddBtn");
-        Assert.Equal("1", Text(window, "TrainBGSprite/NumSprite/Label"));
+        Assert.Equal("20", Text(window, "TrainBGSprite/NumSprite/Label"));
+        Play.Click(window, "TrainBGSprite/DecreaseBtn");
+        Assert.Equal("19", Text(window, "TrainBGSprite/NumSprite/Label"));
 
         Play.Heard heard = Play.Listen("fire_hurt_soldier_resp");
         try
         {
             Play.Deliver(new DemobilizedSoldiersResp());
             Frames();
-            Assert.Equal(19, ((MedicalTentFireVO)heard.Body).Num);
+            Assert.Equal(1, ((MedicalTentFireVO)heard.Body).Num);
             Assert.DoesNotContain("FireHurtSoldier Panel", Play.Windows());
         }
         finally { Play.Forget(heard); }
@@ -363,5 +370,40 @@ public class CityTests
         Play.Click(window, "Toggle/WoodTab");
         rows = window.GetComponentInChildren<LoopTool>().GetItemList<ResSupplyItem>();
         Assert.Equal("wood1", Text(Assert.Single(rows), "Content/NameLabel"));
+    }
+
+    // Soldier aid: the server's garrison numbers open the aid window with the count against the
+    // cap.
+    [Fact]
+    public void SoldierAidShowsTheGarrisonAgainstItsCap()
+    {
+        Fresh();
+        Play.Deliver(new DefenseInfoResp { defenders_num = 30, defenders_num_max = 120 });
+        var window = Play.Window<SoldierAidWindow>();
+        Assert.Equal("30/120", Text(window, "SliderProgress/LabelAidNum"));
+        Assert.Equal(0.25f, window.transform.Find("SliderProgress").GetComponent<UISlider>().value);
+    }
+
+    // Dismiss soldiers: the window starts at all of that soldier kept in the city (not those out
+    // marching); the minus button takes one off, and confirming closes it.
+    [Fact]
+    public void DismissStartsAtTheCitysSoldiersAndCountsDown()
+    {
+        Fresh();
+        var push = new SoldiersPush();
+        push.city_soldiers.Add(new SoldierInfo { cfg_id = 301, num = 30, soldier_state = SoldierInfo.Soldier_State.FLAG });
+        push.city_soldiers.Add(new SoldierInfo { cfg_id = 301, num = 10, soldier_state = SoldierInfo.Soldier_State.BATTLE });
+        push.city_soldiers.Add(new SoldierInfo { cfg_id = 302, num = 5, soldier_state = SoldierInfo.Soldier_State.FLAG });
+        Play.Deliver(push);
+
+        AppFacade.Instance.SendNotification("SHOW_SOLDIER_DISMISS", 301);
+        Frames();
+        var window = Play.Window<SoldierDismissPopup>();
+        Assert.Equal("30", Text(window, "Num/Label"));
+        Play.Click(window, "Slider/DecBtn");
+        Assert.Equal("29", Text(window, "Num/Label"));
+
+        Play.Click(window, "ConfirmBtn");
+        Assert.DoesNotContain("SoldierDismiss Panel", Play.Windows());
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for NGUI: UIProgressBar, UISlider and UIScrollBar; the value stays in 0..1 and a change runs onChange.
+// Stand-in for NGUI: UIProgressBar, UISlider and UIScrollBar; the value stays in 0..1, and a change, or the bar's Start, runs onChange.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -11,6 +11,15 @@ public class UIProgressBar : UIWidgetContainer
     protected float mValue = 1f;
 
     public float value { get { return mValue; } set { Set(value); } }
+
+    // As NGUI does, Start runs onChange once so that listeners show the starting value.
+    protected void Start()
+    {
+        if (current != null) return;
+        current = this;
+        try { EventDelegate.Execute(onChange); }
+        finally { current = null; }
+    }
 
     public void Set(float val, bool notify = true)
     {
