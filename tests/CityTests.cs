@@ -41,7 +41,7 @@ public class CityTests
         builds.buildPB.Add(new BuildPB { ID = (int)type, Name = "build" + (int)type });
         Use<BuildTable>().LoadTable(builds);
         var levels = new BuildLvData();
-        levels.buildLvPB.Add(new BuildLvPB { ID = id, BuildType = (int)type, lv = lv, NextID = id + 1, Workder = 2 });
+        levels.buildLvPB.Add(new BuildLvPB { ID = id, BuildType = (int)type, lv = lv, NextID = id + 1, Workder = 2, AddAttribute = new AddAttributeList() });
         levels.buildLvPB.Add(new BuildLvPB { ID = id + 1, BuildType = (int)type, lv = lv + 1, Workder = 3 });
         Use<BuildLvTable>().LoadTable(levels);
         var info = new BuildInfo { id = 600 + (int)type, config_id = id, build_position = 9000 + (int)type, build_state = state };
@@ -405,5 +405,40 @@ public class CityTests
 
         Play.Click(window, "ConfirmBtn");
         Assert.DoesNotContain("SoldierDismiss Panel", Play.Windows());
+    }
+
+    // Train soldiers: a barracks opens the train window listing its kind of soldier, showing the
+    // one its level unlocks last; the details button opens that soldier's detail, and its dismiss
+    // button the dismiss window for the soldiers owned.
+    [Fact]
+    public void BarracksListsItsSoldiersAndOpensDetailAndDismiss()
+    {
+        Fresh();
+        var soldiers = new SoldierData();
+        foreach (int id in new[] { 401, 402 })
+            soldiers.soldierPB.Add(new SoldierPB { ID = id, Name = "s" + id, Icon = "i" + id, Type = (int)SoldierType.Infantry, Lv = id - 400, Atk = 10, DrillNeedItem = new ItemList(), Desc = new KvString { Key = "k", Value = "v" } });
+        soldiers.soldierPB.Add(new SoldierPB { ID = 403, Name = "s403", Type = (int)SoldierType.Cavalry, Lv = 1, DrillNeedItem = new ItemList() });
+        Use<SoldierTable>().LoadTable(soldiers);
+        var push = new SoldiersPush();
+        push.city_soldiers.Add(new SoldierInfo { cfg_id = 401, num = 25, soldier_state = SoldierInfo.Soldier_State.FLAG });
+        Play.Deliver(push);
+        var args = new ArgsData();
+        args.argsPB.Add(new ArgsPB { ID = 1, Name = "speed_train", Value = "100" });
+        Use<ArgsTable>().LoadTable(args);
+
+        CityEntityVO barracks = Building(BuildType.Infantry, 2);
+        barracks.LvData.AddAttribute.Attributes.Add(new AddAttributeField { Name = "UnlockInfantryLv", Value = 1 });
+        AppFacade.Instance.SendNotification("xunlian", barracks);
+        Frames();
+        var window = Play.Window<TrainWindow>();
+        Assert.Equal(3, window.transform.Find("Select/ScrollPanel/Grid").childCount);
+        Assert.Contains("s401", Text(window, "Info/Name"));
+
+        Play.Click(window, "Info/DetailsBtn");
+        Frames();
+        var detail = Play.Window<SoldierDetailPopup>();
+        Assert.Contains("s401", Text(detail, "Title"));
+        Play.Click(detail, "Info/Own/DismissBtn");
+        Assert.Equal("25", Text(Play.Window<SoldierDismissPopup>(), "Num/Label"));
     }
 }

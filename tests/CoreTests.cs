@@ -107,6 +107,7 @@ public class CoreTests
         Assert.Equal(11, slider.CurrentValue);
         Assert.Equal(1f, bar.value);
 
+        EngineLoop.RunFrame(); // the bar starts: as in NGUI, only a started bar reports a change
         bar.value = 0.5f;
         Assert.Equal(6, slider.CurrentValue);
         Assert.Equal(new[] { 11, 6 }, reported);

@@ -1,4 +1,4 @@
-// Stand-in for NGUI: UIProgressBar, UISlider and UIScrollBar; the value stays in 0..1, and a change, or the bar's Start, runs onChange.
+// Stand-in for NGUI: UIProgressBar, UISlider and UIScrollBar; the value stays in 0..1, and the bar's Start, then each change of an active bar, runs onChange.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -9,12 +9,15 @@ public class UIProgressBar : UIWidgetContainer
     public List<EventDelegate> onChange = new List<EventDelegate>();
 
     protected float mValue = 1f;
+    bool mStarted;
 
     public float value { get { return mValue; } set { Set(value); } }
 
-    // As NGUI does, Start runs onChange once so that listeners show the starting value.
+    // As in NGUI, a change before Start notifies no one; Start runs onChange once so that
+    // listeners show the starting value.
     protected void Start()
     {
+        mStarted = true;
         if (current != null) return;
         current = this;
         try { EventDelegate.Execute(onChange); }
@@ -26,7 +29,7 @@ public class UIProgressBar : UIWidgetContainer
         val = Mathf.Clamp01(val);
         if (mValue == val) return;
         mValue = val;
-        if (!notify) return;
+        if (!notify || !mStarted || !isActiveAndEnabled) return;
         UIProgressBar prev = current;
         current = this;
         try { EventDelegate.Execute(onChange); }
