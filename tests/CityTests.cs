@@ -441,4 +441,45 @@ public class CityTests
         Play.Click(detail, "Info/Own/DismissBtn");
         Assert.Equal("25", Text(Play.Window<SoldierDismissPopup>(), "Num/Label"));
     }
+
+    // Storehouse: the materials page lays out the storehouse items held (not the bag's) five to
+    // a row, with the number held on each block.
+    [Fact]
+    public void StorehouseLaysMaterialsFiveToARow()
+    {
+        Fresh();
+        var items = new ItemData();
+        var held = new List<ItemsField>();
+        for (int id = 901; id <= 908; id++)
+        {
+            items.itemPB.Add(new ItemPB { ID = id, Name = "m" + id, PosType = id == 908 ? 1 : 3 });
+            if (id != 907) held.Add(new ItemsField { item_id = id, count = id - 889 });
+        }
+        Use<ItemTable>().LoadTable(items);
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(held);
+
+        AppFacade.Instance.SendNotification("OPEN_STOREHOUSE_WINDOW");
+        Frames();
+        Transform table = Play.Window<StoreHouseMainWindow>().transform.Find("InventoryWnd/scrollViewBg/scrollView/table");
+        Assert.Equal(2, table.childCount);
+        Assert.Equal("12", Text(table.GetChild(0), "grid/BlockItem0/CountBg/CountLab"));
+    }
+
+    // Tech main: the idle academy shows its five trees, the last still locked, and no research;
+    // an open tree opens its tree window.
+    [Fact]
+    public void AcademyShowsItsTreesAndOpensAnOpenTree()
+    {
+        Fresh();
+        AppFacade.Instance.SendNotification("yanjiu", Building(BuildType.University, 1));
+        Frames();
+        var window = Play.Window<TechMainWindow>();
+        TechMainSlotCircle[] trees = window.transform.Find("circleNode").GetComponentsInChildren<TechMainSlotCircle>();
+        Assert.Equal(5, trees.Length);
+        Assert.False(window.transform.Find("researchingNode").gameObject.activeSelf);
+        Assert.True(window.transform.Find("noResearchLab").gameObject.activeSelf);
+
+        Play.Click(trees[0], "");
+        Assert.Contains("TechTree Panel", Play.Windows());
+    }
 }
