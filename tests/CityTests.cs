@@ -41,7 +41,7 @@ public class CityTests
         builds.buildPB.Add(new BuildPB { ID = (int)type, Name = "build" + (int)type });
         Use<BuildTable>().LoadTable(builds);
         var levels = new BuildLvData();
-        levels.buildLvPB.Add(new BuildLvPB { ID = id, BuildType = (int)type, lv = lv, NextID = id + 1, Workder = 2 });
+        levels.buildLvPB.Add(new BuildLvPB { ID = id, BuildType = (int)type, lv = lv, NextID = id + 1, Workder = 2, AddAttribute = new AddAttributeList() });
         levels.buildLvPB.Add(new BuildLvPB { ID = id + 1, BuildType = (int)type, lv = lv + 1, Workder = 3 });
         Use<BuildLvTable>().LoadTable(levels);
         var info = new BuildInfo { id = 600 + (int)type, config_id = id, build_position = 9000 + (int)type, build_state = state };
@@ -56,6 +56,12 @@ public class CityTests
         int now = Singleton<TimeMgr>.Instance.GetCurrentServerTime();
         Singleton<TimeDataMgr>.Instance.SetServerTime(now);
         return new Progress { begin_time = now, total_time = 3600 };
+    }
+
+    // The two clocks (TimeMgr's and TimeDataMgr's) may stand a second apart.
+    static void AssertAboutAnHour(string shown)
+    {
+        Assert.Contains(shown, new[] { DataUtil.SecondsFormat(3601), DataUtil.SecondsFormat(3600), DataUtil.SecondsFormat(3599) });
     }
 
     static string Text(Component window, string path)
@@ -208,7 +214,7 @@ public class CityTests
         Frames();
 
         var window = Play.Window<GoldCoinAcceWindow>();
-        Assert.Contains(Text(window, "SpriteBottomBG/LabelRemainingTime"), new[] { DataUtil.SecondsFormat(3600), DataUtil.SecondsFormat(3599) });
+        AssertAboutAnHour(Text(window, "SpriteBottomBG/LabelRemainingTime"));
         Play.Click(window, "SpriteBottomBG/ButtonTrainAcce");
         Assert.Contains(Play.Windows(), name => name.StartsWith("MessageBox"));
         Assert.Contains("GoldCoinAcce Panel", Play.Windows());
@@ -248,6 +254,232 @@ public class CityTests
 
         ProgressItem bar = Play.Window<ProgressWindow>().GetComponentInChildren<ProgressItem>();
         Assert.Equal("JZ_ShengJi", bar.transform.Find("IconSprite").GetComponent<UISprite>().spriteName);
-        Assert.Contains(Text(bar, "ProgressLv/TimeLabel"), new[] { DataUtil.SecondsFormat(3600), DataUtil.SecondsFormat(3599) });
+        AssertAboutAnHour(Text(bar, "ProgressLv/TimeLabel"));
+    }
+
+    static SoldierPB Soldier(int id, int lv, int food)
+    {
+        var soldier = new SoldierPB { ID = id, Name = "soldier" + id, Lv = lv, CureNeedItem = new ItemList() };
+        soldier.CureNeedItem.Items.Add(new ItemField { ItemID = 1100001, Count = food });
+        return soldier;
+    }
+
+    // Heal wounded: opening the hospital asks the server for its wounded; the reply opens the
+    // window with one row for each soldier in hospital.
+    [Fact]
+    public void HospitalListsTheServersWoundedSoldiers()
+    {
+        Fresh();
+        var soldiers = new SoldierData();
+        soldiers.soldierPB.Add(Soldier(101, 1, 10));
+        soldiers.soldierPB.Add(Soldier(102, 2, 20));
+        Use<SoldierTable>().LoadTable(soldiers);
+        AppFacade.Instance.SendNotification("yiliao", Building(BuildType.Hospital, 2));
+        Frames();
+        Assert.DoesNotContain("MedicalTent Panel", Play.Windows());
+
+        var resp = new HospitalSoldierResp { hospital_people_max = 500 };
+        resp.hospital_soldiers.Add(new SoldierInfo { cfg_id = 102, num = 7, soldier_state = SoldierInfo.Soldier_State.HOSPITAL });
+        resp.hospital_soldiers.Add(new SoldierInfo { cfg_id = 101, num = 5, soldier_state = SoldierInfo.Soldier_State.HOSPITAL });
+        resp.hospital_soldiers.Add(new SoldierInfo { cfg_id = 101, num = 9, soldier_state = SoldierInfo.Soldier_State.FLAG });
+        Play.Deliver(resp);
+        Frames();
+
+        Transform grid = Play.Window<MedicalTentHealWindow>().transform.Find("ScrollView/Grid");
+        var rows = new List<string>();
+        foreach (Transform row in grid)
+            if (row.name == "ItemSoldierClone") rows.Add(row.Find("LabelName").GetComponent<UILabel>().text);
+        Assert.Equal(new[] { "soldier101", "soldier102" }, rows);
+    }
+
+    // Fire wounded: the dismiss window starts at all the wounded of that soldier and counts down
+    // with its minus button; the server's reply closes it and tells the hospital what is left.
+    [Fact]
+    public void FireWoundedSendsTheCountAndReportsWhatIsLeft()
+    {
+        Fresh();
+        AppFacade.Instance.SendNotification("show_medical_tent_fire_hurt", new MedicalTentFireVO { SoliderID = 101, Num = 20 });
+        Frames();
+        var window = Play.Window<MedicalTentFireHurtWindow>();
+        Assert.Equal("20", Text(window, "TrainBGSprite/NumSprite/Label"));
+        Play.Click(window, "TrainBGSprite/DecreaseBtn");
+        Assert.Equal("19", Text(window, "TrainBGSprite/NumSprite/Label"));
+
+        Play.Heard heard = Play.Listen("fire_hurt_soldier_resp");
+        try
+        {
+            Play.Deliver(new DemobilizedSoldiersResp());
+            Frames();
+            Assert.Equal(1, ((MedicalTentFireVO)heard.Body).Num);
+            Assert.DoesNotContain("FireHurtSoldier Panel", Play.Windows());
+        }
+        finally { Play.Forget(heard); }
+    }
+
+    // Private soldiers: the camp asks the server for the hidden troops; the reply opens the window
+    // with the amount against the cap, and its hide button lists the city's marching troops up to
+    // the allowed level.
+    [Fact]
+    public void PrivateCampShowsTheReserveAndListsTroopsToHide()
+    {
+        Fresh();
+        var soldiers = new SoldierData();
+        soldiers.soldierPB.Add(new SoldierPB { ID = 201, Name = "s201", Type = 1, Lv = 1, CanMarch = 1 });
+        soldiers.soldierPB.Add(new SoldierPB { ID = 202, Name = "s202", Type = 2, Lv = 2, CanMarch = 1 });
+        soldiers.soldierPB.Add(new SoldierPB { ID = 203, Name = "s203", Type = 2, Lv = 5, CanMarch = 1 });
+        PvtSoldierMgr.Instance.ST = Use<SoldierTable>();
+        PvtSoldierMgr.Instance.ST.LoadTable(soldiers);
+        var push = new SoldiersPush();
+        foreach (int id in new[] { 201, 202, 203 }) push.city_soldiers.Add(new SoldierInfo { cfg_id = id, num = 10 });
+        Play.Deliver(push);
+
+        AppFacade.Instance.SendNotification("jinru", Building(BuildType.WonderLand, 1));
+        Frames();
+        Play.Deliver(new PrivateSoldierInfoResp { max_grade = 3, max_amt = 100 });
+        Frames();
+        var camp = Play.Window<PvtSoldierWnd>();
+        Assert.Equal("0/100", Text(camp, "Top/containerInfo/containerProp/propLbl"));
+
+        Play.Click(camp, "containerBottom/pvtBtn");
+        Frames();
+        Transform grid = Play.Window<PvtSelWnd>().transform.Find("scrollview/grid");
+        Assert.Equal(3, grid.childCount); // the row template and the two troops up to level 3
+    }
+
+    // Resource supply: the food tab lists the food packs in the bag, or on sale, to use or buy;
+    // the wood tab switches to the wood packs.
+    [Fact]
+    public void ResourceSupplyListsTheTabsPacks()
+    {
+        Fresh();
+        var items = new ItemData();
+        items.itemPB.Add(new ItemPB { ID = 801, Name = "food1", Type = 1, Subtypes = 1101 });
+        items.itemPB.Add(new ItemPB { ID = 802, Name = "food2", Type = 1, Subtypes = 1101 });
+        items.itemPB.Add(new ItemPB { ID = 803, Name = "food3", Type = 1, Subtypes = 1101 });
+        items.itemPB.Add(new ItemPB { ID = 804, Name = "wood1", Type = 1, Subtypes = 1102 });
+        Use<ItemTable>().LoadTable(items);
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new List<ItemsField> {
+            new ItemsField { item_id = 801, count = 3 }, new ItemsField { item_id = 803, count = 1 }, new ItemsField { item_id = 804, count = 2 } });
+
+        AppFacade.Instance.SendNotification("SHOW_RES_SUPPLY", (int)ItemSubType.Food);
+        Frames();
+        var window = Play.Window<ResSupplyWindow>();
+        List<ResSupplyItem> rows = window.GetComponentInChildren<LoopTool>().GetItemList<ResSupplyItem>();
+        Assert.Equal(2, rows.Count);
+
+        Play.Click(window, "Toggle/WoodTab");
+        rows = window.GetComponentInChildren<LoopTool>().GetItemList<ResSupplyItem>();
+        Assert.Equal("wood1", Text(Assert.Single(rows), "Content/NameLabel"));
+    }
+
+    // Soldier aid: the server's garrison numbers open the aid window with the count against the
+    // cap.
+    [Fact]
+    public void SoldierAidShowsTheGarrisonAgainstItsCap()
+    {
+        Fresh();
+        Play.Deliver(new DefenseInfoResp { defenders_num = 30, defenders_num_max = 120 });
+        var window = Play.Window<SoldierAidWindow>();
+        Assert.Equal("30/120", Text(window, "SliderProgress/LabelAidNum"));
+        Assert.Equal(0.25f, window.transform.Find("SliderProgress").GetComponent<UISlider>().value);
+    }
+
+    // Dismiss soldiers: the window starts at all of that soldier kept in the city (not those out
+    // marching); the minus button takes one off, and confirming closes it.
+    [Fact]
+    public void DismissStartsAtTheCitysSoldiersAndCountsDown()
+    {
+        Fresh();
+        var push = new SoldiersPush();
+        push.city_soldiers.Add(new SoldierInfo { cfg_id = 301, num = 30, soldier_state = SoldierInfo.Soldier_State.FLAG });
+        push.city_soldiers.Add(new SoldierInfo { cfg_id = 301, num = 10, soldier_state = SoldierInfo.Soldier_State.BATTLE });
+        push.city_soldiers.Add(new SoldierInfo { cfg_id = 302, num = 5, soldier_state = SoldierInfo.Soldier_State.FLAG });
+        Play.Deliver(push);
+
+        AppFacade.Instance.SendNotification("SHOW_SOLDIER_DISMISS", 301);
+        Frames();
+        var window = Play.Window<SoldierDismissPopup>();
+        Assert.Equal("30", Text(window, "Num/Label"));
+        Play.Click(window, "Slider/DecBtn");
+        Assert.Equal("29", Text(window, "Num/Label"));
+
+        Play.Click(window, "ConfirmBtn");
+        Assert.DoesNotContain("SoldierDismiss Panel", Play.Windows());
+    }
+
+    // Train soldiers: a barracks opens the train window listing its kind of soldier, showing the
+    // one its level unlocks last; the details button opens that soldier's detail, and its dismiss
+    // button the dismiss window for the soldiers owned.
+    [Fact]
+    public void BarracksListsItsSoldiersAndOpensDetailAndDismiss()
+    {
+        Fresh();
+        var soldiers = new SoldierData();
+        foreach (int id in new[] { 401, 402 })
+            soldiers.soldierPB.Add(new SoldierPB { ID = id, Name = "s" + id, Icon = "i" + id, Type = (int)SoldierType.Infantry, Lv = id - 400, Atk = 10, DrillNeedItem = new ItemList(), Desc = new KvString { Key = "k", Value = "v" } });
+        soldiers.soldierPB.Add(new SoldierPB { ID = 403, Name = "s403", Type = (int)SoldierType.Cavalry, Lv = 1, DrillNeedItem = new ItemList() });
+        Use<SoldierTable>().LoadTable(soldiers);
+        var push = new SoldiersPush();
+        push.city_soldiers.Add(new SoldierInfo { cfg_id = 401, num = 25, soldier_state = SoldierInfo.Soldier_State.FLAG });
+        Play.Deliver(push);
+        var args = new ArgsData();
+        args.argsPB.Add(new ArgsPB { ID = 1, Name = "speed_train", Value = "100" });
+        Use<ArgsTable>().LoadTable(args);
+
+        CityEntityVO barracks = Building(BuildType.Infantry, 2);
+        barracks.LvData.AddAttribute.Attributes.Add(new AddAttributeField { Name = "UnlockInfantryLv", Value = 1 });
+        AppFacade.Instance.SendNotification("xunlian", barracks);
+        Frames();
+        var window = Play.Window<TrainWindow>();
+        Assert.Equal(3, window.transform.Find("Select/ScrollPanel/Grid").childCount);
+        Assert.Contains("s401", Text(window, "Info/Name"));
+
+        Play.Click(window, "Info/DetailsBtn");
+        Frames();
+        var detail = Play.Window<SoldierDetailPopup>();
+        Assert.Contains("s401", Text(detail, "Title"));
+        Play.Click(detail, "Info/Own/DismissBtn");
+        Assert.Equal("25", Text(Play.Window<SoldierDismissPopup>(), "Num/Label"));
+    }
+
+    // Storehouse: the materials page lays out the storehouse items held (not the bag's) five to
+    // a row, with the number held on each block.
+    [Fact]
+    public void StorehouseLaysMaterialsFiveToARow()
+    {
+        Fresh();
+        var items = new ItemData();
+        var held = new List<ItemsField>();
+        for (int id = 901; id <= 908; id++)
+        {
+            items.itemPB.Add(new ItemPB { ID = id, Name = "m" + id, PosType = id == 908 ? 1 : 3 });
+            if (id != 907) held.Add(new ItemsField { item_id = id, count = id - 889 });
+        }
+        Use<ItemTable>().LoadTable(items);
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(held);
+
+        AppFacade.Instance.SendNotification("OPEN_STOREHOUSE_WINDOW");
+        Frames();
+        Transform table = Play.Window<StoreHouseMainWindow>().transform.Find("InventoryWnd/scrollViewBg/scrollView/table");
+        Assert.Equal(2, table.childCount);
+        Assert.Equal("12", Text(table.GetChild(0), "grid/BlockItem0/CountBg/CountLab"));
+    }
+
+    // Tech main: the idle academy shows its five trees, the last still locked, and no research;
+    // an open tree opens its tree window.
+    [Fact]
+    public void AcademyShowsItsTreesAndOpensAnOpenTree()
+    {
+        Fresh();
+        AppFacade.Instance.SendNotification("yanjiu", Building(BuildType.University, 1));
+        Frames();
+        var window = Play.Window<TechMainWindow>();
+        TechMainSlotCircle[] trees = window.transform.Find("circleNode").GetComponentsInChildren<TechMainSlotCircle>();
+        Assert.Equal(5, trees.Length);
+        Assert.False(window.transform.Find("researchingNode").gameObject.activeSelf);
+        Assert.True(window.transform.Find("noResearchLab").gameObject.activeSelf);
+
+        Play.Click(trees[0], "");
+        Assert.Contains("TechTree Panel", Play.Windows());
     }
 }
