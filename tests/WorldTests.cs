@@ -30,7 +30,7 @@ public class WorldTests
 // handlers NetMgr holds; a server reply is dispatched through NetMgr to them.
 public class WorldJobTests
 {
-    static SoltaTo.PB.Proto.MapLabel Mark(string name, int type, int x, int y) =>
+    internal static SoltaTo.PB.Proto.MapLabel Mark(string name, int type, int x, int y) =>
         new SoltaTo.PB.Proto.MapLabel { name = name, type = type, position = new SoltaTo.PB.Proto.Position { x = x, y = y } };
 
     // Map marks: fetched marks fill the cache newest first and by type, a new mark goes in front,
@@ -213,6 +213,42 @@ public class WorldWindowTests
             Assert.Equal(new[] { new Vector2(600, 500) }, got);
         }
         finally { Singleton<GlobalEventMgr>.Instance.RemoveListener("GlobalTransmitCoordinate", hear); tiles.SelfCastlePos = castle; Singleton<SceneMgr>.Instance.CurrSceneType = was; }
+    }
+
+    // Map marks: the list shows the fetched marks of the tab (newest first); the Important tab
+    // keeps type 1; pressing a mark sends the camera to it and closes the list.
+    [Fact]
+    public void MapMarkListShowsEachTabAndJumpsToAPressedMark()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        Singleton<MapMarkMgr>.Instance.Init();
+        var got = Transmitted(out var hear);
+        try
+        {
+            var fetch = new SoltaTo.PB.Proto.FetchMarkResp();
+            fetch.marks.Add(WorldJobTests.Mark("a", 1, 1, 2));
+            fetch.marks.Add(WorldJobTests.Mark("b", 2, 3, 4));
+            Play.Deliver(fetch);
+            AppFacade.Instance.SendNotification(MapMarkPublic.OpenMapMarkMainWindow);
+            EngineLoop.RunFrame();
+            var marks = Play.Window<MapMarkMainWindow>();
+            Assert.Equal(new[] { "b", "a" }, marks.loopTool.GetItemList<MapMarkLoopItem>().ConvertAll(i => Text(i, "view/sender")));
+            Assert.Equal("K:0 X:3 Y:4", Text(marks.loopTool.GetItemList<MapMarkLoopItem>()[0], "view/theme"));
+
+            Play.Click(marks, "Toggle/tab2");
+            var important = marks.loopTool.GetItemList<MapMarkLoopItem>();
+            Assert.Equal(new[] { "a" }, important.ConvertAll(i => Text(i, "view/sender")));
+            Play.Click(important[0], "");
+            Assert.Equal(new[] { new Vector2(1, 2) }, got);
+            Assert.DoesNotContain("MapMarkMain Panel", Play.Windows());
+        }
+        finally
+        {
+            Singleton<GlobalEventMgr>.Instance.RemoveListener("GlobalTransmitCoordinate", hear);
+            Singleton<MapMarkDataCenter>.Instance.ClearData();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
     }
 
     // The search starts from the main window's button on the world map; the answer hides the
