@@ -251,6 +251,63 @@ public class WorldWindowTests
         }
     }
 
+    // Marking a place: the popup shows the tile and what stands there; confirming sends the mark
+    // and closes it.
+    [Fact]
+    public void MarkPopupShowsTheTileAndClosesOnConfirm()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification(MapMarkPublic.OpenMapMarkPopupWindow, new Vector2(7, 8));
+        EngineLoop.RunFrame();
+        var popup = Play.Window<MapMarkPopupWindow>();
+        Assert.Equal("K:0 X:7 Y:8", Text(popup, "widget/posLabel"));
+        Assert.Equal(UIUtil.XLAT("EmptyArea"), Text(popup, "widget/desInput"));
+        Assert.Equal(UIUtil.XLAT("Important"), Text(popup, "widget/Toggle/toggle_1"));
+
+        Play.Click(popup, "widget/ensureBtn");
+        Assert.DoesNotContain("MapMarkPop Panel", Play.Windows());
+    }
+
+    // Monsters: the popup shows the monster's level, cost and drops; one above the player's
+    // kill level it offers a search instead of an attack; the mark button opens the mark popup
+    // at the monster's tile.
+    [Fact]
+    public void MonsterPopupShowsTheMonsterAndMarksItsTile()
+    {
+        EngineLoop.Reset();
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 30003, Name = "Wolf", Type = 3, lv = 3, Range = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var monsters = new SoltaTo.PB.Table.MonsterData();
+        var wolf = new SoltaTo.PB.Table.MonsterPB { ID = 30003, Type = 3, Enargy = 5, RecommendPower = 900 };
+        wolf.Dic.Add("Howl");
+        wolf.ViewDrop.Add(1100001);
+        wolf.ViewDrop.Add(1100002);
+        monsters.monsterPB.Add(wolf);
+        Play.UseTable<SoltaTo.PB.Table.MonsterTable>().LoadTable(monsters);
+        var items = new SoltaTo.PB.Table.ItemData();
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1100001, Quality = 1 });
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1100002, Quality = 2 });
+        Play.UseTable<SoltaTo.PB.Table.ItemTable>().LoadTable(items);
+        RenderTextureCamera.Init();
+        try
+        {
+            var vo = new MonsterEntityVO(new SoltaTo.PB.Proto.MapEntity { id = 9, type = 3, cfg_id = 30003, pos = new SoltaTo.PB.Proto.Position { x = 5, y = 6 } });
+            AppFacade.Instance.SendNotification("ShowMonsterWindow", vo);
+            EngineLoop.RunFrame();
+            var popup = Play.Window<SoltaTo.Map.UI.MonsterWindow>();
+            Assert.Equal("[b]Lv [30D78BFF]3[-] Wolf[-]", Text(popup, "widget/titleLab"));
+            Assert.Equal(UIUtil.XLAT("Coast_enegy") + " 5", Text(popup, "widget/consumeLabel"));
+            Assert.Equal(2, popup.transform.Find("widget/DropShowScrollView/DropShowGrid").childCount);
+            Assert.Equal(Singleton<UserDataMgr>.Instance.KillMonsterMaxLv + 1 >= 3, popup.transform.Find("widget/attackBtn").gameObject.activeSelf);
+            Assert.NotEqual(popup.transform.Find("widget/attackBtn").gameObject.activeSelf, popup.transform.Find("widget/searchBtn").gameObject.activeSelf);
+
+            Play.Click(popup, "widget/markBtn");
+            Assert.Equal("K:0 X:5 Y:6", Text(Play.Window<MapMarkPopupWindow>(), "widget/posLabel"));
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.MonsterTable>(); Play.DropTable<SoltaTo.PB.Table.ItemTable>(); }
+    }
+
     // The search starts from the main window's button on the world map; the answer hides the
     // spinner, shows the main window again and points the arrow at the tile found.
     [Fact]
