@@ -308,6 +308,68 @@ public class WorldWindowTests
         finally { Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.MonsterTable>(); Play.DropTable<SoltaTo.PB.Table.ItemTable>(); }
     }
 
+    static void Stages(params (int id, int group)[] stages)
+    {
+        var rows = new SoltaTo.PB.Table.PveStageData();
+        foreach (var (id, group) in stages) rows.pveStagePB.Add(new SoltaTo.PB.Table.PveStagePB { ID = id, Group = group, BattleName = "Battle" + id });
+        Play.UseTable<SoltaTo.PB.Table.PveStageTable>().LoadTable(rows);
+        var rewards = new SoltaTo.PB.Table.PveStageRewardData();
+        foreach (var (id, group) in stages) rewards.pveStageRewardPB.Add(new SoltaTo.PB.Table.PveStageRewardPB { ID = id, Section = id, Star = 3, Reward = "1100001,5" });
+        Play.UseTable<SoltaTo.PB.Table.PveStageRewardTable>().LoadTable(rewards);
+        var items = new SoltaTo.PB.Table.ItemData();
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1100001, Name = "Food", Quality = 1 });
+        Play.UseTable<SoltaTo.PB.Table.ItemTable>().LoadTable(items);
+    }
+
+    static void DropStages()
+    {
+        Play.DropTable<SoltaTo.PB.Table.PveStageTable>();
+        Play.DropTable<SoltaTo.PB.Table.PveStageRewardTable>();
+        Play.DropTable<SoltaTo.PB.Table.ItemTable>();
+    }
+
+    // PVE stage select: the stage list answer opens the chapter list with the attempts left, each
+    // chapter's stars and current stage, and a chapter locked until the previous one is won.
+    [Fact]
+    public void PveStageListOpensTheChaptersWithStarsAndLocks()
+    {
+        EngineLoop.Reset();
+        Stages((1, 1), (2, 1), (3, 2));
+        var args = new SoltaTo.PB.Table.ArgsData();
+        args.argsPB.Add(new SoltaTo.PB.Table.ArgsPB { ID = 1, Name = "pve_free_num", Value = "5" });
+        Play.UseTable<SoltaTo.PB.Table.ArgsTable>().LoadTable(args);
+        var heads = new SoltaTo.PB.Table.PlayerImageData();
+        heads.playerImagePB.Add(new SoltaTo.PB.Table.PlayerImagePB { ID = Singleton<UserDataMgr>.Instance.IconID, Icon = "head7" });
+        Play.UseTable<SoltaTo.PB.Table.PlayerImageTable>().LoadTable(heads);
+        var user = Singleton<UserDataMgr>.Instance;
+        // The lord's experience, as the lord info answer leaves it after login.
+        user.UpdateUserInfo(new SoltaTo.PB.Proto.HeroInfoResp { name = user.UserName, lv = user.Level, exp = 30, max_exp = 120,
+            icon_id = user.IconID, castle_lv = user.CastleLv, union_name = user.UnionShortName });
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowPVESelectWindow");
+            var list = new SoltaTo.PB.Proto.PVEStageListResp { remain_num = 2 };
+            list.info.Add(new SoltaTo.PB.Proto.PVEStageInfo { id = 1, star = 3 });
+            list.info.Add(new SoltaTo.PB.Proto.PVEStageInfo { id = 2, star = 0 });
+            list.info.Add(new SoltaTo.PB.Proto.PVEStageInfo { id = 3, star = 0 });
+            Play.Deliver(list);
+            EngineLoop.RunFrame();
+            var select = Play.Window<PVEStageSelectWindow>();
+            Assert.Equal("2/5", Text(select, "Middle/RemainNumProgress/ProgressLabel"));
+            Assert.Equal("25%", Text(select, "Middle/LvProgress/ProgressLabel"));
+            Assert.Equal("head7", select.transform.Find("Middle/HeadIconBG/HeadIcon").GetComponent<UISprite>().spriteName);
+            Transform grid = select.transform.Find("ScrollView/Grid");
+            Assert.Equal(2, grid.childCount);
+            Assert.Equal("3/6", Text(grid.GetChild(0), "Top/StarNumSpr/StarNumLabel"));
+            Assert.Equal("1 - 2", Text(grid.GetChild(0), "CurProgressLabel/Label"));
+            Assert.Equal(1, grid.GetChild(0).Find("RewardContainer/ScrollView/Grid").childCount);
+            Assert.True(grid.GetChild(1).Find("LockSpr").gameObject.activeSelf);
+            Assert.False(grid.GetChild(1).Find("EnterButton").GetComponent<BoxCollider>().enabled);
+            Singleton<UIMgr>.Instance.PopUI(select);
+        }
+        finally { DropStages(); Play.DropTable<SoltaTo.PB.Table.ArgsTable>(); Play.DropTable<SoltaTo.PB.Table.PlayerImageTable>(); }
+    }
+
     // The search starts from the main window's button on the world map; the answer hides the
     // spinner, shows the main window again and points the arrow at the tile found.
     [Fact]
