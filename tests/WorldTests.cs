@@ -1,3 +1,4 @@
+using System.Linq;
 using SoltaTo.Map;
 using TiledSharp;
 using UnityEngine;
@@ -368,6 +369,48 @@ public class WorldWindowTests
             Singleton<UIMgr>.Instance.PopUI(select);
         }
         finally { DropStages(); Play.DropTable<SoltaTo.PB.Table.ArgsTable>(); Play.DropTable<SoltaTo.PB.Table.PlayerImageTable>(); }
+    }
+
+    // PVE stage detail: the stage's name in its chapter, star drops, the enemy troops (counts hidden
+    // below the recommended watchtower level) and the energy; too little energy refuses the fight.
+    [Fact]
+    public void PveStageDetailShowsDropsAndTroopsAndRefusesAFightWithoutEnergy()
+    {
+        EngineLoop.Reset();
+        Stages((1, 1), (2, 1), (3, 2));
+        var stage = SoltaTo.PB.Table.TableDataMgr.GetTable<SoltaTo.PB.Table.PveStageTable>().GetData(3);
+        stage.Mode = "101";
+        stage.Monster = "101,50";
+        stage.RecLevel = 5;
+        stage.UseEnergy = 6;
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Name = "Pikeman", Icon = "pike", Lv = 2 });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        try
+        {
+            // The stars and energy the stage list answer left (see the select test).
+            var pve = SingletonMB<PVEStageDataMgr>.Instance;
+            pve.ResetStarData(new System.Collections.Generic.List<SoltaTo.PB.Proto.PVEStageInfo> { new SoltaTo.PB.Proto.PVEStageInfo { id = 3, star = 2 } });
+            pve.RemainNum = 2;
+            // Entering the PVE stage scene registers its mediators (GoToPVEStageCommand); the scene
+            // itself, with its camera rig, is not written.
+            AppFacade.Instance.InitPVEStageMediator();
+            AppFacade.Instance.SendNotification("ShowPVEStageDetailWindow", 3);
+            EngineLoop.RunFrame();
+            var detail = Play.Window<SoltaTo.PVEStage.PVEStageDetailWindow>();
+            Assert.Equal(UIUtil.GetBoldBBCodeString("2-1  " + UIUtil.XLAT("Battle3")), Text(detail, "Spritebg/Title/NameLabel"));
+            Assert.Equal(1, detail.transform.Find("Spritebg/SpriteDropInfo/SpriteDropStar1/DropScrollView/Grid").childCount);
+            Transform troop = detail.transform.Find("Spritebg/SpriteSpyInfo/SpyScrollView/Grid").GetChild(0);
+            Assert.Equal(new[] { "Pikeman", "2", "?" }, new[] { Text(troop, "NameLabel"), Text(troop, "LevelLabel"), Text(troop, "NumLabel") });
+            Assert.Equal(Color.gray, detail.transform.Find("Spritebg/Star/Star3").GetComponent<UIShaderSprite>().color);
+            Assert.NotEqual(Color.gray, detail.transform.Find("Spritebg/Star/Star2").GetComponent<UIShaderSprite>().color);
+            Assert.Equal("2/6", Text(detail, "Spritebg/ButtonFight/LeftNum"));
+
+            Play.Click(detail, "Spritebg/ButtonFight");
+            Assert.Equal(0, SingletonMB<PVEStageDataMgr>.Instance.fightStageID);
+            Assert.Contains(UIUtil.XLAT("PVE_Txt03"), Play.Window<MsgBoxBase>().GetComponentsInChildren<UILabel>().Select(l => l.text));
+        }
+        finally { AppFacade.Instance.RemovePVEStageMediator(); DropStages(); Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); }
     }
 
     // The search starts from the main window's button on the world map; the answer hides the
