@@ -413,6 +413,45 @@ public class WorldWindowTests
         finally { AppFacade.Instance.RemovePVEStageMediator(); DropStages(); Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); }
     }
 
+    // PVE stage fight and result: the battle answer starts the march to the stage, and when it has
+    // arrived the result window shows the win, stars, losses and rewards, and the energy left.
+    [Fact]
+    public void PveBattleMarchesToTheStageThenShowsTheResult()
+    {
+        EngineLoop.Reset();
+        Stages((1, 1), (2, 1), (3, 2));
+        var stage = SoltaTo.PB.Table.TableDataMgr.GetTable<SoltaTo.PB.Table.PveStageTable>().GetData(3);
+        stage.Mode = "101";
+        stage.Postion = "2,3";
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Icon = "pike" });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        AppFacade.Instance.InitPVEStageMediator();
+        var pve = SingletonMB<PVEStageDataMgr>.Instance;
+        try
+        {
+            pve.ResetStarData(new System.Collections.Generic.List<SoltaTo.PB.Proto.PVEStageInfo> { new SoltaTo.PB.Proto.PVEStageInfo { id = 3, star = 1 } });
+            pve.fightStageID = 3;
+            BaseProxy<PVEStageProxy>.Instance.SendPVEStageBattleReq();
+            var battle = new SoltaTo.PB.Proto.PVEStageBattleResp { result = true, star = 2, hurt_num = 10, hurt_percent = 5, remain_num = 1 };
+            battle.items.Add(new SoltaTo.PB.Proto.ItemsField { item_id = 1100001, count = 5 });
+            Play.Deliver(battle);
+            Assert.True(pve.isMarching);
+            for (int i = 0; i < 70; i++) EngineLoop.RunFrame();
+
+            var result = Play.Window<SoltaTo.PVEStage.PVEStageResultWindow>();
+            Assert.False(pve.isMarching);
+            Assert.Equal(1, pve.RemainNum);
+            Assert.Equal(2, pve.GetMissionStarData(3));
+            Assert.Equal(UIUtil.XLAT("PVE_Txt04", true), Text(result, "Spritebg/Title/NameLabel"));
+            Assert.Equal(UIUtil.XLAT("PVE_Txt06"), Text(result, "Spritebg/LabelTips"));
+            Assert.Equal("10", Text(result, "Spritebg/SpriteSituationInfo/CasualtiesNumLabel"));
+            Assert.Equal("5", Text(result.transform.Find("Spritebg/SpriteAwardInfo/AwardScrollView/Grid").GetChild(0), "ItemBG/ItemNumLabel"));
+            Assert.Equal(Color.gray, result.transform.Find("Spritebg/Star/Star3").GetComponent<UIShaderSprite>().color);
+        }
+        finally { AppFacade.Instance.RemovePVEStageMediator(); DropStages(); Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); }
+    }
+
     // The search starts from the main window's button on the world map; the answer hides the
     // spinner, shows the main window again and points the arrow at the tile found.
     [Fact]
