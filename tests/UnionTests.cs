@@ -375,24 +375,30 @@ public class UnionTests
         return new UnionMemberInfo { id = id, name = name, normal_grade = grade, special_grade = special, login_state = true };
     }
 
-    [Fact]
-    public void MemberListShowsOfficersAndMembersAndAMemberRowOpensItsActions()
+    // The grade names and the player's own grade (105, with the given permissions) are pushed at
+    // login; the member list answer opens the member window.
+    static UnionMemberWindow ListMembers(UnionMembersResp resp, params int[] perms)
     {
-        Reset();
         var names = new UnionNormalGradePush();
         for (int id = 101; id <= 105; id++) names.kvstring_lst.Add(new AttrKVString { id = id, str = "" });
         Play.Deliver(names);
         var me = new PermissionPush { normal_grade = 105 };
-        me.permission.Add(113);
+        me.permission.AddRange(perms);
         Play.Deliver(me);
+        Play.Deliver(resp);
+        EngineLoop.RunFrame();
+        return Play.Window<UnionMemberWindow>();
+    }
 
+    [Fact]
+    public void MemberListShowsOfficersAndMembersAndAMemberRowOpensItsActions()
+    {
+        Reset();
         var resp = new UnionMembersResp();
         resp.special_member.Add(Member(42, "Bo", 104, (int)ECustomerMember.mars));
         resp.normal_member.Add(Member(41, "Ash", 105));
         resp.normal_member.Add(Member(42, "Bo", 104));
-        Play.Deliver(resp);
-        EngineLoop.RunFrame();
-        UnionMemberWindow members = Play.Window<UnionMemberWindow>();
+        UnionMemberWindow members = ListMembers(resp, 113);
         Assert.NotNull(members);
         Assert.Equal("Bo", Text(members, "bgTex/officer/marsBtn/marsNameLbl"));
         Assert.Equal(42, Singleton<UnionPermisssionDataCenter>.Instance.MArsPlayerId);
@@ -409,5 +415,337 @@ public class UnionTests
         // A leader with the grade permission may change Bo's grade, but not kick him out (no 128).
         Assert.True(actions.transform.Find("bgSpr/normalPermissionBtn").GetComponent<BoxCollider>().enabled);
         Assert.False(actions.transform.Find("bgSpr/kickedOutUnionBtn").GetComponent<BoxCollider>().enabled);
+    }
+
+    [Fact]
+    public void GradeWindowCountsSeatsAndAGradeChangeMovesTheMemberToTheNewSeat()
+    {
+        Reset();
+        var seats = new SoltaTo.PB.Table.UnionGradeNumData();
+        var level3 = new SoltaTo.PB.Table.UnionGradeNumPB { ID = 3, BaseNum = 100, Num = new SoltaTo.PB.Table.KvList() };
+        foreach (int[] kv in new[] { new[] { 104, 2 }, new[] { 103, 4 }, new[] { 102, 6 }, new[] { 101, 0 } })
+            level3.Num.Kv.Add(new SoltaTo.PB.Table.KvField { Key = kv[0], Value = kv[1] });
+        seats.unionGradeNumPB.Add(level3);
+        Play.UseTable<SoltaTo.PB.Table.UnionGradeNumTable>().LoadTable(seats);
+        Singleton<UnionDataMgr>.Instance.UpdateUnionInfo(new UnionInfo { level = 3 });
+        try
+        {
+            var resp = new UnionMembersResp();
+            resp.normal_member.Add(Member(41, "Ash", 105));
+            resp.normal_member.Add(Member(42, "Bo", 104));
+            ListMembers(resp);
+            Show("show_union_normal_grade_wnd", Member(42, "Bo", 104));
+            UnionNormalGradeWindow grade = Play.Window<UnionNormalGradeWindow>();
+            Assert.Equal("[B]R4(1/2[-])", Text(grade, "bgSpr/deputyLeaderBtn/deputyLeaderLbl"));
+            Assert.False(grade.transform.Find("bgSpr/deputyLeaderBtn").GetComponent<BoxCollider>().enabled);
+            Assert.Equal(100, Singleton<UnionDataMgr>.Instance.UnionGradeNum[101]);
+
+            Play.Click(grade, "bgSpr/elderBtn");
+            Play.Deliver(new ModifyPlayerNormalGradeResp());
+            Assert.True(Singleton<UnionMemberDataCenter>.Instance.Is_member_update);
+            Assert.Equal(0, Singleton<UnionMemberDataCenter>.Instance.R4Num);
+            Assert.Equal(1, Singleton<UnionMemberDataCenter>.Instance.R3Num);
+            Assert.Contains("SuccessfullyAdjusted", Texts());
+            Assert.Equal("[B]R3(1/4[-])", Text(grade, "bgSpr/elderBtn/elderLbl"));
+        }
+        finally
+        {
+            UnionNormalGradeMediator.memberNormalGrade = 0;
+            Play.DropTable<SoltaTo.PB.Table.UnionGradeNumTable>();
+        }
+    }
+
+    [Fact]
+    public void OfficerWindowListsTheDeputiesAndAppointsTheChosenOne()
+    {
+        Reset();
+        var resp = new UnionMembersResp();
+        resp.normal_member.Add(Member(41, "Ash", 105));
+        resp.normal_member.Add(Member(42, "Bo", 104));
+        resp.normal_member.Add(Member(43, "Cy", 104));
+        UnionMemberWindow members = ListMembers(resp);
+        Play.Click(members, "bgTex/officer/marsBtn");
+        UnionSpecialGradeWindow officer = Play.Window<UnionSpecialGradeWindow>();
+        Assert.NotNull(officer);
+        Assert.Equal(201, Singleton<UnionPermisssionDataCenter>.Instance.SpecialGradeId);
+        const string list = "bgTex/scrollView/loopTool";
+        Assert.Equal(2, Rows(officer, list));
+        BoxCollider affirm = officer.transform.Find("bgTex/affirmBtn").GetComponent<BoxCollider>();
+        Assert.False(affirm.enabled);
+
+        Play.Click(Row(officer, list, 2), "selectBtn");
+        Assert.Equal(43, Singleton<UnionPermisssionDataCenter>.Instance.SpecialGradePlayerId);
+        Assert.True(affirm.enabled);
+        Play.Click(officer, "bgTex/affirmBtn");
+        Play.Deliver(new UnionAppointSpecialGradeResp());
+        EngineLoop.RunFrame();
+        Assert.Contains("SuccessfulAppointment", Texts());
+        Assert.DoesNotContain("UnionSpecialGrade Panel", Play.Windows());
+    }
+
+    [Fact]
+    public void PermissionTableShowsEachGradesRightsAndAnEditIsSentAndConfirmed()
+    {
+        Reset();
+        var rights = new SoltaTo.PB.Table.UnionPermissionData();
+        rights.unionPermissionPB.Add(new SoltaTo.PB.Table.UnionPermissionPB { ID = 111, Desc = "PermTech", State = 1 });
+        rights.unionPermissionPB.Add(new SoltaTo.PB.Table.UnionPermissionPB { ID = 113, Desc = "PermGrade", State = 1 });
+        Play.UseTable<SoltaTo.PB.Table.PermissionTable>().LoadTable(rights);
+        try
+        {
+            ListMembers(new UnionMembersResp(), 125);
+            Show("shoe_union_permisssion_wnd");
+            UnionPermissionWindow window = Play.Window<UnionPermissionWindow>();
+            var resp = new PermissionDistributeResp();
+            for (int grade = 101; grade <= 104; grade++)
+            {
+                var held = new AttrKVLst { id = grade };
+                held.valueLst.Add(grade == 104 ? 111 : 113);
+                resp.normal_permission.Add(held);
+            }
+            Play.Deliver(resp);
+            EngineLoop.RunFrame();
+            const string list = "bgTex/commonTitlesSpr/scrollView/loopTool";
+            Assert.Equal(2, Rows(window, list));
+            LoopItem tech = Row(window, list, 1);
+            Assert.Equal("PermTech", Text(tech, "titlesNameLbl"));
+            Assert.True(tech.transform.Find("r4Btn/signR4Spr").gameObject.activeSelf);
+            Assert.False(tech.transform.Find("r3Btn/signR3Spr").gameObject.activeSelf);
+
+            Play.Click(window, "bgTex/fenGeSpr/modificationBtn");
+            Play.Click(tech, "r3Btn");
+            Assert.True(Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(0, 103, 111));
+            System.Threading.Thread.Sleep(550); // a button takes one click each half second
+            Play.Click(window, "bgTex/fenGeSpr/modificationBtn");
+            Assert.False(UnionPermisssionMeditor.modificationOrAffirm);
+            Play.Deliver(new PermissionModifyResp());
+            EngineLoop.RunFrame();
+            Assert.Contains("SuccessfullyChanged", Texts());
+            Assert.DoesNotContain("UnionPermission Panel", Play.Windows());
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.PermissionTable>(); }
+    }
+
+    [Fact]
+    public void QuitAnswerClosesThePopupForgetsTheUnionAndGoesHome()
+    {
+        Reset();
+        Singleton<UnionDataMgr>.Instance.UpdateUnionInfo(new UnionInfo { name = "Knights" });
+        Show("show_union_quit_popup");
+        UnionQuitPopup quit = Play.Window<UnionQuitPopup>();
+        Assert.Equal("ExitConfirmation", Text(quit, "mainBg/attentionLabel"));
+        var heard = Play.Listen("SHOW_WAITING", "ShowMainWindow");
+        // The home screen is another part's window: a listener hears the call for it instead.
+        var home = AppFacade.Instance.RemoveMediator("MainMediator");
+        try
+        {
+            Play.Click(quit, "mainBg/okBtn");
+            Play.Deliver(new QuitUnionResp());
+            EngineLoop.RunFrame();
+            Assert.DoesNotContain("UnionQuitPopup", Play.Windows());
+            Assert.Null(Singleton<UnionDataMgr>.Instance.BasicData.info);
+            Assert.Equal(new[] { "SHOW_WAITING", "ShowMainWindow" }, heard.Got);
+        }
+        finally
+        {
+            AppFacade.Instance.RegisterMediator(home);
+            Play.Forget(heard);
+        }
+    }
+
+    // The confirm button of the message box that is open.
+    static void Confirm()
+    {
+        foreach (MsgBoxBase box in GameObject.Find("UI Root").GetComponentsInChildren<MsgBoxBase>())
+            if (box.name.StartsWith("MessageBox")) { Play.Click(box, "BtnConfirm"); return; }
+        Assert.Fail("no message box");
+    }
+
+    static void Changed(UnionAttrType type)
+    {
+        Play.Deliver(new UnionAttrModifyResp { pair = new UnionAttrKV { type = type } });
+        EngineLoop.RunFrame();
+    }
+
+    static void Costs(string price)
+    {
+        var args = new SoltaTo.PB.Table.ArgsData();
+        args.argsPB.Add(new SoltaTo.PB.Table.ArgsPB { ID = 2, Name = "modify_union_name", Value = price });
+        Play.UseTable<SoltaTo.PB.Table.ArgsTable>().LoadTable(args);
+    }
+
+    [Fact]
+    public void RenameNeedsThreeLettersAndTheGoldConfirmedThenTheAnswerClosesThePopup()
+    {
+        Reset();
+        Costs("0");
+        Singleton<UnionDataMgr>.Instance.UpdateUnionInfo(new UnionInfo { name = "Knights" });
+        try
+        {
+            Show("show_union_setname_popup");
+            UnionSetNamePopup popup = Play.Window<UnionSetNamePopup>();
+            UIInput input = popup.transform.Find("bg/newNameInput").GetComponent<UIInput>();
+            Assert.Equal("Knights", input.value);
+            BoxCollider ok = popup.transform.Find("bg/okBtn").GetComponent<BoxCollider>();
+            Assert.False(ok.enabled);
+            input.value = "K n";
+            Assert.Equal("Kn", input.value);
+            Assert.False(ok.enabled);
+            input.value = "Rooks";
+            Assert.True(ok.enabled);
+
+            Play.Click(popup, "bg/okBtn");
+            Confirm();
+            Changed(UnionAttrType.NAME);
+            Assert.True(Toasted("ModifyUnionNameSuccess"));
+            Assert.DoesNotContain("UnionSetNamePopup", Play.Windows());
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.ArgsTable>(); }
+    }
+
+    [Fact]
+    public void ShortNameChangeWantsGoldTheNameTableAsks()
+    {
+        Reset();
+        Costs("300");
+        Singleton<UnionDataMgr>.Instance.UpdateUnionInfo(new UnionInfo { short_name = "KNT" });
+        try
+        {
+            Show("show_union_setshortname_popup");
+            UnionSetShortNamePopup popup = Play.Window<UnionSetShortNamePopup>();
+            Assert.Equal("300", Text(popup, "bg/okBtn/goldSprite/goldNumber"));
+            popup.transform.Find("bg/newShortNameInput").GetComponent<UIInput>().value = "RKS";
+            Play.Click(popup, "bg/okBtn");
+            Assert.True(Toasted("ShortageOfGold"));
+
+            Changed(UnionAttrType.SHORTNAME);
+            Assert.True(Toasted("ModifyUnionAbbreviationSuccess"));
+            Assert.DoesNotContain("UnionSetShortNamePopup", Play.Windows());
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.ArgsTable>(); }
+    }
+
+    [Fact]
+    public void LanguagePopupOffersTheLanguagesAndTheAnswerClosesIt()
+    {
+        Reset();
+        Singleton<UnionDataMgr>.Instance.UpdateUnionInfo(new UnionInfo { lang = 1 });
+        Show("show_union_setlanguage_popup");
+        UnionSetLanguagePopup popup = Play.Window<UnionSetLanguagePopup>();
+        Transform grid = popup.transform.Find("bg/scrollVieBg/scrollView/Grid");
+        Assert.Equal("English", Text(grid, "item0/Label"));
+        Assert.Equal("YuYan_China", grid.Find("item1").GetComponent<UISprite>().spriteName);
+
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            Play.Click(grid, "item0");
+            Assert.Single(heard.Got);
+        }
+        finally { Play.Forget(heard); }
+        Changed(UnionAttrType.LANG);
+        Assert.True(Toasted("UpdateLanguageSuccess"));
+        Assert.DoesNotContain("UnionSetLanguagePopup", Play.Windows());
+    }
+
+    [Fact]
+    public void TitlesPopupShowsTheGradeNamesAndAcceptsOnlyNamesOfTwoLettersOrMore()
+    {
+        Reset();
+        ListMembers(new UnionMembersResp());
+        Show("show_union_setappellation_popup");
+        UnionSetAppellationPopup popup = Play.Window<UnionSetAppellationPopup>();
+        UIInput r4 = popup.transform.Find("bgSprite/R4Input").GetComponent<UIInput>();
+        Assert.Equal("R4", r4.value);
+        BoxCollider ok = popup.transform.Find("bgSprite/okBtn").GetComponent<BoxCollider>();
+        Assert.False(ok.enabled);
+        r4.value = "C";
+        Assert.False(ok.enabled);
+        r4.value = "Captain";
+        Assert.True(ok.enabled);
+
+        Play.Click(popup, "bgSprite/okBtn");
+        Play.Deliver(new ModifyNormalGradeNameResp());
+        Assert.True(Toasted("ModifyTitleSuccess"));
+        Assert.DoesNotContain("UnionSetAppellationPopup", Play.Windows());
+    }
+
+    [Fact]
+    public void AnnouncementEditShowsTheCurrentTextAndSavesOnlyAfterEdit()
+    {
+        Reset();
+        Singleton<UnionDataMgr>.Instance.UpdateUnionInfo(new UnionInfo { announce = "Old news" });
+        Show("show_union_setannouncement_popup");
+        UnionSetAnnouncementPopup popup = Play.Window<UnionSetAnnouncementPopup>();
+        UIInput input = popup.transform.Find("secondBgSprite/announcementInput").GetComponent<UIInput>();
+        Assert.Equal("Old news", input.value);
+        BoxCollider save = popup.transform.Find("secondBgSprite/saveButton").GetComponent<BoxCollider>();
+        Assert.False(save.enabled);
+        Play.Click(popup, "secondBgSprite/EditButton");
+        Assert.True(save.enabled);
+        input.value = "Gather at noon";
+
+        Play.Click(popup, "secondBgSprite/saveButton");
+        Changed(UnionAttrType.ANNOUNCEMENT);
+        Assert.True(Toasted("AmendmentUnionNoticeSuccess"));
+        Assert.DoesNotContain("UnionSetAnnouncementPopup", Play.Windows());
+    }
+
+    [Fact]
+    public void FlagPopupStepsThroughTheFourFlagsAndTheAnswerClosesIt()
+    {
+        Reset();
+        Show("show_union_setflag_popup");
+        UnionSetFlagPopup popup = Play.Window<UnionSetFlagPopup>();
+        Play.Click(popup, "rightBtn");
+        Assert.Equal("TY_QiZhi01", popup.transform.Find("curFlag").GetComponent<UISprite>().spriteName);
+        Play.Click(popup, "leftBtn");
+        Assert.Equal("TY_QiZhi04", popup.transform.Find("curFlag").GetComponent<UISprite>().spriteName);
+
+        Play.Click(popup, "confirmBtn");
+        Changed(UnionAttrType.FLAG);
+        Assert.True(Toasted("ModifyFlagSuccess"));
+        Assert.DoesNotContain("UnionSetFlagPopup", Play.Windows());
+    }
+
+    [Fact]
+    public void RecruitConditionsShowTheServersAndKeepTheCastleLevelInRange()
+    {
+        Reset();
+        Show("show_union_setcondition_popup");
+        UnionSetConditionPopup popup = Play.Window<UnionSetConditionPopup>();
+        Play.Deliver(new CurRequirementResp { city_level = 8, power = 5000, check_apply = true });
+        UIInput level = popup.transform.Find("bg/1/input_1").GetComponent<UIInput>();
+        Assert.Equal("8", level.value);
+        Assert.Equal("5000", popup.transform.Find("bg/2/input_2").GetComponent<UIInput>().value);
+        Assert.False(popup.transform.Find("bg/3/openBtn/openBtnSpr").gameObject.activeSelf);
+        level.value = "40";
+        Assert.Equal("30", level.value);
+        Play.Click(popup, "bg/3/openBtn");
+        Assert.True(popup.transform.Find("bg/3/openBtn/openBtnSpr").gameObject.activeSelf);
+
+        Play.Click(popup, "bg/saveBtn");
+        Play.Deliver(new ConditionModifyResp());
+        Assert.True(Toasted("ModifyUnionSettingsSuccess"));
+        Assert.DoesNotContain("UnionSetConditionPopup", Play.Windows());
+    }
+
+    [Fact]
+    public void DeclarationEditShowsTheBugleTextAndTheAnswerClosesIt()
+    {
+        Reset();
+        Singleton<UnionDataMgr>.Instance.UpdateUnionInfo(new UnionInfo { bugle = "Join us" });
+        Show("show_union_setdeclaration_popup");
+        UnionSetDeclarationPopup popup = Play.Window<UnionSetDeclarationPopup>();
+        UIInput input = popup.transform.Find("secondBgSprite/declarationInput").GetComponent<UIInput>();
+        Assert.Equal("Join us", input.value);
+        Play.Click(popup, "secondBgSprite/EditButton");
+        input.value = "Strong together";
+        Assert.True(popup.transform.Find("secondBgSprite/saveButton").GetComponent<BoxCollider>().enabled);
+
+        Play.Click(popup, "secondBgSprite/saveButton");
+        Changed(UnionAttrType.BUGLE);
+        Assert.True(Toasted("RevisionUnionDeclarationSuccess"));
+        Assert.DoesNotContain("UnionSetDeclarationPopup", Play.Windows());
     }
 }
