@@ -50,17 +50,6 @@ public class UnionTests
         Assert.Equal(3, gifts.GetUnionGiftNum());
     }
 
-    [Fact]
-    public void ShopItemListReplySetsThePlayerAndUnionScores()
-    {
-        var resp = new UnionShopItemListResp { self_score = 120, union_score = 4500 };
-        Play.Deliver(resp);
-
-        SelfUnionData data = Singleton<UnionDataMgr>.Instance.BasicData;
-        Assert.Equal(120, data.PlayerScore);
-        Assert.Equal(4500, data.UnionScore);
-    }
-
     static UnionHelpPack Help(int user, int build, int time)
     {
         return new UnionHelpPack { user_id = user, build_id = build, timestamp = time };
@@ -747,5 +736,157 @@ public class UnionTests
         Changed(UnionAttrType.BUGLE);
         Assert.True(Toasted("RevisionUnionDeclarationSuccess"));
         Assert.DoesNotContain("UnionSetDeclarationPopup", Play.Windows());
+    }
+
+    static void Frames(int n)
+    {
+        for (int i = 0; i < n; i++) EngineLoop.RunFrame();
+    }
+
+    [Fact]
+    public void ShopListsWhatCanBeBoughtWithThePlayersScoreAndTheBuyPopupSellsIt()
+    {
+        Reset();
+        var shop = new SoltaTo.PB.Table.UnionShopData();
+        shop.unionShopPB.Add(new SoltaTo.PB.Table.UnionShopPB { Id = 1, Itemid = 1100001, ContributionPrice = 50, IntegralPrice = 900 });
+        Play.UseTable<SoltaTo.PB.Table.UnionShopTable>().LoadTable(shop);
+        var items = new SoltaTo.PB.Table.ItemData();
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1100001, Name = "Speedup" });
+        Play.UseTable<SoltaTo.PB.Table.ItemTable>().LoadTable(items);
+        try
+        {
+            Show("show_union_shop_panel");
+            Frames(3);
+            UnionShopWindow window = Play.Window<UnionShopWindow>();
+            var resp = new UnionShopItemListResp { self_score = 120, union_score = 4500 };
+            resp.iteminfo.Add(new ItemsField { item_id = 1100001, count = 3 });
+            Play.Deliver(resp);
+            EngineLoop.RunFrame();
+            const string list = "scrollViewBg/scrollView/loopTool";
+            Assert.Equal(1, Rows(window, list));
+            LoopItem row = Row(window, list, 1);
+            Assert.Equal("Speedup", Text(row, "Content/NameLabel"));
+            Assert.Equal("50", Text(row, "BuyButton/BuyLabel"));
+            Assert.Equal("120", Text(window, "scoreNum"));
+
+            Play.Click(row, "BuyButton");
+            Frames(3);
+            UnionBuyItemWindow buy = Play.Window<UnionBuyItemWindow>();
+            Assert.Equal("Speedup", Text(buy, "nameLab"));
+            Assert.Equal("50", Text(buy, "buyBtn"));
+            Play.Click(buy, "buyBtn");
+            Assert.DoesNotContain("UnionBuyItem Popup", Play.Windows());
+
+            var sold = new SellOutResp { self_score = 70, union_score = 4500 };
+            sold.iteminfo.Add(new ItemsField { item_id = 1100001, count = 2 });
+            Play.Deliver(sold);
+            Assert.Equal(70, Singleton<UnionDataMgr>.Instance.BasicData.PlayerScore);
+            Assert.True(Toasted("Buy_Success"));
+
+            // The other tab lists the shop's table, priced in the union's score.
+            Play.Click(window, "Toggle/rightTab");
+            Assert.Equal("900", Text(Row(window, list, 1), "BuyButton/BuyLabel"));
+        }
+        finally
+        {
+            Play.DropTable<SoltaTo.PB.Table.UnionShopTable>();
+            Play.DropTable<SoltaTo.PB.Table.ItemTable>();
+        }
+    }
+
+    // Two techs of the union's tree (1 unlocks 2) and the levels of tech 1; the tech data is read
+    // from the table again.
+    static void Techs()
+    {
+        var types = new SoltaTo.PB.Table.UnionTechTypeData();
+        var army = new SoltaTo.PB.Table.UnionTechTypePB { Tree = 1, TechID = 1, NameKey = "TechArmy", MaxLv = 5, Pos = new SoltaTo.PB.Table.PosField { X = 0, Y = 0 } };
+        army.ChildNode.Add(2);
+        types.unionTechTypePB.Add(army);
+        types.unionTechTypePB.Add(new SoltaTo.PB.Table.UnionTechTypePB { Tree = 1, TechID = 2, NameKey = "TechShield", MaxLv = 3, Pos = new SoltaTo.PB.Table.PosField { X = 200, Y = 0 } });
+        Play.UseTable<SoltaTo.PB.Table.UnionTechTypeTable>().LoadTable(types);
+        var levels = new SoltaTo.PB.Table.UnionTechLevelData();
+        levels.unionTechLevelPB.Add(new SoltaTo.PB.Table.UnionTechLevelPB { ID = 101, NeedExp = 100, Attr = new SoltaTo.PB.Table.AddAttributeField { Name = "atk", Value = 5 } });
+        levels.unionTechLevelPB.Add(new SoltaTo.PB.Table.UnionTechLevelPB { ID = 102, NeedExp = 200, Attr = new SoltaTo.PB.Table.AddAttributeField { Name = "atk", Value = 10 } });
+        Play.UseTable<SoltaTo.PB.Table.UnionTechLevelTable>().LoadTable(levels);
+        Singleton<UnionDataMgr>.Instance.TechDataMgr.Clear();
+    }
+
+    static void DropTechs()
+    {
+        Play.DropTable<SoltaTo.PB.Table.UnionTechTypeTable>();
+        Play.DropTable<SoltaTo.PB.Table.UnionTechLevelTable>();
+        Singleton<UnionDataMgr>.Instance.TechDataMgr.Clear();
+    }
+
+    static UnionTechInfo Tech(int id, int level, UnionTechState state, int exp = 0)
+    {
+        return new UnionTechInfo { tech_id = id, cur_level = level, cur_state = (int)state, cur_exp = exp };
+    }
+
+    [Fact]
+    public void TechTreeDrawsEachTechWithItsLevelAndAnOpenTechOpensItsDonation()
+    {
+        Reset();
+        Techs();
+        try
+        {
+            Show("show_union_tech_tree_wnd");
+            Frames(3);
+            UnionTechTreeWindow tree = Play.Window<UnionTechTreeWindow>();
+            var resp = new UnionTechLevelInfoResp { self_score = 300 };
+            resp.infos.Add(Tech(1, 1, UnionTechState.Normal));
+            resp.infos.Add(Tech(2, 0, UnionTechState.NotOpen));
+            Play.Deliver(resp);
+            Assert.Equal("300", Text(tree, "scorenum"));
+            Transform slots = tree.transform.Find("scrollViewBg/scrollView/slotParent");
+            UnionTechSlotCircle[] circles = slots.GetComponentsInChildren<UnionTechSlotCircle>();
+            Assert.Equal(2, circles.Length);
+            Assert.Single(slots.GetComponentsInChildren<SlotLine>());
+            UnionTechSlotCircle army = System.Array.Find(circles, c => c.tech.TechID == 1);
+            Assert.Equal("1/5", Text(army, "lvCircle/lvLabel"));
+            Assert.Equal("TechArmy", Text(army, "nameBg/nameLabel"));
+
+            Play.Click(System.Array.Find(circles, c => c.tech.TechID == 2), "");
+            Assert.True(Toasted("UnionTechUnlock"));
+            Play.Click(army, "");
+            Frames(3);
+            Assert.Equal(1, BaseMediator<UnionDonateMediator, UnionDonatePopup>.Instance.CtrlTechId);
+            Assert.Contains("UnionDonate Popup", Play.Windows());
+        }
+        finally { DropTechs(); }
+    }
+
+    [Fact]
+    public void DonationShowsTheTechsProgressAndADonationAnswerMovesIt()
+    {
+        Reset();
+        Techs();
+        try
+        {
+            var resp = new UnionTechLevelInfoResp { self_score = 300, donate_end_time = 0, can_donate = true };
+            var army = Tech(1, 1, UnionTechState.Normal, 40);
+            army.donates.Add(new DonateInfo { ItemID = 1100001, Count = 5, Self_score = 7, Union_score = 9 });
+            resp.infos.Add(army);
+            resp.infos.Add(Tech(2, 0, UnionTechState.NotOpen));
+            Play.Deliver(resp);
+            Show(SysNotifyMsg.SHOW_UNION_DONATE_OP_POPUP, 1);
+            Frames(3);
+            UnionDonatePopup popup = Play.Window<UnionDonatePopup>();
+            Assert.Equal("40/200", Text(popup, "popBg/donateProgress/timeLabel"));
+            Assert.Equal("7", Text(popup, "popBg/donateGroup/donateItem1/selfScoreLab"));
+            Assert.Equal("???", Text(popup, "popBg/donateGroup/donateItem2/selfScoreLab"));
+
+            var heard = Play.Listen("SHOW_WAITING");
+            try
+            {
+                Play.Click(popup, "popBg/donateGroup/donateItem1/donateBtn");
+                Assert.Single(heard.Got);
+            }
+            finally { Play.Forget(heard); }
+            Play.Deliver(new UnionTechDonateResp { self_score = 307, can_donate = true, info = Tech(1, 1, UnionTechState.Normal, 60) });
+            Assert.Equal(307, Singleton<UnionDataMgr>.Instance.BasicData.PlayerScore);
+            Assert.Equal("60/200", Text(popup, "popBg/donateProgress/timeLabel"));
+        }
+        finally { DropTechs(); }
     }
 }
