@@ -889,4 +889,162 @@ public class UnionTests
         }
         finally { DropTechs(); }
     }
+
+    [Fact]
+    public void DonationRankWindowListsTheTabsDonorsAsTheyArrive()
+    {
+        Reset();
+        Show("show_union_donate_rank_window");
+        UnionDonateRankWindow window = Play.Window<UnionDonateRankWindow>();
+        Play.Click(window, "top/toggle/weekly");
+        Assert.Equal(UnionDonateRankType.Weekly, BaseProxy<UnionDonateRankProxy>.Instance.RankType);
+        var resp = new UnionDonateRankResp();
+        resp.items.Add(Donor(1, 10, 101, 500));
+        resp.items.Add(Donor(2, 30, 101, 100));
+        resp.items[1].player_name = "Bo";
+        Play.Deliver(resp);
+        EngineLoop.RunFrame();
+        const string list = "containerSV/scrollview/loopTool";
+        Assert.Equal(2, Rows(window, list));
+        Assert.Equal("Bo", Text(Row(window, list, 1), "NameLbl"));
+        Assert.Equal("30", Text(Row(window, list, 1), "DonateLbl"));
+
+        // The daily tab has no rows yet: it asks the server, and the answer fills it.
+        Play.Click(window, "top/toggle/daily");
+        Play.Deliver(new UnionDonateRankResp());
+        EngineLoop.RunFrame();
+        Assert.Equal(0, Rows(window, list));
+        Assert.Equal(2, BaseProxy<UnionDonateRankProxy>.Instance.UnionDonateRankDic[UnionDonateRankType.Weekly].Count);
+    }
+
+    [Fact]
+    public void HelpWindowListsTheMembersRequestsAndHelpAllClearsThem()
+    {
+        Reset();
+        UnionMemberDataCenter center = Singleton<UnionMemberDataCenter>.Instance;
+        center.helpInfoDic.Clear();
+        center.MyHelpInfoDic.Clear();
+        Show(SysNotifyMsg.SHOW_UNION_HELP_WND);
+        UnionHelpWindow window = Play.Window<UnionHelpWindow>();
+        var push = new UpdateMemberHelpPush();
+        push.member_help_lst.Add(Help(7, 5, 10));
+        push.member_help_lst.Add(Help(8, 6, 20));
+        Play.Deliver(push);
+        EngineLoop.RunFrame();
+        const string list = "scrollViewBg/scrollView/loopTool";
+        Assert.Equal(2, Rows(window, list));
+
+        Play.Click(window, "allHelpBtn");
+        Play.Deliver(new HelpAllMemberResp());
+        EngineLoop.RunFrame();
+        Assert.Empty(center.helpInfoDic);
+        Assert.Equal(0, Rows(window, list));
+    }
+
+    static void Gifts()
+    {
+        var gifts = new SoltaTo.PB.Table.UnionGiftData();
+        gifts.unionGiftPB.Add(new SoltaTo.PB.Table.UnionGiftPB { ID = 1, GiftName = "GiftGold", GiftNote = "NoteGold", Gold = 100, Num = 3 });
+        gifts.unionGiftPB.Add(new SoltaTo.PB.Table.UnionGiftPB { ID = 11, GiftName = "GiftRuby", Gold = 50, Num = 5 });
+        Play.UseTable<SoltaTo.PB.Table.UnionGiftTable>().LoadTable(gifts);
+    }
+
+    // The items the window's grid at path holds, in their order.
+    static T[] Items<T>(Component window, string path) where T : Component
+    {
+        return window.transform.Find(path).GetComponentsInChildren<T>();
+    }
+
+    [Fact]
+    public void GiftWindowListsUnopenedGiftsFirstAndOpensThemAndThePersonalGifts()
+    {
+        Reset();
+        Gifts();
+        var heard = Play.Listen("click_receive_reward_btn", "click_open_personal_gift");
+        try
+        {
+            Show("show_union_gift_window");
+            UnionGiftWindow window = Play.Window<UnionGiftWindow>();
+            var list = new UnionGiftListResp();
+            list.union_gift_items.Add(new UnionGiftItem { unique_id = 2, gift_id = 1, received_state = true, received_player_num = 2 });
+            list.union_gift_items.Add(new UnionGiftItem { unique_id = 1, gift_id = 1, received_state = false, received_player_num = 1 });
+            Play.Deliver(list);
+            UnionGiftItems[] shown = Items<UnionGiftItems>(window, "Toggle/UnionGiftContainer/ScrollView/UnionGiftGrid");
+            Assert.Equal(new[] { 1, 2 }, System.Array.ConvertAll(shown, g => g.UniqueID));
+            Assert.Equal("1/3HBenReceived", Text(shown[0], "receivedNumLbl"));
+            Assert.Equal(UnionGiftState.Check, shown[1].giftItemState);
+
+            Play.Click(shown[0], "receiveRewardBtn");
+            Assert.Equal(1, heard.Body);
+            Assert.Equal("2/3HBenReceived", Text(shown[0], "receivedNumLbl"));
+
+            var personal = new PersonalGiftListResp();
+            personal.gift_id.Add(11);
+            Play.Deliver(personal);
+            PersonalGiftItem[] mine = Items<PersonalGiftItem>(window, "Toggle/PersonalGiftContainer/ScrollView/PersonalGiftGrid");
+            Assert.Single(mine);
+            Assert.Equal("[b]GiftRuby[-]", Text(mine[0], "giftNameLbl"));
+            Play.Click(mine[0], "openBtn");
+            Assert.Equal(new[] { "click_receive_reward_btn", "click_open_personal_gift" }, heard.Got);
+            Assert.False(Singleton<UnionGiftDataCenter>.Instance.GetAnonymityState(11));
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.Deliver(new UnionGiftListResp());
+            Play.DropTable<SoltaTo.PB.Table.UnionGiftTable>();
+        }
+    }
+
+    [Fact]
+    public void GiftDetailShowsWhoOpenedTheGiftAndTheGoldLeft()
+    {
+        Reset();
+        Gifts();
+        var faces = new SoltaTo.PB.Table.PlayerImageData();
+        faces.playerImagePB.Add(new SoltaTo.PB.Table.PlayerImagePB { ID = 1, Icon = "head1" });
+        Play.UseTable<SoltaTo.PB.Table.PlayerImageTable>().LoadTable(faces);
+        try
+        {
+            var resp = new CheckUnionGiftResp { player_name = "Ash", gift_id = 1, received_player_num = 2, icon_id = 1 };
+            resp.item.Add(new ReceivedPlayerItem { received_player_name = "Bo", gold_num = 30 });
+            resp.item.Add(new ReceivedPlayerItem { received_player_name = "Cy", gold_num = 20 });
+            Play.Deliver(resp);
+            UnionGiftDetailWindow detail = Play.Window<UnionGiftDetailWindow>();
+            Assert.NotNull(detail);
+            Assert.Equal("AshWhoSBox", Text(detail, "headIconSpr/playerNameLbl"));
+            Assert.Equal("2/3HBenReceived", Text(detail, "middleSpr/receivedRewardNumLbl"));
+            Assert.Equal("RemainingMoney50", Text(detail, "middleSpr/remainGoldLbl"));
+            ReceivedGoldItem[] rows = Items<ReceivedGoldItem>(detail, "ScrollView/Grid");
+            Assert.Equal("Cy", Text(rows[1], "playerNamelbl"));
+        }
+        finally
+        {
+            Play.DropTable<SoltaTo.PB.Table.UnionGiftTable>();
+            Play.DropTable<SoltaTo.PB.Table.PlayerImageTable>();
+        }
+    }
+
+    [Fact]
+    public void RewardRecordOpensWithTheAnswerNewestFirst()
+    {
+        Reset();
+        Gifts();
+        try
+        {
+            Show("show_reward_record_win");
+            Assert.DoesNotContain("ReceiveRewardRecord Panel", Play.Windows());
+            var resp = new ReceivedRecordResp();
+            resp.item.Add(new ReceiveRecordItem { player_name = "Ash", gift_id = 1, gold_num = 30 });
+            resp.item.Add(new ReceiveRecordItem { player_name = "Bo", gift_id = 11, gold_num = 10 });
+            Play.Deliver(resp);
+            UnionGiftRewardRecordWindow record = Play.Window<UnionGiftRewardRecordWindow>();
+            RewardRecordItem[] rows = Items<RewardRecordItem>(record, "ScrollView/Grid");
+            Assert.Equal(2, rows.Length);
+            Assert.Equal("GiftRuby", Text(rows[0], "nameLbl"));
+            Assert.Equal("Bo", Text(rows[0], "fromLbl"));
+            Assert.Equal("30", Text(rows[1], "goldLbl"));
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.UnionGiftTable>(); }
+    }
 }
