@@ -802,11 +802,13 @@ public class UnionTests
         var army = new SoltaTo.PB.Table.UnionTechTypePB { Tree = 1, TechID = 1, NameKey = "TechArmy", MaxLv = 5, Pos = new SoltaTo.PB.Table.PosField { X = 0, Y = 0 } };
         army.ChildNode.Add(2);
         types.unionTechTypePB.Add(army);
-        types.unionTechTypePB.Add(new SoltaTo.PB.Table.UnionTechTypePB { Tree = 1, TechID = 2, NameKey = "TechShield", MaxLv = 3, Pos = new SoltaTo.PB.Table.PosField { X = 200, Y = 0 } });
+        types.unionTechTypePB.Add(new SoltaTo.PB.Table.UnionTechTypePB { Tree = 1, TechID = 2, NameKey = "TechShield", DescKey = "TechShieldDesc", Icon = "shield", MaxLv = 2, Pos = new SoltaTo.PB.Table.PosField { X = 200, Y = 0 } });
         Play.UseTable<SoltaTo.PB.Table.UnionTechTypeTable>().LoadTable(types);
         var levels = new SoltaTo.PB.Table.UnionTechLevelData();
         levels.unionTechLevelPB.Add(new SoltaTo.PB.Table.UnionTechLevelPB { ID = 101, NeedExp = 100, Attr = new SoltaTo.PB.Table.AddAttributeField { Name = "atk", Value = 5 } });
         levels.unionTechLevelPB.Add(new SoltaTo.PB.Table.UnionTechLevelPB { ID = 102, NeedExp = 200, Attr = new SoltaTo.PB.Table.AddAttributeField { Name = "atk", Value = 10 } });
+        levels.unionTechLevelPB.Add(new SoltaTo.PB.Table.UnionTechLevelPB { ID = 201, NeedExp = 50, Attr = new SoltaTo.PB.Table.AddAttributeField { Name = "def", Value = 3 } });
+        levels.unionTechLevelPB.Add(new SoltaTo.PB.Table.UnionTechLevelPB { ID = 202, NeedExp = 90, Attr = new SoltaTo.PB.Table.AddAttributeField { Name = "def", Value = 6 } });
         Play.UseTable<SoltaTo.PB.Table.UnionTechLevelTable>().LoadTable(levels);
         Singleton<UnionDataMgr>.Instance.TechDataMgr.Clear();
     }
@@ -1046,5 +1048,76 @@ public class UnionTests
             Assert.Equal("30", Text(rows[1], "goldLbl"));
         }
         finally { Play.DropTable<SoltaTo.PB.Table.UnionGiftTable>(); }
+    }
+
+    [Fact]
+    public void FullTechOpensItsDisplayNotADonation()
+    {
+        Reset();
+        Techs();
+        try
+        {
+            var resp = new UnionTechLevelInfoResp();
+            resp.infos.Add(Tech(1, 1, UnionTechState.Normal));
+            resp.infos.Add(Tech(2, 2, UnionTechState.FullLevel));
+            Play.Deliver(resp);
+            Show(SysNotifyMsg.SHOW_UNION_DONATE_DISPLAY_POPUP, 2);
+            Frames(3);
+            UnionDonateDisplayPopup display = Play.Window<UnionDonateDisplayPopup>();
+            Assert.NotNull(display);
+            Assert.Equal("TechShieldDesc", Text(display, "popBg/descLabel"));
+            Assert.Equal("shield", display.transform.Find("popBg/techIcon").GetComponent<UISprite>().spriteName);
+            Assert.DoesNotContain("UnionDonate Popup", Play.Windows());
+        }
+        finally { DropTechs(); }
+    }
+
+    [Fact]
+    public void UnionCardShowsAnotherUnionAndAnApplicationWaitsForApproval()
+    {
+        Reset();
+        Singleton<UserDataMgr>.Instance.UpdateUnionID(0);
+        Show(SysNotifyMsg.SHOW_UNION_INFORMATION, 9);
+        Assert.Null(Play.Window<UnionInformationWindow>());
+        var info = new UnionInformation { name = "Rooks", short_name = "RKS", flag = "3", lang = 0, power = 1200, members = 10, max_num = 40,
+            boss_name = "Zed", bugle = "Hi", is_requirement = true, check_apply = true, boss_id = 99 };
+        Play.Deliver(new UnionInformationResp { information = info });
+        UnionInformationWindow card = Play.Window<UnionInformationWindow>();
+        Assert.Equal("(RKS)Rooks", Text(card, "mainBg/nameLbl"));
+        Assert.Equal("TY_QiZhi03", card.transform.Find("mainBg/flagSpr").GetComponent<UISprite>().spriteName);
+        Assert.Equal("10/40", Text(card, "mainBg/memberLbl"));
+        Assert.Equal("Apply", Text(card, "mainBg/applyBtn/applyLbl"));
+
+        Play.Click(card, "mainBg/applyBtn");
+        Assert.Equal("WaitApproval", Text(card, "mainBg/applyBtn/applyLbl"));
+        Assert.False(card.transform.Find("mainBg/applyBtn").GetComponent<BoxCollider>().enabled);
+    }
+
+    [Fact]
+    public void UnionMailPopupAsksForAMailToTheChosenGrades()
+    {
+        Reset();
+        Show(SysNotifyMsg.OPEN_UNION_EMAIL_POPUP);
+        Frames(3);
+        UnionEmailPopup popup = Play.Window<UnionEmailPopup>();
+        Assert.Equal("[b]Send R5.R4[-]", Text(popup, "Sends/SendR54"));
+        var heard = Play.Listen("ShowUnionMailWriteWindow");
+        try
+        {
+            Play.Click(popup, "Sends/SendR54");
+            Assert.Equal(104, heard.Body);
+            Assert.DoesNotContain("UnionEmail popup", Play.Windows());
+        }
+        finally { Play.Forget(heard); }
+    }
+
+    [Fact]
+    public void ResourceAssistWantsAMarket()
+    {
+        Reset();
+        Show("AllianceResourcesAssist");
+        Frames(3);
+        Assert.True(Toasted("YouHaveNotBuildUpMarket"));
+        Assert.DoesNotContain("UnionResAssist Panel", Play.Windows());
     }
 }
