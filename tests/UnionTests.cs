@@ -1120,4 +1120,122 @@ public class UnionTests
         Assert.True(Toasted("YouHaveNotBuildUpMarket"));
         Assert.DoesNotContain("UnionResAssist Panel", Play.Windows());
     }
+
+    [Fact]
+    public void JoiningByInvitationOrApplicationFetchesTheNewUnion()
+    {
+        Reset();
+        var push = new PushInviteList();
+        push.unions.Add(Entry(7, "Knights"));
+        Play.Deliver(push);
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            // Refusing (no union yet) asks for nothing and keeps the invitations.
+            Play.Deliver(new ReplyInvitationResp());
+            Assert.Empty(heard.Got);
+            Assert.Single(BaseMediator<UnionInviteMediator, UnionInviteWindow>.Instance.GetData());
+
+            Singleton<UserDataMgr>.Instance.UpdateUnionID(7);
+            Play.Deliver(new ReplyInvitationResp());
+            Assert.Single(heard.Got);
+            Assert.Null(BaseMediator<UnionInviteMediator, UnionInviteWindow>.Instance.GetData());
+
+            // A passed application asks for the union and both gift lists.
+            Play.Deliver(new ApplyResp { union_id = 8, apply_state = ApplyResp.APPLY_STATE.PASS });
+            Assert.Equal(4, heard.Got.Count);
+        }
+        finally
+        {
+            Singleton<UserDataMgr>.Instance.UpdateUnionID(0);
+            Play.Forget(heard);
+        }
+    }
+
+    [Fact]
+    public void CreateAnswersNameTheTakenNameOrBadDeclarationAndARealCreationFetchesTheUnion()
+    {
+        Reset();
+        Play.Deliver(new CreateUnionResp { is_test = true, test_code = 1401 });
+        Assert.True(Toasted("GuildAbbreviationRepetition"));
+        Play.Deliver(new CreateUnionResp { is_test = true, test_code = 1402 });
+        Assert.True(Toasted("GuildNameRepetition"));
+        Play.Deliver(new CreateUnionResp { is_test = true, test_code = 1403 });
+        Assert.True(Toasted("DeclarationViolation"));
+        var heard = Play.Listen("SHOW_WAITING", "create_union_resp");
+        try
+        {
+            Play.Deliver(new CreateUnionResp { is_test = false, union_id = 5 });
+            Assert.Equal(new[] { "SHOW_WAITING" }, heard.Got);
+        }
+        finally { Play.Forget(heard); }
+    }
+
+    [Fact]
+    public void CreateFormCutsLongNamesAndStripsOrRefusesBadShortNames()
+    {
+        Reset();
+        Show(SysNotifyMsg.SHOW_UNION_CREATE_WINDOW);
+        UnionCreateWindow form = Play.Window<UnionCreateWindow>();
+        UIInput name = form.transform.Find("bgSpr/nameLbl/nameInput").GetComponent<UIInput>();
+        name.value = "KnightsOfTheRound";
+        Assert.Equal("KnightsOfThe", name.value);
+        Assert.True(Toasted("GuildNameExceeds"));
+
+        UIInput shortName = form.transform.Find("bgSpr/shortNameLbl/shortNameInput").GetComponent<UIInput>();
+        shortName.value = " KN";
+        Assert.Equal("KN", shortName.value);
+        shortName.value = "K#";
+        Assert.Equal("", shortName.value);
+        Assert.True(Toasted("AbbreviationInput"));
+        shortName.Submit();
+        Assert.False(form.transform.Find("bgSpr/createBtn").GetComponent<BoxCollider>().enabled);
+    }
+
+    [Fact]
+    public void UnionChangePushRedrawsTheOpenMainWindowFromTheNewInfo()
+    {
+        Reset();
+        ListMembers(new UnionMembersResp());
+        Play.Deliver(new MyUnionResp { info = new UnionInfo { name = "Knights", short_name = "KNT", boss = new BitPlayer { name = "Ash" }, flag = "7", max_exp = 10 } });
+        UnionMainWindow main = Play.Window<UnionMainWindow>();
+        Play.Deliver(new UnionInfoChangePush { info = new UnionInfo { name = "Rooks", short_name = "RKS", boss = new BitPlayer { name = "Bo" }, flag = "12", max_exp = 10 } });
+        Assert.Equal("[B](RKS)Rooks[-]", Text(main, "bgTex/msgBgSpr/unionNameSpr/unionNameLbl"));
+        Assert.Equal("TY_QiZhi12", main.transform.Find("bgTex/msgBgSpr/unionLogoSpr").GetComponent<UISprite>().spriteName);
+        Assert.Equal("Rooks", Singleton<UnionDataMgr>.Instance.BasicData.info.name);
+    }
+
+    [Fact]
+    public void TechUpgradeNeedsThePermissionAndNoOtherUpgradeRunning()
+    {
+        Reset();
+        Techs();
+        try
+        {
+            var resp = new UnionTechLevelInfoResp();
+            resp.infos.Add(Tech(1, 1, UnionTechState.ToUpgrade));
+            resp.infos.Add(Tech(2, 0, UnionTechState.InUpgrade));
+            Play.Deliver(resp);
+            UnionTechMgr techs = Singleton<UnionDataMgr>.Instance.TechDataMgr;
+            ListMembers(new UnionMembersResp());
+            techs.SendUpgrade(1);
+            Assert.True(Toasted("Error4"));
+
+            ListMembers(new UnionMembersResp(), (int)PermissionType.TECHNOLOGY_UPLEVELE);
+            techs.SendUpgrade(1);
+            Assert.True(Toasted("Only one technology can be upgraded at the same time"));
+
+            var heard = Play.Listen("SHOW_WAITING");
+            try
+            {
+                Play.Deliver(new UnionTechLevelUpResp { info = Tech(2, 1, UnionTechState.Normal) });
+                techs.SendUpgrade(1);
+                Assert.Single(heard.Got);
+            }
+            finally { Play.Forget(heard); }
+            Play.Deliver(new UnionTechLevelUpResp { info = Tech(1, 1, UnionTechState.InUpgrade) });
+            Assert.Equal(1, techs.UpgradingTechId);
+        }
+        finally { DropTechs(); }
+    }
 }
