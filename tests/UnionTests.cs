@@ -50,17 +50,6 @@ public class UnionTests
         Assert.Equal(3, gifts.GetUnionGiftNum());
     }
 
-    [Fact]
-    public void ShopItemListReplySetsThePlayerAndUnionScores()
-    {
-        var resp = new UnionShopItemListResp { self_score = 120, union_score = 4500 };
-        Play.Deliver(resp);
-
-        SelfUnionData data = Singleton<UnionDataMgr>.Instance.BasicData;
-        Assert.Equal(120, data.PlayerScore);
-        Assert.Equal(4500, data.UnionScore);
-    }
-
     static UnionHelpPack Help(int user, int build, int time)
     {
         return new UnionHelpPack { user_id = user, build_id = build, timestamp = time };
@@ -375,24 +364,30 @@ public class UnionTests
         return new UnionMemberInfo { id = id, name = name, normal_grade = grade, special_grade = special, login_state = true };
     }
 
-    [Fact]
-    public void MemberListShowsOfficersAndMembersAndAMemberRowOpensItsActions()
+    // The grade names and the player's own grade (105, with the given permissions) are pushed at
+    // login; the member list answer opens the member window.
+    static UnionMemberWindow ListMembers(UnionMembersResp resp, params int[] perms)
     {
-        Reset();
         var names = new UnionNormalGradePush();
         for (int id = 101; id <= 105; id++) names.kvstring_lst.Add(new AttrKVString { id = id, str = "" });
         Play.Deliver(names);
         var me = new PermissionPush { normal_grade = 105 };
-        me.permission.Add(113);
+        me.permission.AddRange(perms);
         Play.Deliver(me);
+        Play.Deliver(resp);
+        EngineLoop.RunFrame();
+        return Play.Window<UnionMemberWindow>();
+    }
 
+    [Fact]
+    public void MemberListShowsOfficersAndMembersAndAMemberRowOpensItsActions()
+    {
+        Reset();
         var resp = new UnionMembersResp();
         resp.special_member.Add(Member(42, "Bo", 104, (int)ECustomerMember.mars));
         resp.normal_member.Add(Member(41, "Ash", 105));
         resp.normal_member.Add(Member(42, "Bo", 104));
-        Play.Deliver(resp);
-        EngineLoop.RunFrame();
-        UnionMemberWindow members = Play.Window<UnionMemberWindow>();
+        UnionMemberWindow members = ListMembers(resp, 113);
         Assert.NotNull(members);
         Assert.Equal("Bo", Text(members, "bgTex/officer/marsBtn/marsNameLbl"));
         Assert.Equal(42, Singleton<UnionPermisssionDataCenter>.Instance.MArsPlayerId);
@@ -409,5 +404,838 @@ public class UnionTests
         // A leader with the grade permission may change Bo's grade, but not kick him out (no 128).
         Assert.True(actions.transform.Find("bgSpr/normalPermissionBtn").GetComponent<BoxCollider>().enabled);
         Assert.False(actions.transform.Find("bgSpr/kickedOutUnionBtn").GetComponent<BoxCollider>().enabled);
+    }
+
+    [Fact]
+    public void GradeWindowCountsSeatsAndAGradeChangeMovesTheMemberToTheNewSeat()
+    {
+        Reset();
+        var seats = new SoltaTo.PB.Table.UnionGradeNumData();
+        var level3 = new SoltaTo.PB.Table.UnionGradeNumPB { ID = 3, BaseNum = 100, Num = new SoltaTo.PB.Table.KvList() };
+        foreach (int[] kv in new[] { new[] { 104, 2 }, new[] { 103, 4 }, new[] { 102, 6 }, new[] { 101, 0 } })
+            level3.Num.Kv.Add(new SoltaTo.PB.Table.KvField { Key = kv[0], Value = kv[1] });
+        seats.unionGradeNumPB.Add(level3);
+        Play.UseTable<SoltaTo.PB.Table.UnionGradeNumTable>().LoadTable(seats);
+        Singleton<UnionDataMgr>.Instance.UpdateUnionInfo(new UnionInfo { level = 3 });
+        try
+        {
+            var resp = new UnionMembersResp();
+            resp.normal_member.Add(Member(41, "Ash", 105));
+            resp.normal_member.Add(Member(42, "Bo", 104));
+            ListMembers(resp);
+            Show("show_union_normal_grade_wnd", Member(42, "Bo", 104));
+            UnionNormalGradeWindow grade = Play.Window<UnionNormalGradeWindow>();
+            Assert.Equal("[B]R4(1/2[-])", Text(grade, "bgSpr/deputyLeaderBtn/deputyLeaderLbl"));
+            Assert.False(grade.transform.Find("bgSpr/deputyLeaderBtn").GetComponent<BoxCollider>().enabled);
+            Assert.Equal(100, Singleton<UnionDataMgr>.Instance.UnionGradeNum[101]);
+
+            Play.Click(grade, "bgSpr/elderBtn");
+            Play.Deliver(new ModifyPlayerNormalGradeResp());
+            Assert.True(Singleton<UnionMemberDataCenter>.Instance.Is_member_update);
+            Assert.Equal(0, Singleton<UnionMemberDataCenter>.Instance.R4Num);
+            Assert.Equal(1, Singleton<UnionMemberDataCenter>.Instance.R3Num);
+            Assert.Contains("SuccessfullyAdjusted", Texts());
+            Assert.Equal("[B]R3(1/4[-])", Text(grade, "bgSpr/elderBtn/elderLbl"));
+        }
+        finally
+        {
+            UnionNormalGradeMediator.memberNormalGrade = 0;
+            Play.DropTable<SoltaTo.PB.Table.UnionGradeNumTable>();
+        }
+    }
+
+    [Fact]
+    public void OfficerWindowListsTheDeputiesAndAppointsTheChosenOne()
+    {
+        Reset();
+        var resp = new UnionMembersResp();
+        resp.normal_member.Add(Member(41, "Ash", 105));
+        resp.normal_member.Add(Member(42, "Bo", 104));
+        resp.normal_member.Add(Member(43, "Cy", 104));
+        UnionMemberWindow members = ListMembers(resp);
+        Play.Click(members, "bgTex/officer/marsBtn");
+        UnionSpecialGradeWindow officer = Play.Window<UnionSpecialGradeWindow>();
+        Assert.NotNull(officer);
+        Assert.Equal(201, Singleton<UnionPermisssionDataCenter>.Instance.SpecialGradeId);
+        const string list = "bgTex/scrollView/loopTool";
+        Assert.Equal(2, Rows(officer, list));
+        BoxCollider affirm = officer.transform.Find("bgTex/affirmBtn").GetComponent<BoxCollider>();
+        Assert.False(affirm.enabled);
+
+        Play.Click(Row(officer, list, 2), "selectBtn");
+        Assert.Equal(43, Singleton<UnionPermisssionDataCenter>.Instance.SpecialGradePlayerId);
+        Assert.True(affirm.enabled);
+        Play.Click(officer, "bgTex/affirmBtn");
+        Play.Deliver(new UnionAppointSpecialGradeResp());
+        EngineLoop.RunFrame();
+        Assert.Contains("SuccessfulAppointment", Texts());
+        Assert.DoesNotContain("UnionSpecialGrade Panel", Play.Windows());
+    }
+
+    [Fact]
+    public void PermissionTableShowsEachGradesRightsAndAnEditIsSentAndConfirmed()
+    {
+        Reset();
+        var rights = new SoltaTo.PB.Table.UnionPermissionData();
+        rights.unionPermissionPB.Add(new SoltaTo.PB.Table.UnionPermissionPB { ID = 111, Desc = "PermTech", State = 1 });
+        rights.unionPermissionPB.Add(new SoltaTo.PB.Table.UnionPermissionPB { ID = 113, Desc = "PermGrade", State = 1 });
+        Play.UseTable<SoltaTo.PB.Table.PermissionTable>().LoadTable(rights);
+        try
+        {
+            ListMembers(new UnionMembersResp(), 125);
+            Show("shoe_union_permisssion_wnd");
+            UnionPermissionWindow window = Play.Window<UnionPermissionWindow>();
+            var resp = new PermissionDistributeResp();
+            for (int grade = 101; grade <= 104; grade++)
+            {
+                var held = new AttrKVLst { id = grade };
+                held.valueLst.Add(grade == 104 ? 111 : 113);
+                resp.normal_permission.Add(held);
+            }
+            Play.Deliver(resp);
+            EngineLoop.RunFrame();
+            const string list = "bgTex/commonTitlesSpr/scrollView/loopTool";
+            Assert.Equal(2, Rows(window, list));
+            LoopItem tech = Row(window, list, 1);
+            Assert.Equal("PermTech", Text(tech, "titlesNameLbl"));
+            Assert.True(tech.transform.Find("r4Btn/signR4Spr").gameObject.activeSelf);
+            Assert.False(tech.transform.Find("r3Btn/signR3Spr").gameObject.activeSelf);
+
+            Play.Click(window, "bgTex/fenGeSpr/modificationBtn");
+            Play.Click(tech, "r3Btn");
+            Assert.True(Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(0, 103, 111));
+            System.Threading.Thread.Sleep(550); // a button takes one click each half second
+            Play.Click(window, "bgTex/fenGeSpr/modificationBtn");
+            Assert.False(UnionPermisssionMeditor.modificationOrAffirm);
+            Play.Deliver(new PermissionModifyResp());
+            EngineLoop.RunFrame();
+            Assert.Contains("SuccessfullyChanged", Texts());
+            Assert.DoesNotContain("UnionPermission Panel", Play.Windows());
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.PermissionTable>(); }
+    }
+
+    [Fact]
+    public void QuitAnswerClosesThePopupForgetsTheUnionAndGoesHome()
+    {
+        Reset();
+        Singleton<UnionDataMgr>.Instance.UpdateUnionInfo(new UnionInfo { name = "Knights" });
+        Show("show_union_quit_popup");
+        UnionQuitPopup quit = Play.Window<UnionQuitPopup>();
+        Assert.Equal("ExitConfirmation", Text(quit, "mainBg/attentionLabel"));
+        var heard = Play.Listen("SHOW_WAITING", "ShowMainWindow");
+        // The home screen is another part's window: a listener hears the call for it instead.
+        var home = AppFacade.Instance.RemoveMediator("MainMediator");
+        try
+        {
+            Play.Click(quit, "mainBg/okBtn");
+            Play.Deliver(new QuitUnionResp());
+            EngineLoop.RunFrame();
+            Assert.DoesNotContain("UnionQuitPopup", Play.Windows());
+            Assert.Null(Singleton<UnionDataMgr>.Instance.BasicData.info);
+            Assert.Equal(new[] { "SHOW_WAITING", "ShowMainWindow" }, heard.Got);
+        }
+        finally
+        {
+            AppFacade.Instance.RegisterMediator(home);
+            Play.Forget(heard);
+        }
+    }
+
+    // The confirm button of the message box that is open.
+    static void Confirm()
+    {
+        foreach (MsgBoxBase box in GameObject.Find("UI Root").GetComponentsInChildren<MsgBoxBase>())
+            if (box.name.StartsWith("MessageBox")) { Play.Click(box, "BtnConfirm"); return; }
+        Assert.Fail("no message box");
+    }
+
+    static void Changed(UnionAttrType type)
+    {
+        Play.Deliver(new UnionAttrModifyResp { pair = new UnionAttrKV { type = type } });
+        EngineLoop.RunFrame();
+    }
+
+    static void Costs(string price)
+    {
+        var args = new SoltaTo.PB.Table.ArgsData();
+        args.argsPB.Add(new SoltaTo.PB.Table.ArgsPB { ID = 2, Name = "modify_union_name", Value = price });
+        Play.UseTable<SoltaTo.PB.Table.ArgsTable>().LoadTable(args);
+    }
+
+    [Fact]
+    public void RenameNeedsThreeLettersAndTheGoldConfirmedThenTheAnswerClosesThePopup()
+    {
+        Reset();
+        Costs("0");
+        Singleton<UnionDataMgr>.Instance.UpdateUnionInfo(new UnionInfo { name = "Knights" });
+        try
+        {
+            Show("show_union_setname_popup");
+            UnionSetNamePopup popup = Play.Window<UnionSetNamePopup>();
+            UIInput input = popup.transform.Find("bg/newNameInput").GetComponent<UIInput>();
+            Assert.Equal("Knights", input.value);
+            BoxCollider ok = popup.transform.Find("bg/okBtn").GetComponent<BoxCollider>();
+            Assert.False(ok.enabled);
+            input.value = "K n";
+            Assert.Equal("Kn", input.value);
+            Assert.False(ok.enabled);
+            input.value = "Rooks";
+            Assert.True(ok.enabled);
+
+            Play.Click(popup, "bg/okBtn");
+            Confirm();
+            Changed(UnionAttrType.NAME);
+            Assert.True(Toasted("ModifyUnionNameSuccess"));
+            Assert.DoesNotContain("UnionSetNamePopup", Play.Windows());
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.ArgsTable>(); }
+    }
+
+    [Fact]
+    public void ShortNameChangeWantsGoldTheNameTableAsks()
+    {
+        Reset();
+        Costs("300");
+        Singleton<UnionDataMgr>.Instance.UpdateUnionInfo(new UnionInfo { short_name = "KNT" });
+        try
+        {
+            Show("show_union_setshortname_popup");
+            UnionSetShortNamePopup popup = Play.Window<UnionSetShortNamePopup>();
+            Assert.Equal("300", Text(popup, "bg/okBtn/goldSprite/goldNumber"));
+            popup.transform.Find("bg/newShortNameInput").GetComponent<UIInput>().value = "RKS";
+            Play.Click(popup, "bg/okBtn");
+            Assert.True(Toasted("ShortageOfGold"));
+
+            Changed(UnionAttrType.SHORTNAME);
+            Assert.True(Toasted("ModifyUnionAbbreviationSuccess"));
+            Assert.DoesNotContain("UnionSetShortNamePopup", Play.Windows());
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.ArgsTable>(); }
+    }
+
+    [Fact]
+    public void LanguagePopupOffersTheLanguagesAndTheAnswerClosesIt()
+    {
+        Reset();
+        Singleton<UnionDataMgr>.Instance.UpdateUnionInfo(new UnionInfo { lang = 1 });
+        Show("show_union_setlanguage_popup");
+        UnionSetLanguagePopup popup = Play.Window<UnionSetLanguagePopup>();
+        Transform grid = popup.transform.Find("bg/scrollVieBg/scrollView/Grid");
+        Assert.Equal("English", Text(grid, "item0/Label"));
+        Assert.Equal("YuYan_China", grid.Find("item1").GetComponent<UISprite>().spriteName);
+
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            Play.Click(grid, "item0");
+            Assert.Single(heard.Got);
+        }
+        finally { Play.Forget(heard); }
+        Changed(UnionAttrType.LANG);
+        Assert.True(Toasted("UpdateLanguageSuccess"));
+        Assert.DoesNotContain("UnionSetLanguagePopup", Play.Windows());
+    }
+
+    [Fact]
+    public void TitlesPopupShowsTheGradeNamesAndAcceptsOnlyNamesOfTwoLettersOrMore()
+    {
+        Reset();
+        ListMembers(new UnionMembersResp());
+        Show("show_union_setappellation_popup");
+        UnionSetAppellationPopup popup = Play.Window<UnionSetAppellationPopup>();
+        UIInput r4 = popup.transform.Find("bgSprite/R4Input").GetComponent<UIInput>();
+        Assert.Equal("R4", r4.value);
+        BoxCollider ok = popup.transform.Find("bgSprite/okBtn").GetComponent<BoxCollider>();
+        Assert.False(ok.enabled);
+        r4.value = "C";
+        Assert.False(ok.enabled);
+        r4.value = "Captain";
+        Assert.True(ok.enabled);
+
+        Play.Click(popup, "bgSprite/okBtn");
+        Play.Deliver(new ModifyNormalGradeNameResp());
+        Assert.True(Toasted("ModifyTitleSuccess"));
+        Assert.DoesNotContain("UnionSetAppellationPopup", Play.Windows());
+    }
+
+    [Fact]
+    public void AnnouncementEditShowsTheCurrentTextAndSavesOnlyAfterEdit()
+    {
+        Reset();
+        Singleton<UnionDataMgr>.Instance.UpdateUnionInfo(new UnionInfo { announce = "Old news" });
+        Show("show_union_setannouncement_popup");
+        UnionSetAnnouncementPopup popup = Play.Window<UnionSetAnnouncementPopup>();
+        UIInput input = popup.transform.Find("secondBgSprite/announcementInput").GetComponent<UIInput>();
+        Assert.Equal("Old news", input.value);
+        BoxCollider save = popup.transform.Find("secondBgSprite/saveButton").GetComponent<BoxCollider>();
+        Assert.False(save.enabled);
+        Play.Click(popup, "secondBgSprite/EditButton");
+        Assert.True(save.enabled);
+        input.value = "Gather at noon";
+
+        Play.Click(popup, "secondBgSprite/saveButton");
+        Changed(UnionAttrType.ANNOUNCEMENT);
+        Assert.True(Toasted("AmendmentUnionNoticeSuccess"));
+        Assert.DoesNotContain("UnionSetAnnouncementPopup", Play.Windows());
+    }
+
+    [Fact]
+    public void FlagPopupStepsThroughTheFourFlagsAndTheAnswerClosesIt()
+    {
+        Reset();
+        Show("show_union_setflag_popup");
+        UnionSetFlagPopup popup = Play.Window<UnionSetFlagPopup>();
+        Play.Click(popup, "rightBtn");
+        Assert.Equal("TY_QiZhi01", popup.transform.Find("curFlag").GetComponent<UISprite>().spriteName);
+        Play.Click(popup, "leftBtn");
+        Assert.Equal("TY_QiZhi04", popup.transform.Find("curFlag").GetComponent<UISprite>().spriteName);
+
+        Play.Click(popup, "confirmBtn");
+        Changed(UnionAttrType.FLAG);
+        Assert.True(Toasted("ModifyFlagSuccess"));
+        Assert.DoesNotContain("UnionSetFlagPopup", Play.Windows());
+    }
+
+    [Fact]
+    public void RecruitConditionsShowTheServersAndKeepTheCastleLevelInRange()
+    {
+        Reset();
+        Show("show_union_setcondition_popup");
+        UnionSetConditionPopup popup = Play.Window<UnionSetConditionPopup>();
+        Play.Deliver(new CurRequirementResp { city_level = 8, power = 5000, check_apply = true });
+        UIInput level = popup.transform.Find("bg/1/input_1").GetComponent<UIInput>();
+        Assert.Equal("8", level.value);
+        Assert.Equal("5000", popup.transform.Find("bg/2/input_2").GetComponent<UIInput>().value);
+        Assert.False(popup.transform.Find("bg/3/openBtn/openBtnSpr").gameObject.activeSelf);
+        level.value = "40";
+        Assert.Equal("30", level.value);
+        Play.Click(popup, "bg/3/openBtn");
+        Assert.True(popup.transform.Find("bg/3/openBtn/openBtnSpr").gameObject.activeSelf);
+
+        Play.Click(popup, "bg/saveBtn");
+        Play.Deliver(new ConditionModifyResp());
+        Assert.True(Toasted("ModifyUnionSettingsSuccess"));
+        Assert.DoesNotContain("UnionSetConditionPopup", Play.Windows());
+    }
+
+    [Fact]
+    public void DeclarationEditShowsTheBugleTextAndTheAnswerClosesIt()
+    {
+        Reset();
+        Singleton<UnionDataMgr>.Instance.UpdateUnionInfo(new UnionInfo { bugle = "Join us" });
+        Show("show_union_setdeclaration_popup");
+        UnionSetDeclarationPopup popup = Play.Window<UnionSetDeclarationPopup>();
+        UIInput input = popup.transform.Find("secondBgSprite/declarationInput").GetComponent<UIInput>();
+        Assert.Equal("Join us", input.value);
+        Play.Click(popup, "secondBgSprite/EditButton");
+        input.value = "Strong together";
+        Assert.True(popup.transform.Find("secondBgSprite/saveButton").GetComponent<BoxCollider>().enabled);
+
+        Play.Click(popup, "secondBgSprite/saveButton");
+        Changed(UnionAttrType.BUGLE);
+        Assert.True(Toasted("RevisionUnionDeclarationSuccess"));
+        Assert.DoesNotContain("UnionSetDeclarationPopup", Play.Windows());
+    }
+
+    static void Frames(int n)
+    {
+        for (int i = 0; i < n; i++) EngineLoop.RunFrame();
+    }
+
+    [Fact]
+    public void ShopListsWhatCanBeBoughtWithThePlayersScoreAndTheBuyPopupSellsIt()
+    {
+        Reset();
+        var shop = new SoltaTo.PB.Table.UnionShopData();
+        shop.unionShopPB.Add(new SoltaTo.PB.Table.UnionShopPB { Id = 1, Itemid = 1100001, ContributionPrice = 50, IntegralPrice = 900 });
+        Play.UseTable<SoltaTo.PB.Table.UnionShopTable>().LoadTable(shop);
+        var items = new SoltaTo.PB.Table.ItemData();
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1100001, Name = "Speedup" });
+        Play.UseTable<SoltaTo.PB.Table.ItemTable>().LoadTable(items);
+        try
+        {
+            Show("show_union_shop_panel");
+            Frames(3);
+            UnionShopWindow window = Play.Window<UnionShopWindow>();
+            var resp = new UnionShopItemListResp { self_score = 120, union_score = 4500 };
+            resp.iteminfo.Add(new ItemsField { item_id = 1100001, count = 3 });
+            Play.Deliver(resp);
+            EngineLoop.RunFrame();
+            const string list = "scrollViewBg/scrollView/loopTool";
+            Assert.Equal(1, Rows(window, list));
+            LoopItem row = Row(window, list, 1);
+            Assert.Equal("Speedup", Text(row, "Content/NameLabel"));
+            Assert.Equal("50", Text(row, "BuyButton/BuyLabel"));
+            Assert.Equal("120", Text(window, "scoreNum"));
+
+            Play.Click(row, "BuyButton");
+            Frames(3);
+            UnionBuyItemWindow buy = Play.Window<UnionBuyItemWindow>();
+            Assert.Equal("Speedup", Text(buy, "nameLab"));
+            Assert.Equal("50", Text(buy, "buyBtn"));
+            Play.Click(buy, "buyBtn");
+            Assert.DoesNotContain("UnionBuyItem Popup", Play.Windows());
+
+            var sold = new SellOutResp { self_score = 70, union_score = 4500 };
+            sold.iteminfo.Add(new ItemsField { item_id = 1100001, count = 2 });
+            Play.Deliver(sold);
+            Assert.Equal(70, Singleton<UnionDataMgr>.Instance.BasicData.PlayerScore);
+            Assert.True(Toasted("Buy_Success"));
+
+            // The other tab lists the shop's table, priced in the union's score.
+            Play.Click(window, "Toggle/rightTab");
+            Assert.Equal("900", Text(Row(window, list, 1), "BuyButton/BuyLabel"));
+        }
+        finally
+        {
+            Play.DropTable<SoltaTo.PB.Table.UnionShopTable>();
+            Play.DropTable<SoltaTo.PB.Table.ItemTable>();
+        }
+    }
+
+    // Two techs of the union's tree (1 unlocks 2) and the levels of tech 1; the tech data is read
+    // from the table again.
+    static void Techs()
+    {
+        var types = new SoltaTo.PB.Table.UnionTechTypeData();
+        var army = new SoltaTo.PB.Table.UnionTechTypePB { Tree = 1, TechID = 1, NameKey = "TechArmy", MaxLv = 5, Pos = new SoltaTo.PB.Table.PosField { X = 0, Y = 0 } };
+        army.ChildNode.Add(2);
+        types.unionTechTypePB.Add(army);
+        types.unionTechTypePB.Add(new SoltaTo.PB.Table.UnionTechTypePB { Tree = 1, TechID = 2, NameKey = "TechShield", DescKey = "TechShieldDesc", Icon = "shield", MaxLv = 2, Pos = new SoltaTo.PB.Table.PosField { X = 200, Y = 0 } });
+        Play.UseTable<SoltaTo.PB.Table.UnionTechTypeTable>().LoadTable(types);
+        var levels = new SoltaTo.PB.Table.UnionTechLevelData();
+        levels.unionTechLevelPB.Add(new SoltaTo.PB.Table.UnionTechLevelPB { ID = 101, NeedExp = 100, Attr = new SoltaTo.PB.Table.AddAttributeField { Name = "atk", Value = 5 } });
+        levels.unionTechLevelPB.Add(new SoltaTo.PB.Table.UnionTechLevelPB { ID = 102, NeedExp = 200, Attr = new SoltaTo.PB.Table.AddAttributeField { Name = "atk", Value = 10 } });
+        levels.unionTechLevelPB.Add(new SoltaTo.PB.Table.UnionTechLevelPB { ID = 201, NeedExp = 50, Attr = new SoltaTo.PB.Table.AddAttributeField { Name = "def", Value = 3 } });
+        levels.unionTechLevelPB.Add(new SoltaTo.PB.Table.UnionTechLevelPB { ID = 202, NeedExp = 90, Attr = new SoltaTo.PB.Table.AddAttributeField { Name = "def", Value = 6 } });
+        Play.UseTable<SoltaTo.PB.Table.UnionTechLevelTable>().LoadTable(levels);
+        Singleton<UnionDataMgr>.Instance.TechDataMgr.Clear();
+    }
+
+    static void DropTechs()
+    {
+        Play.DropTable<SoltaTo.PB.Table.UnionTechTypeTable>();
+        Play.DropTable<SoltaTo.PB.Table.UnionTechLevelTable>();
+        Singleton<UnionDataMgr>.Instance.TechDataMgr.Clear();
+    }
+
+    static UnionTechInfo Tech(int id, int level, UnionTechState state, int exp = 0)
+    {
+        return new UnionTechInfo { tech_id = id, cur_level = level, cur_state = (int)state, cur_exp = exp };
+    }
+
+    [Fact]
+    public void TechTreeDrawsEachTechWithItsLevelAndAnOpenTechOpensItsDonation()
+    {
+        Reset();
+        Techs();
+        try
+        {
+            Show("show_union_tech_tree_wnd");
+            Frames(3);
+            UnionTechTreeWindow tree = Play.Window<UnionTechTreeWindow>();
+            var resp = new UnionTechLevelInfoResp { self_score = 300 };
+            resp.infos.Add(Tech(1, 1, UnionTechState.Normal));
+            resp.infos.Add(Tech(2, 0, UnionTechState.NotOpen));
+            Play.Deliver(resp);
+            Assert.Equal("300", Text(tree, "scorenum"));
+            Transform slots = tree.transform.Find("scrollViewBg/scrollView/slotParent");
+            UnionTechSlotCircle[] circles = slots.GetComponentsInChildren<UnionTechSlotCircle>();
+            Assert.Equal(2, circles.Length);
+            Assert.Single(slots.GetComponentsInChildren<SlotLine>());
+            UnionTechSlotCircle army = System.Array.Find(circles, c => c.tech.TechID == 1);
+            Assert.Equal("1/5", Text(army, "lvCircle/lvLabel"));
+            Assert.Equal("TechArmy", Text(army, "nameBg/nameLabel"));
+
+            Play.Click(System.Array.Find(circles, c => c.tech.TechID == 2), "");
+            Assert.True(Toasted("UnionTechUnlock"));
+            Play.Click(army, "");
+            Frames(3);
+            Assert.Equal(1, BaseMediator<UnionDonateMediator, UnionDonatePopup>.Instance.CtrlTechId);
+            Assert.Contains("UnionDonate Popup", Play.Windows());
+        }
+        finally { DropTechs(); }
+    }
+
+    [Fact]
+    public void DonationShowsTheTechsProgressAndADonationAnswerMovesIt()
+    {
+        Reset();
+        Techs();
+        try
+        {
+            var resp = new UnionTechLevelInfoResp { self_score = 300, donate_end_time = 0, can_donate = true };
+            var army = Tech(1, 1, UnionTechState.Normal, 40);
+            army.donates.Add(new DonateInfo { ItemID = 1100001, Count = 5, Self_score = 7, Union_score = 9 });
+            resp.infos.Add(army);
+            resp.infos.Add(Tech(2, 0, UnionTechState.NotOpen));
+            Play.Deliver(resp);
+            Show(SysNotifyMsg.SHOW_UNION_DONATE_OP_POPUP, 1);
+            Frames(3);
+            UnionDonatePopup popup = Play.Window<UnionDonatePopup>();
+            Assert.Equal("40/200", Text(popup, "popBg/donateProgress/timeLabel"));
+            Assert.Equal("7", Text(popup, "popBg/donateGroup/donateItem1/selfScoreLab"));
+            Assert.Equal("???", Text(popup, "popBg/donateGroup/donateItem2/selfScoreLab"));
+
+            var heard = Play.Listen("SHOW_WAITING");
+            try
+            {
+                Play.Click(popup, "popBg/donateGroup/donateItem1/donateBtn");
+                Assert.Single(heard.Got);
+            }
+            finally { Play.Forget(heard); }
+            Play.Deliver(new UnionTechDonateResp { self_score = 307, can_donate = true, info = Tech(1, 1, UnionTechState.Normal, 60) });
+            Assert.Equal(307, Singleton<UnionDataMgr>.Instance.BasicData.PlayerScore);
+            Assert.Equal("60/200", Text(popup, "popBg/donateProgress/timeLabel"));
+        }
+        finally { DropTechs(); }
+    }
+
+    [Fact]
+    public void DonationRankWindowListsTheTabsDonorsAsTheyArrive()
+    {
+        Reset();
+        Show("show_union_donate_rank_window");
+        UnionDonateRankWindow window = Play.Window<UnionDonateRankWindow>();
+        Play.Click(window, "top/toggle/weekly");
+        Assert.Equal(UnionDonateRankType.Weekly, BaseProxy<UnionDonateRankProxy>.Instance.RankType);
+        var resp = new UnionDonateRankResp();
+        resp.items.Add(Donor(1, 10, 101, 500));
+        resp.items.Add(Donor(2, 30, 101, 100));
+        resp.items[1].player_name = "Bo";
+        Play.Deliver(resp);
+        EngineLoop.RunFrame();
+        const string list = "containerSV/scrollview/loopTool";
+        Assert.Equal(2, Rows(window, list));
+        Assert.Equal("Bo", Text(Row(window, list, 1), "NameLbl"));
+        Assert.Equal("30", Text(Row(window, list, 1), "DonateLbl"));
+
+        // The daily tab has no rows yet: it asks the server, and the answer fills it.
+        Play.Click(window, "top/toggle/daily");
+        Play.Deliver(new UnionDonateRankResp());
+        EngineLoop.RunFrame();
+        Assert.Equal(0, Rows(window, list));
+        Assert.Equal(2, BaseProxy<UnionDonateRankProxy>.Instance.UnionDonateRankDic[UnionDonateRankType.Weekly].Count);
+    }
+
+    [Fact]
+    public void HelpWindowListsTheMembersRequestsAndHelpAllClearsThem()
+    {
+        Reset();
+        UnionMemberDataCenter center = Singleton<UnionMemberDataCenter>.Instance;
+        center.helpInfoDic.Clear();
+        center.MyHelpInfoDic.Clear();
+        Show(SysNotifyMsg.SHOW_UNION_HELP_WND);
+        UnionHelpWindow window = Play.Window<UnionHelpWindow>();
+        var push = new UpdateMemberHelpPush();
+        push.member_help_lst.Add(Help(7, 5, 10));
+        push.member_help_lst.Add(Help(8, 6, 20));
+        Play.Deliver(push);
+        EngineLoop.RunFrame();
+        const string list = "scrollViewBg/scrollView/loopTool";
+        Assert.Equal(2, Rows(window, list));
+
+        Play.Click(window, "allHelpBtn");
+        Play.Deliver(new HelpAllMemberResp());
+        EngineLoop.RunFrame();
+        Assert.Empty(center.helpInfoDic);
+        Assert.Equal(0, Rows(window, list));
+    }
+
+    static void Gifts()
+    {
+        var gifts = new SoltaTo.PB.Table.UnionGiftData();
+        gifts.unionGiftPB.Add(new SoltaTo.PB.Table.UnionGiftPB { ID = 1, GiftName = "GiftGold", GiftNote = "NoteGold", Gold = 100, Num = 3 });
+        gifts.unionGiftPB.Add(new SoltaTo.PB.Table.UnionGiftPB { ID = 11, GiftName = "GiftRuby", Gold = 50, Num = 5 });
+        Play.UseTable<SoltaTo.PB.Table.UnionGiftTable>().LoadTable(gifts);
+    }
+
+    // The items the window's grid at path holds, in their order.
+    static T[] Items<T>(Component window, string path) where T : Component
+    {
+        return window.transform.Find(path).GetComponentsInChildren<T>();
+    }
+
+    [Fact]
+    public void GiftWindowListsUnopenedGiftsFirstAndOpensThemAndThePersonalGifts()
+    {
+        Reset();
+        Gifts();
+        var heard = Play.Listen("click_receive_reward_btn", "click_open_personal_gift");
+        try
+        {
+            Show("show_union_gift_window");
+            UnionGiftWindow window = Play.Window<UnionGiftWindow>();
+            var list = new UnionGiftListResp();
+            list.union_gift_items.Add(new UnionGiftItem { unique_id = 2, gift_id = 1, received_state = true, received_player_num = 2 });
+            list.union_gift_items.Add(new UnionGiftItem { unique_id = 1, gift_id = 1, received_state = false, received_player_num = 1 });
+            Play.Deliver(list);
+            UnionGiftItems[] shown = Items<UnionGiftItems>(window, "Toggle/UnionGiftContainer/ScrollView/UnionGiftGrid");
+            Assert.Equal(new[] { 1, 2 }, System.Array.ConvertAll(shown, g => g.UniqueID));
+            Assert.Equal("1/3HBenReceived", Text(shown[0], "receivedNumLbl"));
+            Assert.Equal(UnionGiftState.Check, shown[1].giftItemState);
+
+            Play.Click(shown[0], "receiveRewardBtn");
+            Assert.Equal(1, heard.Body);
+            Assert.Equal("2/3HBenReceived", Text(shown[0], "receivedNumLbl"));
+
+            var personal = new PersonalGiftListResp();
+            personal.gift_id.Add(11);
+            Play.Deliver(personal);
+            PersonalGiftItem[] mine = Items<PersonalGiftItem>(window, "Toggle/PersonalGiftContainer/ScrollView/PersonalGiftGrid");
+            Assert.Single(mine);
+            Assert.Equal("[b]GiftRuby[-]", Text(mine[0], "giftNameLbl"));
+            Play.Click(mine[0], "openBtn");
+            Assert.Equal(new[] { "click_receive_reward_btn", "click_open_personal_gift" }, heard.Got);
+            Assert.False(Singleton<UnionGiftDataCenter>.Instance.GetAnonymityState(11));
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.Deliver(new UnionGiftListResp());
+            Play.DropTable<SoltaTo.PB.Table.UnionGiftTable>();
+        }
+    }
+
+    [Fact]
+    public void GiftDetailShowsWhoOpenedTheGiftAndTheGoldLeft()
+    {
+        Reset();
+        Gifts();
+        var faces = new SoltaTo.PB.Table.PlayerImageData();
+        faces.playerImagePB.Add(new SoltaTo.PB.Table.PlayerImagePB { ID = 1, Icon = "head1" });
+        Play.UseTable<SoltaTo.PB.Table.PlayerImageTable>().LoadTable(faces);
+        try
+        {
+            var resp = new CheckUnionGiftResp { player_name = "Ash", gift_id = 1, received_player_num = 2, icon_id = 1 };
+            resp.item.Add(new ReceivedPlayerItem { received_player_name = "Bo", gold_num = 30 });
+            resp.item.Add(new ReceivedPlayerItem { received_player_name = "Cy", gold_num = 20 });
+            Play.Deliver(resp);
+            UnionGiftDetailWindow detail = Play.Window<UnionGiftDetailWindow>();
+            Assert.NotNull(detail);
+            Assert.Equal("AshWhoSBox", Text(detail, "headIconSpr/playerNameLbl"));
+            Assert.Equal("2/3HBenReceived", Text(detail, "middleSpr/receivedRewardNumLbl"));
+            Assert.Equal("RemainingMoney50", Text(detail, "middleSpr/remainGoldLbl"));
+            ReceivedGoldItem[] rows = Items<ReceivedGoldItem>(detail, "ScrollView/Grid");
+            Assert.Equal("Cy", Text(rows[1], "playerNamelbl"));
+        }
+        finally
+        {
+            Play.DropTable<SoltaTo.PB.Table.UnionGiftTable>();
+            Play.DropTable<SoltaTo.PB.Table.PlayerImageTable>();
+        }
+    }
+
+    [Fact]
+    public void RewardRecordOpensWithTheAnswerNewestFirst()
+    {
+        Reset();
+        Gifts();
+        try
+        {
+            Show("show_reward_record_win");
+            Assert.DoesNotContain("ReceiveRewardRecord Panel", Play.Windows());
+            var resp = new ReceivedRecordResp();
+            resp.item.Add(new ReceiveRecordItem { player_name = "Ash", gift_id = 1, gold_num = 30 });
+            resp.item.Add(new ReceiveRecordItem { player_name = "Bo", gift_id = 11, gold_num = 10 });
+            Play.Deliver(resp);
+            UnionGiftRewardRecordWindow record = Play.Window<UnionGiftRewardRecordWindow>();
+            RewardRecordItem[] rows = Items<RewardRecordItem>(record, "ScrollView/Grid");
+            Assert.Equal(2, rows.Length);
+            Assert.Equal("GiftRuby", Text(rows[0], "nameLbl"));
+            Assert.Equal("Bo", Text(rows[0], "fromLbl"));
+            Assert.Equal("30", Text(rows[1], "goldLbl"));
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.UnionGiftTable>(); }
+    }
+
+    [Fact]
+    public void FullTechOpensItsDisplayNotADonation()
+    {
+        Reset();
+        Techs();
+        try
+        {
+            var resp = new UnionTechLevelInfoResp();
+            resp.infos.Add(Tech(1, 1, UnionTechState.Normal));
+            resp.infos.Add(Tech(2, 2, UnionTechState.FullLevel));
+            Play.Deliver(resp);
+            Show(SysNotifyMsg.SHOW_UNION_DONATE_DISPLAY_POPUP, 2);
+            Frames(3);
+            UnionDonateDisplayPopup display = Play.Window<UnionDonateDisplayPopup>();
+            Assert.NotNull(display);
+            Assert.Equal("TechShieldDesc", Text(display, "popBg/descLabel"));
+            Assert.Equal("shield", display.transform.Find("popBg/techIcon").GetComponent<UISprite>().spriteName);
+            Assert.DoesNotContain("UnionDonate Popup", Play.Windows());
+        }
+        finally { DropTechs(); }
+    }
+
+    [Fact]
+    public void UnionCardShowsAnotherUnionAndAnApplicationWaitsForApproval()
+    {
+        Reset();
+        Singleton<UserDataMgr>.Instance.UpdateUnionID(0);
+        Show(SysNotifyMsg.SHOW_UNION_INFORMATION, 9);
+        Assert.Null(Play.Window<UnionInformationWindow>());
+        var info = new UnionInformation { name = "Rooks", short_name = "RKS", flag = "3", lang = 0, power = 1200, members = 10, max_num = 40,
+            boss_name = "Zed", bugle = "Hi", is_requirement = true, check_apply = true, boss_id = 99 };
+        Play.Deliver(new UnionInformationResp { information = info });
+        UnionInformationWindow card = Play.Window<UnionInformationWindow>();
+        Assert.Equal("(RKS)Rooks", Text(card, "mainBg/nameLbl"));
+        Assert.Equal("TY_QiZhi03", card.transform.Find("mainBg/flagSpr").GetComponent<UISprite>().spriteName);
+        Assert.Equal("10/40", Text(card, "mainBg/memberLbl"));
+        Assert.Equal("Apply", Text(card, "mainBg/applyBtn/applyLbl"));
+
+        Play.Click(card, "mainBg/applyBtn");
+        Assert.Equal("WaitApproval", Text(card, "mainBg/applyBtn/applyLbl"));
+        Assert.False(card.transform.Find("mainBg/applyBtn").GetComponent<BoxCollider>().enabled);
+    }
+
+    [Fact]
+    public void UnionMailPopupAsksForAMailToTheChosenGrades()
+    {
+        Reset();
+        Show(SysNotifyMsg.OPEN_UNION_EMAIL_POPUP);
+        Frames(3);
+        UnionEmailPopup popup = Play.Window<UnionEmailPopup>();
+        Assert.Equal("[b]Send R5.R4[-]", Text(popup, "Sends/SendR54"));
+        var heard = Play.Listen("ShowUnionMailWriteWindow");
+        try
+        {
+            Play.Click(popup, "Sends/SendR54");
+            Assert.Equal(104, heard.Body);
+            Assert.DoesNotContain("UnionEmail popup", Play.Windows());
+        }
+        finally { Play.Forget(heard); }
+    }
+
+    [Fact]
+    public void ResourceAssistWantsAMarket()
+    {
+        Reset();
+        Show("AllianceResourcesAssist");
+        Frames(3);
+        Assert.True(Toasted("YouHaveNotBuildUpMarket"));
+        Assert.DoesNotContain("UnionResAssist Panel", Play.Windows());
+    }
+
+    [Fact]
+    public void JoiningByInvitationOrApplicationFetchesTheNewUnion()
+    {
+        Reset();
+        var push = new PushInviteList();
+        push.unions.Add(Entry(7, "Knights"));
+        Play.Deliver(push);
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            // Refusing (no union yet) asks for nothing and keeps the invitations.
+            Play.Deliver(new ReplyInvitationResp());
+            Assert.Empty(heard.Got);
+            Assert.Single(BaseMediator<UnionInviteMediator, UnionInviteWindow>.Instance.GetData());
+
+            Singleton<UserDataMgr>.Instance.UpdateUnionID(7);
+            Play.Deliver(new ReplyInvitationResp());
+            Assert.Single(heard.Got);
+            Assert.Null(BaseMediator<UnionInviteMediator, UnionInviteWindow>.Instance.GetData());
+
+            // A passed application asks for the union and both gift lists.
+            Play.Deliver(new ApplyResp { union_id = 8, apply_state = ApplyResp.APPLY_STATE.PASS });
+            Assert.Equal(4, heard.Got.Count);
+        }
+        finally
+        {
+            Singleton<UserDataMgr>.Instance.UpdateUnionID(0);
+            Play.Forget(heard);
+        }
+    }
+
+    [Fact]
+    public void CreateAnswersNameTheTakenNameOrBadDeclarationAndARealCreationFetchesTheUnion()
+    {
+        Reset();
+        Play.Deliver(new CreateUnionResp { is_test = true, test_code = 1401 });
+        Assert.True(Toasted("GuildAbbreviationRepetition"));
+        Play.Deliver(new CreateUnionResp { is_test = true, test_code = 1402 });
+        Assert.True(Toasted("GuildNameRepetition"));
+        Play.Deliver(new CreateUnionResp { is_test = true, test_code = 1403 });
+        Assert.True(Toasted("DeclarationViolation"));
+        var heard = Play.Listen("SHOW_WAITING", "create_union_resp");
+        try
+        {
+            Play.Deliver(new CreateUnionResp { is_test = false, union_id = 5 });
+            Assert.Equal(new[] { "SHOW_WAITING" }, heard.Got);
+        }
+        finally { Play.Forget(heard); }
+    }
+
+    [Fact]
+    public void CreateFormCutsLongNamesAndStripsOrRefusesBadShortNames()
+    {
+        Reset();
+        Show(SysNotifyMsg.SHOW_UNION_CREATE_WINDOW);
+        UnionCreateWindow form = Play.Window<UnionCreateWindow>();
+        UIInput name = form.transform.Find("bgSpr/nameLbl/nameInput").GetComponent<UIInput>();
+        name.value = "KnightsOfTheRound";
+        Assert.Equal("KnightsOfThe", name.value);
+        Assert.True(Toasted("GuildNameExceeds"));
+
+        UIInput shortName = form.transform.Find("bgSpr/shortNameLbl/shortNameInput").GetComponent<UIInput>();
+        shortName.value = " KN";
+        Assert.Equal("KN", shortName.value);
+        shortName.value = "K#";
+        Assert.Equal("", shortName.value);
+        Assert.True(Toasted("AbbreviationInput"));
+        shortName.Submit();
+        Assert.False(form.transform.Find("bgSpr/createBtn").GetComponent<BoxCollider>().enabled);
+    }
+
+    [Fact]
+    public void UnionChangePushRedrawsTheOpenMainWindowFromTheNewInfo()
+    {
+        Reset();
+        ListMembers(new UnionMembersResp());
+        Play.Deliver(new MyUnionResp { info = new UnionInfo { name = "Knights", short_name = "KNT", boss = new BitPlayer { name = "Ash" }, flag = "7", max_exp = 10 } });
+        UnionMainWindow main = Play.Window<UnionMainWindow>();
+        Play.Deliver(new UnionInfoChangePush { info = new UnionInfo { name = "Rooks", short_name = "RKS", boss = new BitPlayer { name = "Bo" }, flag = "12", max_exp = 10 } });
+        Assert.Equal("[B](RKS)Rooks[-]", Text(main, "bgTex/msgBgSpr/unionNameSpr/unionNameLbl"));
+        Assert.Equal("TY_QiZhi12", main.transform.Find("bgTex/msgBgSpr/unionLogoSpr").GetComponent<UISprite>().spriteName);
+        Assert.Equal("Rooks", Singleton<UnionDataMgr>.Instance.BasicData.info.name);
+    }
+
+    [Fact]
+    public void TechUpgradeNeedsThePermissionAndNoOtherUpgradeRunning()
+    {
+        Reset();
+        Techs();
+        try
+        {
+            var resp = new UnionTechLevelInfoResp();
+            resp.infos.Add(Tech(1, 1, UnionTechState.ToUpgrade));
+            resp.infos.Add(Tech(2, 0, UnionTechState.InUpgrade));
+            Play.Deliver(resp);
+            UnionTechMgr techs = Singleton<UnionDataMgr>.Instance.TechDataMgr;
+            ListMembers(new UnionMembersResp());
+            techs.SendUpgrade(1);
+            Assert.True(Toasted("Error4"));
+
+            ListMembers(new UnionMembersResp(), (int)PermissionType.TECHNOLOGY_UPLEVELE);
+            techs.SendUpgrade(1);
+            Assert.True(Toasted("Only one technology can be upgraded at the same time"));
+
+            var heard = Play.Listen("SHOW_WAITING");
+            try
+            {
+                Play.Deliver(new UnionTechLevelUpResp { info = Tech(2, 1, UnionTechState.Normal) });
+                techs.SendUpgrade(1);
+                Assert.Single(heard.Got);
+            }
+            finally { Play.Forget(heard); }
+            Play.Deliver(new UnionTechLevelUpResp { info = Tech(1, 1, UnionTechState.InUpgrade) });
+            Assert.Equal(1, techs.UpgradingTechId);
+        }
+        finally { DropTechs(); }
     }
 }
