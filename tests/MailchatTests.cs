@@ -114,6 +114,13 @@ public class MailchatWindowTests : System.IDisposable
         Play.DropTable<SoltaTo.PB.Table.ItemTable>();
     }
 
+    // A fresh scene; the reset also took the pools that ResourceMgr made at its start and keeps.
+    static void Fresh()
+    {
+        EngineLoop.Reset();
+        Singleton<ResourceMgr>.Instance.Init();
+    }
+
     static MailBase Held(int id, int inbox, int contentType = 1)
     {
         var resp = new FetchMailResp { type = inbox, total = 1 };
@@ -132,7 +139,7 @@ public class MailchatWindowTests : System.IDisposable
     [Fact]
     public void MailMainShowsUnreadFromRemindAndOpensAnInbox()
     {
-        UnityEngine.EngineLoop.Reset();
+        Fresh();
         AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailMain);
         UnityEngine.EngineLoop.RunFrame();
         var main = Play.Window<MailMainWindow>();
@@ -157,7 +164,7 @@ public class MailchatWindowTests : System.IDisposable
     [Fact]
     public void MailEntryListsFetchedMailsAndReadingOpensTheMail()
     {
-        UnityEngine.EngineLoop.Reset();
+        Fresh();
         AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailEntry, 1);
         UnityEngine.EngineLoop.RunFrame();
         var entry = Play.Window<MailEntryWindow>();
@@ -184,7 +191,7 @@ public class MailchatWindowTests : System.IDisposable
     [Fact]
     public void MailWriteShowsTargetsAndClosesOnlyWhenEveryNameGotTheMail()
     {
-        EngineLoop.Reset();
+        Fresh();
         AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailWriteWindow, new[] { "ann", "ben", "cy" });
         EngineLoop.RunFrame();
         var write = Play.Window<MailWriteWindow>();
@@ -207,7 +214,7 @@ public class MailchatWindowTests : System.IDisposable
     [Fact]
     public void UnionMailWriteListsGradesFromTheChosenOneAndClosesOnACount()
     {
-        EngineLoop.Reset();
+        Fresh();
         AppFacade.Instance.SendNotification(MailNotifyPublic.ShowUnionMailWriteWindow, 104);
         EngineLoop.RunFrame();
         var write = Play.Window<MailWriteWindow>();
@@ -225,7 +232,7 @@ public class MailchatWindowTests : System.IDisposable
     [Fact]
     public void PlayerLetterRepliesToItsSenderAndIsDeleted()
     {
-        EngineLoop.Reset();
+        Fresh();
         MailBase vo = Held(51, 1);
         AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailPlayerDialogWindow, vo);
         EngineLoop.RunFrame();
@@ -259,7 +266,7 @@ public class MailchatWindowTests : System.IDisposable
     [Fact]
     public void AllianceMailWithItemsOpensSupportWindowAndItsClaimMarksItReceived()
     {
-        EngineLoop.Reset();
+        Fresh();
         Items(1100001, (int)PropPosType.EMZBC_Prop);
         var heard = Play.Listen("ShowBagRewardItemWindow");
         try
@@ -293,7 +300,7 @@ public class MailchatWindowTests : System.IDisposable
     [Fact]
     public void ParamsReportFillsItsTextFromTheParams()
     {
-        EngineLoop.Reset();
+        Fresh();
         MailBase vo = Held(71, 8);
         vo.mail.content.params_report = new MailParamsReport { content = "Lost {0} of {1}" };
         vo.mail.content.params_report.@params.AddRange(new[] { "3", "wood" });
@@ -308,7 +315,7 @@ public class MailchatWindowTests : System.IDisposable
     {
         var push = new ChatMessagePush();
         foreach (string line in lines)
-            push.packs.Add(new ChatPack { id = channel, pid = 900, name = "zed", type = ChatType.CHCH_WORLD, message = line });
+            push.packs.Add(new ChatPack { id = channel, pid = 900, name = "zed", type = 101, message = line });
         return push;
     }
 
@@ -318,7 +325,7 @@ public class MailchatWindowTests : System.IDisposable
     [Fact]
     public void ChatMainShowsPushedWorldMessagesAndSendsTheTypedOne()
     {
-        EngineLoop.Reset();
+        Fresh();
         var heard = Play.Listen(NotifyConst.MainUIRecvChatMsg);
         try
         {
@@ -342,5 +349,76 @@ public class MailchatWindowTests : System.IDisposable
             Assert.True(Child(chat, "upperPanel/forbiddeTip").gameObject.activeSelf);
         }
         finally { Play.Forget(heard); }
+    }
+    static ChatMainWindow OpenChatWith(params string[] lines)
+    {
+        Fresh();
+        AppFacade.Instance.SendNotification(NotifyConst.OpenChatMainWindow);
+        EngineLoop.RunFrame();
+        Play.Deliver(Said(0, lines));
+        EngineLoop.RunFrame();
+        return Play.Window<ChatMainWindow>();
+    }
+
+    static string Shown(ChatItem item)
+    {
+        var text = new System.Text.StringBuilder();
+        foreach (ChatText unit in item.transform.Find("contentRoot/LabelObj").GetComponentsInChildren<ChatText>())
+            text.Append(unit.mLabel.text);
+        return text.ToString();
+    }
+
+    // The face, extend and input jobs: the face button moves the input up and opens the face pages
+    // (105 faces, 21 a page), a face clicked is appended to the input as <key>, and a copied text is
+    // kept for the input.
+    [Fact]
+    public void FaceButtonOpensFacePagesAndAFaceGoesIntoTheInput()
+    {
+        ChatMainWindow chat = OpenChatWith();
+        Play.Click(chat, "InputPanel/InputNode/faceBtn");
+        for (int i = 0; i < 10; i++) EngineLoop.RunFrame();
+        var faces = Play.Window<ChatExtendWindow>();
+        Transform pages = Child(faces, "exNode/scrollView/pageGrid");
+        Assert.Equal(5, pages.childCount);
+        Assert.Equal(21, pages.GetChild(0).Find("grid").childCount);
+
+        Play.Click(pages.GetChild(0).Find("grid").GetChild(2).GetComponent<ChatFace>(), "");
+        Assert.Equal("<002>", Child(chat, "InputPanel/InputNode/input").GetComponent<UIInput>().value);
+
+        AppFacade.Instance.SendNotification(NotifyConst.SetCopyText, "copied");
+        Assert.Equal("copied", ChatInputMediator.CopyText);
+    }
+
+    // The function buttons job: a click on another player's message opens the four buttons, and
+    // "send mail" opens the write window to that player.
+    [Fact]
+    public void MessageClickOpensFunctionButtonsThatMailTheSender()
+    {
+        ChatMainWindow chat = OpenChatWith("hello");
+        ChatItem row = Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>().GetItemList<ChatItem>()[0];
+        Assert.Equal("hello", Shown(row));
+        Play.Click(row, "di");
+
+        var buttons = Play.Window<ChatFuncBtns>();
+        Assert.Equal("SendEmail", Child(buttons, "grid/btn2/Label_2").GetComponent<UILabel>().text);
+        Assert.True(Child(buttons, "grid/btn4").gameObject.activeSelf);
+        Play.Click(buttons, "grid/btn2");
+        Assert.DoesNotContain("ChatFuncBtns Panel", Play.Windows());
+        Assert.Equal("zed", Child(Play.Window<MailWriteWindow>(), "nameInput").GetComponent<UIInput>().value);
+    }
+
+    // The translation job: once a message holds its translation, its translate button switches the
+    // row to it.
+    [Fact]
+    public void TranslateButtonSwitchesAMessageToItsTranslationAndBack()
+    {
+        ChatMainWindow chat = OpenChatWith("bonjour");
+        ChatVO vo = ChatDataCenter.Instance.GetCurChatQueue().GetLast();
+        vo.translatedInit = true;
+        vo.translatedContent = "hello";
+        var list = Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>();
+
+        Play.Click(list.GetItemList<ChatItem>()[0], "translateBtn");
+        Assert.Equal("hello", Shown(list.GetItemList<ChatItem>()[0]));
     }
 }

@@ -20,11 +20,11 @@ public static class NGUITools
     // A copy of prefab under parent, at the parent's origin and on its layer.
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
-        GameObject go = Object.Instantiate(prefab) as GameObject;
+        // Made under the parent, so the copy's Awake already finds its panel above it.
+        GameObject go = (parent == null ? Object.Instantiate(prefab) : Object.Instantiate(prefab, parent.transform)) as GameObject;
         if (go != null && parent != null)
         {
             Transform t = go.transform;
-            t.SetParent(parent.transform, false);
             t.localPosition = Vector3.zero;
             t.localRotation = Quaternion.identity;
             t.localScale = Vector3.one;
