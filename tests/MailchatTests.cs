@@ -421,4 +421,57 @@ public class MailchatWindowTests : System.IDisposable
         Play.Click(list.GetItemList<ChatItem>()[0], "translateBtn");
         Assert.Equal("hello", Shown(list.GetItemList<ChatItem>()[0]));
     }
+    static void World(int id, int lv, string name)
+    {
+        var rows = new SoltaTo.PB.Table.WorldData();
+        rows.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = id, lv = lv, Name = name, Icon = name + "_icon", Model = name });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(rows);
+    }
+
+    // The gather report job: the place, its level and name from the world table, the time spent
+    // and what was left of the field.
+    [Fact]
+    public void GatherReportShowsThePlaceAndWhatWasLeft()
+    {
+        Fresh();
+        World(3001, 4, "Farm");
+        try
+        {
+            MailBase vo = Held(81, 6);
+            vo.mail.content.resource_report = new MailResourceReport { cfg_id = 3001, pos = new Position { x = 10, y = 20 }, time = 90, remain_res = 0 };
+            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailGatherReport, vo);
+            EngineLoop.RunFrame();
+            var report = Play.Window<MailGatherWnd>();
+            string info = "scrollViewBg/scrollView/content/resInfo/";
+            Assert.Equal("X:10 Y:20", Child(report, info + "posLabel").GetComponent<UILabel>().text);
+            Assert.Equal("[b]Lv.4 Farm[-]", Child(report, info + "btb_res/centerLab").GetComponent<UILabel>().text);
+            Assert.Equal("Farm_icon", Child(report, info + "buildIcon").GetComponent<UISprite>().spriteName);
+            Assert.False(Child(report, info + "resRemain").gameObject.activeSelf);
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.WorldTable>(); }
+    }
+
+    // The monster report job: the monster's name and level, the first kill, and the losses.
+    [Fact]
+    public void MonsterReportShowsTheMonsterAndTheLosses()
+    {
+        Fresh();
+        RenderTextureCamera.Init();
+        World(5001, 7, "Wolf");
+        try
+        {
+            MailBase vo = Held(91, 7, (int)MailContentType.AttackMonsterLose);
+            vo.mail.content.monster_report = new MailMonsterInfo { monster_id = 5001, is_win = false, is_frist = true, lost_power = 1200, pos = new Position { x = 1, y = 2 } };
+            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMonsterReport, vo);
+            EngineLoop.RunFrame();
+            var report = Play.Window<MailMonsterWnd>();
+            string content = "scrollViewBg/scrollView/content/";
+            Assert.Equal("Defeat", Child(report, "result/resultLab").GetComponent<UILabel>().text);
+            Assert.True(Child(report, "result/firstSpr").gameObject.activeSelf);
+            Assert.Equal("Wolf Lv.7", Child(report, content + "MailDisplayMonster/btb_name/centerLab").GetComponent<UILabel>().text);
+            Assert.Contains("1,200", Child(report, content + "MailDisplayLoseDetail/detailNode/detail1").GetComponent<UILabel>().text);
+            Assert.False(Child(report, content + "MailPropGainPart").gameObject.activeSelf);
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.WorldTable>(); }
+    }
 }
