@@ -474,4 +474,42 @@ public class MailchatWindowTests : System.IDisposable
         }
         finally { Play.DropTable<SoltaTo.PB.Table.WorldTable>(); }
     }
+    // The fight report and share jobs: the viewer's side stands left with its troop totals, and the
+    // share button hands the report to the chat.
+    [Fact]
+    public void FightReportPutsTheAttackerLeftAndSharesToTheChat()
+    {
+        Fresh();
+        var groups = new SoltaTo.PB.Table.MessageGroupData();
+        groups.messageGroupPB.Add(new SoltaTo.PB.Table.MessageGroupPB { ContentType = (int)MailContentType.AttackCityWin, Title = "AttackWin", IsShare = 1 });
+        Play.UseTable<SoltaTo.PB.Table.MessageGroupTable>().LoadTable(groups);
+        var heard = Play.Listen(NotifyConst.ShareFightReport);
+        try
+        {
+            MailBase vo = Held(95, 5, (int)MailContentType.AttackCityWin);
+            vo.mail.content.fight_report = new FightMailReport
+            {
+                attack = new MailFighterInfo { id = 7, name = "me", union_name = "U", power = 500, losted = 100, harm = 50, alive = 850 },
+                defence = new MailFighterInfo { id = 8, name = "foe", power = 300, losted = 40 },
+            };
+            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailFightReportWindow, vo);
+            EngineLoop.RunFrame();
+            var report = Play.Window<MailFightReportWnd2>();
+            string content = "scrollViewBg/scrollView/content/";
+            Assert.Equal("[U]me", Child(report, content + "MailFightMainActors/left/name").GetComponent<UILabel>().text);
+            Assert.Equal("foe", Child(report, content + "MailFightMainActors/right/name").GetComponent<UILabel>().text);
+            Transform total = Child(report, content + "MailFightTotalWave/grid").GetChild(0);
+            Assert.Equal("1,000", total.Find("left").GetComponent<UILabel>().text);
+            Assert.Equal("40", total.Find("right").GetComponent<UILabel>().text);
+
+            Play.Click(report, "CtrlNode/shareBtn");
+            Assert.Same(vo.mail, heard.Body);
+            Assert.False(Child(report, "CtrlNode/shareBtn").GetComponent<BoxCollider>().enabled);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<SoltaTo.PB.Table.MessageGroupTable>();
+        }
+    }
 }
