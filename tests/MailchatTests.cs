@@ -512,4 +512,37 @@ public class MailchatWindowTests : System.IDisposable
             Play.DropTable<SoltaTo.PB.Table.MessageGroupTable>();
         }
     }
+    // The alliance fight record job: the window asks for the first page, and the answer lists our
+    // side first with its result, whether we attacked or defended.
+    [Fact]
+    public void FightRecordListsOurSideFirstWithItsResult()
+    {
+        Fresh();
+        var unionId = typeof(UserDataMgr).GetProperty("UnionID");
+        unionId.SetValue(Singleton<UserDataMgr>.Instance, 12);
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowFightRecordPanel");
+            EngineLoop.RunFrame();
+            var record = Play.Window<FightRecordWnd>();
+            Assert.Equal(-1, Singleton<MassDataMgr>.Instance.CurFightRecordPage);
+
+            var page = new UnionFightingLogResp { page = 0 };
+            page.logs.Add(new FigthingLog { win_id = 2, atk_info = new BitPlayer { id = 1, union_id = 12, union_name = "Oak", name = "me" }, def_info = new BitPlayer { id = 2, union_id = 30, name = "foe" } });
+            page.logs.Add(new FigthingLog { win_id = 3, atk_info = new BitPlayer { id = 4, union_id = 30, name = "raider" }, def_info = new BitPlayer { id = 3, union_id = 12, name = "ally" } });
+            Play.Deliver(page);
+            EngineLoop.RunFrame();
+            var rows = Child(record, "scrollviewBG/scrollview/loopTool").GetComponent<LoopTool>().GetItemList<FightRecordItem>();
+            Assert.Equal(2, rows.Count);
+            Assert.Equal("(Oak)me", rows[0].transform.Find("memberNameLbl").GetComponent<UILabel>().text);
+            Assert.Contains("Defeat", rows[0].transform.Find("memberStateLbl").GetComponent<UILabel>().text);
+            Assert.Contains("Win", rows[1].transform.Find("memberStateLbl").GetComponent<UILabel>().text);
+            Assert.Equal("raider", rows[1].transform.Find("enemyNameLbl").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            unionId.SetValue(Singleton<UserDataMgr>.Instance, 0);
+            Singleton<MassDataMgr>.Instance.ResetFightRecord();
+        }
+    }
 }
