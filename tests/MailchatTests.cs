@@ -545,4 +545,53 @@ public class MailchatWindowTests : System.IDisposable
             Singleton<MassDataMgr>.Instance.ResetFightRecord();
         }
     }
+    // The scouted job: a mail telling that we were scouted opens from its row in the battle inbox
+    // and shows the scout with his alliance tag.
+    [Fact]
+    public void BeingScoutedOpensFromTheListAndNamesTheScout()
+    {
+        Fresh();
+        MailBase vo = Held(97, 5, 301);
+        vo.mail.content.be_spy_report = new MailBeSpied { name = "spy", gname = "G" };
+        AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailEntry, 5);
+        EngineLoop.RunFrame();
+        Play.Click(Play.Window<MailEntryWindow>().loopTool.GetItemList<MailLoopItem>()[0], "");
+
+        var report = Play.Window<MailBeSeeWindow>();
+        Assert.Equal("Mail_beizhencha", Child(report, "tiao/resultLabel").GetComponent<UILabel>().text);
+        var lord = Child(report, "scrollViewBg/scrollView/content").GetComponentInChildren<MailDisplayLord>();
+        Assert.Contains("[G]spy", lord.transform.Find("name").GetComponent<UILabel>().text);
+        Assert.False(lord.transform.Find("posLabel").gameObject.activeSelf);
+    }
+
+    // The scouting job: a successful scout shows the scouted lord and his place, as far as the
+    // scout's level allows.
+    [Fact]
+    public void ScoutReportShowsTheScoutedLord()
+    {
+        Fresh();
+        var groups = new SoltaTo.PB.Table.MessageGroupData();
+        groups.messageGroupPB.Add(new SoltaTo.PB.Table.MessageGroupPB { ContentType = (int)MailContentType.SeeSuccess, Title = "SeeSuccess" });
+        Play.UseTable<SoltaTo.PB.Table.MessageGroupTable>().LoadTable(groups);
+        var recon = new SoltaTo.PB.Table.ReconItemData();
+        recon.reconItemPB.Add(new SoltaTo.PB.Table.ReconItemPB { ID = 1 });
+        Play.UseTable<SoltaTo.PB.Table.ReconItemTable>().LoadTable(recon);
+        try
+        {
+            MailBase vo = Held(98, 5, (int)MailContentType.SeeSuccess);
+            vo.mail.content.spy_report = new MailSpyInfo { lv = 1, player_info = new MailSpyPlayerInfo { name = "target", pos = new Position { x = 5, y = 6 } } };
+            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailSeeSuccessWindow, vo);
+            EngineLoop.RunFrame();
+            var report = Play.Window<MailSeeSuccessWindow>();
+            var lord = Child(report, "scrollViewBg/scrollView/content").GetComponentsInChildren<MailDisplayLord>();
+            Assert.Single(lord);
+            Assert.Contains("target", lord[0].transform.Find("name").GetComponent<UILabel>().text);
+            Assert.Equal("X:5 Y:6", lord[0].transform.Find("posLabel").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            Play.DropTable<SoltaTo.PB.Table.MessageGroupTable>();
+            Play.DropTable<SoltaTo.PB.Table.ReconItemTable>();
+        }
+    }
 }

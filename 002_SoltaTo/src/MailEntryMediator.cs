@@ -86,6 +86,9 @@ public class MailEntryMediator : BaseMediator<MailEntryMediator, MailEntryWindow
             case MailContentType.SeeFail:
             case MailContentType.BeSeeSuccess:
             case MailContentType.BeSeeFail:
+            case (MailContentType)301:  // the kinds MailBeSeeWindow draws
+            case (MailContentType)302:
+            case (MailContentType)304:
                 return MailNotifyPublic.ShowMailBeSeeWindow;
             case MailContentType.AttackMonsterWin:
             case MailContentType.AttackMonsterLose:
