@@ -112,6 +112,10 @@ public class MailchatWindowTests : System.IDisposable
         Singleton<MailDataCenter>.Instance.GetGroupDataAll().Clear();
         ChatDataCenter.Instance.Clear();
         Play.DropTable<SoltaTo.PB.Table.ItemTable>();
+        // The chat opens again on the world tab, as it does the first time.
+        typeof(ChatMainMediator).GetField("curTab", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .SetValue(BaseMediator<ChatMainMediator, ChatMainWindow>.Instance, 0);
+        ChatMgr.Instance.CurChannelId = 0;
     }
 
     // A fresh scene; the reset also took the pools that ResourceMgr made at its start and keeps.
@@ -593,5 +597,66 @@ public class MailchatWindowTests : System.IDisposable
             Play.DropTable<SoltaTo.PB.Table.MessageGroupTable>();
             Play.DropTable<SoltaTo.PB.Table.ReconItemTable>();
         }
+    }
+    // How a message is laid out: <x:y> becomes a clickable place, <nnn> a face, other bracketed text
+    // stays as it was written.
+    [Fact]
+    public void ChatRowTurnsPlacesAndFacesIntoTheirUnits()
+    {
+        ChatMainWindow chat = OpenChatWith("go <12:34> <002> <ab>");
+        ChatItem row = Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>().GetItemList<ChatItem>()[0];
+        ChatClickText place = row.transform.Find("contentRoot/LabelObj").GetComponentInChildren<ChatClickText>();
+        Assert.NotNull(place);
+        Assert.Contains("12:34", place.mLabel.text);
+        Assert.Equal("#002", row.transform.Find("contentRoot/SpriteObj").GetComponentInChildren<ChatFace>().GetComponent<UISprite>().spriteName);
+        Assert.Contains("<ab>", Shown(row));
+        Assert.DoesNotContain("<002>", Shown(row));
+    }
+
+    // Messages of another channel are kept in their queue but reach neither the open list nor the
+    // brief line; the alliance tab of a player with an alliance shows the alliance channel.
+    [Fact]
+    public void OtherChannelMessagesAreKeptApartUntilTheirTabIsShown()
+    {
+        var unionId = typeof(UserDataMgr).GetProperty("UnionID");
+        unionId.SetValue(Singleton<UserDataMgr>.Instance, 12);
+        var heard = Play.Listen(NotifyConst.MainUIRecvChatMsg);
+        try
+        {
+            ChatMainWindow chat = OpenChatWith();
+            Play.Deliver(Said(12, "alliance only"));
+            EngineLoop.RunFrame();
+            var list = Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>();
+            Assert.Empty(list.GetItemList<ChatItem>());
+            Assert.Null(heard.Body);
+            Assert.Equal(1, ChatDataCenter.Instance.GetChatQueue(12).GetLength());
+
+            Play.Click(chat, "Toggle/tab2");
+            Assert.Equal(12, ChatMgr.Instance.CurChannelId);
+            Assert.False(Child(chat, "upperPanel/forbiddeTip").gameObject.activeSelf);
+            Assert.Equal("alliance only", Shown(list.GetItemList<ChatItem>()[0]));
+        }
+        finally
+        {
+            Play.Forget(heard);
+            unionId.SetValue(Singleton<UserDataMgr>.Instance, 0);
+        }
+    }
+
+    // A click on one's own message offers the copy button alone.
+    [Fact]
+    public void OwnMessageOffersOnlyCopy()
+    {
+        ChatMainWindow chat = OpenChatWith();
+        var own = Said(0, "mine");
+        own.packs[0].pid = Singleton<UserDataMgr>.Instance.UserID;
+        Play.Deliver(own);
+        EngineLoop.RunFrame();
+        Play.Click(Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>().GetItemList<ChatItem>()[0], "di");
+
+        var buttons = Play.Window<ChatFuncBtns>();
+        Assert.True(Child(buttons, "grid/btn1").gameObject.activeSelf);
+        Assert.False(Child(buttons, "grid/btn2").gameObject.activeSelf);
+        Assert.False(Child(buttons, "grid/btn4").gameObject.activeSelf);
     }
 }
