@@ -112,6 +112,8 @@ public class MailchatWindowTests : System.IDisposable
         Singleton<MailDataCenter>.Instance.GetGroupDataAll().Clear();
         ChatDataCenter.Instance.Clear();
         Play.DropTable<SoltaTo.PB.Table.ItemTable>();
+        Play.DropTable<SoltaTo.PB.Table.MessageGroupTable>();
+        Play.DropTable<SoltaTo.PB.Table.SoldierTable>();
         // The chat opens again on the world tab, as it does the first time.
         typeof(ChatMainMediator).GetField("curTab", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
             .SetValue(BaseMediator<ChatMainMediator, ChatMainWindow>.Instance, 0);
@@ -478,27 +480,29 @@ public class MailchatWindowTests : System.IDisposable
         }
         finally { Play.DropTable<SoltaTo.PB.Table.WorldTable>(); }
     }
+    static MailFightReportWnd2 OpenFightReport(MailFighterInfo attack, MailFighterInfo defence)
+    {
+        var groups = new SoltaTo.PB.Table.MessageGroupData();
+        groups.messageGroupPB.Add(new SoltaTo.PB.Table.MessageGroupPB { ContentType = (int)MailContentType.AttackCityWin, Title = "AttackWin", IsShare = 1 });
+        Play.UseTable<SoltaTo.PB.Table.MessageGroupTable>().LoadTable(groups);
+        MailBase vo = Held(95, 5, (int)MailContentType.AttackCityWin);
+        vo.mail.content.fight_report = new FightMailReport { attack = attack, defence = defence };
+        AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailFightReportWindow, vo);
+        EngineLoop.RunFrame();
+        return Play.Window<MailFightReportWnd2>();
+    }
+
     // The fight report and share jobs: the viewer's side stands left with its troop totals, and the
     // share button hands the report to the chat.
     [Fact]
     public void FightReportPutsTheAttackerLeftAndSharesToTheChat()
     {
         Fresh();
-        var groups = new SoltaTo.PB.Table.MessageGroupData();
-        groups.messageGroupPB.Add(new SoltaTo.PB.Table.MessageGroupPB { ContentType = (int)MailContentType.AttackCityWin, Title = "AttackWin", IsShare = 1 });
-        Play.UseTable<SoltaTo.PB.Table.MessageGroupTable>().LoadTable(groups);
         var heard = Play.Listen(NotifyConst.ShareFightReport);
         try
         {
-            MailBase vo = Held(95, 5, (int)MailContentType.AttackCityWin);
-            vo.mail.content.fight_report = new FightMailReport
-            {
-                attack = new MailFighterInfo { id = 7, name = "me", union_name = "U", power = 500, losted = 100, harm = 50, alive = 850 },
-                defence = new MailFighterInfo { id = 8, name = "foe", power = 300, losted = 40 },
-            };
-            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailFightReportWindow, vo);
-            EngineLoop.RunFrame();
-            var report = Play.Window<MailFightReportWnd2>();
+            var report = OpenFightReport(new MailFighterInfo { id = 7, name = "me", union_name = "U", power = 500, losted = 100, harm = 50, alive = 850 },
+                new MailFighterInfo { id = 8, name = "foe", power = 300, losted = 40 });
             string content = "scrollViewBg/scrollView/content/";
             Assert.Equal("[U]me", Child(report, content + "MailFightMainActors/left/name").GetComponent<UILabel>().text);
             Assert.Equal("foe", Child(report, content + "MailFightMainActors/right/name").GetComponent<UILabel>().text);
@@ -507,15 +511,40 @@ public class MailchatWindowTests : System.IDisposable
             Assert.Equal("40", total.Find("right").GetComponent<UILabel>().text);
 
             Play.Click(report, "CtrlNode/shareBtn");
-            Assert.Same(vo.mail, heard.Body);
+            Assert.Equal(95, ((Mail)heard.Body).id);
             Assert.False(Child(report, "CtrlNode/shareBtn").GetComponent<BoxCollider>().enabled);
         }
-        finally
-        {
-            Play.Forget(heard);
-            Play.DropTable<SoltaTo.PB.Table.MessageGroupTable>();
-        }
+        finally { Play.Forget(heard); }
     }
+
+    // The battle details job: each unit of a side gets its share of the side's soldier counts,
+    // rounded up, and the player's own unit comes first.
+    [Fact]
+    public void FightDetailsGiveEachUnitItsShareRoundedUp()
+    {
+        Fresh();
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 9, Name = "Pike", Lv = 2, Icon = "pike" });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        var me = new MailFighterInfo { id = 7, name = "me" };
+        me.soldier_record.Add(new SoldierRecord { cfg_id = 9, kill_num = 7, dead_num = 4 });
+        var ally = new FightUnit { pid = 5, name = "ally" };
+        ally.soldier_record.Add(new SoldierRecordRate { cfg_id = 9, factor = 0.5f });
+        me.units.Add(ally);
+        var own = new FightUnit { pid = 7, name = "me" };
+        own.soldier_record.Add(new SoldierRecordRate { cfg_id = 9, factor = 0.5f });
+        me.units.Add(own);
+
+        Play.Click(OpenFightReport(me, new MailFighterInfo { id = 8, name = "foe" }), "scrollViewBg/scrollView/content/detailBtn");
+        var details = Play.Window<MailFightDetailWnd>();
+        Transform units = Child(details, "scrollViewBg/scrollView/content/selfTeam/table");
+        Assert.Equal("Attack", Child(details, "scrollViewBg/scrollView/content/selfTeam/head/teamLab").GetComponent<UILabel>().text);
+        Assert.Equal("me", units.GetChild(0).Find("unitName").GetComponent<UILabel>().text);
+        Transform counts = units.GetChild(0).Find("itemGrid").GetChild(0).Find("gridLab");
+        Assert.Equal("4", counts.GetChild(0).GetComponent<UILabel>().text);
+        Assert.Equal("2", counts.GetChild(1).GetComponent<UILabel>().text);
+    }
+
     // The alliance fight record job: the window asks for the first page, and the answer lists our
     // side first with its result, whether we attacked or defended.
     [Fact]

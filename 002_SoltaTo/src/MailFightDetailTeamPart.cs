@@ -64,6 +64,7 @@ public class MailFightDetailTeamPart : FindNoder
         // the rest are ordered by how many soldier types they have, fewest first.
         sortedUnits.Sort(delegate(FightUnit a, FightUnit b){
             if(a.pid == info.id) return -1;
+            if(b.pid == info.id) return 1;
             return a.soldier_record.Count - b.soldier_record.Count;
         });
 
