@@ -688,4 +688,25 @@ public class MailchatWindowTests : System.IDisposable
         Assert.False(Child(buttons, "grid/btn2").gameObject.activeSelf);
         Assert.False(Child(buttons, "grid/btn4").gameObject.activeSelf);
     }
+    // The shared report job on the receiving side: a report in the chat names the foe and opens the
+    // fight report.
+    [Fact]
+    public void SharedReportShowsInTheChatAndOpensTheFightReport()
+    {
+        var groups = new SoltaTo.PB.Table.MessageGroupData();
+        groups.messageGroupPB.Add(new SoltaTo.PB.Table.MessageGroupPB { ContentType = (int)MailContentType.AttackCityWin, Title = "AttackWin" });
+        Play.UseTable<SoltaTo.PB.Table.MessageGroupTable>().LoadTable(groups);
+        var mail = new Mail { id = 96, content = new MailContent { type = (int)MailContentType.AttackCityWin } };
+        mail.content.fight_report = new FightMailReport { attack = new MailFighterInfo { id = 7, name = "me" }, defence = new MailFighterInfo { id = 8, name = "foe" } };
+        ChatMainWindow chat = OpenChatWith();
+        var push = new ChatMessagePush();
+        push.packs.Add(new ChatPack { pid = 900, name = "zed", type = ChatType.MSG_SPY_REPORT, message = ChatMgr.MailToBase64(mail) });
+        Play.Deliver(push);
+        EngineLoop.RunFrame();
+        ChatItem row = Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>().GetItemList<ChatItem>()[0];
+        Assert.Equal("AttackWin", Shown(row));
+
+        Play.Click(row, "di");
+        Assert.Equal("foe", Child(Play.Window<MailFightReportWnd2>(), "scrollViewBg/scrollView/content/MailFightMainActors/right/name").GetComponent<UILabel>().text);
+    }
 }
