@@ -112,6 +112,19 @@ public class MailchatWindowTests : System.IDisposable
         Singleton<MailDataCenter>.Instance.GetGroupDataAll().Clear();
         ChatDataCenter.Instance.Clear();
         Play.DropTable<SoltaTo.PB.Table.ItemTable>();
+        Play.DropTable<SoltaTo.PB.Table.MessageGroupTable>();
+        Play.DropTable<SoltaTo.PB.Table.SoldierTable>();
+        // The chat opens again on the world tab, as it does the first time.
+        typeof(ChatMainMediator).GetField("curTab", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .SetValue(BaseMediator<ChatMainMediator, ChatMainWindow>.Instance, 0);
+        ChatMgr.Instance.CurChannelId = 0;
+    }
+
+    // A fresh scene; the reset also took the pools that ResourceMgr made at its start and keeps.
+    static void Fresh()
+    {
+        EngineLoop.Reset();
+        Singleton<ResourceMgr>.Instance.Init();
     }
 
     static MailBase Held(int id, int inbox, int contentType = 1)
@@ -132,7 +145,7 @@ public class MailchatWindowTests : System.IDisposable
     [Fact]
     public void MailMainShowsUnreadFromRemindAndOpensAnInbox()
     {
-        UnityEngine.EngineLoop.Reset();
+        Fresh();
         AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailMain);
         UnityEngine.EngineLoop.RunFrame();
         var main = Play.Window<MailMainWindow>();
@@ -157,7 +170,7 @@ public class MailchatWindowTests : System.IDisposable
     [Fact]
     public void MailEntryListsFetchedMailsAndReadingOpensTheMail()
     {
-        UnityEngine.EngineLoop.Reset();
+        Fresh();
         AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailEntry, 1);
         UnityEngine.EngineLoop.RunFrame();
         var entry = Play.Window<MailEntryWindow>();
@@ -184,7 +197,7 @@ public class MailchatWindowTests : System.IDisposable
     [Fact]
     public void MailWriteShowsTargetsAndClosesOnlyWhenEveryNameGotTheMail()
     {
-        EngineLoop.Reset();
+        Fresh();
         AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailWriteWindow, new[] { "ann", "ben", "cy" });
         EngineLoop.RunFrame();
         var write = Play.Window<MailWriteWindow>();
@@ -207,7 +220,7 @@ public class MailchatWindowTests : System.IDisposable
     [Fact]
     public void UnionMailWriteListsGradesFromTheChosenOneAndClosesOnACount()
     {
-        EngineLoop.Reset();
+        Fresh();
         AppFacade.Instance.SendNotification(MailNotifyPublic.ShowUnionMailWriteWindow, 104);
         EngineLoop.RunFrame();
         var write = Play.Window<MailWriteWindow>();
@@ -225,7 +238,7 @@ public class MailchatWindowTests : System.IDisposable
     [Fact]
     public void PlayerLetterRepliesToItsSenderAndIsDeleted()
     {
-        EngineLoop.Reset();
+        Fresh();
         MailBase vo = Held(51, 1);
         AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailPlayerDialogWindow, vo);
         EngineLoop.RunFrame();
@@ -259,7 +272,7 @@ public class MailchatWindowTests : System.IDisposable
     [Fact]
     public void AllianceMailWithItemsOpensSupportWindowAndItsClaimMarksItReceived()
     {
-        EngineLoop.Reset();
+        Fresh();
         Items(1100001, (int)PropPosType.EMZBC_Prop);
         var heard = Play.Listen("ShowBagRewardItemWindow");
         try
@@ -293,7 +306,7 @@ public class MailchatWindowTests : System.IDisposable
     [Fact]
     public void ParamsReportFillsItsTextFromTheParams()
     {
-        EngineLoop.Reset();
+        Fresh();
         MailBase vo = Held(71, 8);
         vo.mail.content.params_report = new MailParamsReport { content = "Lost {0} of {1}" };
         vo.mail.content.params_report.@params.AddRange(new[] { "3", "wood" });
@@ -308,7 +321,7 @@ public class MailchatWindowTests : System.IDisposable
     {
         var push = new ChatMessagePush();
         foreach (string line in lines)
-            push.packs.Add(new ChatPack { id = channel, pid = 900, name = "zed", type = ChatType.CHCH_WORLD, message = line });
+            push.packs.Add(new ChatPack { id = channel, pid = 900, name = "zed", type = 101, message = line });
         return push;
     }
 
@@ -318,7 +331,7 @@ public class MailchatWindowTests : System.IDisposable
     [Fact]
     public void ChatMainShowsPushedWorldMessagesAndSendsTheTypedOne()
     {
-        EngineLoop.Reset();
+        Fresh();
         var heard = Play.Listen(NotifyConst.MainUIRecvChatMsg);
         try
         {
@@ -342,5 +355,358 @@ public class MailchatWindowTests : System.IDisposable
             Assert.True(Child(chat, "upperPanel/forbiddeTip").gameObject.activeSelf);
         }
         finally { Play.Forget(heard); }
+    }
+    static ChatMainWindow OpenChatWith(params string[] lines)
+    {
+        Fresh();
+        AppFacade.Instance.SendNotification(NotifyConst.OpenChatMainWindow);
+        EngineLoop.RunFrame();
+        Play.Deliver(Said(0, lines));
+        EngineLoop.RunFrame();
+        return Play.Window<ChatMainWindow>();
+    }
+
+    static string Shown(ChatItem item)
+    {
+        var text = new System.Text.StringBuilder();
+        foreach (ChatText unit in item.transform.Find("contentRoot/LabelObj").GetComponentsInChildren<ChatText>())
+            text.Append(unit.mLabel.text);
+        return text.ToString();
+    }
+
+    // The face, extend and input jobs: the face button moves the input up and opens the face pages
+    // (105 faces, 21 a page), a face clicked is appended to the input as <key>, and a copied text is
+    // kept for the input.
+    [Fact]
+    public void FaceButtonOpensFacePagesAndAFaceGoesIntoTheInput()
+    {
+        ChatMainWindow chat = OpenChatWith();
+        Play.Click(chat, "InputPanel/InputNode/faceBtn");
+        for (int i = 0; i < 10; i++) EngineLoop.RunFrame();
+        var faces = Play.Window<ChatExtendWindow>();
+        Transform pages = Child(faces, "exNode/scrollView/pageGrid");
+        Assert.Equal(5, pages.childCount);
+        Assert.Equal(21, pages.GetChild(0).Find("grid").childCount);
+
+        Play.Click(pages.GetChild(0).Find("grid").GetChild(2).GetComponent<ChatFace>(), "");
+        Assert.Equal("<002>", Child(chat, "InputPanel/InputNode/input").GetComponent<UIInput>().value);
+
+        AppFacade.Instance.SendNotification(NotifyConst.SetCopyText, "copied");
+        Assert.Equal("copied", ChatInputMediator.CopyText);
+    }
+
+    // The function buttons job: a click on another player's message opens the four buttons, and
+    // "send mail" opens the write window to that player.
+    [Fact]
+    public void MessageClickOpensFunctionButtonsThatMailTheSender()
+    {
+        ChatMainWindow chat = OpenChatWith("hello");
+        ChatItem row = Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>().GetItemList<ChatItem>()[0];
+        Assert.Equal("hello", Shown(row));
+        Play.Click(row, "di");
+
+        var buttons = Play.Window<ChatFuncBtns>();
+        Assert.Equal("SendEmail", Child(buttons, "grid/btn2/Label_2").GetComponent<UILabel>().text);
+        Assert.True(Child(buttons, "grid/btn4").gameObject.activeSelf);
+        Play.Click(buttons, "grid/btn2");
+        Assert.DoesNotContain("ChatFuncBtns Panel", Play.Windows());
+        Assert.Equal("zed", Child(Play.Window<MailWriteWindow>(), "nameInput").GetComponent<UIInput>().value);
+    }
+
+    // The translation job: once a message holds its translation, its translate button switches the
+    // row to it.
+    [Fact]
+    public void TranslateButtonSwitchesAMessageToItsTranslationAndBack()
+    {
+        ChatMainWindow chat = OpenChatWith("bonjour");
+        ChatVO vo = ChatDataCenter.Instance.GetCurChatQueue().GetLast();
+        vo.translatedInit = true;
+        vo.translatedContent = "hello";
+        var list = Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>();
+
+        Play.Click(list.GetItemList<ChatItem>()[0], "translateBtn");
+        Assert.Equal("hello", Shown(list.GetItemList<ChatItem>()[0]));
+    }
+    static void World(int id, int lv, string name)
+    {
+        var rows = new SoltaTo.PB.Table.WorldData();
+        rows.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = id, lv = lv, Name = name, Icon = name + "_icon", Model = name });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(rows);
+    }
+
+    // The gather report job: the place, its level and name from the world table, the time spent
+    // and what was left of the field.
+    [Fact]
+    public void GatherReportShowsThePlaceAndWhatWasLeft()
+    {
+        Fresh();
+        World(3001, 4, "Farm");
+        try
+        {
+            MailBase vo = Held(81, 6);
+            vo.mail.content.resource_report = new MailResourceReport { cfg_id = 3001, pos = new Position { x = 10, y = 20 }, time = 90, remain_res = 0 };
+            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailGatherReport, vo);
+            EngineLoop.RunFrame();
+            var report = Play.Window<MailGatherWnd>();
+            string info = "scrollViewBg/scrollView/content/resInfo/";
+            Assert.Equal("X:10 Y:20", Child(report, info + "posLabel").GetComponent<UILabel>().text);
+            Assert.Equal("[b]Lv.4 Farm[-]", Child(report, info + "btb_res/centerLab").GetComponent<UILabel>().text);
+            Assert.Equal("Farm_icon", Child(report, info + "buildIcon").GetComponent<UISprite>().spriteName);
+            Assert.False(Child(report, info + "resRemain").gameObject.activeSelf);
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.WorldTable>(); }
+    }
+
+    // The monster report job: the monster's name and level, the first kill, and the losses.
+    [Fact]
+    public void MonsterReportShowsTheMonsterAndTheLosses()
+    {
+        Fresh();
+        RenderTextureCamera.Init();
+        World(5001, 7, "Wolf");
+        try
+        {
+            MailBase vo = Held(91, 7, (int)MailContentType.AttackMonsterLose);
+            vo.mail.content.monster_report = new MailMonsterInfo { monster_id = 5001, is_win = false, is_frist = true, lost_power = 1200, pos = new Position { x = 1, y = 2 } };
+            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMonsterReport, vo);
+            EngineLoop.RunFrame();
+            var report = Play.Window<MailMonsterWnd>();
+            string content = "scrollViewBg/scrollView/content/";
+            Assert.Equal("Defeat", Child(report, "result/resultLab").GetComponent<UILabel>().text);
+            Assert.True(Child(report, "result/firstSpr").gameObject.activeSelf);
+            Assert.Equal("Wolf Lv.7", Child(report, content + "MailDisplayMonster/btb_name/centerLab").GetComponent<UILabel>().text);
+            Assert.Contains("1,200", Child(report, content + "MailDisplayLoseDetail/detailNode/detail1").GetComponent<UILabel>().text);
+            Assert.False(Child(report, content + "MailPropGainPart").gameObject.activeSelf);
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.WorldTable>(); }
+    }
+    static MailFightReportWnd2 OpenFightReport(MailFighterInfo attack, MailFighterInfo defence)
+    {
+        var groups = new SoltaTo.PB.Table.MessageGroupData();
+        groups.messageGroupPB.Add(new SoltaTo.PB.Table.MessageGroupPB { ContentType = (int)MailContentType.AttackCityWin, Title = "AttackWin", IsShare = 1 });
+        Play.UseTable<SoltaTo.PB.Table.MessageGroupTable>().LoadTable(groups);
+        MailBase vo = Held(95, 5, (int)MailContentType.AttackCityWin);
+        vo.mail.content.fight_report = new FightMailReport { attack = attack, defence = defence };
+        AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailFightReportWindow, vo);
+        EngineLoop.RunFrame();
+        return Play.Window<MailFightReportWnd2>();
+    }
+
+    // The fight report and share jobs: the viewer's side stands left with its troop totals, and the
+    // share button hands the report to the chat.
+    [Fact]
+    public void FightReportPutsTheAttackerLeftAndSharesToTheChat()
+    {
+        Fresh();
+        var heard = Play.Listen(NotifyConst.ShareFightReport);
+        try
+        {
+            var report = OpenFightReport(new MailFighterInfo { id = 7, name = "me", union_name = "U", power = 500, losted = 100, harm = 50, alive = 850 },
+                new MailFighterInfo { id = 8, name = "foe", power = 300, losted = 40 });
+            string content = "scrollViewBg/scrollView/content/";
+            Assert.Equal("[U]me", Child(report, content + "MailFightMainActors/left/name").GetComponent<UILabel>().text);
+            Assert.Equal("foe", Child(report, content + "MailFightMainActors/right/name").GetComponent<UILabel>().text);
+            Transform total = Child(report, content + "MailFightTotalWave/grid").GetChild(0);
+            Assert.Equal("1,000", total.Find("left").GetComponent<UILabel>().text);
+            Assert.Equal("40", total.Find("right").GetComponent<UILabel>().text);
+
+            Play.Click(report, "CtrlNode/shareBtn");
+            Assert.Equal(95, ((Mail)heard.Body).id);
+            Assert.False(Child(report, "CtrlNode/shareBtn").GetComponent<BoxCollider>().enabled);
+        }
+        finally { Play.Forget(heard); }
+    }
+
+    // The battle details job: each unit of a side gets its share of the side's soldier counts,
+    // rounded up, and the player's own unit comes first.
+    [Fact]
+    public void FightDetailsGiveEachUnitItsShareRoundedUp()
+    {
+        Fresh();
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 9, Name = "Pike", Lv = 2, Icon = "pike" });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        var me = new MailFighterInfo { id = 7, name = "me" };
+        me.soldier_record.Add(new SoldierRecord { cfg_id = 9, kill_num = 7, dead_num = 4 });
+        var ally = new FightUnit { pid = 5, name = "ally" };
+        ally.soldier_record.Add(new SoldierRecordRate { cfg_id = 9, factor = 0.5f });
+        me.units.Add(ally);
+        var own = new FightUnit { pid = 7, name = "me" };
+        own.soldier_record.Add(new SoldierRecordRate { cfg_id = 9, factor = 0.5f });
+        me.units.Add(own);
+
+        Play.Click(OpenFightReport(me, new MailFighterInfo { id = 8, name = "foe" }), "scrollViewBg/scrollView/content/detailBtn");
+        var details = Play.Window<MailFightDetailWnd>();
+        Transform units = Child(details, "scrollViewBg/scrollView/content/selfTeam/table");
+        Assert.Equal("Attack", Child(details, "scrollViewBg/scrollView/content/selfTeam/head/teamLab").GetComponent<UILabel>().text);
+        Assert.Equal("me", units.GetChild(0).Find("unitName").GetComponent<UILabel>().text);
+        Transform counts = units.GetChild(0).Find("itemGrid").GetChild(0).Find("gridLab");
+        Assert.Equal("4", counts.GetChild(0).GetComponent<UILabel>().text);
+        Assert.Equal("2", counts.GetChild(1).GetComponent<UILabel>().text);
+    }
+
+    // The alliance fight record job: the window asks for the first page, and the answer lists our
+    // side first with its result, whether we attacked or defended.
+    [Fact]
+    public void FightRecordListsOurSideFirstWithItsResult()
+    {
+        Fresh();
+        var unionId = typeof(UserDataMgr).GetProperty("UnionID");
+        unionId.SetValue(Singleton<UserDataMgr>.Instance, 12);
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowFightRecordPanel");
+            EngineLoop.RunFrame();
+            var record = Play.Window<FightRecordWnd>();
+            Assert.Equal(-1, Singleton<MassDataMgr>.Instance.CurFightRecordPage);
+
+            var page = new UnionFightingLogResp { page = 0 };
+            page.logs.Add(new FigthingLog { win_id = 2, atk_info = new BitPlayer { id = 1, union_id = 12, union_name = "Oak", name = "me" }, def_info = new BitPlayer { id = 2, union_id = 30, name = "foe" } });
+            page.logs.Add(new FigthingLog { win_id = 3, atk_info = new BitPlayer { id = 4, union_id = 30, name = "raider" }, def_info = new BitPlayer { id = 3, union_id = 12, name = "ally" } });
+            Play.Deliver(page);
+            EngineLoop.RunFrame();
+            var rows = Child(record, "scrollviewBG/scrollview/loopTool").GetComponent<LoopTool>().GetItemList<FightRecordItem>();
+            Assert.Equal(2, rows.Count);
+            Assert.Equal("(Oak)me", rows[0].transform.Find("memberNameLbl").GetComponent<UILabel>().text);
+            Assert.Contains("Defeat", rows[0].transform.Find("memberStateLbl").GetComponent<UILabel>().text);
+            Assert.Contains("Win", rows[1].transform.Find("memberStateLbl").GetComponent<UILabel>().text);
+            Assert.Equal("raider", rows[1].transform.Find("enemyNameLbl").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            unionId.SetValue(Singleton<UserDataMgr>.Instance, 0);
+            Singleton<MassDataMgr>.Instance.ResetFightRecord();
+        }
+    }
+    // The scouted job: a mail telling that we were scouted opens from its row in the battle inbox
+    // and shows the scout with his alliance tag.
+    [Fact]
+    public void BeingScoutedOpensFromTheListAndNamesTheScout()
+    {
+        Fresh();
+        MailBase vo = Held(97, 5, 301);
+        vo.mail.content.be_spy_report = new MailBeSpied { name = "spy", gname = "G" };
+        AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailEntry, 5);
+        EngineLoop.RunFrame();
+        Play.Click(Play.Window<MailEntryWindow>().loopTool.GetItemList<MailLoopItem>()[0], "");
+
+        var report = Play.Window<MailBeSeeWindow>();
+        Assert.Equal("Mail_beizhencha", Child(report, "tiao/resultLabel").GetComponent<UILabel>().text);
+        var lord = Child(report, "scrollViewBg/scrollView/content").GetComponentInChildren<MailDisplayLord>();
+        Assert.Contains("[G]spy", lord.transform.Find("name").GetComponent<UILabel>().text);
+        Assert.False(lord.transform.Find("posLabel").gameObject.activeSelf);
+    }
+
+    // The scouting job: a successful scout shows the scouted lord and his place, as far as the
+    // scout's level allows.
+    [Fact]
+    public void ScoutReportShowsTheScoutedLord()
+    {
+        Fresh();
+        var groups = new SoltaTo.PB.Table.MessageGroupData();
+        groups.messageGroupPB.Add(new SoltaTo.PB.Table.MessageGroupPB { ContentType = (int)MailContentType.SeeSuccess, Title = "SeeSuccess" });
+        Play.UseTable<SoltaTo.PB.Table.MessageGroupTable>().LoadTable(groups);
+        var recon = new SoltaTo.PB.Table.ReconItemData();
+        recon.reconItemPB.Add(new SoltaTo.PB.Table.ReconItemPB { ID = 1 });
+        Play.UseTable<SoltaTo.PB.Table.ReconItemTable>().LoadTable(recon);
+        try
+        {
+            MailBase vo = Held(98, 5, (int)MailContentType.SeeSuccess);
+            vo.mail.content.spy_report = new MailSpyInfo { lv = 1, player_info = new MailSpyPlayerInfo { name = "target", pos = new Position { x = 5, y = 6 } } };
+            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailSeeSuccessWindow, vo);
+            EngineLoop.RunFrame();
+            var report = Play.Window<MailSeeSuccessWindow>();
+            var lord = Child(report, "scrollViewBg/scrollView/content").GetComponentsInChildren<MailDisplayLord>();
+            Assert.Single(lord);
+            Assert.Contains("target", lord[0].transform.Find("name").GetComponent<UILabel>().text);
+            Assert.Equal("X:5 Y:6", lord[0].transform.Find("posLabel").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            Play.DropTable<SoltaTo.PB.Table.MessageGroupTable>();
+            Play.DropTable<SoltaTo.PB.Table.ReconItemTable>();
+        }
+    }
+    // How a message is laid out: <x:y> becomes a clickable place, <nnn> a face, other bracketed text
+    // stays as it was written.
+    [Fact]
+    public void ChatRowTurnsPlacesAndFacesIntoTheirUnits()
+    {
+        ChatMainWindow chat = OpenChatWith("go <12:34> <002> <ab>");
+        ChatItem row = Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>().GetItemList<ChatItem>()[0];
+        ChatClickText place = row.transform.Find("contentRoot/LabelObj").GetComponentInChildren<ChatClickText>();
+        Assert.NotNull(place);
+        Assert.Contains("12:34", place.mLabel.text);
+        Assert.Equal("#002", row.transform.Find("contentRoot/SpriteObj").GetComponentInChildren<ChatFace>().GetComponent<UISprite>().spriteName);
+        Assert.Contains("<ab>", Shown(row));
+        Assert.DoesNotContain("<002>", Shown(row));
+    }
+
+    // Messages of another channel are kept in their queue but reach neither the open list nor the
+    // brief line; the alliance tab of a player with an alliance shows the alliance channel.
+    [Fact]
+    public void OtherChannelMessagesAreKeptApartUntilTheirTabIsShown()
+    {
+        var unionId = typeof(UserDataMgr).GetProperty("UnionID");
+        unionId.SetValue(Singleton<UserDataMgr>.Instance, 12);
+        var heard = Play.Listen(NotifyConst.MainUIRecvChatMsg);
+        try
+        {
+            ChatMainWindow chat = OpenChatWith();
+            Play.Deliver(Said(12, "alliance only"));
+            EngineLoop.RunFrame();
+            var list = Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>();
+            Assert.Empty(list.GetItemList<ChatItem>());
+            Assert.Null(heard.Body);
+            Assert.Equal(1, ChatDataCenter.Instance.GetChatQueue(12).GetLength());
+
+            Play.Click(chat, "Toggle/tab2");
+            Assert.Equal(12, ChatMgr.Instance.CurChannelId);
+            Assert.False(Child(chat, "upperPanel/forbiddeTip").gameObject.activeSelf);
+            Assert.Equal("alliance only", Shown(list.GetItemList<ChatItem>()[0]));
+        }
+        finally
+        {
+            Play.Forget(heard);
+            unionId.SetValue(Singleton<UserDataMgr>.Instance, 0);
+        }
+    }
+
+    // A click on one's own message offers the copy button alone.
+    [Fact]
+    public void OwnMessageOffersOnlyCopy()
+    {
+        ChatMainWindow chat = OpenChatWith();
+        var own = Said(0, "mine");
+        own.packs[0].pid = Singleton<UserDataMgr>.Instance.UserID;
+        Play.Deliver(own);
+        EngineLoop.RunFrame();
+        Play.Click(Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>().GetItemList<ChatItem>()[0], "di");
+
+        var buttons = Play.Window<ChatFuncBtns>();
+        Assert.True(Child(buttons, "grid/btn1").gameObject.activeSelf);
+        Assert.False(Child(buttons, "grid/btn2").gameObject.activeSelf);
+        Assert.False(Child(buttons, "grid/btn4").gameObject.activeSelf);
+    }
+    // The shared report job on the receiving side: a report in the chat names the foe and opens the
+    // fight report.
+    [Fact]
+    public void SharedReportShowsInTheChatAndOpensTheFightReport()
+    {
+        var groups = new SoltaTo.PB.Table.MessageGroupData();
+        groups.messageGroupPB.Add(new SoltaTo.PB.Table.MessageGroupPB { ContentType = (int)MailContentType.AttackCityWin, Title = "AttackWin" });
+        Play.UseTable<SoltaTo.PB.Table.MessageGroupTable>().LoadTable(groups);
+        var mail = new Mail { id = 96, content = new MailContent { type = (int)MailContentType.AttackCityWin } };
+        mail.content.fight_report = new FightMailReport { attack = new MailFighterInfo { id = 7, name = "me" }, defence = new MailFighterInfo { id = 8, name = "foe" } };
+        ChatMainWindow chat = OpenChatWith();
+        var push = new ChatMessagePush();
+        push.packs.Add(new ChatPack { pid = 900, name = "zed", type = ChatType.MSG_SPY_REPORT, message = ChatMgr.MailToBase64(mail) });
+        Play.Deliver(push);
+        EngineLoop.RunFrame();
+        ChatItem row = Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>().GetItemList<ChatItem>()[0];
+        Assert.Equal("AttackWin", Shown(row));
+
+        Play.Click(row, "di");
+        Assert.Equal("foe", Child(Play.Window<MailFightReportWnd2>(), "scrollViewBg/scrollView/content/MailFightMainActors/right/name").GetComponent<UILabel>().text);
     }
 }
