@@ -93,20 +93,43 @@ public class HeroJobTests
         return window.transform.Find(path).GetComponent<UILabel>().text;
     }
 
-    // The lord detail job: the show notification asks for the lord, and the reply opens the window
-    // with the lord's name and experience.
+    // The six equipment parts as EquipPartTable holds them, read by EquipDataMgr.
+    static void UseEquipParts()
+    {
+        var parts = new EquipPartData();
+        for (int id = 1; id <= 6; id++)
+            parts.equipPartPB.Add(new EquipPartPB { ID = id, Type = id });
+        Play.UseTable<EquipPartTable>().LoadTable(parts);
+        Singleton<EquipDataMgr>.Instance.ReadEquipIdType();
+    }
+
+    static LordDetailWindow OpenLordDetail()
+    {
+        UseEquipParts();
+        int self = Singleton<UserDataMgr>.Instance.UserID;
+        AppFacade.Instance.SendNotification(LordDetailProxy.MSG_SHOW_LORD_DETAIL_WIN, self);
+        Play.Deliver(new HeroInfoResp { id = self, name = "Bob", union_name = "", exp = 30, max_exp = 100, lv = 4 });
+        return Shown<LordDetailWindow>();
+    }
+
+    // The lord detail job: the show notification asks for the lord and the worn equipment; the
+    // lord reply opens the window with the name and experience, the equipment reply fills the slots.
     [Fact]
     public void LordDetailOpensOnTheDetailReply()
     {
         UnityEngine.EngineLoop.Reset();
-        int self = Singleton<UserDataMgr>.Instance.UserID;
-        AppFacade.Instance.SendNotification(LordDetailProxy.MSG_SHOW_LORD_DETAIL_WIN, self);
-        Play.Deliver(new HeroInfoResp { id = self, name = "Bob", union_name = "", exp = 30, max_exp = 100, lv = 4 });
+        try
+        {
+            LordDetailWindow window = OpenLordDetail();
+            Assert.Contains("Bob", Text(window, "Top/NameSpr/LabelName"));
+            Assert.Contains("30/100", Text(window, "ContainerBottom/ContainerInfo/ContainerExp/LabelExp"));
+            Assert.Equal("Bob", Singleton<UserDataMgr>.Instance.UserName);
 
-        LordDetailWindow window = Shown<LordDetailWindow>();
-        Assert.Contains("Bob", Text(window, "Top/NameSpr/LabelName"));
-        Assert.Contains("30/100", Text(window, "ContainerBottom/ContainerInfo/ContainerExp/LabelExp"));
-        Assert.Equal("Bob", Singleton<UserDataMgr>.Instance.UserName);
+            Play.Deliver(new ActiveEquipsResp());
+            Assert.Equal("ZB_WQ0", window.transform.Find("ContainerMiddle/WuQi/icon").GetComponent<UISprite>().spriteName);
+            Assert.True(window.transform.Find("ContainerMiddle/WuQi/add").gameObject.activeSelf);
+        }
+        finally { Play.DropTable<EquipPartTable>(); }
     }
 
     // The lord profile job: the show notification asks for the attributes, the record and the
@@ -210,6 +233,7 @@ public class HeroJobTests
     {
         var rows = new TalentTechTypeData();
         rows.talentTechTypePB.Add(new TalentTechTypePB { ID = 101, Tree = 1, NameKey = "T101", DescKey = "D101", Icon = "t101", MaxLv = 5, Pos = "10,20", ChildNode = "", FatherNode = "" });
+        rows.talentTechTypePB.Add(new TalentTechTypePB { ID = 102, Tree = 1, NameKey = "T102", DescKey = "D102", Icon = "t102", MaxLv = 5, Pos = "10,90", ChildNode = "", FatherNode = "101" });
         Play.UseTable<TalentTechTypeTable>().LoadTable(rows);
     }
 
@@ -235,8 +259,9 @@ public class HeroJobTests
         {
             LordTalentWindow window = OpenTalents();
             UnityEngine.Transform fight = window.transform.Find("Bottom/Fight/ScrollviewBG/ScrollView/ItemContainer");
-            Assert.Equal(1, fight.childCount);
+            Assert.Equal(2, fight.childCount);
             Assert.Equal("2/5", Text(fight.GetChild(0), "LevelLabel"));
+            Assert.Equal("0/5", Text(fight.GetChild(1), "LevelLabel"));
             Assert.EndsWith(" X2", Text(window, "Bottom/Fight/NameLabel"));
             Assert.False(window.transform.Find("Middle/TalentGroup1/LockSpr").gameObject.activeSelf);
         }
@@ -259,5 +284,80 @@ public class HeroJobTests
             Assert.Equal("(2/5)", Text(window, "LordTalentItem/NumLabel"));
         }
         finally { Play.DropTable<TalentTechTypeTable>(); }
+    }
+
+    // The initiative skills job: the show notification asks for the skill bar, whose reply opens
+    // the window with one tile per clickable skill, the first one described; a click on another
+    // tile describes that one.
+    [Fact]
+    public void InitiativeSkillListOpensAndATileClickDescribesIt()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UseTalentRows();
+        var skills = new ClickableSkillData();
+        skills.clickableSkillPB.Add(new ClickableSkillPB { ID = 1, TalentTechID = 101, Name = "Harvest", SkillDesc = "More food" });
+        skills.clickableSkillPB.Add(new ClickableSkillPB { ID = 2, TalentTechID = 102, Name = "Rally", SkillDesc = "More troops" });
+        Play.UseTable<ClickableSkillTable>().LoadTable(skills);
+        try
+        {
+            AppFacade.Instance.SendNotification("show_initiative_skill_window");
+            var resp = new EnableActiveSkillLstResp();
+            resp.enabled_skill_lst.Add(101);
+            Play.Deliver(resp);
+            InitiativeSkillWindow window = Shown<InitiativeSkillWindow>();
+            UnityEngine.Transform grid = window.transform.Find("BgTex/ScrollView/Grid");
+            Assert.Equal(2, grid.childCount);
+            Assert.Equal("Harvest", Text(window, "BgTex/SkillDescContainer/NameLabel"));
+
+            Press(grid.GetChild(1), "");
+            Assert.Equal("Rally", Text(window, "BgTex/SkillDescContainer/NameLabel"));
+            Assert.Equal("More troops", Text(window, "BgTex/SkillDescContainer/DescLabel"));
+        }
+        finally
+        {
+            Play.DropTable<TalentTechTypeTable>();
+            Play.DropTable<ClickableSkillTable>();
+        }
+    }
+
+    // The lion as LionProxy's list reply brings it: it becomes the current lion.
+    static LionDataCenter GiveLion()
+    {
+        LionDataCenter center = Singleton<LionDataCenter>.Instance;
+        center.Clear();
+        var lion = new LionInfo { lion_id = 5, level = 12, exp = 300, name = "Rex", character_id = 2, free_times = 4 };
+        lion.skill_list.Add(new LionSkillInfo { skill_id = 901, level = 4 });
+        var resp = new LionListRsp();
+        resp.lion_list.Add(lion);
+        Play.Deliver(resp);
+        return center;
+    }
+
+    // The lion main and character jobs: the lion notification opens the window with the current
+    // lion's name, level, experience, free experience uses and its form, whose switch is shut.
+    [Fact]
+    public void LionMainShowsTheCurrentLion()
+    {
+        UnityEngine.EngineLoop.Reset();
+        LionDataCenter center = GiveLion();
+        var forms = new LionCharacterData();
+        forms.pbs.Add(new LionCharacterPB { ID = 202, Name = "Guardian", Attribute = new AddAttributeList() });
+        Play.UseTable<LionCharacterTable>().LoadTable(forms);
+        try
+        {
+            AppFacade.Instance.SendNotification("shizi");
+            LionMainWnd window = Shown<LionMainWnd>();
+            Assert.Contains("Rex", Text(window, "nameNode/nameLabel"));
+            Assert.Equal("12", Text(window, "expProgress/level/LvArt"));
+            Assert.StartsWith("300/", Text(window, "expProgress"));
+            Assert.Contains(" 4/10", Text(window, "freeDevBtn/Label"));
+            Assert.Contains("Guardian", Text(window, "selectedDesc/typeStateLabel"));
+            Assert.False(window.transform.Find("switches/2").GetComponent<UnityEngine.BoxCollider>().enabled);
+        }
+        finally
+        {
+            center.Clear();
+            Play.DropTable<LionCharacterTable>();
+        }
     }
 }
