@@ -360,4 +360,75 @@ public class HeroJobTests
             Play.DropTable<LionCharacterTable>();
         }
     }
+
+    // The lion's skill 901 as LionSkillTypeTable and LionSkillLvTable hold it, levels 4 and 5.
+    static void UseLionSkillRows()
+    {
+        var types = new LionSkillTypeData();
+        types.pbs.Add(new LionSkillTypePB { ID = 901, Name = "Bite", Icon = "bite", MaxLv = 10, UnlockNeedLv = 1 });
+        Play.UseTable<LionSkillTypeTable>().LoadTable(types);
+        var levels = new LionSkillLvData();
+        for (int lv = 4; lv <= 5; lv++)
+        {
+            var attr = new AddAttributeList();
+            attr.Attributes.Add(new AddAttributeField { Name = "Atk", Value = lv * 10 });
+            levels.pbs.Add(new LionSkillLvPB { ID = 90100 + lv, Type = 901, Lv = lv, AddAttribute = attr, LvUpNeed = new ItemList() });
+        }
+        Play.UseTable<LionSkillLvTable>().LoadTable(levels);
+        var attrs = new AttributeData();
+        attrs.attributePB.Add(new AttributePB { ID = 21, Index = "Atk" });
+        Play.UseTable<AttributeTable>().LoadTable(attrs);
+    }
+
+    static void DropLionSkillRows()
+    {
+        Singleton<LionDataCenter>.Instance.Clear();
+        Play.DropTable<LionSkillTypeTable>();
+        Play.DropTable<LionSkillLvTable>();
+        Play.DropTable<AttributeTable>();
+    }
+
+    // The lion skills job: the skill notification opens the window with one cell per skill of the
+    // current lion, at its level.
+    [Fact]
+    public void LionSkillWindowListsTheLionsSkills()
+    {
+        UnityEngine.EngineLoop.Reset();
+        GiveLion();
+        UseLionSkillRows();
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowLionSkill");
+            LionSkillWnd window = Shown<LionSkillWnd>();
+            UnityEngine.Transform grid = window.transform.Find("scrollViewBg/scrollView/grid");
+            Assert.Equal(1, grid.childCount);
+            Assert.Equal("Bite", Text(grid.GetChild(0), "skillName"));
+            Assert.StartsWith("Lv:4", Text(grid.GetChild(0), "lvLab"));
+        }
+        finally { DropLionSkillRows(); }
+    }
+
+    // The skill upgrade job: a click on a learned skill opens its upgrade popup with this level's
+    // and the next level's gain, and the server's upgrade reply raises the level it shows.
+    [Fact]
+    public void LionSkillUpgradeShowsGainsAndTakesTheReply()
+    {
+        UnityEngine.EngineLoop.Reset();
+        GiveLion();
+        UseLionSkillRows();
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowLionSkill");
+            LionSkillWnd skills = Shown<LionSkillWnd>();
+            Press(skills.transform.Find("scrollViewBg/scrollView/grid").GetChild(0), "");
+            LionSkillUpgradePopup window = Shown<LionSkillUpgradePopup>();
+            Assert.EndsWith(":40", Text(window, "popBg/curAttr"));
+            Assert.EndsWith(":50", Text(window, "popBg/nextAttr"));
+
+            Play.Deliver(new LionUpgradeSkillRsp { lion_id = 5, skill_id = 901, level = 5 });
+            Assert.StartsWith("Lv:5", Text(window, "popBg/level"));
+            Assert.EndsWith(":50", Text(window, "popBg/curAttr"));
+        }
+        finally { DropLionSkillRows(); }
+    }
 }
