@@ -333,6 +333,15 @@ public class HeroJobTests
         return center;
     }
 
+    static LionMainWnd OpenLionMain()
+    {
+        var forms = new LionCharacterData();
+        forms.pbs.Add(new LionCharacterPB { ID = 202, Name = "Guardian", Attribute = new AddAttributeList() });
+        Play.UseTable<LionCharacterTable>().LoadTable(forms);
+        AppFacade.Instance.SendNotification("shizi");
+        return Shown<LionMainWnd>();
+    }
+
     // The lion main and character jobs: the lion notification opens the window with the current
     // lion's name, level, experience, free experience uses and its form, whose switch is shut.
     [Fact]
@@ -340,13 +349,9 @@ public class HeroJobTests
     {
         UnityEngine.EngineLoop.Reset();
         LionDataCenter center = GiveLion();
-        var forms = new LionCharacterData();
-        forms.pbs.Add(new LionCharacterPB { ID = 202, Name = "Guardian", Attribute = new AddAttributeList() });
-        Play.UseTable<LionCharacterTable>().LoadTable(forms);
         try
         {
-            AppFacade.Instance.SendNotification("shizi");
-            LionMainWnd window = Shown<LionMainWnd>();
+            LionMainWnd window = OpenLionMain();
             Assert.Contains("Rex", Text(window, "nameNode/nameLabel"));
             Assert.Equal("12", Text(window, "expProgress/level/LvArt"));
             Assert.StartsWith("300/", Text(window, "expProgress"));
@@ -430,5 +435,85 @@ public class HeroJobTests
             Assert.EndsWith(":50", Text(window, "popBg/curAttr"));
         }
         finally { DropLionSkillRows(); }
+    }
+
+    // The lion rename job: the name button of the lion window opens the rename popup with the
+    // lion's name; the server's reply renames the lion, closes the popup and the window shows it.
+    [Fact]
+    public void LionRenameReplyRenamesTheLionAndClosesThePopup()
+    {
+        UnityEngine.EngineLoop.Reset();
+        LionDataCenter center = GiveLion();
+        try
+        {
+            LionMainWnd main = OpenLionMain();
+            Press(main, "nameNode/setNameBtn");
+            LionRenamePopup popup = Shown<LionRenamePopup>();
+            Assert.Equal("Rex", Text(popup, "ChangeNameInput/ChangeNameLabel"));
+
+            Play.Deliver(new LionRenameRsp { lion_id = 5, name = "Leo" });
+            UnityEngine.EngineLoop.RunFrame();
+            Assert.Equal("Leo", center.GetCurLion().name);
+            Assert.Contains("Leo", Text(main, "nameNode/nameLabel"));
+            Assert.Null(Play.Window<LionRenamePopup>());
+        }
+        finally
+        {
+            center.Clear();
+            Play.DropTable<LionCharacterTable>();
+        }
+    }
+
+    // The lion upgrade prompt job: an upgrade push above the lion's level opens the prompt at the
+    // first new level.
+    [Fact]
+    public void LionUpgradePushOpensThePromptAtTheNextLevel()
+    {
+        UnityEngine.EngineLoop.Reset();
+        LionDataCenter center = GiveLion();
+        try
+        {
+            Play.Deliver(new LionUpgradePush { level = 14 });
+            LionUpgradePromptPopup popup = Shown<LionUpgradePromptPopup>();
+            Assert.Equal("13", Text(popup, "bgTexture/container/dkSpr/magLbl"));
+        }
+        finally { center.Clear(); }
+    }
+
+    // The lion attributes job: the notification asks for a lion's attributes, and the reply opens
+    // the window with its form, its form's attributes and one row per battle attribute of the
+    // asked type, each with its value.
+    [Fact]
+    public void LionAttributesReplyOpensTheWindow()
+    {
+        UnityEngine.EngineLoop.Reset();
+        var forms = new LionCharacterData();
+        forms.pbs.Add(new LionCharacterPB { ID = 202, Name = "Guardian", Attribute = new AddAttributeList() });
+        Play.UseTable<LionCharacterTable>().LoadTable(forms);
+        var attrs = new AttributeData();
+        attrs.attributePB.Add(new AttributePB { ID = 11, Index = "Food", Name = "FoodName", Type = 1 });
+        attrs.attributePB.Add(new AttributePB { ID = 12, Index = "Atk", Name = "AtkName", Type = 0 });
+        attrs.attributePB.Add(new AttributePB { ID = 13, Index = "Load", Name = "LoadName", Type = 1 });
+        Play.UseTable<AttributeTable>().LoadTable(attrs);
+        try
+        {
+            AppFacade.Instance.SendNotification(NotiConst.SHOW_LION_ATTR_WND, 9, LionAttrType.Battle);
+            var resp = new LionAttrResp { character_id = 202 };
+            resp.common_attrs.Add(new AttrKV { id = 11, value = 5 });
+            resp.battle_attrs.Add(new AttrKV { id = 12, value = 7 });
+            resp.battle_attrs.Add(new AttrKV { id = 13, value = 8 });
+            Play.Deliver(resp);
+            LionAttrWindow window = Shown<LionAttrWindow>();
+            Assert.EndsWith("Guardian", Text(window, "bgSpr/characterLab"));
+            Assert.Contains("FoodName +[30d78b]5", Text(window, "bgSpr/characterDi/charcterAttrLab"));
+            UnityEngine.Transform grid = window.transform.Find("bgSpr/scrollViewBg/scrollView/grid");
+            Assert.Equal(1, grid.childCount);
+            Assert.Equal("AtkName [30d78b]7[-]", grid.GetChild(0).GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            Play.DropTable<LionCharacterTable>();
+            Play.DropTable<AttributeTable>();
+        }
     }
 }

@@ -94,7 +94,7 @@ public class LionAttrWindow : UIPopup
             UILabel lab = obj.GetComponent<UILabel>();
             ComUtil.AttachIdentity(Trans[grid].transform, obj.transform);
             obj.SetActive(true);
-            string attrValue = UIUtil.GetAttrString(attributePB.Name, battleLst[i].value);
+            string attrValue = UIUtil.GetAttrString(attributePB.Index, battleLst[i].value);
             lab.text = UIUtil.XLAT(attributePB.Name) + " " + UIUtil.GetColorBBCodeString(attrValue, "[30d78b]");
         }
 
