@@ -516,4 +516,91 @@ public class HeroJobTests
             Play.DropTable<AttributeTable>();
         }
     }
+
+    // VIP levels 1 and 2 as VipTable holds them, each adding food; the attribute as AttributeTable
+    // names it.
+    static void UseVipRows()
+    {
+        var levels = new VipData();
+        for (int lv = 1; lv <= 2; lv++)
+        {
+            var attr = new AddAttributeList();
+            attr.Attributes.Add(new AddAttributeField { Name = "Food", Value = lv * 5 });
+            levels.vipPB.Add(new VipPB { ID = lv, Level = lv, UpgradeExp = lv * 150, DayExp = lv * 10, IncreaseAttributes = attr });
+        }
+        Play.UseTable<VipTable>().LoadTable(levels);
+        var attrs = new AttributeData();
+        attrs.attributePB.Add(new AttributePB { ID = 11, Index = "Food", Name = "FoodName" });
+        Play.UseTable<AttributeTable>().LoadTable(attrs);
+        var icons = new VipResData();
+        icons.vipResPB.Add(new VipResPB { ID = 1, Attri = "FoodName", Icon = "vip_food" });
+        Play.UseTable<VipResTable>().LoadTable(icons);
+    }
+
+    static void DropVipRows()
+    {
+        Play.DropTable<VipTable>();
+        Play.DropTable<AttributeTable>();
+        Play.DropTable<VipResTable>();
+    }
+
+    static VipWindow OpenVip()
+    {
+        UseVipRows();
+        AppFacade.Instance.SendNotification(UIStringDefine.SHOW_VIP_WND);
+        Play.Deliver(new QueryVipResp { vip_level = 1, vip_point = 150 });
+        return Shown<VipWindow>();
+    }
+
+    // The VIP job: the VIP notification asks for the player's VIP, whose reply opens the window
+    // with the level, the points towards the next level and a column of gains per level (and one
+    // for the top level's extra gains).
+    [Fact]
+    public void VipReplyOpensTheWindowWithLevelPointsAndGains()
+    {
+        UnityEngine.EngineLoop.Reset();
+        try
+        {
+            VipWindow window = OpenVip();
+            Assert.Equal("1", Text(window, "VipProgress/CurVipSpr/CurVipLevel"));
+            Assert.Equal("2", Text(window, "VipProgress/NextVipSpr/NextVipLevel"));
+            Assert.Equal("150/300", Text(window, "VipProgress/VipSlider/Foreground/VipSliderLabel"));
+            UnityEngine.Transform grid = window.transform.Find("VipAttr/ScrollView/Grid");
+            Assert.Equal(3, grid.childCount);
+            Assert.Equal("+ 10", Text(grid.GetChild(1).GetChild(0), "AttrNumLbl"));
+
+            Play.Deliver(new VipInfoPush { vip_level = 2, vip_point = 320 });
+            Assert.Equal("2", Text(window, "VipProgress/CurVipSpr/CurVipLevel"));
+        }
+        finally { DropVipRows(); }
+    }
+
+    // The VIP shop job: the add points button of the VIP window opens the points shop with the
+    // level, the points and one item per VIP point item that the shop sells.
+    [Fact]
+    public void VipPointShopOpensFromTheVipWindow()
+    {
+        UnityEngine.EngineLoop.Reset();
+        var items = new ItemData();
+        items.itemPB.Add(new ItemPB { ID = 1300001, Name = "VipPoint100", Icon = "vip100", Txt = "t", Quality = 2, Type = 100, Subtypes = 10002, ShopID = 7 });
+        items.itemPB.Add(new ItemPB { ID = 1300002, Name = "VipPointOff", Icon = "vip0", Txt = "t", Quality = 2, Type = 100, Subtypes = 10002 });
+        Play.UseTable<ItemTable>().LoadTable(items);
+        try
+        {
+            VipWindow vip = OpenVip();
+            Press(vip, "VipProgress/AddVipPointBtn");
+            VIPShopWindow window = Shown<VIPShopWindow>();
+            Assert.Equal("1", Text(window, "MiddlePoint/CurVipSpr/CurVipLevel"));
+            Assert.Equal("150/300", Text(window, "MiddlePoint/VipSlider/Foreground/VipSliderLabel"));
+            Assert.True(window.transform.Find("MiddlePoint").gameObject.activeSelf);
+            UnityEngine.Transform grid = window.transform.Find("ScrollView/Grid");
+            Assert.Equal(1, grid.childCount);
+            Assert.Equal("vip100", grid.GetChild(0).Find("Sprite/PropSprite").GetComponent<UISprite>().spriteName);
+        }
+        finally
+        {
+            Play.DropTable<ItemTable>();
+            DropVipRows();
+        }
+    }
 }
