@@ -603,4 +603,89 @@ public class HeroJobTests
             DropVipRows();
         }
     }
+
+    // The privileges job: the union's privilege list push gives each member a grade, a change push
+    // raises one and a change to grade 0 drops one back to visitor, and the grades decide who
+    // outranks whom.
+    [Fact]
+    public void PrivilegePushesGradeTheMembers()
+    {
+        PrivilegeMgr privileges = Singleton<PrivilegeMgr>.Instance;
+        int self = Singleton<UserDataMgr>.Instance.UserID;
+        var list = new PushUnionPrivilegesList();
+        var high = new UnionPrivilegesInfo { grade = 4 };
+        high.member_list.Add(self);
+        var low = new UnionPrivilegesInfo { grade = 2 };
+        low.member_list.AddRange(new[] { 801, 802 });
+        list.privileges_list.Add(high);
+        list.privileges_list.Add(low);
+        try
+        {
+            Play.Deliver(list);
+            Assert.Equal(2, privileges.GetRGradeByPID(801));
+            Assert.True(privileges.IsRLvLowThanMe(new BitPlayer { id = 801 }));
+
+            Play.Deliver(new PushUnionPrivilegesChange { player_id = 801, old_grade = 2, new_grade = 4 });
+            Assert.False(privileges.IsRLvLowThanMe(new BitPlayer { id = 801 }));
+            Play.Deliver(new PushUnionPrivilegesChange { player_id = 802, old_grade = 2, new_grade = 0 });
+            Assert.Equal((int)UnionPostType.Vistor, privileges.GetRGradeByPID(802));
+        }
+        finally { Play.Deliver(new PushUnionPrivilegesList()); }
+    }
+
+    // A sword (item 3000401, a weapon) as ItemTable, EquipLvTable and AttributeTable hold it.
+    static void UseSwordRows()
+    {
+        UseEquipParts();
+        var items = new ItemData();
+        items.itemPB.Add(new ItemPB { ID = 3000401, Name = "Sword", Icon = "sword", Txt = "t", Quality = 2, PosType = 2 });
+        Play.UseTable<ItemTable>().LoadTable(items);
+        var levels = new EquipLvData();
+        levels.equipLvPB.Add(new EquipLvPB { ID = 3000401, Lv = 1, PartType = 4, Attrs = "Atk,30" });
+        Play.UseTable<EquipLvTable>().LoadTable(levels);
+        var attrs = new AttributeData();
+        attrs.attributePB.Add(new AttributePB { ID = 21, Index = "Atk" });
+        Play.UseTable<AttributeTable>().LoadTable(attrs);
+    }
+
+    static void DropSwordRows()
+    {
+        EquipDataMgr equips = Singleton<EquipDataMgr>.Instance;
+        equips.RemoveActiveEquip(new EquipVO { ser_id = 71 });
+        equips.RemoveFromEquipBag(new EquipVO { ser_id = 71 });
+        Play.DropTable<EquipPartTable>();
+        Play.DropTable<ItemTable>();
+        Play.DropTable<EquipLvTable>();
+        Play.DropTable<AttributeTable>();
+    }
+
+    // The equipment job: a click on the weapon slot of the lord detail opens the equip window for
+    // weapons; the bag reply lists the sword, its wear button asks to wear it, and the wear reply
+    // shows it as worn in the window and on the lord's weapon slot.
+    [Fact]
+    public void EquipWindowListsTheBagAndWearsTheSword()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UseSwordRows();
+        try
+        {
+            LordDetailWindow lord = OpenLordDetail();
+            Press(lord, "ContainerMiddle/WuQi");
+            EquipWindow window = Shown<EquipWindow>();
+            Assert.False(window.transform.Find("EquipingItem/content/BtnOff").gameObject.activeSelf);
+
+            var bag = new EquipListResp();
+            bag.equips.Add(new EquipInfo { ser_id = 71, cfg_id = 3000401, type = 4, num = 1 });
+            Play.Deliver(bag);
+            UnityEngine.Transform row = window.transform.Find("EquipScrollWindow/scrollView/table/upper_71");
+            Assert.Equal("Sword", Text(row, "ItemUpper/EquipName"));
+
+            Press(row, "ItemUpper/BtnWear");
+            Play.Deliver(new EquipWearResp());
+            Assert.Equal("Sword", Text(window, "EquipingItem/content/EquipName"));
+            Assert.Contains("30", Text(window, "EquipingItem/content/LabelNumbers"));
+            Assert.Equal("sword", lord.transform.Find("ContainerMiddle/WuQi/icon").GetComponent<UISprite>().spriteName);
+        }
+        finally { DropSwordRows(); }
+    }
 }
