@@ -641,7 +641,7 @@ public class HeroJobTests
         items.itemPB.Add(new ItemPB { ID = 3000401, Name = "Sword", Icon = "sword", Txt = "t", Quality = 2, PosType = 2 });
         Play.UseTable<ItemTable>().LoadTable(items);
         var levels = new EquipLvData();
-        levels.equipLvPB.Add(new EquipLvPB { ID = 3000401, Lv = 1, PartType = 4, Attrs = "Atk,30" });
+        levels.equipLvPB.Add(new EquipLvPB { ID = 3000401, Lv = 1, PartType = 4, Attrs = "Atk,30", NeedTime = 600 });
         Play.UseTable<EquipLvTable>().LoadTable(levels);
         var attrs = new AttributeData();
         attrs.attributePB.Add(new AttributePB { ID = 21, Index = "Atk" });
@@ -685,6 +685,67 @@ public class HeroJobTests
             Assert.Equal("Sword", Text(window, "EquipingItem/content/EquipName"));
             Assert.Contains("30", Text(window, "EquipingItem/content/LabelNumbers"));
             Assert.Equal("sword", lord.transform.Find("ContainerMiddle/WuQi/icon").GetComponent<UISprite>().spriteName);
+        }
+        finally { DropSwordRows(); }
+    }
+
+    // The forge job: the forge button of the equip window opens the forge at the weapon slot with
+    // the weapons that can be forged; the forging push shows the sword being forged.
+    [Fact]
+    public void ForgeOpensAtTheWeaponsAndShowsTheForging()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UseSwordRows();
+        try
+        {
+            AppFacade.Instance.SendNotification("OPEN_EQUIP_WINDOW", 4);
+            EquipWindow equips = Shown<EquipWindow>();
+            Press(equips, "BtnToMakeNew");
+            ForgeWindow window = Shown<ForgeWindow>();
+            UnityEngine.EngineLoop.RunFrame();
+            Assert.Equal(6, window.transform.Find("ForgeItem/ForgeScrollWindow/scrollView/table").childCount);
+            Assert.True(window.transform.Find("ForgeItem/ForgeScrollWindow/scrollView/table/WuQi/ForgeIcon/Selected").gameObject.activeSelf);
+            Assert.False(window.transform.Find("EquipScrollWindow_TouKui").gameObject.activeSelf);
+            UnityEngine.Transform row = window.transform.Find("EquipScrollWindow_WuQi/scrollView/table/upper_3000401");
+            Assert.Equal("Sword", Text(row, "ItemUpper/EquipName"));
+
+            Play.Deliver(new MakeEquipChangePush { state = 1, equip = new EquipInfo { cfg_id = 3000401 } });
+            Assert.Equal("Sword", Text(window, "ForgeItem/belowScrollView/ForgeInfo/EquipName"));
+            Assert.Equal(UIUtil.XLAT("IsForging"), Text(window, "ForgeItem/belowScrollView/ForgeInfo/ForgeState"));
+            Assert.Equal(DataUtil.SecondsFormat(600), Text(window, "ForgeItem/belowScrollView/ForgeInfo/ForgeState/Timing/TimingNum"));
+        }
+        finally
+        {
+            Singleton<EquipDataMgr>.Instance.ClearSvrPush();
+            DropSwordRows();
+        }
+    }
+
+    // The forge recipe job: the recipe notification opens the recipe of a helmet that needs two
+    // swords, with the sword's stock against the need and the forge button shut while short.
+    [Fact]
+    public void ForgeRecipeShowsItsMaterials()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UseSwordRows();
+        var items = TableDataMgr.GetTable<ItemTable>();
+        var helm = new ItemData();
+        helm.itemPB.AddRange(items.GetAllData());
+        helm.itemPB.Add(new ItemPB { ID = 3000101, Name = "Helm", Icon = "helm", Txt = "t", Quality = 3, PosType = 2 });
+        Play.UseTable<ItemTable>().LoadTable(helm);
+        var levels = new EquipLvData();
+        levels.equipLvPB.AddRange(TableDataMgr.GetTable<EquipLvTable>().GetAllData());
+        levels.equipLvPB.Add(new EquipLvPB { ID = 3000101, Lv = 5, PartType = 1, Attrs = "Atk,50", NeedEquip = "3000401,2", NeedTime = 60 });
+        Play.UseTable<EquipLvTable>().LoadTable(levels);
+        try
+        {
+            AppFacade.Instance.SendNotification("OPEN_FORGE_EQUIP_DEPEND_WINDOW", 3000101);
+            ForgeDependencyWindow window = Shown<ForgeDependencyWindow>();
+            Assert.Contains("Helm", Text(window, "Top/Title"));
+            Assert.Equal("sword", window.transform.Find("Middle/Depends/Depend_1").GetComponent<UISprite>().spriteName);
+            Assert.Equal("0/2", Text(window, "Middle/Depends/Depend_1/number"));
+            Assert.Equal(string.Empty, Text(window, "Middle/Depends/Depend_2/number"));
+            Assert.Equal(UnityEngine.Color.black, window.transform.Find("BtnForging").GetComponent<UISprite>().color);
         }
         finally { DropSwordRows(); }
     }
