@@ -325,7 +325,7 @@ public class HeroJobTests
     {
         LionDataCenter center = Singleton<LionDataCenter>.Instance;
         center.Clear();
-        var lion = new LionInfo { lion_id = 5, level = 12, exp = 300, name = "Rex", character_id = 2, free_times = 4 };
+        var lion = new LionInfo { lion_id = 5, level = 12, exp = 300, name = "Rex", character_id = 202, free_times = 4 };
         lion.skill_list.Add(new LionSkillInfo { skill_id = 901, level = 4 });
         var resp = new LionListRsp();
         resp.lion_list.Add(lion);
@@ -748,5 +748,62 @@ public class HeroJobTests
             Assert.Equal(UnityEngine.Color.black, window.transform.Find("BtnForging").GetComponent<UISprite>().color);
         }
         finally { DropSwordRows(); }
+    }
+
+    // The lion upgrade job: the free experience button asks for experience and greys until the
+    // lion's change push and the reply come, which show the new level and the uses left.
+    [Fact]
+    public void LionFreeExperienceRaisesTheLion()
+    {
+        UnityEngine.EngineLoop.Reset();
+        LionDataCenter center = GiveLion();
+        try
+        {
+            LionMainWnd main = OpenLionMain();
+            Press(main, "freeDevBtn");
+            Assert.False(main.transform.Find("freeDevBtn").GetComponent<UnityEngine.BoxCollider>().enabled);
+
+            Play.Deliver(new LionInfoChangePush { lion_id = 5, level = 13, exp = 20, name = "Rex", character_id = 202, free_times = 3 });
+            Play.Deliver(new LionUseFreeExpResp());
+            Assert.Equal("13", Text(main, "expProgress/level/LvArt"));
+            Assert.Contains(" 3/10", Text(main, "freeDevBtn/Label"));
+            Assert.True(main.transform.Find("freeDevBtn").GetComponent<UnityEngine.BoxCollider>().enabled);
+        }
+        finally
+        {
+            center.Clear();
+            Play.DropTable<LionCharacterTable>();
+        }
+    }
+
+    // The lion level effects: the level button opens the table of the current form's level tiers
+    // and the extra effect of each.
+    [Fact]
+    public void LionLevelEffectsListTheFormsTiers()
+    {
+        UnityEngine.EngineLoop.Reset();
+        LionDataCenter center = GiveLion();
+        var tiers = new LionCharacterLvData();
+        tiers.pbs.Add(new LionCharacterLvPB { ID = 1, Type = 202, MinLv = 1, ExtraAdd = 500 });
+        tiers.pbs.Add(new LionCharacterLvPB { ID = 2, Type = 202, MinLv = 10, ExtraAdd = 2500 });
+        tiers.pbs.Add(new LionCharacterLvPB { ID = 3, Type = 203, MinLv = 20, ExtraAdd = 5000 });
+        Play.UseTable<LionCharacterLvTable>().LoadTable(tiers);
+        try
+        {
+            LionMainWnd main = OpenLionMain();
+            Press(main, "lvDetailBtn");
+            LionLvPlusPopup popup = Shown<LionLvPlusPopup>();
+            var texts = new System.Collections.Generic.List<string>();
+            foreach (UILabel label in popup.transform.Find("popBg/sheetView/root").GetComponentsInChildren<UILabel>())
+                texts.Add(label.text);
+            Assert.Equal(6, texts.Count);
+            Assert.Equal(new[] { "1", "5%", "10", "25%" }, texts.GetRange(2, 4));
+        }
+        finally
+        {
+            center.Clear();
+            Play.DropTable<LionCharacterTable>();
+            Play.DropTable<LionCharacterLvTable>();
+        }
     }
 }
