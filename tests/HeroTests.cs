@@ -806,4 +806,22 @@ public class HeroJobTests
             Play.DropTable<LionCharacterLvTable>();
         }
     }
+
+    // The lord upgrade prompt job: the player's info push, once past the first, opens the level up
+    // prompt at the first level gained.
+    [Fact]
+    public void LordLevelPushOpensTheUpgradePrompt()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UserDataMgr user = Singleton<UserDataMgr>.Instance;
+        int self = user.UserID, level = user.Level;
+        Play.Deliver(new PushShortInfo { info = new ShortPlayer { id = self, name = user.UserName, level = level } });
+        Play.Deliver(new PushShortInfo { info = new ShortPlayer { id = self, name = user.UserName, level = level } });
+        Assert.Null(Play.Window<UpgradePromptWindow>());
+
+        Play.Deliver(new PushShortInfo { info = new ShortPlayer { id = self, name = user.UserName, level = level + 2 } });
+        UpgradePromptWindow window = Shown<UpgradePromptWindow>();
+        Assert.Equal((level + 1).ToString(), Text(window, "bgTexture/container/dkSpr/magLbl"));
+        Assert.Equal(level + 2, user.Level);
+    }
 }
