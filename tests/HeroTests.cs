@@ -93,20 +93,43 @@ public class HeroJobTests
         return window.transform.Find(path).GetComponent<UILabel>().text;
     }
 
-    // The lord detail job: the show notification asks for the lord, and the reply opens the window
-    // with the lord's name and experience.
+    // The six equipment parts as EquipPartTable holds them, read by EquipDataMgr.
+    static void UseEquipParts()
+    {
+        var parts = new EquipPartData();
+        for (int id = 1; id <= 6; id++)
+            parts.equipPartPB.Add(new EquipPartPB { ID = id, Type = id });
+        Play.UseTable<EquipPartTable>().LoadTable(parts);
+        Singleton<EquipDataMgr>.Instance.ReadEquipIdType();
+    }
+
+    static LordDetailWindow OpenLordDetail()
+    {
+        UseEquipParts();
+        int self = Singleton<UserDataMgr>.Instance.UserID;
+        AppFacade.Instance.SendNotification(LordDetailProxy.MSG_SHOW_LORD_DETAIL_WIN, self);
+        Play.Deliver(new HeroInfoResp { id = self, name = "Bob", union_name = "", exp = 30, max_exp = 100, lv = 4 });
+        return Shown<LordDetailWindow>();
+    }
+
+    // The lord detail job: the show notification asks for the lord and the worn equipment; the
+    // lord reply opens the window with the name and experience, the equipment reply fills the slots.
     [Fact]
     public void LordDetailOpensOnTheDetailReply()
     {
         UnityEngine.EngineLoop.Reset();
-        int self = Singleton<UserDataMgr>.Instance.UserID;
-        AppFacade.Instance.SendNotification(LordDetailProxy.MSG_SHOW_LORD_DETAIL_WIN, self);
-        Play.Deliver(new HeroInfoResp { id = self, name = "Bob", union_name = "", exp = 30, max_exp = 100, lv = 4 });
+        try
+        {
+            LordDetailWindow window = OpenLordDetail();
+            Assert.Contains("Bob", Text(window, "Top/NameSpr/LabelName"));
+            Assert.Contains("30/100", Text(window, "ContainerBottom/ContainerInfo/ContainerExp/LabelExp"));
+            Assert.Equal("Bob", Singleton<UserDataMgr>.Instance.UserName);
 
-        LordDetailWindow window = Shown<LordDetailWindow>();
-        Assert.Contains("Bob", Text(window, "Top/NameSpr/LabelName"));
-        Assert.Contains("30/100", Text(window, "ContainerBottom/ContainerInfo/ContainerExp/LabelExp"));
-        Assert.Equal("Bob", Singleton<UserDataMgr>.Instance.UserName);
+            Play.Deliver(new ActiveEquipsResp());
+            Assert.Equal("ZB_WQ0", window.transform.Find("ContainerMiddle/WuQi/icon").GetComponent<UISprite>().spriteName);
+            Assert.True(window.transform.Find("ContainerMiddle/WuQi/add").gameObject.activeSelf);
+        }
+        finally { Play.DropTable<EquipPartTable>(); }
     }
 
     // The lord profile job: the show notification asks for the attributes, the record and the
@@ -210,6 +233,7 @@ public class HeroJobTests
     {
         var rows = new TalentTechTypeData();
         rows.talentTechTypePB.Add(new TalentTechTypePB { ID = 101, Tree = 1, NameKey = "T101", DescKey = "D101", Icon = "t101", MaxLv = 5, Pos = "10,20", ChildNode = "", FatherNode = "" });
+        rows.talentTechTypePB.Add(new TalentTechTypePB { ID = 102, Tree = 1, NameKey = "T102", DescKey = "D102", Icon = "t102", MaxLv = 5, Pos = "10,90", ChildNode = "", FatherNode = "101" });
         Play.UseTable<TalentTechTypeTable>().LoadTable(rows);
     }
 
@@ -235,8 +259,9 @@ public class HeroJobTests
         {
             LordTalentWindow window = OpenTalents();
             UnityEngine.Transform fight = window.transform.Find("Bottom/Fight/ScrollviewBG/ScrollView/ItemContainer");
-            Assert.Equal(1, fight.childCount);
+            Assert.Equal(2, fight.childCount);
             Assert.Equal("2/5", Text(fight.GetChild(0), "LevelLabel"));
+            Assert.Equal("0/5", Text(fight.GetChild(1), "LevelLabel"));
             Assert.EndsWith(" X2", Text(window, "Bottom/Fight/NameLabel"));
             Assert.False(window.transform.Find("Middle/TalentGroup1/LockSpr").gameObject.activeSelf);
         }
@@ -259,5 +284,544 @@ public class HeroJobTests
             Assert.Equal("(2/5)", Text(window, "LordTalentItem/NumLabel"));
         }
         finally { Play.DropTable<TalentTechTypeTable>(); }
+    }
+
+    // The initiative skills job: the show notification asks for the skill bar, whose reply opens
+    // the window with one tile per clickable skill, the first one described; a click on another
+    // tile describes that one.
+    [Fact]
+    public void InitiativeSkillListOpensAndATileClickDescribesIt()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UseTalentRows();
+        var skills = new ClickableSkillData();
+        skills.clickableSkillPB.Add(new ClickableSkillPB { ID = 1, TalentTechID = 101, Name = "Harvest", SkillDesc = "More food" });
+        skills.clickableSkillPB.Add(new ClickableSkillPB { ID = 2, TalentTechID = 102, Name = "Rally", SkillDesc = "More troops" });
+        Play.UseTable<ClickableSkillTable>().LoadTable(skills);
+        try
+        {
+            AppFacade.Instance.SendNotification("show_initiative_skill_window");
+            var resp = new EnableActiveSkillLstResp();
+            resp.enabled_skill_lst.Add(101);
+            Play.Deliver(resp);
+            InitiativeSkillWindow window = Shown<InitiativeSkillWindow>();
+            UnityEngine.Transform grid = window.transform.Find("BgTex/ScrollView/Grid");
+            Assert.Equal(2, grid.childCount);
+            Assert.Equal("Harvest", Text(window, "BgTex/SkillDescContainer/NameLabel"));
+
+            Press(grid.GetChild(1), "");
+            Assert.Equal("Rally", Text(window, "BgTex/SkillDescContainer/NameLabel"));
+            Assert.Equal("More troops", Text(window, "BgTex/SkillDescContainer/DescLabel"));
+        }
+        finally
+        {
+            Play.DropTable<TalentTechTypeTable>();
+            Play.DropTable<ClickableSkillTable>();
+        }
+    }
+
+    // The lion as LionProxy's list reply brings it: it becomes the current lion.
+    static LionDataCenter GiveLion()
+    {
+        LionDataCenter center = Singleton<LionDataCenter>.Instance;
+        center.Clear();
+        var lion = new LionInfo { lion_id = 5, level = 12, exp = 300, name = "Rex", character_id = 202, free_times = 4 };
+        lion.skill_list.Add(new LionSkillInfo { skill_id = 901, level = 4 });
+        var resp = new LionListRsp();
+        resp.lion_list.Add(lion);
+        Play.Deliver(resp);
+        return center;
+    }
+
+    static LionMainWnd OpenLionMain()
+    {
+        var forms = new LionCharacterData();
+        forms.pbs.Add(new LionCharacterPB { ID = 202, Name = "Guardian", Attribute = new AddAttributeList() });
+        Play.UseTable<LionCharacterTable>().LoadTable(forms);
+        AppFacade.Instance.SendNotification("shizi");
+        return Shown<LionMainWnd>();
+    }
+
+    // The lion main and character jobs: the lion notification opens the window with the current
+    // lion's name, level, experience, free experience uses and its form, whose switch is shut.
+    [Fact]
+    public void LionMainShowsTheCurrentLion()
+    {
+        UnityEngine.EngineLoop.Reset();
+        LionDataCenter center = GiveLion();
+        try
+        {
+            LionMainWnd window = OpenLionMain();
+            Assert.Contains("Rex", Text(window, "nameNode/nameLabel"));
+            Assert.Equal("12", Text(window, "expProgress/level/LvArt"));
+            Assert.StartsWith("300/", Text(window, "expProgress"));
+            Assert.Contains(" 4/10", Text(window, "freeDevBtn/Label"));
+            Assert.Contains("Guardian", Text(window, "selectedDesc/typeStateLabel"));
+            Assert.False(window.transform.Find("switches/2").GetComponent<UnityEngine.BoxCollider>().enabled);
+        }
+        finally
+        {
+            center.Clear();
+            Play.DropTable<LionCharacterTable>();
+        }
+    }
+
+    // The lion's skill 901 as LionSkillTypeTable and LionSkillLvTable hold it, levels 4 and 5.
+    static void UseLionSkillRows()
+    {
+        var types = new LionSkillTypeData();
+        types.pbs.Add(new LionSkillTypePB { ID = 901, Name = "Bite", Icon = "bite", MaxLv = 10, UnlockNeedLv = 1 });
+        Play.UseTable<LionSkillTypeTable>().LoadTable(types);
+        var levels = new LionSkillLvData();
+        for (int lv = 4; lv <= 5; lv++)
+        {
+            var attr = new AddAttributeList();
+            attr.Attributes.Add(new AddAttributeField { Name = "Atk", Value = lv * 10 });
+            levels.pbs.Add(new LionSkillLvPB { ID = 90100 + lv, Type = 901, Lv = lv, AddAttribute = attr, LvUpNeed = new ItemList() });
+        }
+        Play.UseTable<LionSkillLvTable>().LoadTable(levels);
+        var attrs = new AttributeData();
+        attrs.attributePB.Add(new AttributePB { ID = 21, Index = "Atk" });
+        Play.UseTable<AttributeTable>().LoadTable(attrs);
+    }
+
+    static void DropLionSkillRows()
+    {
+        Singleton<LionDataCenter>.Instance.Clear();
+        Play.DropTable<LionSkillTypeTable>();
+        Play.DropTable<LionSkillLvTable>();
+        Play.DropTable<AttributeTable>();
+    }
+
+    // The lion skills job: the skill notification opens the window with one cell per skill of the
+    // current lion, at its level.
+    [Fact]
+    public void LionSkillWindowListsTheLionsSkills()
+    {
+        UnityEngine.EngineLoop.Reset();
+        GiveLion();
+        UseLionSkillRows();
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowLionSkill");
+            LionSkillWnd window = Shown<LionSkillWnd>();
+            UnityEngine.Transform grid = window.transform.Find("scrollViewBg/scrollView/grid");
+            Assert.Equal(1, grid.childCount);
+            Assert.Equal("Bite", Text(grid.GetChild(0), "skillName"));
+            Assert.StartsWith("Lv:4", Text(grid.GetChild(0), "lvLab"));
+        }
+        finally { DropLionSkillRows(); }
+    }
+
+    // The skill upgrade job: a click on a learned skill opens its upgrade popup with this level's
+    // and the next level's gain, and the server's upgrade reply raises the level it shows.
+    [Fact]
+    public void LionSkillUpgradeShowsGainsAndTakesTheReply()
+    {
+        UnityEngine.EngineLoop.Reset();
+        GiveLion();
+        UseLionSkillRows();
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowLionSkill");
+            LionSkillWnd skills = Shown<LionSkillWnd>();
+            Press(skills.transform.Find("scrollViewBg/scrollView/grid").GetChild(0), "");
+            LionSkillUpgradePopup window = Shown<LionSkillUpgradePopup>();
+            Assert.EndsWith(":40", Text(window, "popBg/curAttr"));
+            Assert.EndsWith(":50", Text(window, "popBg/nextAttr"));
+
+            Play.Deliver(new LionUpgradeSkillRsp { lion_id = 5, skill_id = 901, level = 5 });
+            Assert.StartsWith("Lv:5", Text(window, "popBg/level"));
+            Assert.EndsWith(":50", Text(window, "popBg/curAttr"));
+        }
+        finally { DropLionSkillRows(); }
+    }
+
+    // The lion rename job: the name button of the lion window opens the rename popup with the
+    // lion's name; the server's reply renames the lion, closes the popup and the window shows it.
+    [Fact]
+    public void LionRenameReplyRenamesTheLionAndClosesThePopup()
+    {
+        UnityEngine.EngineLoop.Reset();
+        LionDataCenter center = GiveLion();
+        try
+        {
+            LionMainWnd main = OpenLionMain();
+            Press(main, "nameNode/setNameBtn");
+            LionRenamePopup popup = Shown<LionRenamePopup>();
+            Assert.Equal("Rex", Text(popup, "ChangeNameInput/ChangeNameLabel"));
+
+            Play.Deliver(new LionRenameRsp { lion_id = 5, name = "Leo" });
+            UnityEngine.EngineLoop.RunFrame();
+            Assert.Equal("Leo", center.GetCurLion().name);
+            Assert.Contains("Leo", Text(main, "nameNode/nameLabel"));
+            Assert.Null(Play.Window<LionRenamePopup>());
+        }
+        finally
+        {
+            center.Clear();
+            Play.DropTable<LionCharacterTable>();
+        }
+    }
+
+    // The lion upgrade prompt job: an upgrade push above the lion's level opens the prompt at the
+    // first new level.
+    [Fact]
+    public void LionUpgradePushOpensThePromptAtTheNextLevel()
+    {
+        UnityEngine.EngineLoop.Reset();
+        LionDataCenter center = GiveLion();
+        try
+        {
+            Play.Deliver(new LionUpgradePush { level = 14 });
+            LionUpgradePromptPopup popup = Shown<LionUpgradePromptPopup>();
+            Assert.Equal("13", Text(popup, "bgTexture/container/dkSpr/magLbl"));
+        }
+        finally { center.Clear(); }
+    }
+
+    // The lion attributes job: the notification asks for a lion's attributes, and the reply opens
+    // the window with its form, its form's attributes and one row per battle attribute of the
+    // asked type, each with its value.
+    [Fact]
+    public void LionAttributesReplyOpensTheWindow()
+    {
+        UnityEngine.EngineLoop.Reset();
+        var forms = new LionCharacterData();
+        forms.pbs.Add(new LionCharacterPB { ID = 202, Name = "Guardian", Attribute = new AddAttributeList() });
+        Play.UseTable<LionCharacterTable>().LoadTable(forms);
+        var attrs = new AttributeData();
+        attrs.attributePB.Add(new AttributePB { ID = 11, Index = "Food", Name = "FoodName", Type = 1 });
+        attrs.attributePB.Add(new AttributePB { ID = 12, Index = "Atk", Name = "AtkName", Type = 0 });
+        attrs.attributePB.Add(new AttributePB { ID = 13, Index = "Load", Name = "LoadName", Type = 1 });
+        Play.UseTable<AttributeTable>().LoadTable(attrs);
+        try
+        {
+            AppFacade.Instance.SendNotification(NotiConst.SHOW_LION_ATTR_WND, 9, LionAttrType.Battle);
+            var resp = new LionAttrResp { character_id = 202 };
+            resp.common_attrs.Add(new AttrKV { id = 11, value = 5 });
+            resp.battle_attrs.Add(new AttrKV { id = 12, value = 7 });
+            resp.battle_attrs.Add(new AttrKV { id = 13, value = 8 });
+            Play.Deliver(resp);
+            LionAttrWindow window = Shown<LionAttrWindow>();
+            Assert.EndsWith("Guardian", Text(window, "bgSpr/characterLab"));
+            Assert.Contains("FoodName +[30d78b]5", Text(window, "bgSpr/characterDi/charcterAttrLab"));
+            UnityEngine.Transform grid = window.transform.Find("bgSpr/scrollViewBg/scrollView/grid");
+            Assert.Equal(1, grid.childCount);
+            Assert.Equal("AtkName [30d78b]7[-]", grid.GetChild(0).GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            Play.DropTable<LionCharacterTable>();
+            Play.DropTable<AttributeTable>();
+        }
+    }
+
+    // VIP levels 1 and 2 as VipTable holds them, each adding food; the attribute as AttributeTable
+    // names it.
+    static void UseVipRows()
+    {
+        var levels = new VipData();
+        for (int lv = 1; lv <= 2; lv++)
+        {
+            var attr = new AddAttributeList();
+            attr.Attributes.Add(new AddAttributeField { Name = "Food", Value = lv * 5 });
+            levels.vipPB.Add(new VipPB { ID = lv, Level = lv, UpgradeExp = lv * 150, DayExp = lv * 10, IncreaseAttributes = attr });
+        }
+        Play.UseTable<VipTable>().LoadTable(levels);
+        var attrs = new AttributeData();
+        attrs.attributePB.Add(new AttributePB { ID = 11, Index = "Food", Name = "FoodName" });
+        Play.UseTable<AttributeTable>().LoadTable(attrs);
+        var icons = new VipResData();
+        icons.vipResPB.Add(new VipResPB { ID = 1, Attri = "FoodName", Icon = "vip_food" });
+        Play.UseTable<VipResTable>().LoadTable(icons);
+    }
+
+    static void DropVipRows()
+    {
+        Play.DropTable<VipTable>();
+        Play.DropTable<AttributeTable>();
+        Play.DropTable<VipResTable>();
+    }
+
+    static VipWindow OpenVip()
+    {
+        UseVipRows();
+        AppFacade.Instance.SendNotification(UIStringDefine.SHOW_VIP_WND);
+        Play.Deliver(new QueryVipResp { vip_level = 1, vip_point = 150 });
+        return Shown<VipWindow>();
+    }
+
+    // The VIP job: the VIP notification asks for the player's VIP, whose reply opens the window
+    // with the level, the points towards the next level and a column of gains per level (and one
+    // for the top level's extra gains).
+    [Fact]
+    public void VipReplyOpensTheWindowWithLevelPointsAndGains()
+    {
+        UnityEngine.EngineLoop.Reset();
+        try
+        {
+            VipWindow window = OpenVip();
+            Assert.Equal("1", Text(window, "VipProgress/CurVipSpr/CurVipLevel"));
+            Assert.Equal("2", Text(window, "VipProgress/NextVipSpr/NextVipLevel"));
+            Assert.Equal("150/300", Text(window, "VipProgress/VipSlider/Foreground/VipSliderLabel"));
+            UnityEngine.Transform grid = window.transform.Find("VipAttr/ScrollView/Grid");
+            Assert.Equal(3, grid.childCount);
+            Assert.Equal("+ 10", Text(grid.GetChild(1).GetChild(0), "AttrNumLbl"));
+
+            Play.Deliver(new VipInfoPush { vip_level = 2, vip_point = 320 });
+            Assert.Equal("2", Text(window, "VipProgress/CurVipSpr/CurVipLevel"));
+        }
+        finally { DropVipRows(); }
+    }
+
+    // The VIP shop job: the add points button of the VIP window opens the points shop with the
+    // level, the points and one item per VIP point item that the shop sells.
+    [Fact]
+    public void VipPointShopOpensFromTheVipWindow()
+    {
+        UnityEngine.EngineLoop.Reset();
+        var items = new ItemData();
+        items.itemPB.Add(new ItemPB { ID = 1300001, Name = "VipPoint100", Icon = "vip100", Txt = "t", Quality = 2, Type = 100, Subtypes = 10002, ShopID = 7 });
+        items.itemPB.Add(new ItemPB { ID = 1300002, Name = "VipPointOff", Icon = "vip0", Txt = "t", Quality = 2, Type = 100, Subtypes = 10002 });
+        Play.UseTable<ItemTable>().LoadTable(items);
+        try
+        {
+            VipWindow vip = OpenVip();
+            Press(vip, "VipProgress/AddVipPointBtn");
+            VIPShopWindow window = Shown<VIPShopWindow>();
+            Assert.Equal("1", Text(window, "MiddlePoint/CurVipSpr/CurVipLevel"));
+            Assert.Equal("150/300", Text(window, "MiddlePoint/VipSlider/Foreground/VipSliderLabel"));
+            Assert.True(window.transform.Find("MiddlePoint").gameObject.activeSelf);
+            UnityEngine.Transform grid = window.transform.Find("ScrollView/Grid");
+            Assert.Equal(1, grid.childCount);
+            Assert.Equal("vip100", grid.GetChild(0).Find("Sprite/PropSprite").GetComponent<UISprite>().spriteName);
+        }
+        finally
+        {
+            Play.DropTable<ItemTable>();
+            DropVipRows();
+        }
+    }
+
+    // The privileges job: the union's privilege list push gives each member a grade, a change push
+    // raises one and a change to grade 0 drops one back to visitor, and the grades decide who
+    // outranks whom.
+    [Fact]
+    public void PrivilegePushesGradeTheMembers()
+    {
+        PrivilegeMgr privileges = Singleton<PrivilegeMgr>.Instance;
+        int self = Singleton<UserDataMgr>.Instance.UserID;
+        var list = new PushUnionPrivilegesList();
+        var high = new UnionPrivilegesInfo { grade = 4 };
+        high.member_list.Add(self);
+        var low = new UnionPrivilegesInfo { grade = 2 };
+        low.member_list.AddRange(new[] { 801, 802 });
+        list.privileges_list.Add(high);
+        list.privileges_list.Add(low);
+        try
+        {
+            Play.Deliver(list);
+            Assert.Equal(2, privileges.GetRGradeByPID(801));
+            Assert.True(privileges.IsRLvLowThanMe(new BitPlayer { id = 801 }));
+
+            Play.Deliver(new PushUnionPrivilegesChange { player_id = 801, old_grade = 2, new_grade = 4 });
+            Assert.False(privileges.IsRLvLowThanMe(new BitPlayer { id = 801 }));
+            Play.Deliver(new PushUnionPrivilegesChange { player_id = 802, old_grade = 2, new_grade = 0 });
+            Assert.Equal((int)UnionPostType.Vistor, privileges.GetRGradeByPID(802));
+        }
+        finally { Play.Deliver(new PushUnionPrivilegesList()); }
+    }
+
+    // A sword (item 3000401, a weapon) as ItemTable, EquipLvTable and AttributeTable hold it.
+    static void UseSwordRows()
+    {
+        UseEquipParts();
+        var items = new ItemData();
+        items.itemPB.Add(new ItemPB { ID = 3000401, Name = "Sword", Icon = "sword", Txt = "t", Quality = 2, PosType = 2 });
+        Play.UseTable<ItemTable>().LoadTable(items);
+        var levels = new EquipLvData();
+        levels.equipLvPB.Add(new EquipLvPB { ID = 3000401, Lv = 1, PartType = 4, Attrs = "Atk,30", NeedTime = 600 });
+        Play.UseTable<EquipLvTable>().LoadTable(levels);
+        var attrs = new AttributeData();
+        attrs.attributePB.Add(new AttributePB { ID = 21, Index = "Atk" });
+        Play.UseTable<AttributeTable>().LoadTable(attrs);
+    }
+
+    static void DropSwordRows()
+    {
+        EquipDataMgr equips = Singleton<EquipDataMgr>.Instance;
+        equips.RemoveActiveEquip(new EquipVO { ser_id = 71 });
+        equips.RemoveFromEquipBag(new EquipVO { ser_id = 71 });
+        Play.DropTable<EquipPartTable>();
+        Play.DropTable<ItemTable>();
+        Play.DropTable<EquipLvTable>();
+        Play.DropTable<AttributeTable>();
+    }
+
+    // The equipment job: a click on the weapon slot of the lord detail opens the equip window for
+    // weapons; the bag reply lists the sword, its wear button asks to wear it, and the wear reply
+    // shows it as worn in the window and on the lord's weapon slot.
+    [Fact]
+    public void EquipWindowListsTheBagAndWearsTheSword()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UseSwordRows();
+        try
+        {
+            LordDetailWindow lord = OpenLordDetail();
+            Press(lord, "ContainerMiddle/WuQi");
+            EquipWindow window = Shown<EquipWindow>();
+            Assert.False(window.transform.Find("EquipingItem/content/BtnOff").gameObject.activeSelf);
+
+            var bag = new EquipListResp();
+            bag.equips.Add(new EquipInfo { ser_id = 71, cfg_id = 3000401, type = 4, num = 1 });
+            Play.Deliver(bag);
+            UnityEngine.Transform row = window.transform.Find("EquipScrollWindow/scrollView/table/upper_71");
+            Assert.Equal("Sword", Text(row, "ItemUpper/EquipName"));
+
+            Press(row, "ItemUpper/BtnWear");
+            Play.Deliver(new EquipWearResp());
+            Assert.Equal("Sword", Text(window, "EquipingItem/content/EquipName"));
+            Assert.Contains("30", Text(window, "EquipingItem/content/LabelNumbers"));
+            Assert.Equal("sword", lord.transform.Find("ContainerMiddle/WuQi/icon").GetComponent<UISprite>().spriteName);
+        }
+        finally { DropSwordRows(); }
+    }
+
+    // The forge job: the forge button of the equip window opens the forge at the weapon slot with
+    // the weapons that can be forged; the forging push shows the sword being forged.
+    [Fact]
+    public void ForgeOpensAtTheWeaponsAndShowsTheForging()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UseSwordRows();
+        try
+        {
+            AppFacade.Instance.SendNotification("OPEN_EQUIP_WINDOW", 4);
+            EquipWindow equips = Shown<EquipWindow>();
+            Press(equips, "BtnToMakeNew");
+            ForgeWindow window = Shown<ForgeWindow>();
+            UnityEngine.EngineLoop.RunFrame();
+            Assert.Equal(6, window.transform.Find("ForgeItem/ForgeScrollWindow/scrollView/table").childCount);
+            Assert.True(window.transform.Find("ForgeItem/ForgeScrollWindow/scrollView/table/WuQi/ForgeIcon/Selected").gameObject.activeSelf);
+            Assert.False(window.transform.Find("EquipScrollWindow_TouKui").gameObject.activeSelf);
+            UnityEngine.Transform row = window.transform.Find("EquipScrollWindow_WuQi/scrollView/table/upper_3000401");
+            Assert.Equal("Sword", Text(row, "ItemUpper/EquipName"));
+
+            Play.Deliver(new MakeEquipChangePush { state = 1, equip = new EquipInfo { cfg_id = 3000401 } });
+            Assert.Equal("Sword", Text(window, "ForgeItem/belowScrollView/ForgeInfo/EquipName"));
+            Assert.Equal(UIUtil.XLAT("IsForging"), Text(window, "ForgeItem/belowScrollView/ForgeInfo/ForgeState"));
+            Assert.Equal(DataUtil.SecondsFormat(600), Text(window, "ForgeItem/belowScrollView/ForgeInfo/ForgeState/Timing/TimingNum"));
+        }
+        finally
+        {
+            Singleton<EquipDataMgr>.Instance.ClearSvrPush();
+            DropSwordRows();
+        }
+    }
+
+    // The forge recipe job: the recipe notification opens the recipe of a helmet that needs two
+    // swords, with the sword's stock against the need and the forge button shut while short.
+    [Fact]
+    public void ForgeRecipeShowsItsMaterials()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UseSwordRows();
+        var items = TableDataMgr.GetTable<ItemTable>();
+        var helm = new ItemData();
+        helm.itemPB.AddRange(items.GetAllData());
+        helm.itemPB.Add(new ItemPB { ID = 3000101, Name = "Helm", Icon = "helm", Txt = "t", Quality = 3, PosType = 2 });
+        Play.UseTable<ItemTable>().LoadTable(helm);
+        var levels = new EquipLvData();
+        levels.equipLvPB.AddRange(TableDataMgr.GetTable<EquipLvTable>().GetAllData());
+        levels.equipLvPB.Add(new EquipLvPB { ID = 3000101, Lv = 5, PartType = 1, Attrs = "Atk,50", NeedEquip = "3000401,2", NeedTime = 60 });
+        Play.UseTable<EquipLvTable>().LoadTable(levels);
+        try
+        {
+            AppFacade.Instance.SendNotification("OPEN_FORGE_EQUIP_DEPEND_WINDOW", 3000101);
+            ForgeDependencyWindow window = Shown<ForgeDependencyWindow>();
+            Assert.Contains("Helm", Text(window, "Top/Title"));
+            Assert.Equal("sword", window.transform.Find("Middle/Depends/Depend_1").GetComponent<UISprite>().spriteName);
+            Assert.Equal("0/2", Text(window, "Middle/Depends/Depend_1/number"));
+            Assert.Equal(string.Empty, Text(window, "Middle/Depends/Depend_2/number"));
+            Assert.Equal(UnityEngine.Color.black, window.transform.Find("BtnForging").GetComponent<UISprite>().color);
+        }
+        finally { DropSwordRows(); }
+    }
+
+    // The lion upgrade job: the free experience button asks for experience and greys until the
+    // lion's change push and the reply come, which show the new level and the uses left.
+    [Fact]
+    public void LionFreeExperienceRaisesTheLion()
+    {
+        UnityEngine.EngineLoop.Reset();
+        LionDataCenter center = GiveLion();
+        try
+        {
+            LionMainWnd main = OpenLionMain();
+            Press(main, "freeDevBtn");
+            Assert.False(main.transform.Find("freeDevBtn").GetComponent<UnityEngine.BoxCollider>().enabled);
+
+            Play.Deliver(new LionInfoChangePush { lion_id = 5, level = 13, exp = 20, name = "Rex", character_id = 202, free_times = 3 });
+            Play.Deliver(new LionUseFreeExpResp());
+            Assert.Equal("13", Text(main, "expProgress/level/LvArt"));
+            Assert.Contains(" 3/10", Text(main, "freeDevBtn/Label"));
+            Assert.True(main.transform.Find("freeDevBtn").GetComponent<UnityEngine.BoxCollider>().enabled);
+        }
+        finally
+        {
+            center.Clear();
+            Play.DropTable<LionCharacterTable>();
+        }
+    }
+
+    // The lion level effects: the level button opens the table of the current form's level tiers
+    // and the extra effect of each.
+    [Fact]
+    public void LionLevelEffectsListTheFormsTiers()
+    {
+        UnityEngine.EngineLoop.Reset();
+        LionDataCenter center = GiveLion();
+        var tiers = new LionCharacterLvData();
+        tiers.pbs.Add(new LionCharacterLvPB { ID = 1, Type = 202, MinLv = 1, ExtraAdd = 500 });
+        tiers.pbs.Add(new LionCharacterLvPB { ID = 2, Type = 202, MinLv = 10, ExtraAdd = 2500 });
+        tiers.pbs.Add(new LionCharacterLvPB { ID = 3, Type = 203, MinLv = 20, ExtraAdd = 5000 });
+        Play.UseTable<LionCharacterLvTable>().LoadTable(tiers);
+        try
+        {
+            LionMainWnd main = OpenLionMain();
+            Press(main, "lvDetailBtn");
+            LionLvPlusPopup popup = Shown<LionLvPlusPopup>();
+            var texts = new System.Collections.Generic.List<string>();
+            foreach (UILabel label in popup.transform.Find("popBg/sheetView/root").GetComponentsInChildren<UILabel>())
+                texts.Add(label.text);
+            Assert.Equal(6, texts.Count);
+            Assert.Equal(new[] { "1", "5%", "10", "25%" }, texts.GetRange(2, 4));
+        }
+        finally
+        {
+            center.Clear();
+            Play.DropTable<LionCharacterTable>();
+            Play.DropTable<LionCharacterLvTable>();
+        }
+    }
+
+    // The lord upgrade prompt job: the player's info push, once past the first, opens the level up
+    // prompt at the first level gained.
+    [Fact]
+    public void LordLevelPushOpensTheUpgradePrompt()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UserDataMgr user = Singleton<UserDataMgr>.Instance;
+        int self = user.UserID, level = user.Level;
+        Play.Deliver(new PushShortInfo { info = new ShortPlayer { id = self, name = user.UserName, level = level } });
+        Play.Deliver(new PushShortInfo { info = new ShortPlayer { id = self, name = user.UserName, level = level } });
+        Assert.Null(Play.Window<UpgradePromptWindow>());
+
+        Play.Deliver(new PushShortInfo { info = new ShortPlayer { id = self, name = user.UserName, level = level + 2 } });
+        UpgradePromptWindow window = Shown<UpgradePromptWindow>();
+        Assert.Equal((level + 1).ToString(), Text(window, "bgTexture/container/dkSpr/magLbl"));
+        Assert.Equal(level + 2, user.Level);
     }
 }
