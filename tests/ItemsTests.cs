@@ -231,9 +231,10 @@ public class ItemsTests
         }
     }
 
-    static ItemTable UseItems()
+    static ItemTable UseItems(params ItemPB[] more)
     {
         var items = new ItemData();
+        items.itemPB.AddRange(more);
         items.itemPB.Add(new ItemPB { ID = 1100001, Name = "Food", Icon = "item_food", Quality = 1, Type = 1, Subtypes = 1101, PosType = 1, PkgType = 1 });
         items.itemPB.Add(new ItemPB { ID = 1100002, Name = "Wood", Icon = "item_wood", Quality = 1, Type = 1, Subtypes = 1102, PosType = 1, PkgType = 1, ShopID = 7 });
         items.itemPB.Add(new ItemPB { ID = 1100005, Name = "Gold", Icon = "item_gold", Quality = 5, Type = 1, Subtypes = 1100 });
@@ -408,5 +409,57 @@ public class ItemsTests
             Play.DropTable<ItemTable>();
             ForgetShopLists();
         }
+    }
+
+    [Fact]
+    public void RewardPopupFloatsTheKnownItemsAndClosesItselfAfterwards()
+    {
+        EngineLoop.Reset();
+        UseItems();
+        try
+        {
+            var rewards = new List<ItemsField> { new ItemsField { item_id = 1100001, count = 5 }, new ItemsField { item_id = 999, count = 1 } };
+            AppFacade.Instance.SendNotification("ShowBagRewardItemWindow", rewards);
+            EngineLoop.RunFrame();
+            var popup = Play.Window<BagCommomRewardWnd>();
+            BagFloatItem[] floats = popup.transform.Find("root").GetComponentsInChildren<BagFloatItem>();
+            Assert.Single(floats);
+            Assert.Equal("[b]+5[-]", floats[0].GetComponent<UILabel>().text);
+            // The four tween steps and the closing delay take under three seconds.
+            for (int i = 0; i < 100; i++) EngineLoop.RunFrame();
+            Assert.Null(Play.Window<BagCommomRewardWnd>());
+        }
+        finally { Play.DropTable<ItemTable>(); }
+    }
+
+    [Fact]
+    public void BagFragmentOpensItsRecipeAndTheComposeIsSent()
+    {
+        EngineLoop.Reset();
+        var sword = new ItemPB { ID = 1100004, Name = "Sword", Txt = "Sharp", Type = 1, ComNeed = new ItemList() };
+        sword.ComNeed.Items.Add(new ItemField { ItemID = 1100003, Count = 3 });
+        UseItems(new ItemPB { ID = 1100003, Name = "Shard", Type = 2, PosType = 1, PkgType = 1 }, sword);
+        Singleton<BagMgr>.Instance.Init();
+        try
+        {
+            var bag = new QueryBagResp { pos_type = 1 };
+            bag.items.Add(new ItemsField { item_id = 1100003, count = 7 });
+            Play.Deliver(bag);
+            AppFacade.Instance.SendNotification("OpenBagShopMainWindow");
+            EngineLoop.RunFrame();
+            var window = Play.Window<BagWindow>();
+            Press(Held(window)[0], "");
+            Press(window, "scrollViewBg/scrollView/table/BagItemTips2/di/useBtn");
+            EngineLoop.RunFrame();
+
+            var compose = Play.Window<BagComposeItemWindow>();
+            Assert.Equal("Sword", Text(compose, "nameLab"));
+            BlockView[] needs = compose.transform.Find("needBg/NeedScrollView/Grid").GetComponentsInChildren<BlockView>();
+            Assert.Single(needs);
+            Assert.Equal("[28FF00FF]7[-]/3", Text(needs[0], "CountBg/CountLab"));
+            Press(compose, "composeBtn");
+            Assert.Null(Play.Window<BagComposeItemWindow>());
+        }
+        finally { Play.DropTable<ItemTable>(); }
     }
 }
