@@ -161,24 +161,6 @@ public class ItemsTests
         }
     }
 
-    [Fact]
-    public void LordBoardAnswerIsStoredAndTheDetailWindowAsked()
-    {
-        UnityEngine.EngineLoop.Reset();
-        var heard = Play.Listen(RankNotifypublic.SHOW_RANK_DETAIL_WIN);
-        try
-        {
-            var resp = new RankChartLordResp { self_rank = 0 };
-            resp.rank_lst.Add(new LordRankPack { ranking = 1, player_name = "Ash", val = 900 });
-            Singleton<RankDataCenter>.Instance.rankState = RankState.Lord;
-            Play.Deliver(resp);
-            Assert.Equal(new[] { RankNotifypublic.SHOW_RANK_DETAIL_WIN }, heard.Got);
-            Assert.Equal(1, Singleton<RankDataCenter>.Instance.GetDataCount());
-            Assert.Equal("Ash", Singleton<RankDataCenter>.Instance.GetLordRankDataByIndex(1).PlayerName);
-        }
-        finally { Play.Forget(heard); }
-    }
-
     static string Text(Component window, string path)
     {
         return window.transform.Find(path).GetComponent<UILabel>().text;
@@ -461,5 +443,87 @@ public class ItemsTests
             Assert.Null(Play.Window<BagComposeItemWindow>());
         }
         finally { Play.DropTable<ItemTable>(); }
+    }
+
+    [Fact]
+    public void RankInfoOpensTheRankWindowAndABoardOpensItsDetail()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification(RankNotifypublic.SHOW_RANK_MAIN_WIN);
+        var info = new RankChartInfoResp();
+        for (int type = 1; type <= 6; type++)
+            info.rank_info_lst.Add(Info(type, type == (int)RankInfoType.LordLv ? -1 : type * 10));
+        Play.Deliver(info);
+        EngineLoop.RunFrame();
+        var main = Play.Window<RankMainWindow>();
+        Assert.Equal("11", Text(main, "Top/LordPowerRankBtn/StateBgSpr/StateLbl"));
+        Assert.Equal("61", Text(main, "Top/UnionEliminateRankBtn/StateBgSpr/StateLbl"));
+        Assert.Equal("GoldActivity_Txt05", Text(main, "Top/LordLvRankBtn/StateBgSpr/StateLbl"));
+
+        Press(main, "Top/LordPowerRankBtn");
+        var lords = new RankChartLordResp { self_rank = 1 };
+        lords.rank_lst.Add(new LordRankPack { ranking = 1, player_name = "Ash", val = 900 });
+        lords.rank_lst.Add(new LordRankPack { ranking = 2, player_name = "Birch", val = 800 });
+        Play.Deliver(lords);
+        EngineLoop.RunFrame();
+        var detail = Play.Window<RankDetailWindow>();
+        Assert.Equal("LordPower", Text(detail, "Top/NameLabel"));
+        Assert.Equal(2, Rows<RankItem>(detail));
+        Assert.Equal("Birch", Singleton<RankDataCenter>.Instance.GetLordRankDataByIndex(2).PlayerName);
+    }
+
+    // The gift list ranks each gift by its Importance in GiftGradeTable, as loaded at start.
+    static void UseGiftGrades()
+    {
+        var rows = new GiftGradeData();
+        foreach (GiftBagType type in System.Enum.GetValues(typeof(GiftBagType)))
+            rows.giftGradePB.Add(new GiftGradePB { ID = (int)type, Importance = (int)type });
+        Play.UseTable<GiftGradeTable>().LoadTable(rows);
+    }
+
+    [Fact]
+    public void SignInListsTheSevenDaysAndTheDayClaimedShowsItsGift()
+    {
+        EngineLoop.Reset();
+        // The object pools live for the whole run (DontDestroyOnLoad); Reset has destroyed them.
+        Singleton<ResourceMgr>.Instance.Init();
+        UseItems();
+        var days = new SignInGiftData();
+        for (int day = 1; day <= 2; day++)
+        {
+            var row = new SignInGiftPB { ID = day, Day = "Day" + day, Gift = new KvList() };
+            row.Gift.Kv.Add(new KvField { Key = 1100001, Value = 100 * day });
+            days.signInGiftPB.Add(row);
+        }
+        Play.UseTable<SignInGiftTable>().LoadTable(days);
+        UseGiftGrades();
+        var heard = Play.Listen("ShowBagRewardItemWindow");
+        try
+        {
+            Play.Deliver(new SignInGiftPush { drawNum = 1, isDraw = 0 });
+            AppFacade.Instance.SendNotification(GiftBagNotifyPublic.SHOW_SIGN_IN_WND);
+            EngineLoop.RunFrame();
+            SignInDayItem[] rows = Play.Window<SignInDayWindow>().GetComponentsInChildren<SignInDayItem>();
+            Assert.Equal(7, rows.Length);
+            Assert.Equal("HasBeenReceived", Text(rows[0], "getBtn/getLbl"));
+            Assert.Equal("[b]Receive[-]", Text(rows[1], "getBtn/getLbl"));
+            Assert.Equal("X200", Text(rows[1], "GridItem/iconFrameSpr/CountBg/CountLab"));
+
+            Press(rows[1], "getBtn");
+            Play.Deliver(new SignInGiftDrawResp { drawNum = 2 });
+            var gift = (List<ItemsField>)heard.Body;
+            Assert.Equal(200, gift[0].count);
+            // The rows are drawn again from the pool, in the pool's order.
+            rows = Play.Window<SignInDayWindow>().GetComponentsInChildren<SignInDayItem>();
+            SignInDayItem second = System.Array.Find(rows, r => Text(r, "daySpr/dayLbl") == "[B]DAY2[-]");
+            Assert.Equal("HasBeenReceived", Text(second, "getBtn/getLbl"));
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<SignInGiftTable>();
+            Play.DropTable<ItemTable>();
+            Play.DropTable<GiftGradeTable>();
+        }
     }
 }
