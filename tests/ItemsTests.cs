@@ -526,4 +526,48 @@ public class ItemsTests
             Play.DropTable<GiftGradeTable>();
         }
     }
+
+    [Fact]
+    public void RechargeGiftDetailShowsTheGiftAndTheServerAnswersItsPurchaseUnpaid()
+    {
+        EngineLoop.Reset();
+        UseItems();
+        var gifts = new RechargeGiftData();
+        gifts.rechargeGiftPB.Add(new RechargeGiftPB { ID = 3, Num = 2, GetGold = 600, CurrentPrice = 30, OriginalPrice = 60, Discount = 50, GiftReward = "1100001,500" });
+        Play.UseTable<RechargeGiftTable>().LoadTable(gifts);
+        var server = new GameServerStandIn.Server(System.IO.Directory.CreateTempSubdirectory().FullName, 0);
+        server.Start();
+        new GameObject("_Theard").AddComponent<ThreadHelperLoop>();
+        var heard = Play.Listen("NET_ERROR_CODE", "ShowBagRewardItemWindow");
+        try
+        {
+            var list = new PayGiftListResp();
+            list.gift_items.Add(new GiftItem { id = 3, open_time = 0, end_time = 86400 });
+            Play.Deliver(list);
+            AppFacade.Instance.SendNotification(GlobalEvent.show_recharge_gift_detail_window, 3);
+            var detail = Play.Window<RechargeGiftDetailWindow>();
+            Assert.Equal("+600", Text(detail, "middleContainer/BgBottom/goldLbl"));
+            Assert.Equal("[b]￥30[-]", Text(detail, "purchaseBtn/currentPrice"));
+            Assert.Equal("X500", Text(detail.transform.Find("ScrollView/uigrid").GetChild(0), "countLbl"));
+
+            bool? connected = null;
+            NetController.Instance.InitSocket(ConnectType.Game, System.Net.IPAddress.Loopback.ToString(), server.Port, ok => connected = ok);
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (connected == null && watch.ElapsedMilliseconds < 10000) { EngineLoop.RunFrame(); System.Threading.Thread.Sleep(5); }
+            Assert.True(connected);
+            Press(detail, "purchaseBtn");
+            while (heard.Got.Count == 0 && watch.ElapsedMilliseconds < 10000) { EngineLoop.RunFrame(); System.Threading.Thread.Sleep(5); }
+            // No payment is made: an error code comes back, no reward, the purchases left stay.
+            Assert.Equal(new[] { "NET_ERROR_CODE" }, heard.Got);
+            Assert.Equal(2, Singleton<RechargeGiftDataCenter>.Instance.GetCurBuyNum(3));
+        }
+        finally
+        {
+            Play.Forget(heard);
+            NetController.Instance.CloseAllSocket();
+            server.Stop();
+            Play.DropTable<RechargeGiftTable>();
+            Play.DropTable<ItemTable>();
+        }
+    }
 }
