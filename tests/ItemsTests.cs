@@ -570,4 +570,90 @@ public class ItemsTests
             Play.DropTable<ItemTable>();
         }
     }
+
+    static void UseActivityTables()
+    {
+        UseItems();
+        var events = new ActivityData();
+        foreach (int id in new[] { 1, 2 })
+        {
+            var row = new ActivityDataPB { ID = id, Name = id == 1 ? "GoldRush" : "Hunt", Priority = id, Duration = new KvList() };
+            row.Duration.Kv.Add(new KvField { Key = 1, Value = 2 });
+            events.ActivityDataPB.Add(row);
+        }
+        Play.UseTable<ActivityDataTable>().LoadTable(events);
+        var chests = new GoldActivityRewardData();
+        for (int i = 1; i <= 3; i++)
+        {
+            var chest = new GoldActivityRewardPB { ID = 1000 + i, Name = "Chest" + i, Type = 1, RequiredPoint = 100 * i, Reward = new ItemList() };
+            chest.Reward.Items.Add(new ItemField { ItemID = 1100001, Count = 10 * i });
+            chests.goldActivityRewardPB.Add(chest);
+        }
+        Play.UseTable<GoldActivityRewardTable>().LoadTable(chests);
+        var aims = new GoldActivityData();
+        aims.goldActivityPB.Add(new GoldActivityPB { ID = 1, Desc = "Gather", Type = 1, TargetNumber = 5, TargetPoint = 20 });
+        Play.UseTable<GoldActivityTable>().LoadTable(aims);
+    }
+
+    static void DropActivityTables()
+    {
+        Play.DropTable<ActivityDataTable>();
+        Play.DropTable<GoldActivityRewardTable>();
+        Play.DropTable<GoldActivityTable>();
+        Play.DropTable<ItemTable>();
+    }
+
+    [Fact]
+    public void ActivityCentreListsTheEventsAndARunningOneOpensTheGoldEvent()
+    {
+        EngineLoop.Reset();
+        UseActivityTables();
+        try
+        {
+            AppFacade.Instance.SendNotification(ActivityNotifyPublic.SHOW_ACTIVITY_CENTER_WIN);
+            var list = new ActivityListResp();
+            list.start_activity_list.Add(new ActivityInfo { activity_id = 1, satrt_time = 100 });
+            list.quiet_activity_list.Add(new ActivityInfo { activity_id = 2, satrt_time = 900 });
+            Play.Deliver(list);
+            var centre = Play.Window<ActivityCenterWindow>();
+            ActivityItem[] rows = centre.GetComponentsInChildren<ActivityItem>();
+            Assert.Equal(2, rows.Length);
+            Assert.Equal("[B]GoldRush(Ongoing)[-]", Text(rows[0], "nameLbl"));
+            Assert.Equal("Hunt(Activity_Txt01)", Text(rows[1], "nameLbl"));
+
+            Press(rows[0], "activitySetBtn");
+            Assert.NotNull(Play.Window<GoldActivityWindow>());
+        }
+        finally { DropActivityTables(); }
+    }
+
+    [Fact]
+    public void GoldEventShowsTheScoreAndAReachedChestIsClaimed()
+    {
+        EngineLoop.Reset();
+        UseActivityTables();
+        var heard = Play.Listen("ShowBagRewardItemWindow");
+        try
+        {
+            AppFacade.Instance.SendNotification(ActivityNotifyPublic.SHOW_GOLD_ACTIVITY_WIN);
+            Play.Deliver(new GoldActivityResp { my_integral = 150, subactivity = 1 });
+            var gold = Play.Window<GoldActivityContainer>();
+            const string chest = "progress/jiantou01/treasureBox01";
+            Assert.Equal("150", Text(gold, "bottomBorderSpr/integralNumLbl"));
+            Assert.Equal("TY_HuoYueBXiang_02", gold.transform.Find(chest).GetComponent<UISprite>().spriteName);
+            Assert.Equal("TY_HuoYueBXiang_01", gold.transform.Find("progress/jiantou02/treasureBox02").GetComponent<UISprite>().spriteName);
+
+            Press(gold, chest);
+            var award = Play.Window<BoxAwardShowWindow>();
+            Assert.Equal("Chest1", Text(award, "bgSpr/titleLbl"));
+            Assert.Single(award.GetComponentsInChildren<BoxShowItem>());
+            Press(award, "bgSpr/drawBtn");
+            Play.Deliver(new GoldActivityBoxDrawResp());
+            Assert.Equal(10, ((List<ItemsField>)heard.Body)[0].count);
+            Assert.Equal("TY_HuoYueBXiang_03", gold.transform.Find(chest).GetComponent<UISprite>().spriteName);
+            EngineLoop.RunFrame();
+            Assert.Null(Play.Window<BoxAwardShowWindow>());
+        }
+        finally { Play.Forget(heard); DropActivityTables(); }
+    }
 }
