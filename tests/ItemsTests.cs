@@ -589,6 +589,14 @@ public class ItemsTests
             chest.Reward.Items.Add(new ItemField { ItemID = 1100001, Count = 10 * i });
             chests.goldActivityRewardPB.Add(chest);
         }
+        // The rewards of the ranking's bands, by the places they span.
+        for (int i = 0; i < 2; i++)
+        {
+            var band = new GoldActivityRewardPB { ID = 2001 + i, Type = (int)GoldActivityBoxType.RankingReward, Reward = new ItemList() };
+            band.RequiredRanking.AddRange(i == 0 ? new[] { 1, 1 } : new[] { 2, 5 });
+            band.Reward.Items.Add(new ItemField { ItemID = 1100001, Count = 50 - 30 * i });
+            chests.goldActivityRewardPB.Add(band);
+        }
         Play.UseTable<GoldActivityRewardTable>().LoadTable(chests);
         var aims = new GoldActivityData();
         aims.goldActivityPB.Add(new GoldActivityPB { ID = 1, Desc = "Gather", Type = 1, TargetNumber = 5, TargetPoint = 20 });
@@ -655,5 +663,40 @@ public class ItemsTests
             Assert.Null(Play.Window<BoxAwardShowWindow>());
         }
         finally { Play.Forget(heard); DropActivityTables(); }
+    }
+
+    [Fact]
+    public void GoldEventRankingListsThePlayersAndItsRewardsWindowTheRankBands()
+    {
+        EngineLoop.Reset();
+        UseActivityTables();
+        try
+        {
+            AppFacade.Instance.SendNotification(ActivityNotifyPublic.SHOW_GOLD_ACTIVITY_WIN);
+            Play.Deliver(new GoldActivityResp { my_integral = 40, subactivity = 1 });
+            var window = Play.Window<GoldActivityWindow>();
+            Press(window, "bgTex/bodyContainer/indicidualRankBtn");
+            var ranks = new GoldIntegralRankResp { integral_rank = 4, my_integral = 40 };
+            ranks.rangk_info.Add(new GoldActivityInfo { rank = 4, name = "Me", integral = 40 });
+            ranks.rangk_info.Add(new GoldActivityInfo { rank = 1, name = "Ash", integral = 90 });
+            Play.Deliver(ranks);
+            var ranking = Play.Window<GoldActivityContainer1>();
+            DicidualRankItem[] rows = ranking.GetComponentsInChildren<DicidualRankItem>();
+            Assert.Equal(2, rows.Length);
+            Assert.Equal("[b]Ash[-]", Text(rows[0], "nameLbl"));
+            Assert.Equal("GoldActivity_Title05:4", Text(ranking, "myRankBgSpr/myRankLbl1"));
+
+            Press(ranking, "rewardBtn1");
+            RankAwardItem[] awards = Play.Window<RankAwardWindow>().GetComponentsInChildren<RankAwardItem>();
+            Assert.Equal(2, awards.Length);
+            Assert.Equal("No.1", Text(awards[0], "No1Spr/No1Lbl"));
+            Assert.Equal("No.2-5", Text(awards[1], "No1Spr/No1Lbl"));
+            Assert.Equal("20", Text(awards[1], "Grid/boxShowitem/awardNumLbl"));
+        }
+        finally
+        {
+            RankAwardMediator.rankAward = GoldActivityBoxType.GoldActivityLogin;
+            DropActivityTables();
+        }
     }
 }
