@@ -477,7 +477,7 @@ public class ItemsTests
     {
         var rows = new GiftGradeData();
         foreach (GiftBagType type in System.Enum.GetValues(typeof(GiftBagType)))
-            rows.giftGradePB.Add(new GiftGradePB { ID = (int)type, Importance = (int)type });
+            rows.giftGradePB.Add(new GiftGradePB { ID = (int)type, Name = type.ToString(), Importance = (int)type });
         Play.UseTable<GiftGradeTable>().LoadTable(rows);
     }
 
@@ -697,6 +697,49 @@ public class ItemsTests
         {
             RankAwardMediator.rankAward = GoldActivityBoxType.GoldActivityLogin;
             DropActivityTables();
+        }
+    }
+
+    [Fact]
+    public void GiftListShowsTheGiftsAndTheMonthCardIsClaimedFromIt()
+    {
+        EngineLoop.Reset();
+        UseItems();
+        UseGiftGrades();
+        var card = new MonthCardData();
+        var cardRow = new MonthCardPB { ID = 1, Title = 30, Pic = 5, Reward = new KvList() };
+        cardRow.Reward.Kv.Add(new KvField { Key = 1100005, Value = 100 });
+        card.monthCardPB.Add(cardRow);
+        Play.UseTable<MonthCardTable>().LoadTable(card);
+        var gifts = Singleton<GiftBagDataMgr>.Instance;
+        gifts.giftInfo.Clear();
+        var heard = Play.Listen("ShowBagRewardItemWindow");
+        try
+        {
+            Play.Deliver(new SignInGiftPush { drawNum = 1, isDraw = 1 });
+            Play.Deliver(new MonthCardPush { isBuy = 1, isDraw = 0, remainingDays = 12 });
+            AppFacade.Instance.SendNotification(GiftBagNotifyPublic.SHOW_GIFT_BAG_MAIN_WND);
+            GiftBagMainItem[] rows = Play.Window<GiftBagMainWindow>().GetComponentsInChildren<GiftBagMainItem>();
+            Assert.Equal(2, rows.Length);
+            // The month card's push ranks the gifts by importance.
+            Assert.Equal("MonthCard", Text(rows[0], "giftIconSpr/nameLbl"));
+            Assert.Equal("SginGift", Text(rows[1], "giftIconSpr/nameLbl"));
+
+            Press(rows[0], "getBtn");
+            var window = Play.Window<MonthCardWindow>();
+            Assert.Equal("RemainingTime:12", Text(window, "bgTex/goodsBgSpr/remainDayLbl"));
+            Assert.Equal("X100", Text(window, "bgTex/goodsBgSpr/Grid/MonthCardItem/CountBg/CountLab"));
+            Press(window, "bgTex/inputBtn");
+            Play.Deliver(new DrawMonthCardResp { isBuy = 1, nextTime = 86400 });
+            Assert.Equal(100, ((List<ItemsField>)heard.Body)[0].count);
+            Assert.Equal(11, gifts.monthCardInfo.remainingDays);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<MonthCardTable>();
+            Play.DropTable<GiftGradeTable>();
+            Play.DropTable<ItemTable>();
         }
     }
 }
