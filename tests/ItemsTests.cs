@@ -161,24 +161,6 @@ public class ItemsTests
         }
     }
 
-    [Fact]
-    public void LordBoardAnswerIsStoredAndTheDetailWindowAsked()
-    {
-        UnityEngine.EngineLoop.Reset();
-        var heard = Play.Listen(RankNotifypublic.SHOW_RANK_DETAIL_WIN);
-        try
-        {
-            var resp = new RankChartLordResp { self_rank = 0 };
-            resp.rank_lst.Add(new LordRankPack { ranking = 1, player_name = "Ash", val = 900 });
-            Singleton<RankDataCenter>.Instance.rankState = RankState.Lord;
-            Play.Deliver(resp);
-            Assert.Equal(new[] { RankNotifypublic.SHOW_RANK_DETAIL_WIN }, heard.Got);
-            Assert.Equal(1, Singleton<RankDataCenter>.Instance.GetDataCount());
-            Assert.Equal("Ash", Singleton<RankDataCenter>.Instance.GetLordRankDataByIndex(1).PlayerName);
-        }
-        finally { Play.Forget(heard); }
-    }
-
     static string Text(Component window, string path)
     {
         return window.transform.Find(path).GetComponent<UILabel>().text;
@@ -231,9 +213,10 @@ public class ItemsTests
         }
     }
 
-    static ItemTable UseItems()
+    static ItemTable UseItems(params ItemPB[] more)
     {
         var items = new ItemData();
+        items.itemPB.AddRange(more);
         items.itemPB.Add(new ItemPB { ID = 1100001, Name = "Food", Icon = "item_food", Quality = 1, Type = 1, Subtypes = 1101, PosType = 1, PkgType = 1 });
         items.itemPB.Add(new ItemPB { ID = 1100002, Name = "Wood", Icon = "item_wood", Quality = 1, Type = 1, Subtypes = 1102, PosType = 1, PkgType = 1, ShopID = 7 });
         items.itemPB.Add(new ItemPB { ID = 1100005, Name = "Gold", Icon = "item_gold", Quality = 5, Type = 1, Subtypes = 1100 });
@@ -407,6 +390,356 @@ public class ItemsTests
             Play.DropTable<ShopTable>();
             Play.DropTable<ItemTable>();
             ForgetShopLists();
+        }
+    }
+
+    [Fact]
+    public void RewardPopupFloatsTheKnownItemsAndClosesItselfAfterwards()
+    {
+        EngineLoop.Reset();
+        UseItems();
+        try
+        {
+            var rewards = new List<ItemsField> { new ItemsField { item_id = 1100001, count = 5 }, new ItemsField { item_id = 999, count = 1 } };
+            AppFacade.Instance.SendNotification("ShowBagRewardItemWindow", rewards);
+            EngineLoop.RunFrame();
+            var popup = Play.Window<BagCommomRewardWnd>();
+            BagFloatItem[] floats = popup.transform.Find("root").GetComponentsInChildren<BagFloatItem>();
+            Assert.Single(floats);
+            Assert.Equal("[b]+5[-]", floats[0].GetComponent<UILabel>().text);
+            // The four tween steps and the closing delay take under three seconds.
+            for (int i = 0; i < 100; i++) EngineLoop.RunFrame();
+            Assert.Null(Play.Window<BagCommomRewardWnd>());
+        }
+        finally { Play.DropTable<ItemTable>(); }
+    }
+
+    [Fact]
+    public void BagFragmentOpensItsRecipeAndTheComposeIsSent()
+    {
+        EngineLoop.Reset();
+        var sword = new ItemPB { ID = 1100004, Name = "Sword", Txt = "Sharp", Type = 1, ComNeed = new ItemList() };
+        sword.ComNeed.Items.Add(new ItemField { ItemID = 1100003, Count = 3 });
+        UseItems(new ItemPB { ID = 1100003, Name = "Shard", Type = 2, PosType = 1, PkgType = 1 }, sword);
+        Singleton<BagMgr>.Instance.Init();
+        try
+        {
+            var bag = new QueryBagResp { pos_type = 1 };
+            bag.items.Add(new ItemsField { item_id = 1100003, count = 7 });
+            Play.Deliver(bag);
+            AppFacade.Instance.SendNotification("OpenBagShopMainWindow");
+            EngineLoop.RunFrame();
+            var window = Play.Window<BagWindow>();
+            Press(Held(window)[0], "");
+            Press(window, "scrollViewBg/scrollView/table/BagItemTips2/di/useBtn");
+            EngineLoop.RunFrame();
+
+            var compose = Play.Window<BagComposeItemWindow>();
+            Assert.Equal("Sword", Text(compose, "nameLab"));
+            BlockView[] needs = compose.transform.Find("needBg/NeedScrollView/Grid").GetComponentsInChildren<BlockView>();
+            Assert.Single(needs);
+            Assert.Equal("[28FF00FF]7[-]/3", Text(needs[0], "CountBg/CountLab"));
+            Press(compose, "composeBtn");
+            Assert.Null(Play.Window<BagComposeItemWindow>());
+        }
+        finally { Play.DropTable<ItemTable>(); }
+    }
+
+    [Fact]
+    public void RankInfoOpensTheRankWindowAndABoardOpensItsDetail()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification(RankNotifypublic.SHOW_RANK_MAIN_WIN);
+        var info = new RankChartInfoResp();
+        for (int type = 1; type <= 6; type++)
+            info.rank_info_lst.Add(Info(type, type == (int)RankInfoType.LordLv ? -1 : type * 10));
+        Play.Deliver(info);
+        EngineLoop.RunFrame();
+        var main = Play.Window<RankMainWindow>();
+        Assert.Equal("11", Text(main, "Top/LordPowerRankBtn/StateBgSpr/StateLbl"));
+        Assert.Equal("61", Text(main, "Top/UnionEliminateRankBtn/StateBgSpr/StateLbl"));
+        Assert.Equal("GoldActivity_Txt05", Text(main, "Top/LordLvRankBtn/StateBgSpr/StateLbl"));
+
+        Press(main, "Top/LordPowerRankBtn");
+        var lords = new RankChartLordResp { self_rank = 1 };
+        lords.rank_lst.Add(new LordRankPack { ranking = 1, player_name = "Ash", val = 900 });
+        lords.rank_lst.Add(new LordRankPack { ranking = 2, player_name = "Birch", val = 800 });
+        Play.Deliver(lords);
+        EngineLoop.RunFrame();
+        var detail = Play.Window<RankDetailWindow>();
+        Assert.Equal("LordPower", Text(detail, "Top/NameLabel"));
+        Assert.Equal(2, Rows<RankItem>(detail));
+        Assert.Equal("Birch", Singleton<RankDataCenter>.Instance.GetLordRankDataByIndex(2).PlayerName);
+    }
+
+    // The gift list ranks each gift by its Importance in GiftGradeTable, as loaded at start.
+    static void UseGiftGrades()
+    {
+        var rows = new GiftGradeData();
+        foreach (GiftBagType type in System.Enum.GetValues(typeof(GiftBagType)))
+            rows.giftGradePB.Add(new GiftGradePB { ID = (int)type, Name = type.ToString(), Importance = (int)type });
+        Play.UseTable<GiftGradeTable>().LoadTable(rows);
+    }
+
+    [Fact]
+    public void SignInListsTheSevenDaysAndTheDayClaimedShowsItsGift()
+    {
+        EngineLoop.Reset();
+        // The object pools live for the whole run (DontDestroyOnLoad); Reset has destroyed them.
+        Singleton<ResourceMgr>.Instance.Init();
+        UseItems();
+        var days = new SignInGiftData();
+        for (int day = 1; day <= 2; day++)
+        {
+            var row = new SignInGiftPB { ID = day, Day = "Day" + day, Gift = new KvList() };
+            row.Gift.Kv.Add(new KvField { Key = 1100001, Value = 100 * day });
+            days.signInGiftPB.Add(row);
+        }
+        Play.UseTable<SignInGiftTable>().LoadTable(days);
+        UseGiftGrades();
+        var heard = Play.Listen("ShowBagRewardItemWindow");
+        try
+        {
+            Play.Deliver(new SignInGiftPush { drawNum = 1, isDraw = 0 });
+            AppFacade.Instance.SendNotification(GiftBagNotifyPublic.SHOW_SIGN_IN_WND);
+            EngineLoop.RunFrame();
+            SignInDayItem[] rows = Play.Window<SignInDayWindow>().GetComponentsInChildren<SignInDayItem>();
+            Assert.Equal(7, rows.Length);
+            Assert.Equal("HasBeenReceived", Text(rows[0], "getBtn/getLbl"));
+            Assert.Equal("[b]Receive[-]", Text(rows[1], "getBtn/getLbl"));
+            Assert.Equal("X200", Text(rows[1], "GridItem/iconFrameSpr/CountBg/CountLab"));
+
+            Press(rows[1], "getBtn");
+            Play.Deliver(new SignInGiftDrawResp { drawNum = 2 });
+            var gift = (List<ItemsField>)heard.Body;
+            Assert.Equal(200, gift[0].count);
+            // The rows are drawn again from the pool, in the pool's order.
+            rows = Play.Window<SignInDayWindow>().GetComponentsInChildren<SignInDayItem>();
+            SignInDayItem second = System.Array.Find(rows, r => Text(r, "daySpr/dayLbl") == "[B]DAY2[-]");
+            Assert.Equal("HasBeenReceived", Text(second, "getBtn/getLbl"));
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<SignInGiftTable>();
+            Play.DropTable<ItemTable>();
+            Play.DropTable<GiftGradeTable>();
+        }
+    }
+
+    [Fact]
+    public void RechargeGiftDetailShowsTheGiftAndTheServerAnswersItsPurchaseUnpaid()
+    {
+        EngineLoop.Reset();
+        UseItems();
+        var gifts = new RechargeGiftData();
+        gifts.rechargeGiftPB.Add(new RechargeGiftPB { ID = 3, Num = 2, GetGold = 600, CurrentPrice = 30, OriginalPrice = 60, Discount = 50, GiftReward = "1100001,500" });
+        Play.UseTable<RechargeGiftTable>().LoadTable(gifts);
+        var server = new GameServerStandIn.Server(System.IO.Directory.CreateTempSubdirectory().FullName, 0);
+        server.Start();
+        new GameObject("_Theard").AddComponent<ThreadHelperLoop>();
+        var heard = Play.Listen("NET_ERROR_CODE", "ShowBagRewardItemWindow");
+        try
+        {
+            var list = new PayGiftListResp();
+            list.gift_items.Add(new GiftItem { id = 3, open_time = 0, end_time = 86400 });
+            Play.Deliver(list);
+            AppFacade.Instance.SendNotification(GlobalEvent.show_recharge_gift_detail_window, 3);
+            var detail = Play.Window<RechargeGiftDetailWindow>();
+            Assert.Equal("+600", Text(detail, "middleContainer/BgBottom/goldLbl"));
+            Assert.Equal("[b]￥30[-]", Text(detail, "purchaseBtn/currentPrice"));
+            Assert.Equal("X500", Text(detail.transform.Find("ScrollView/uigrid").GetChild(0), "countLbl"));
+
+            bool? connected = null;
+            NetController.Instance.InitSocket(ConnectType.Game, System.Net.IPAddress.Loopback.ToString(), server.Port, ok => connected = ok);
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (connected == null && watch.ElapsedMilliseconds < 10000) { EngineLoop.RunFrame(); System.Threading.Thread.Sleep(5); }
+            Assert.True(connected);
+            Press(detail, "purchaseBtn");
+            while (heard.Got.Count == 0 && watch.ElapsedMilliseconds < 10000) { EngineLoop.RunFrame(); System.Threading.Thread.Sleep(5); }
+            // No payment is made: an error code comes back, no reward, the purchases left stay.
+            Assert.Equal(new[] { "NET_ERROR_CODE" }, heard.Got);
+            Assert.Equal(2, Singleton<RechargeGiftDataCenter>.Instance.GetCurBuyNum(3));
+        }
+        finally
+        {
+            Play.Forget(heard);
+            NetController.Instance.CloseAllSocket();
+            server.Stop();
+            Play.DropTable<RechargeGiftTable>();
+            Play.DropTable<ItemTable>();
+        }
+    }
+
+    static void UseActivityTables()
+    {
+        UseItems();
+        var events = new ActivityData();
+        foreach (int id in new[] { 1, 2 })
+        {
+            var row = new ActivityDataPB { ID = id, Name = id == 1 ? "GoldRush" : "Hunt", Priority = id, Duration = new KvList() };
+            row.Duration.Kv.Add(new KvField { Key = 1, Value = 2 });
+            events.ActivityDataPB.Add(row);
+        }
+        Play.UseTable<ActivityDataTable>().LoadTable(events);
+        var chests = new GoldActivityRewardData();
+        for (int i = 1; i <= 3; i++)
+        {
+            var chest = new GoldActivityRewardPB { ID = 1000 + i, Name = "Chest" + i, Type = 1, RequiredPoint = 100 * i, Reward = new ItemList() };
+            chest.Reward.Items.Add(new ItemField { ItemID = 1100001, Count = 10 * i });
+            chests.goldActivityRewardPB.Add(chest);
+        }
+        // The rewards of the ranking's bands, by the places they span.
+        for (int i = 0; i < 2; i++)
+        {
+            var band = new GoldActivityRewardPB { ID = 2001 + i, Type = (int)GoldActivityBoxType.RankingReward, Reward = new ItemList() };
+            band.RequiredRanking.AddRange(i == 0 ? new[] { 1, 1 } : new[] { 2, 5 });
+            band.Reward.Items.Add(new ItemField { ItemID = 1100001, Count = 50 - 30 * i });
+            chests.goldActivityRewardPB.Add(band);
+        }
+        Play.UseTable<GoldActivityRewardTable>().LoadTable(chests);
+        var aims = new GoldActivityData();
+        aims.goldActivityPB.Add(new GoldActivityPB { ID = 1, Desc = "Gather", Type = 1, TargetNumber = 5, TargetPoint = 20 });
+        Play.UseTable<GoldActivityTable>().LoadTable(aims);
+    }
+
+    static void DropActivityTables()
+    {
+        Play.DropTable<ActivityDataTable>();
+        Play.DropTable<GoldActivityRewardTable>();
+        Play.DropTable<GoldActivityTable>();
+        Play.DropTable<ItemTable>();
+    }
+
+    [Fact]
+    public void ActivityCentreListsTheEventsAndARunningOneOpensTheGoldEvent()
+    {
+        EngineLoop.Reset();
+        UseActivityTables();
+        try
+        {
+            AppFacade.Instance.SendNotification(ActivityNotifyPublic.SHOW_ACTIVITY_CENTER_WIN);
+            var list = new ActivityListResp();
+            list.start_activity_list.Add(new ActivityInfo { activity_id = 1, satrt_time = 100 });
+            list.quiet_activity_list.Add(new ActivityInfo { activity_id = 2, satrt_time = 900 });
+            Play.Deliver(list);
+            var centre = Play.Window<ActivityCenterWindow>();
+            ActivityItem[] rows = centre.GetComponentsInChildren<ActivityItem>();
+            Assert.Equal(2, rows.Length);
+            Assert.Equal("[B]GoldRush(Ongoing)[-]", Text(rows[0], "nameLbl"));
+            Assert.Equal("Hunt(Activity_Txt01)", Text(rows[1], "nameLbl"));
+
+            Press(rows[0], "activitySetBtn");
+            Assert.NotNull(Play.Window<GoldActivityWindow>());
+        }
+        finally { DropActivityTables(); }
+    }
+
+    [Fact]
+    public void GoldEventShowsTheScoreAndAReachedChestIsClaimed()
+    {
+        EngineLoop.Reset();
+        UseActivityTables();
+        var heard = Play.Listen("ShowBagRewardItemWindow");
+        try
+        {
+            AppFacade.Instance.SendNotification(ActivityNotifyPublic.SHOW_GOLD_ACTIVITY_WIN);
+            Play.Deliver(new GoldActivityResp { my_integral = 150, subactivity = 1 });
+            var gold = Play.Window<GoldActivityContainer>();
+            const string chest = "progress/jiantou01/treasureBox01";
+            Assert.Equal("150", Text(gold, "bottomBorderSpr/integralNumLbl"));
+            Assert.Equal("TY_HuoYueBXiang_02", gold.transform.Find(chest).GetComponent<UISprite>().spriteName);
+            Assert.Equal("TY_HuoYueBXiang_01", gold.transform.Find("progress/jiantou02/treasureBox02").GetComponent<UISprite>().spriteName);
+
+            Press(gold, chest);
+            var award = Play.Window<BoxAwardShowWindow>();
+            Assert.Equal("Chest1", Text(award, "bgSpr/titleLbl"));
+            Assert.Single(award.GetComponentsInChildren<BoxShowItem>());
+            Press(award, "bgSpr/drawBtn");
+            Play.Deliver(new GoldActivityBoxDrawResp());
+            Assert.Equal(10, ((List<ItemsField>)heard.Body)[0].count);
+            Assert.Equal("TY_HuoYueBXiang_03", gold.transform.Find(chest).GetComponent<UISprite>().spriteName);
+            EngineLoop.RunFrame();
+            Assert.Null(Play.Window<BoxAwardShowWindow>());
+        }
+        finally { Play.Forget(heard); DropActivityTables(); }
+    }
+
+    [Fact]
+    public void GoldEventRankingListsThePlayersAndItsRewardsWindowTheRankBands()
+    {
+        EngineLoop.Reset();
+        UseActivityTables();
+        try
+        {
+            AppFacade.Instance.SendNotification(ActivityNotifyPublic.SHOW_GOLD_ACTIVITY_WIN);
+            Play.Deliver(new GoldActivityResp { my_integral = 40, subactivity = 1 });
+            var window = Play.Window<GoldActivityWindow>();
+            Press(window, "bgTex/bodyContainer/indicidualRankBtn");
+            var ranks = new GoldIntegralRankResp { integral_rank = 4, my_integral = 40 };
+            ranks.rangk_info.Add(new GoldActivityInfo { rank = 4, name = "Me", integral = 40 });
+            ranks.rangk_info.Add(new GoldActivityInfo { rank = 1, name = "Ash", integral = 90 });
+            Play.Deliver(ranks);
+            var ranking = Play.Window<GoldActivityContainer1>();
+            DicidualRankItem[] rows = ranking.GetComponentsInChildren<DicidualRankItem>();
+            Assert.Equal(2, rows.Length);
+            Assert.Equal("[b]Ash[-]", Text(rows[0], "nameLbl"));
+            Assert.Equal("GoldActivity_Title05:4", Text(ranking, "myRankBgSpr/myRankLbl1"));
+
+            Press(ranking, "rewardBtn1");
+            RankAwardItem[] awards = Play.Window<RankAwardWindow>().GetComponentsInChildren<RankAwardItem>();
+            Assert.Equal(2, awards.Length);
+            Assert.Equal("No.1", Text(awards[0], "No1Spr/No1Lbl"));
+            Assert.Equal("No.2-5", Text(awards[1], "No1Spr/No1Lbl"));
+            Assert.Equal("20", Text(awards[1], "Grid/boxShowitem/awardNumLbl"));
+        }
+        finally
+        {
+            RankAwardMediator.rankAward = GoldActivityBoxType.GoldActivityLogin;
+            DropActivityTables();
+        }
+    }
+
+    [Fact]
+    public void GiftListShowsTheGiftsAndTheMonthCardIsClaimedFromIt()
+    {
+        EngineLoop.Reset();
+        UseItems();
+        UseGiftGrades();
+        var card = new MonthCardData();
+        var cardRow = new MonthCardPB { ID = 1, Title = 30, Pic = 5, Reward = new KvList() };
+        cardRow.Reward.Kv.Add(new KvField { Key = 1100005, Value = 100 });
+        card.monthCardPB.Add(cardRow);
+        Play.UseTable<MonthCardTable>().LoadTable(card);
+        var gifts = Singleton<GiftBagDataMgr>.Instance;
+        gifts.giftInfo.Clear();
+        var heard = Play.Listen("ShowBagRewardItemWindow");
+        try
+        {
+            Play.Deliver(new SignInGiftPush { drawNum = 1, isDraw = 1 });
+            Play.Deliver(new MonthCardPush { isBuy = 1, isDraw = 0, remainingDays = 12 });
+            AppFacade.Instance.SendNotification(GiftBagNotifyPublic.SHOW_GIFT_BAG_MAIN_WND);
+            GiftBagMainItem[] rows = Play.Window<GiftBagMainWindow>().GetComponentsInChildren<GiftBagMainItem>();
+            Assert.Equal(2, rows.Length);
+            // The month card's push ranks the gifts by importance.
+            Assert.Equal("MonthCard", Text(rows[0], "giftIconSpr/nameLbl"));
+            Assert.Equal("SginGift", Text(rows[1], "giftIconSpr/nameLbl"));
+
+            Press(rows[0], "getBtn");
+            var window = Play.Window<MonthCardWindow>();
+            Assert.Equal("RemainingTime:12", Text(window, "bgTex/goodsBgSpr/remainDayLbl"));
+            Assert.Equal("X100", Text(window, "bgTex/goodsBgSpr/Grid/MonthCardItem/CountBg/CountLab"));
+            Press(window, "bgTex/inputBtn");
+            Play.Deliver(new DrawMonthCardResp { isBuy = 1, nextTime = 86400 });
+            Assert.Equal(100, ((List<ItemsField>)heard.Body)[0].count);
+            Assert.Equal(11, gifts.monthCardInfo.remainingDays);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<MonthCardTable>();
+            Play.DropTable<GiftGradeTable>();
+            Play.DropTable<ItemTable>();
         }
     }
 }
