@@ -709,4 +709,28 @@ public class MailchatWindowTests : System.IDisposable
         Play.Click(row, "di");
         Assert.Equal("foe", Child(Play.Window<MailFightReportWnd2>(), "scrollViewBg/scrollView/content/MailFightMainActors/right/name").GetComponent<UILabel>().text);
     }
+    // The list's delete job: the select mode shows a box on each row, a ticked box selects its mail,
+    // and the delete answer drops the mail and appends the server's tail mail.
+    [Fact]
+    public void SelectModeTicksMailsAndTheDeleteAnswerRefillsTheList()
+    {
+        Fresh();
+        Held(31, 1);
+        Held(32, 1);
+        AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailEntry, 1);
+        EngineLoop.RunFrame();
+        var entry = Play.Window<MailEntryWindow>();
+        Play.Click(entry, "CtrlPanel/switchModeBox");
+        var rows = entry.loopTool.GetItemList<MailLoopItem>();
+        Assert.True(rows[1].transform.Find("selectBox").gameObject.activeSelf);
+        Play.Click(rows[1], "selectBox");
+        Assert.Equal(new[] { 32 }, BaseMediator<MailEntryMediator, MailEntryWindow>.Instance.Ldh.GetSelected().ConvertAll(vo => vo.mail.id));
+
+        var gone = new DeleteMailResp();
+        gone.mail_ids.Add(32);
+        gone.tail_mails.Add(new Mail { id = 33, type = 1, from_user = "cy", content = new MailContent { type = 1 } });
+        Play.Deliver(gone);
+        Assert.Equal(new[] { 31, 33 }, Singleton<MailDataCenter>.Instance.GetGroupData(1).Mails.ConvertAll(vo => vo.mail.id));
+        Assert.Equal(2, entry.loopTool.GetItemList<MailLoopItem>().Count);
+    }
 }
