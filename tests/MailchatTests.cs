@@ -733,4 +733,35 @@ public class MailchatWindowTests : System.IDisposable
         Assert.Equal(new[] { 31, 33 }, Singleton<MailDataCenter>.Instance.GetGroupData(1).Mails.ConvertAll(vo => vo.mail.id));
         Assert.Equal(2, entry.loopTool.GetItemList<MailLoopItem>().Count);
     }
+    // The claim button is greyed once the items are received and hidden on a mail without items; a
+    // claim answer without rewards marks the mail but pops nothing up.
+    [Fact]
+    public void ClaimButtonFollowsTheItemsAndAnEmptyRewardPopsNothing()
+    {
+        Fresh();
+        var heard = Play.Listen("ShowBagRewardItemWindow");
+        try
+        {
+            MailBase claimed = Held(63, 2);
+            claimed.mail.items.Add(new ItemsField { item_id = 1, count = 1 });
+            claimed.mail.received = 1;
+            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailResSupportWindow, claimed);
+            EngineLoop.RunFrame();
+            var support = Play.Window<MailResSupportWnd>();
+            Transform button = Child(support, "scrollViewBg/scrollView/content/RecBtn");
+            Assert.True(button.gameObject.activeSelf);
+            Assert.False(button.GetComponent<BoxCollider>().enabled);
+
+            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailResSupportWindow, Held(64, 2));
+            Assert.False(button.gameObject.activeSelf);
+
+            BaseMediator<MailEntryMediator, MailEntryWindow>.Instance.CurCategory = 2;
+            var claim = new ReceiveAttachmentResp();
+            claim.mail_ids.Add(64);
+            Play.Deliver(claim);
+            Assert.True(Singleton<MailDataCenter>.Instance.GetGroupData(2).Mails.Find(vo => vo.mail.id == 64).GetRecieved());
+            Assert.Empty(heard.Got);
+        }
+        finally { Play.Forget(heard); }
+    }
 }
