@@ -135,7 +135,7 @@ public class MailchatWindowTests : System.IDisposable
         return Singleton<MailDataCenter>.Instance.GetGroupData(inbox).Mails.Find(vo => vo.mail.id == id);
     }
 
-    static UnityEngine.Transform Child(UIBase window, string path)
+    static Transform Child(UIBase window, string path)
     {
         return window.transform.Find(path);
     }
@@ -147,7 +147,7 @@ public class MailchatWindowTests : System.IDisposable
     {
         Fresh();
         AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailMain);
-        UnityEngine.EngineLoop.RunFrame();
+        EngineLoop.RunFrame();
         var main = Play.Window<MailMainWindow>();
         Assert.Contains("MailMain Panel", Play.Windows());
         Assert.Equal("Mail_01", Child(main, "cateParent/cate1/icon").GetComponent<UISprite>().spriteName);
@@ -172,7 +172,7 @@ public class MailchatWindowTests : System.IDisposable
     {
         Fresh();
         AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailEntry, 1);
-        UnityEngine.EngineLoop.RunFrame();
+        EngineLoop.RunFrame();
         var entry = Play.Window<MailEntryWindow>();
         Assert.NotNull(entry);
 
@@ -180,7 +180,7 @@ public class MailchatWindowTests : System.IDisposable
         page.mails.Add(new Mail { id = 41, type = 1, from_user = "ann", content = new MailContent { type = 1, str_info = "one" } });
         page.mails.Add(new Mail { id = 42, type = 1, from_user = "ben", content = new MailContent { type = 1, str_info = "two" } });
         Play.Deliver(page);
-        UnityEngine.EngineLoop.RunFrame();
+        EngineLoop.RunFrame();
         var rows = entry.loopTool.GetItemList<MailLoopItem>();
         Assert.Equal(2, rows.Count);
         Assert.False(Child(entry, "noMailLabel").gameObject.activeSelf);
@@ -192,6 +192,7 @@ public class MailchatWindowTests : System.IDisposable
         Play.Deliver(read);
         Assert.True(Singleton<MailDataCenter>.Instance.GetGroupData(1).Mails[0].GetReaded());
     }
+
     // The write job: a reply to several players shows the first two names, the send answer with no
     // failed name closes the window, and one with failed names keeps it open behind a message box.
     [Fact]
@@ -256,6 +257,7 @@ public class MailchatWindowTests : System.IDisposable
         Play.Deliver(gone);
         Assert.Empty(Singleton<MailDataCenter>.Instance.GetGroupData(1).Mails);
     }
+
     static SoltaTo.PB.Table.ItemTable Items(params int[] idAndPosType)
     {
         var rows = new SoltaTo.PB.Table.ItemData();
@@ -356,6 +358,7 @@ public class MailchatWindowTests : System.IDisposable
         }
         finally { Play.Forget(heard); }
     }
+
     static ChatMainWindow OpenChatWith(params string[] lines)
     {
         Fresh();
@@ -427,6 +430,7 @@ public class MailchatWindowTests : System.IDisposable
         Play.Click(list.GetItemList<ChatItem>()[0], "translateBtn");
         Assert.Equal("hello", Shown(list.GetItemList<ChatItem>()[0]));
     }
+
     static void World(int id, int lv, string name)
     {
         var rows = new SoltaTo.PB.Table.WorldData();
@@ -480,6 +484,7 @@ public class MailchatWindowTests : System.IDisposable
         }
         finally { Play.DropTable<SoltaTo.PB.Table.WorldTable>(); }
     }
+
     static MailFightReportWnd2 OpenFightReport(MailFighterInfo attack, MailFighterInfo defence)
     {
         var groups = new SoltaTo.PB.Table.MessageGroupData();
@@ -578,6 +583,7 @@ public class MailchatWindowTests : System.IDisposable
             Singleton<MassDataMgr>.Instance.ResetFightRecord();
         }
     }
+
     // The scouted job: a mail telling that we were scouted opens from its row in the battle inbox
     // and shows the scout with his alliance tag.
     [Fact]
@@ -627,6 +633,7 @@ public class MailchatWindowTests : System.IDisposable
             Play.DropTable<SoltaTo.PB.Table.ReconItemTable>();
         }
     }
+
     // How a message is laid out: <x:y> becomes a clickable place, <nnn> a face, other bracketed text
     // stays as it was written.
     [Fact]
@@ -688,6 +695,7 @@ public class MailchatWindowTests : System.IDisposable
         Assert.False(Child(buttons, "grid/btn2").gameObject.activeSelf);
         Assert.False(Child(buttons, "grid/btn4").gameObject.activeSelf);
     }
+
     // The shared report job on the receiving side: a report in the chat names the foe and opens the
     // fight report.
     [Fact]
@@ -709,6 +717,7 @@ public class MailchatWindowTests : System.IDisposable
         Play.Click(row, "di");
         Assert.Equal("foe", Child(Play.Window<MailFightReportWnd2>(), "scrollViewBg/scrollView/content/MailFightMainActors/right/name").GetComponent<UILabel>().text);
     }
+
     // The list's delete job: the select mode shows a box on each row, a ticked box selects its mail,
     // and the delete answer drops the mail and appends the server's tail mail.
     [Fact]
@@ -733,6 +742,7 @@ public class MailchatWindowTests : System.IDisposable
         Assert.Equal(new[] { 31, 33 }, Singleton<MailDataCenter>.Instance.GetGroupData(1).Mails.ConvertAll(vo => vo.mail.id));
         Assert.Equal(2, entry.loopTool.GetItemList<MailLoopItem>().Count);
     }
+
     // The claim button is greyed once the items are received and hidden on a mail without items; a
     // claim answer without rewards marks the mail but pops nothing up.
     [Fact]
@@ -764,6 +774,7 @@ public class MailchatWindowTests : System.IDisposable
         }
         finally { Play.Forget(heard); }
     }
+
     // The write and chat sends reach the game server: its empty answer to the mail closes the write
     // window, and the message it pushes after the chat send shows in the chat.
     [Fact]
