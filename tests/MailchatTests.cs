@@ -141,7 +141,7 @@ public class MailchatWindowTests : System.IDisposable
     }
 
     // The mail home job: the inbox buttons carry their names and icons, the remind answer lights the
-    // unread badge, and a click on an inbox opens its mail list.
+    // unread badge, a click on an inbox opens its mail list; back home, the write button opens a blank letter.
     [Fact]
     public void MailMainShowsUnreadFromRemindAndOpensAnInbox()
     {
@@ -163,6 +163,9 @@ public class MailchatWindowTests : System.IDisposable
         Play.Click(main, "cateParent/cate2");
         Assert.Contains("MailEntry Panel", Play.Windows());
         Assert.Equal(2, BaseMediator<MailEntryMediator, MailEntryWindow>.Instance.CurCategory);
+        Play.Click(Play.Window<MailEntryWindow>(), "Top/BackButton");
+        Play.Click(main, "writeBtn");
+        Assert.Equal(string.Empty, Child(Play.Window<MailWriteWindow>(), "nameInput").GetComponent<UIInput>().value);
     }
 
     // The mail list and read jobs: the fetched page fills the list, a click on a row opens the mail's
