@@ -422,7 +422,7 @@ public class MailchatWindowTests : System.IDisposable
     // The translation job: once a message holds its translation, its translate button switches the
     // row to it.
     [Fact]
-    public void TranslateButtonSwitchesAMessageToItsTranslationAndBack()
+    public void TranslateButtonSwitchesAMessageToItsTranslation()
     {
         ChatMainWindow chat = OpenChatWith("bonjour");
         ChatVO vo = ChatDataCenter.Instance.GetCurChatQueue().GetLast();
