@@ -135,19 +135,19 @@ public class MailchatWindowTests : System.IDisposable
         return Singleton<MailDataCenter>.Instance.GetGroupData(inbox).Mails.Find(vo => vo.mail.id == id);
     }
 
-    static UnityEngine.Transform Child(UIBase window, string path)
+    static Transform Child(UIBase window, string path)
     {
         return window.transform.Find(path);
     }
 
     // The mail home job: the inbox buttons carry their names and icons, the remind answer lights the
-    // unread badge, and a click on an inbox opens its mail list.
+    // unread badge, a click on an inbox opens its mail list; back home, the write button opens a blank letter.
     [Fact]
     public void MailMainShowsUnreadFromRemindAndOpensAnInbox()
     {
         Fresh();
         AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailMain);
-        UnityEngine.EngineLoop.RunFrame();
+        EngineLoop.RunFrame();
         var main = Play.Window<MailMainWindow>();
         Assert.Contains("MailMain Panel", Play.Windows());
         Assert.Equal("Mail_01", Child(main, "cateParent/cate1/icon").GetComponent<UISprite>().spriteName);
@@ -163,6 +163,9 @@ public class MailchatWindowTests : System.IDisposable
         Play.Click(main, "cateParent/cate2");
         Assert.Contains("MailEntry Panel", Play.Windows());
         Assert.Equal(2, BaseMediator<MailEntryMediator, MailEntryWindow>.Instance.CurCategory);
+        Play.Click(Play.Window<MailEntryWindow>(), "Top/BackButton");
+        Play.Click(main, "writeBtn");
+        Assert.Equal(string.Empty, Child(Play.Window<MailWriteWindow>(), "nameInput").GetComponent<UIInput>().value);
     }
 
     // The mail list and read jobs: the fetched page fills the list, a click on a row opens the mail's
@@ -172,7 +175,7 @@ public class MailchatWindowTests : System.IDisposable
     {
         Fresh();
         AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailEntry, 1);
-        UnityEngine.EngineLoop.RunFrame();
+        EngineLoop.RunFrame();
         var entry = Play.Window<MailEntryWindow>();
         Assert.NotNull(entry);
 
@@ -180,7 +183,7 @@ public class MailchatWindowTests : System.IDisposable
         page.mails.Add(new Mail { id = 41, type = 1, from_user = "ann", content = new MailContent { type = 1, str_info = "one" } });
         page.mails.Add(new Mail { id = 42, type = 1, from_user = "ben", content = new MailContent { type = 1, str_info = "two" } });
         Play.Deliver(page);
-        UnityEngine.EngineLoop.RunFrame();
+        EngineLoop.RunFrame();
         var rows = entry.loopTool.GetItemList<MailLoopItem>();
         Assert.Equal(2, rows.Count);
         Assert.False(Child(entry, "noMailLabel").gameObject.activeSelf);
@@ -192,6 +195,7 @@ public class MailchatWindowTests : System.IDisposable
         Play.Deliver(read);
         Assert.True(Singleton<MailDataCenter>.Instance.GetGroupData(1).Mails[0].GetReaded());
     }
+
     // The write job: a reply to several players shows the first two names, the send answer with no
     // failed name closes the window, and one with failed names keeps it open behind a message box.
     [Fact]
@@ -256,6 +260,7 @@ public class MailchatWindowTests : System.IDisposable
         Play.Deliver(gone);
         Assert.Empty(Singleton<MailDataCenter>.Instance.GetGroupData(1).Mails);
     }
+
     static SoltaTo.PB.Table.ItemTable Items(params int[] idAndPosType)
     {
         var rows = new SoltaTo.PB.Table.ItemData();
@@ -356,6 +361,7 @@ public class MailchatWindowTests : System.IDisposable
         }
         finally { Play.Forget(heard); }
     }
+
     static ChatMainWindow OpenChatWith(params string[] lines)
     {
         Fresh();
@@ -416,7 +422,7 @@ public class MailchatWindowTests : System.IDisposable
     // The translation job: once a message holds its translation, its translate button switches the
     // row to it.
     [Fact]
-    public void TranslateButtonSwitchesAMessageToItsTranslationAndBack()
+    public void TranslateButtonSwitchesAMessageToItsTranslation()
     {
         ChatMainWindow chat = OpenChatWith("bonjour");
         ChatVO vo = ChatDataCenter.Instance.GetCurChatQueue().GetLast();
@@ -427,6 +433,7 @@ public class MailchatWindowTests : System.IDisposable
         Play.Click(list.GetItemList<ChatItem>()[0], "translateBtn");
         Assert.Equal("hello", Shown(list.GetItemList<ChatItem>()[0]));
     }
+
     static void World(int id, int lv, string name)
     {
         var rows = new SoltaTo.PB.Table.WorldData();
@@ -480,6 +487,7 @@ public class MailchatWindowTests : System.IDisposable
         }
         finally { Play.DropTable<SoltaTo.PB.Table.WorldTable>(); }
     }
+
     static MailFightReportWnd2 OpenFightReport(MailFighterInfo attack, MailFighterInfo defence)
     {
         var groups = new SoltaTo.PB.Table.MessageGroupData();
@@ -578,6 +586,7 @@ public class MailchatWindowTests : System.IDisposable
             Singleton<MassDataMgr>.Instance.ResetFightRecord();
         }
     }
+
     // The scouted job: a mail telling that we were scouted opens from its row in the battle inbox
     // and shows the scout with his alliance tag.
     [Fact]
@@ -627,6 +636,7 @@ public class MailchatWindowTests : System.IDisposable
             Play.DropTable<SoltaTo.PB.Table.ReconItemTable>();
         }
     }
+
     // How a message is laid out: <x:y> becomes a clickable place, <nnn> a face, other bracketed text
     // stays as it was written.
     [Fact]
@@ -688,6 +698,7 @@ public class MailchatWindowTests : System.IDisposable
         Assert.False(Child(buttons, "grid/btn2").gameObject.activeSelf);
         Assert.False(Child(buttons, "grid/btn4").gameObject.activeSelf);
     }
+
     // The shared report job on the receiving side: a report in the chat names the foe and opens the
     // fight report.
     [Fact]
@@ -708,5 +719,111 @@ public class MailchatWindowTests : System.IDisposable
 
         Play.Click(row, "di");
         Assert.Equal("foe", Child(Play.Window<MailFightReportWnd2>(), "scrollViewBg/scrollView/content/MailFightMainActors/right/name").GetComponent<UILabel>().text);
+    }
+
+    // The list's delete job: the select mode shows a box on each row, a ticked box selects its mail,
+    // and the delete answer drops the mail and appends the server's tail mail.
+    [Fact]
+    public void SelectModeTicksMailsAndTheDeleteAnswerRefillsTheList()
+    {
+        Fresh();
+        Held(31, 1);
+        Held(32, 1);
+        AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailEntry, 1);
+        EngineLoop.RunFrame();
+        var entry = Play.Window<MailEntryWindow>();
+        Play.Click(entry, "CtrlPanel/switchModeBox");
+        var rows = entry.loopTool.GetItemList<MailLoopItem>();
+        Assert.True(rows[1].transform.Find("selectBox").gameObject.activeSelf);
+        Play.Click(rows[1], "selectBox");
+        Assert.Equal(new[] { 32 }, BaseMediator<MailEntryMediator, MailEntryWindow>.Instance.Ldh.GetSelected().ConvertAll(vo => vo.mail.id));
+
+        var gone = new DeleteMailResp();
+        gone.mail_ids.Add(32);
+        gone.tail_mails.Add(new Mail { id = 33, type = 1, from_user = "cy", content = new MailContent { type = 1 } });
+        Play.Deliver(gone);
+        Assert.Equal(new[] { 31, 33 }, Singleton<MailDataCenter>.Instance.GetGroupData(1).Mails.ConvertAll(vo => vo.mail.id));
+        Assert.Equal(2, entry.loopTool.GetItemList<MailLoopItem>().Count);
+    }
+
+    // The claim button is greyed once the items are received and hidden on a mail without items; a
+    // claim answer without rewards marks the mail but pops nothing up.
+    [Fact]
+    public void ClaimButtonFollowsTheItemsAndAnEmptyRewardPopsNothing()
+    {
+        Fresh();
+        var heard = Play.Listen("ShowBagRewardItemWindow");
+        try
+        {
+            MailBase claimed = Held(63, 2);
+            claimed.mail.items.Add(new ItemsField { item_id = 1, count = 1 });
+            claimed.mail.received = 1;
+            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailResSupportWindow, claimed);
+            EngineLoop.RunFrame();
+            var support = Play.Window<MailResSupportWnd>();
+            Transform button = Child(support, "scrollViewBg/scrollView/content/RecBtn");
+            Assert.True(button.gameObject.activeSelf);
+            Assert.False(button.GetComponent<BoxCollider>().enabled);
+
+            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailResSupportWindow, Held(64, 2));
+            Assert.False(button.gameObject.activeSelf);
+
+            BaseMediator<MailEntryMediator, MailEntryWindow>.Instance.CurCategory = 2;
+            var claim = new ReceiveAttachmentResp();
+            claim.mail_ids.Add(64);
+            Play.Deliver(claim);
+            Assert.True(Singleton<MailDataCenter>.Instance.GetGroupData(2).Mails.Find(vo => vo.mail.id == 64).GetRecieved());
+            Assert.Empty(heard.Got);
+        }
+        finally { Play.Forget(heard); }
+    }
+
+    // The write and chat sends reach the game server: its empty answer to the mail closes the write
+    // window, and the message it pushes after the chat send shows in the chat.
+    [Fact]
+    public void MailAndChatSendsReachTheGameServer()
+    {
+        string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "pushes.json"), "{\"SendChatReq\": [\"ChatMessagePush\"]}");
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "ChatMessagePush.json"), "{\"packs\": [{\"id\": 0, \"pid\": 5, \"type\": 101, \"message\": \"heard you\"}]}");
+        var server = new GameServerStandIn.Server(folder, 0);
+        server.Start();
+        Fresh();
+        new GameObject("_Theard").AddComponent<ThreadHelperLoop>();
+        bool? connected = null;
+        NetController.Instance.InitSocket(ConnectType.Game, "127.0.0.1", server.Port, ok => connected = ok);
+        try
+        {
+            Pump(() => connected != null);
+            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailWriteWindow, new[] { "ann" });
+            EngineLoop.RunFrame();
+            Child(Play.Window<MailWriteWindow>(), "contentInput").GetComponent<UIInput>().value = "hello";
+            Play.Click(Play.Window<MailWriteWindow>(), "CtrlNode/sendBtn");
+            Pump(() => !Play.Windows().Contains("MailWrite Panel"));
+
+            AppFacade.Instance.SendNotification(NotifyConst.OpenChatMainWindow);
+            EngineLoop.RunFrame();
+            var chat = Play.Window<ChatMainWindow>();
+            Child(chat, "InputPanel/InputNode/input").GetComponent<UIInput>().value = "anyone?";
+            Play.Click(chat, "InputPanel/InputNode/sendBtn");
+            Pump(() => ChatDataCenter.Instance.GetChatQueue(0).GetLength() > 0);
+            Assert.Equal("heard you", ChatDataCenter.Instance.GetChatQueue(0).GetLast().packData.message);
+        }
+        finally
+        {
+            NetController.Instance.CloseAllSocket();
+            server.Stop();
+        }
+    }
+
+    static void Pump(System.Func<bool> done)
+    {
+        var watch = System.Diagnostics.Stopwatch.StartNew();
+        while (!done() && watch.ElapsedMilliseconds < 10000)
+        {
+            EngineLoop.RunFrame();
+            System.Threading.Thread.Sleep(5);
+        }
+        Assert.True(done());
     }
 }
