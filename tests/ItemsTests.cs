@@ -742,4 +742,50 @@ public class ItemsTests
             Play.DropTable<ItemTable>();
         }
     }
+
+    [Fact]
+    public void NewcomerGiftListsItsDaysAndTheLastClaimEndsIt()
+    {
+        EngineLoop.Reset();
+        Singleton<ResourceMgr>.Instance.Init();
+        UseItems();
+        UseGiftGrades();
+        var days = new NewPlayerGiftData();
+        for (int day = 1; day <= 7; day++)
+        {
+            var row = new NewPlayerGiftPB { ID = day, Name = "Day" + day, Gift = new KvList() };
+            row.Gift.Kv.Add(new KvField { Key = 1100001, Value = 10 * day });
+            days.newPlayerGiftPB.Add(row);
+        }
+        Play.UseTable<NewPlayerGiftTable>().LoadTable(days);
+        var gifts = Singleton<GiftBagDataMgr>.Instance;
+        gifts.giftInfo.Clear();
+        var heard = Play.Listen("ShowBagRewardItemWindow");
+        try
+        {
+            Play.Deliver(new NewGiftBagPush { isShow = 1, drawNum = 6, isDraw = 0 });
+            Assert.True(gifts.giftInfo.ContainsKey((int)GiftBagType.NewGiftBag));
+            AppFacade.Instance.SendNotification(GiftBagNotifyPublic.SHOW_NEW_GIFT_BAG_WND);
+            EngineLoop.RunFrame();
+            NewGiftBagItem[] rows = Play.Window<NewGiftBagWindow>().GetComponentsInChildren<NewGiftBagItem>();
+            Assert.Equal(7, rows.Length);
+            NewGiftBagItem last = System.Array.Find(rows, r => Text(r, "daySpr/dayLbl") == "[B]DAY7[-]");
+            Assert.Equal("Receive", Text(last, "getBtn/getLbl"));
+
+            Press(last, "getBtn");
+            Play.Deliver(new NewGiftBagDrawResp { drawNum = 7 });
+            Assert.Equal(70, ((List<ItemsField>)heard.Body)[0].count);
+            // The seventh day ends the newcomer gift: its window closes and it leaves the gift list.
+            EngineLoop.RunFrame();
+            Assert.Null(Play.Window<NewGiftBagWindow>());
+            Assert.False(gifts.giftInfo.ContainsKey((int)GiftBagType.NewGiftBag));
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<NewPlayerGiftTable>();
+            Play.DropTable<GiftGradeTable>();
+            Play.DropTable<ItemTable>();
+        }
+    }
 }
