@@ -788,4 +788,48 @@ public class ItemsTests
             Play.DropTable<ItemTable>();
         }
     }
+
+    [Fact]
+    public void OnlineGiftShowsItsRewardsAndItsClaimMovesToTheNextGift()
+    {
+        EngineLoop.Reset();
+        Singleton<ResourceMgr>.Instance.Init();
+        UseItems();
+        UseGiftGrades();
+        var online = new OnLineGiftData();
+        for (int id = 1; id <= 2; id++)
+        {
+            var row = new OnLineGiftPB { ID = id, Time = 60 * id, Gift = new KvList() };
+            row.Gift.Kv.Add(new KvField { Key = 1100001, Value = 30 * id });
+            row.Gift.Kv.Add(new KvField { Key = 1100002, Value = 20 });
+            online.onLineGiftPB.Add(row);
+        }
+        Play.UseTable<OnLineGiftTable>().LoadTable(online);
+        var heard = Play.Listen("ShowBagRewardItemWindow");
+        try
+        {
+            // The gift's 60 seconds online ran out 40 seconds ago.
+            Play.Deliver(new OnLineGiftResp { open_time = Singleton<TimeDataMgr>.Instance.ServerTime - 100, gift_id = 1 });
+            AppFacade.Instance.SendNotification(GiftBagNotifyPublic.SHOW_ON_LINE_AWARD_WND);
+            var window = Play.Window<OnLineAwardWindow>();
+            OnLineAwardItem[] rewards = window.GetComponentsInChildren<OnLineAwardItem>();
+            Assert.Equal(2, rewards.Length);
+            Assert.Equal("X30", Text(rewards[0], "CountBg/CountLab"));
+            Assert.Equal("[B]RECEIVE[-]", Text(window, "bgSpr/getBtn/Label"));
+
+            Press(window, "bgSpr/getBtn");
+            Play.Deliver(new OnLineGiftDrawResp { gift_id = 2 });
+            Assert.Equal(30, ((List<ItemsField>)heard.Body)[0].count);
+            Assert.Equal(2, Singleton<GiftBagDataMgr>.Instance.onLineGiftBagId);
+            EngineLoop.RunFrame();
+            Assert.Null(Play.Window<OnLineAwardWindow>());
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<OnLineGiftTable>();
+            Play.DropTable<GiftGradeTable>();
+            Play.DropTable<ItemTable>();
+        }
+    }
 }
