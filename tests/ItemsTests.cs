@@ -832,4 +832,41 @@ public class ItemsTests
             Play.DropTable<ItemTable>();
         }
     }
+
+    [Fact]
+    public void QuickBuyAndUseListsTheSupplyItemsAndOneHeldIsUsed()
+    {
+        EngineLoop.Reset();
+        var pack = new ItemPB { ID = 1100010, Name = "FoodPack", Type = 1, Subtypes = 1101, PosType = 1, PkgType = 1, ShopID = 9, Params = new ItemList() };
+        pack.Params.Items.Add(new ItemField { ItemID = 1100001, Count = 1000 });
+        UseItems(pack);
+        var goods = new ShopData();
+        goods.shopPB.Add(new ShopPB { ID = 9, PurchaseType = 1, Sold = 1, NeedItem = new ItemField { ItemID = 1100005, Count = 30 } });
+        Play.UseTable<ShopTable>().LoadTable(goods);
+        try
+        {
+            var held = new QueryBagResp { pos_type = 1 };
+            held.items.Add(new ItemsField { item_id = 1100010, count = 2 });
+            Play.Deliver(held);
+            AppFacade.Instance.SendNotification("open_quickbuyuse_window", new QuickBuyMsgBody(1101));
+            EngineLoop.RunFrame();
+            var window = Play.Window<QuickBuyAndUseWindow>();
+            Assert.Equal("Food", Text(window, "Title/Label"));
+            QuickBuyUseItem[] rows = window.GetComponentsInChildren<QuickBuyUseItem>();
+            Assert.Single(rows);
+            Assert.Equal("[b]FoodPack[-]", Text(rows[0], "ItemUpper/ItemName"));
+            Assert.Equal("2", Text(rows[0], "ItemUpper/ItemIcon/Num"));
+            Assert.False(rows[0].transform.Find("ItemUpper/BtnBuy").gameObject.activeSelf);
+
+            // A held pack is used through the bag's use window, with the amount one pack gives.
+            Press(rows[0], "ItemUpper/BtnUse");
+            EngineLoop.RunFrame();
+            Assert.Equal("FoodPack", Text(Play.Window<BagUseItemWindow>(), "nameLab"));
+        }
+        finally
+        {
+            Play.DropTable<ShopTable>();
+            Play.DropTable<ItemTable>();
+        }
+    }
 }
