@@ -869,4 +869,43 @@ public class ItemsTests
             Play.DropTable<ItemTable>();
         }
     }
+
+    [Fact]
+    public void UseConfirmationRunsTheActionForAHeldItemAndRefusesAnUnpayableOne()
+    {
+        EngineLoop.Reset();
+        UseItems(new ItemPB { ID = 1100020, Name = "RenameCard", Type = 4 }, new ItemPB { ID = 1100021, Name = "ResetBook", Type = 4 });
+        var goods = new ShopData();
+        goods.shopPB.Add(new ShopPB { ID = 21, PropID = new ItemField { ItemID = 1100021, Count = 1 }, NeedItem = new ItemField { ItemID = 1100005, Count = 5000 } });
+        Play.UseTable<ShopTable>().LoadTable(goods);
+        int done = 0;
+        try
+        {
+            var held = new QueryBagResp();
+            held.items.Add(new ItemsField { item_id = 1100020, count = 1 });
+            Play.Deliver(held);
+            AppFacade.Instance.SendNotification<int, System.Action>("use_item_sub_ensure", 1100020, () => done++);
+            EngineLoop.RunFrame();
+            var popup = Play.Window<UseItemSubEnsurePopup>();
+            Assert.Equal("RenameCard", Text(popup, "PropNameLab"));
+            Assert.Equal("Own:1", Text(popup, "numLab"));
+            Press(popup, "ensureBtnProp");
+            Assert.Equal(1, done);
+            Assert.Null(Play.Window<UseItemSubEnsurePopup>());
+
+            // None held: the gold price is asked, and without the gold the action does not run.
+            AppFacade.Instance.SendNotification<int, System.Action>("use_item_sub_ensure", 1100021, () => done++);
+            EngineLoop.RunFrame();
+            popup = Play.Window<UseItemSubEnsurePopup>();
+            Assert.Equal("[b]5,000[-]", Text(popup, "ensureBtnGold"));
+            Press(popup, "ensureBtnGold");
+            Assert.Equal(1, done);
+            Assert.Null(Play.Window<UseItemSubEnsurePopup>());
+        }
+        finally
+        {
+            Play.DropTable<ShopTable>();
+            Play.DropTable<ItemTable>();
+        }
+    }
 }
