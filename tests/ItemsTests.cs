@@ -908,4 +908,32 @@ public class ItemsTests
             Play.DropTable<ItemTable>();
         }
     }
+
+    [Fact]
+    public void ItemTipsFromAnotherWindowUseTheItemThroughTheBagUseWindow()
+    {
+        EngineLoop.Reset();
+        UseItems();
+        try
+        {
+            AppFacade.Instance.SendNotification(VIPNotifyPublic.SHOW_USE_VIP_PROP_TIPS, new ItemBase(1100001, ItemType.propItem));
+            var tips = Play.Window<BagItemTips>();
+            Assert.Equal("[B]USE[-]", Text(tips, "bg/funcBtn_3"));
+            Press(tips, "bg/funcBtn_3");
+            EngineLoop.RunFrame();
+            Assert.Null(Play.Window<BagItemTips>());
+            Assert.Equal("Food", Text(Play.Window<BagUseItemWindow>(), "nameLab"));
+        }
+        finally { Play.DropTable<ItemTable>(); }
+    }
+
+    [Fact]
+    public void WishTreeOpensOnItsListAnswer()
+    {
+        EngineLoop.Reset();
+        // The request names the wish tree building of the city (a city entity); its answer opens the window.
+        Play.Deliver(new WishTreeListResp { remain_free_num = 2, remain_prop_num = 1, remain_total_num = 9 });
+        Assert.NotNull(Play.Window<WishTreeWindow>());
+        Assert.Equal(3, Singleton<WishTreeDataMgr>.Instance.FreeNum);
+    }
 }
