@@ -217,8 +217,8 @@ public class ItemsTests
     {
         var items = new ItemData();
         items.itemPB.AddRange(more);
-        items.itemPB.Add(new ItemPB { ID = 1100001, Name = "Food", Icon = "item_food", Quality = 1, Type = 1, Subtypes = 1101, PosType = 1, PkgType = 1 });
-        items.itemPB.Add(new ItemPB { ID = 1100002, Name = "Wood", Icon = "item_wood", Quality = 1, Type = 1, Subtypes = 1102, PosType = 1, PkgType = 1, ShopID = 7 });
+        items.itemPB.Add(new ItemPB { ID = 1100001, Name = "Food", Icon = "item_food", Quality = 1, Type = 1, Subtypes = 1101, PosType = 1, PkgType = 1, Sort = 1 });
+        items.itemPB.Add(new ItemPB { ID = 1100002, Name = "Wood", Icon = "item_wood", Quality = 1, Type = 1, Subtypes = 1102, PosType = 1, PkgType = 1, Sort = 2, ShopID = 7 });
         items.itemPB.Add(new ItemPB { ID = 1100005, Name = "Gold", Icon = "item_gold", Quality = 5, Type = 1, Subtypes = 1100 });
         ItemTable table = Play.UseTable<ItemTable>();
         table.LoadTable(items);
@@ -935,5 +935,118 @@ public class ItemsTests
         Play.Deliver(new WishTreeListResp { remain_free_num = 2, remain_prop_num = 1, remain_total_num = 9 });
         Assert.NotNull(Play.Window<WishTreeWindow>());
         Assert.Equal(3, Singleton<WishTreeDataMgr>.Instance.FreeNum);
+    }
+
+    [Fact]
+    public void DailyResetKeepsAClaimedSignInRunAndCountsDownTheMonthCard()
+    {
+        EngineLoop.Reset();
+        UseGiftGrades();
+        var online = new OnLineGiftData();
+        online.onLineGiftPB.Add(new OnLineGiftPB { ID = (int)GiftBagType.OnLineGift, Time = 60, Gift = new KvList() });
+        Play.UseTable<OnLineGiftTable>().LoadTable(online);
+        var gifts = Singleton<GiftBagDataMgr>.Instance;
+        try
+        {
+            // Day 3 claimed and a card with its last day unclaimed: the run goes on, the card ends.
+            Play.Deliver(new SignInGiftPush { drawNum = 3, isDraw = 1 });
+            Play.Deliver(new MonthCardPush { isBuy = 1, isDraw = 0, remainingDays = 1 });
+            Play.Deliver(new DailyUpdatePush());
+            Assert.Equal(3, gifts.signIngift.drawNum);
+            Assert.Equal(0, gifts.signIngift.isDraw);
+            Assert.Equal(0, gifts.monthCardInfo.isBuy);
+
+            // The seventh day claimed starts a new run; a claimed card is claimable again, its days kept.
+            Play.Deliver(new SignInGiftPush { drawNum = 7, isDraw = 1 });
+            Play.Deliver(new MonthCardPush { isBuy = 1, isDraw = 1, remainingDays = 5 });
+            Assert.Equal(4, gifts.monthCardInfo.remainingDays);
+            Play.Deliver(new DailyUpdatePush());
+            Assert.Equal(0, gifts.signIngift.drawNum);
+            Assert.Equal(0, gifts.monthCardInfo.isDraw);
+            Assert.Equal(4, gifts.monthCardInfo.remainingDays);
+            Assert.Contains((int)GiftBagType.MonthCard, gifts.drawGift);
+
+            // A day not claimed breaks the run.
+            Play.Deliver(new SignInGiftPush { drawNum = 2, isDraw = 0 });
+            Play.Deliver(new DailyUpdatePush());
+            Assert.Equal(0, gifts.signIngift.drawNum);
+        }
+        finally
+        {
+            Play.DropTable<OnLineGiftTable>();
+            Play.DropTable<GiftGradeTable>();
+        }
+    }
+
+    [Fact]
+    public void TaskListKeepsTheMainTaskApartAndFeaturesTheFinishedOnes()
+    {
+        var rows = new TaskData();
+        rows.taskPB.Add(new TaskPB { ID = 101, Type = 1 });
+        rows.taskPB.Add(new TaskPB { ID = 201, Type = 2 });
+        rows.taskPB.Add(new TaskPB { ID = 202, Type = 2 });
+        Play.UseTable<TaskTable>().LoadTable(rows);
+        var tasks = Singleton<TaskDataCenter>.Instance;
+        try
+        {
+            var list = new TaskListResp();
+            list.items.Add(new Task { cfg_id = 101, max_times = 1 });
+            list.items.Add(new Task { cfg_id = 201, max_times = 1, state = Task.TaskState.FINISHED });
+            list.items.Add(new Task { cfg_id = 202, max_times = 1, state = Task.TaskState.FINISHED });
+            // A task the table does not know is dropped.
+            list.items.Add(new Task { cfg_id = 999, max_times = 1 });
+            Play.Deliver(list);
+            Assert.Equal(2, tasks.GetDataCount());
+            Assert.Equal(202, tasks.GetTopData().task.cfg_id);
+            Assert.Equal(2, tasks.GetFinishedTaskNum());
+
+            Play.Deliver(new RecvTaskRewardResp { id = 202 });
+            Assert.Equal(201, tasks.GetTopData().task.cfg_id);
+
+            // A finished main task comes before every side task.
+            var push = new TaskPush();
+            push.items.Add(new Task { cfg_id = 101, max_times = 1, state = Task.TaskState.FINISHED });
+            Play.Deliver(push);
+            Assert.Equal(101, tasks.GetTopData().task.cfg_id);
+            Assert.Equal(1, tasks.GetDataCount());
+        }
+        finally { Play.DropTable<TaskTable>(); }
+    }
+
+    [Fact]
+    public void BagShowsTheTabsHeldItemsInSortOrderFiveToARow()
+    {
+        UseItems(new ItemPB { ID = 1200001, Name = "Speed", Type = 1, PosType = 1, PkgType = 2, Sort = 1 },
+                 new ItemPB { ID = 1200002, Name = "Hay", Type = 1, PosType = 1, PkgType = 1, Sort = 0 });
+        var bag = Singleton<BagDataCenter>.Instance;
+        var heard = Play.Listen("RefreshBagWindow");
+        try
+        {
+            var held = new QueryBagResp { pos_type = 1 };
+            held.items.Add(new ItemsField { item_id = 1100001, count = 4 });
+            held.items.Add(new ItemsField { item_id = 1100002, count = 0 });
+            held.items.Add(new ItemsField { item_id = 1200001, count = 1 });
+            held.items.Add(new ItemsField { item_id = 1200002, count = 2 });
+            Play.Deliver(held);
+            Assert.Equal(2, bag.totalCount);
+            List<ItemBase> row = bag.GetBlockData(1);
+            Assert.Equal(new[] { 1200002, 1100001 }, new[] { row[0].Id, row[1].Id });
+            Assert.Equal(new ItemBase[] { null, null, null }, row.GetRange(2, 3));
+
+            // Another store's answer and a push of items kept out of the bag leave it as it was.
+            var other = new QueryBagResp { pos_type = 2 };
+            other.items.Add(new ItemsField { item_id = 1100001, count = 9 });
+            Play.Deliver(other);
+            var gold = new UpdateIncItemPush();
+            gold.items.Add(new ItemsField { item_id = 1100005, count = 50 });
+            Play.Deliver(gold);
+            Assert.Equal(2, bag.totalCount);
+            Assert.Empty(heard.Got);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<ItemTable>();
+        }
     }
 }
