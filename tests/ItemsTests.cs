@@ -1049,4 +1049,45 @@ public class ItemsTests
             Play.DropTable<ItemTable>();
         }
     }
+
+    [Fact]
+    public void ShopListsKeepTheGoodsOnSaleInSortOrderAndABuyBeyondTheGoldIsRefused()
+    {
+        EngineLoop.Reset();
+        UseItems(new ItemPB { ID = 1100030, Name = "Axe", ShopID = 8 }, new ItemPB { ID = 1100031, Name = "Old", ShopID = 10 });
+        var goods = new ShopData();
+        goods.shopPB.Add(new ShopPB { ID = 7, SubType = (int)ShopShowType.Supply, Sold = 1, Sort = 2, NeedItem = new ItemField { ItemID = 1100005, Count = 50 } });
+        goods.shopPB.Add(new ShopPB { ID = 8, SubType = (int)ShopShowType.Supply, Sold = 1, Sort = 1, NeedItem = new ItemField { ItemID = 1100005, Count = 10 } });
+        // Not on sale, and on sale with no item to sell.
+        goods.shopPB.Add(new ShopPB { ID = 10, SubType = (int)ShopShowType.Supply, Sold = 0, NeedItem = new ItemField { ItemID = 1100005, Count = 1 } });
+        goods.shopPB.Add(new ShopPB { ID = 11, SubType = (int)ShopShowType.Supply, Sold = 1, NeedItem = new ItemField { ItemID = 1100005, Count = 1 } });
+        Play.UseTable<ShopTable>().LoadTable(goods);
+        ForgetShopLists();
+        var shop = Singleton<ShopDataCenter>.Instance;
+        try
+        {
+            var held = new QueryBagResp();
+            held.items.Add(new ItemsField { item_id = 1100005, count = 20 });
+            Play.Deliver(held);
+            shop.Init();
+            shop.TabType = ShopShowType.Supply;
+            Assert.Equal(2, shop.TotalCount());
+            Assert.Equal(8, shop.GetShopItemVO(1)[0].ShopInfo.ID);
+            Assert.Equal(20, shop.GetShopItemVO(2)[0].CurrentNum);
+            Assert.Null(shop.GetShopItemVO(3)[0]);
+
+            // 20 gold buys no good at 50: the buy window shows the refusal and stays open.
+            AppFacade.Instance.SendNotification("ShowShopBuyItem", 7, false);
+            var buy = Play.Window<ShopBuyItemWindow>();
+            Press(buy, "BuyButton");
+            Assert.NotNull(Play.Window<ShopBuyItemWindow>());
+            Assert.Contains(Play.Windows(), name => name.StartsWith("MessageBox"));
+        }
+        finally
+        {
+            Play.DropTable<ShopTable>();
+            Play.DropTable<ItemTable>();
+            ForgetShopLists();
+        }
+    }
 }
