@@ -1090,4 +1090,67 @@ public class ItemsTests
             ForgetShopLists();
         }
     }
+
+    [Fact]
+    public void EventListsRunByTablePriorityAndTheGoldAnswerMarksTheChestsDrawn()
+    {
+        UseActivityTables();
+        var events = Singleton<ActivityDataMgr>.Instance;
+        try
+        {
+            var list = new ActivityListResp();
+            list.start_activity_list.Add(new ActivityInfo { activity_id = 2 });
+            list.start_activity_list.Add(new ActivityInfo { activity_id = 1 });
+            // An event the table lacks counts as priority 0.
+            list.start_activity_list.Add(new ActivityInfo { activity_id = 9 });
+            Play.Deliver(list);
+            Assert.Equal(new[] { 9, 1, 2 }, events.StartActivitList.ConvertAll(a => a.activity_id));
+
+            events.BoxDrawState[1] = 1;
+            var gold = new GoldActivityResp { my_integral = 500, subactivity = 1 };
+            gold.box_draw_info.Add(1002);
+            Play.Deliver(gold);
+            Assert.Equal(3, events.BoxDrawState[1]);
+            Assert.Same(gold, events.MyGoldActivityInfo);
+        }
+        finally { DropActivityTables(); }
+    }
+
+    [Fact]
+    public void RechargeGiftsKeepTheTableKnownOnesAndCountThePurchasesLeft()
+    {
+        var table = new RechargeGiftData();
+        table.rechargeGiftPB.Add(new RechargeGiftPB { ID = 5, Num = 2, GiftReward = "1100001,5" });
+        Play.UseTable<RechargeGiftTable>().LoadTable(table);
+        var gifts = Singleton<RechargeGiftDataCenter>.Instance;
+        try
+        {
+            var list = new PayGiftListResp();
+            list.gift_items.Add(new GiftItem { id = 5 });
+            list.gift_items.Add(new GiftItem { id = 6 });
+            Play.Deliver(list);
+            Assert.Equal(1, gifts.GetDataCount());
+            Assert.Null(gifts.GetGiftItemDataByID(6));
+            Assert.Equal(2, gifts.GetCurBuyNum(5));
+            gifts.UpdateCurBuyNum(5, 1);
+            Assert.Equal(1, gifts.GetCurBuyNum(5));
+            Assert.Equal(0, gifts.GetCurBuyNum(6));
+
+            // The server's push replaces the gifts offered.
+            Play.Deliver(new UpdateRechargeGiftPush());
+            Assert.Equal(0, gifts.GetDataCount());
+        }
+        finally { Play.DropTable<RechargeGiftTable>(); }
+    }
+
+    [Fact]
+    public void HiddenNewcomerGiftPushChangesNothing()
+    {
+        var gifts = Singleton<GiftBagDataMgr>.Instance;
+        gifts.giftInfo.Clear();
+        gifts.drawGift.Remove((int)GiftBagType.NewGiftBag);
+        Play.Deliver(new NewGiftBagPush { isShow = 0, drawNum = 3, isDraw = 0 });
+        Assert.Empty(gifts.giftInfo);
+        Assert.DoesNotContain((int)GiftBagType.NewGiftBag, gifts.drawGift);
+    }
 }
