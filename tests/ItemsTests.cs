@@ -1153,4 +1153,14 @@ public class ItemsTests
         Assert.Empty(gifts.giftInfo);
         Assert.DoesNotContain((int)GiftBagType.NewGiftBag, gifts.drawGift);
     }
+
+    [Fact]
+    public void RechargeEntryToldNotOpenOpensNoWindow()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification("show_recharge_gift_window");
+        // The notice goes up on the toast layer (its text follows after the toasts queued before it).
+        Assert.NotNull(Play.Window<Toast>());
+        Assert.Null(Play.Window<RechargeGiftWindow>());
+    }
 }
