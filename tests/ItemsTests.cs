@@ -1163,4 +1163,41 @@ public class ItemsTests
         Assert.NotNull(Play.Window<Toast>());
         Assert.Null(Play.Window<RechargeGiftWindow>());
     }
+
+    [Fact]
+    public void TaskDetailClaimClosesItAndTheAnswerShowsTheRewards()
+    {
+        EngineLoop.Reset();
+        UseItems();
+        var rows = new TaskData();
+        var side = new TaskPB { ID = 201, Type = 2, ShortNote = "TrainTroops" };
+        side.Reward.Add(new ItemField { ItemID = 1100001, Count = 300 });
+        rows.taskPB.Add(side);
+        Play.UseTable<TaskTable>().LoadTable(rows);
+        var heard = Play.Listen("ShowBagRewardItemWindow");
+        try
+        {
+            var list = new TaskListResp();
+            list.items.Add(new Task { cfg_id = 201, times = 4, max_times = 4, state = Task.TaskState.FINISHED });
+            Play.Deliver(list);
+            AppFacade.Instance.SendNotification("show_task_detail_wnd", 201);
+            var detail = Play.Window<TaskDetailWnd>();
+            Assert.Equal("[b]4/4[-]", Text(detail, "bgSpr/containerTop/progressBar/progressLbl"));
+            Assert.Equal("x300", Text(detail.transform.Find("bgSpr/containerSV/scrollview/grid").GetChild(1), "amtLbl"));
+
+            Press(detail, "bgSpr/btn");
+            Assert.Null(Play.Window<TaskDetailWnd>());
+            var claim = new RecvTaskRewardResp { id = 201, rewards = new Reward() };
+            claim.rewards.items.Add(new ItemsField { item_id = 1100001, count = 300 });
+            Play.Deliver(claim);
+            Assert.Same(claim.rewards.items, heard.Body);
+            Assert.Equal(0, Singleton<TaskDataCenter>.Instance.GetDataCount());
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<TaskTable>();
+            Play.DropTable<ItemTable>();
+        }
+    }
 }
