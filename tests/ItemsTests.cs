@@ -8,8 +8,9 @@ using SoltaTo.PB.Table;
 using UnityEngine;
 using Xunit;
 
-// Items, shop, tasks, events and ranks: the data centres the proxies hand the server's answers to,
-// and the proxies' response handlers fed those answers as NetMgr would.
+// Items, shop, tasks, events and ranks: each job's window opened as the program opens it, the
+// server's answers handed to the proxies' handlers as NetMgr would, clicks on the window's buttons,
+// and the rules of the data centres those answers fill.
 public class ItemsTests
 {
     static RankInfoPack Info(int type, int ranking)
