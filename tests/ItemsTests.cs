@@ -8,8 +8,9 @@ using SoltaTo.PB.Table;
 using UnityEngine;
 using Xunit;
 
-// Items, shop, tasks, events and ranks: the data centres the proxies hand the server's answers to,
-// and the proxies' response handlers fed those answers as NetMgr would.
+// Items, shop, tasks, events and ranks: each job's window opened as the program opens it, the
+// server's answers handed to the proxies' handlers as NetMgr would, clicks on the window's buttons,
+// and the rules of the data centres those answers fill.
 public class ItemsTests
 {
     static RankInfoPack Info(int type, int ranking)
@@ -217,8 +218,8 @@ public class ItemsTests
     {
         var items = new ItemData();
         items.itemPB.AddRange(more);
-        items.itemPB.Add(new ItemPB { ID = 1100001, Name = "Food", Icon = "item_food", Quality = 1, Type = 1, Subtypes = 1101, PosType = 1, PkgType = 1 });
-        items.itemPB.Add(new ItemPB { ID = 1100002, Name = "Wood", Icon = "item_wood", Quality = 1, Type = 1, Subtypes = 1102, PosType = 1, PkgType = 1, ShopID = 7 });
+        items.itemPB.Add(new ItemPB { ID = 1100001, Name = "Food", Icon = "item_food", Quality = 1, Type = 1, Subtypes = 1101, PosType = 1, PkgType = 1, Sort = 1 });
+        items.itemPB.Add(new ItemPB { ID = 1100002, Name = "Wood", Icon = "item_wood", Quality = 1, Type = 1, Subtypes = 1102, PosType = 1, PkgType = 1, Sort = 2, ShopID = 7 });
         items.itemPB.Add(new ItemPB { ID = 1100005, Name = "Gold", Icon = "item_gold", Quality = 5, Type = 1, Subtypes = 1100 });
         ItemTable table = Play.UseTable<ItemTable>();
         table.LoadTable(items);
@@ -739,6 +740,464 @@ public class ItemsTests
             Play.Forget(heard);
             Play.DropTable<MonthCardTable>();
             Play.DropTable<GiftGradeTable>();
+            Play.DropTable<ItemTable>();
+        }
+    }
+
+    [Fact]
+    public void NewcomerGiftListsItsDaysAndTheLastClaimEndsIt()
+    {
+        EngineLoop.Reset();
+        Singleton<ResourceMgr>.Instance.Init();
+        UseItems();
+        UseGiftGrades();
+        var days = new NewPlayerGiftData();
+        for (int day = 1; day <= 7; day++)
+        {
+            var row = new NewPlayerGiftPB { ID = day, Name = "Day" + day, Gift = new KvList() };
+            row.Gift.Kv.Add(new KvField { Key = 1100001, Value = 10 * day });
+            days.newPlayerGiftPB.Add(row);
+        }
+        Play.UseTable<NewPlayerGiftTable>().LoadTable(days);
+        var gifts = Singleton<GiftBagDataMgr>.Instance;
+        gifts.giftInfo.Clear();
+        var heard = Play.Listen("ShowBagRewardItemWindow");
+        try
+        {
+            Play.Deliver(new NewGiftBagPush { isShow = 1, drawNum = 6, isDraw = 0 });
+            Assert.True(gifts.giftInfo.ContainsKey((int)GiftBagType.NewGiftBag));
+            AppFacade.Instance.SendNotification(GiftBagNotifyPublic.SHOW_NEW_GIFT_BAG_WND);
+            EngineLoop.RunFrame();
+            NewGiftBagItem[] rows = Play.Window<NewGiftBagWindow>().GetComponentsInChildren<NewGiftBagItem>();
+            Assert.Equal(7, rows.Length);
+            NewGiftBagItem last = System.Array.Find(rows, r => Text(r, "daySpr/dayLbl") == "[B]DAY7[-]");
+            Assert.Equal("Receive", Text(last, "getBtn/getLbl"));
+
+            Press(last, "getBtn");
+            Play.Deliver(new NewGiftBagDrawResp { drawNum = 7 });
+            Assert.Equal(70, ((List<ItemsField>)heard.Body)[0].count);
+            // The seventh day ends the newcomer gift: its window closes and it leaves the gift list.
+            EngineLoop.RunFrame();
+            Assert.Null(Play.Window<NewGiftBagWindow>());
+            Assert.False(gifts.giftInfo.ContainsKey((int)GiftBagType.NewGiftBag));
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<NewPlayerGiftTable>();
+            Play.DropTable<GiftGradeTable>();
+            Play.DropTable<ItemTable>();
+        }
+    }
+
+    [Fact]
+    public void OnlineGiftShowsItsRewardsAndItsClaimMovesToTheNextGift()
+    {
+        EngineLoop.Reset();
+        Singleton<ResourceMgr>.Instance.Init();
+        UseItems();
+        UseGiftGrades();
+        var online = new OnLineGiftData();
+        for (int id = 1; id <= 2; id++)
+        {
+            var row = new OnLineGiftPB { ID = id, Time = 60 * id, Gift = new KvList() };
+            row.Gift.Kv.Add(new KvField { Key = 1100001, Value = 30 * id });
+            row.Gift.Kv.Add(new KvField { Key = 1100002, Value = 20 });
+            online.onLineGiftPB.Add(row);
+        }
+        Play.UseTable<OnLineGiftTable>().LoadTable(online);
+        var heard = Play.Listen("ShowBagRewardItemWindow");
+        try
+        {
+            // The gift's 60 seconds online ran out 40 seconds ago.
+            Play.Deliver(new OnLineGiftResp { open_time = Singleton<TimeDataMgr>.Instance.ServerTime - 100, gift_id = 1 });
+            AppFacade.Instance.SendNotification(GiftBagNotifyPublic.SHOW_ON_LINE_AWARD_WND);
+            var window = Play.Window<OnLineAwardWindow>();
+            OnLineAwardItem[] rewards = window.GetComponentsInChildren<OnLineAwardItem>();
+            Assert.Equal(2, rewards.Length);
+            Assert.Equal("X30", Text(rewards[0], "CountBg/CountLab"));
+            Assert.Equal("[B]RECEIVE[-]", Text(window, "bgSpr/getBtn/Label"));
+
+            Press(window, "bgSpr/getBtn");
+            Play.Deliver(new OnLineGiftDrawResp { gift_id = 2 });
+            Assert.Equal(30, ((List<ItemsField>)heard.Body)[0].count);
+            Assert.Equal(2, Singleton<GiftBagDataMgr>.Instance.onLineGiftBagId);
+            EngineLoop.RunFrame();
+            Assert.Null(Play.Window<OnLineAwardWindow>());
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<OnLineGiftTable>();
+            Play.DropTable<GiftGradeTable>();
+            Play.DropTable<ItemTable>();
+        }
+    }
+
+    [Fact]
+    public void QuickBuyAndUseListsTheSupplyItemsAndOneHeldIsUsed()
+    {
+        EngineLoop.Reset();
+        var pack = new ItemPB { ID = 1100010, Name = "FoodPack", Type = 1, Subtypes = 1101, PosType = 1, PkgType = 1, ShopID = 9, Params = new ItemList() };
+        pack.Params.Items.Add(new ItemField { ItemID = 1100001, Count = 1000 });
+        UseItems(pack);
+        var goods = new ShopData();
+        goods.shopPB.Add(new ShopPB { ID = 9, PurchaseType = 1, Sold = 1, NeedItem = new ItemField { ItemID = 1100005, Count = 30 } });
+        Play.UseTable<ShopTable>().LoadTable(goods);
+        try
+        {
+            var held = new QueryBagResp { pos_type = 1 };
+            held.items.Add(new ItemsField { item_id = 1100010, count = 2 });
+            Play.Deliver(held);
+            AppFacade.Instance.SendNotification("open_quickbuyuse_window", new QuickBuyMsgBody(1101));
+            EngineLoop.RunFrame();
+            var window = Play.Window<QuickBuyAndUseWindow>();
+            Assert.Equal("Food", Text(window, "Title/Label"));
+            QuickBuyUseItem[] rows = window.GetComponentsInChildren<QuickBuyUseItem>();
+            Assert.Single(rows);
+            Assert.Equal("[b]FoodPack[-]", Text(rows[0], "ItemUpper/ItemName"));
+            Assert.Equal("2", Text(rows[0], "ItemUpper/ItemIcon/Num"));
+            Assert.False(rows[0].transform.Find("ItemUpper/BtnBuy").gameObject.activeSelf);
+
+            // A held pack is used through the bag's use window, with the amount one pack gives.
+            Press(rows[0], "ItemUpper/BtnUse");
+            EngineLoop.RunFrame();
+            Assert.Equal("FoodPack", Text(Play.Window<BagUseItemWindow>(), "nameLab"));
+        }
+        finally
+        {
+            Play.DropTable<ShopTable>();
+            Play.DropTable<ItemTable>();
+        }
+    }
+
+    [Fact]
+    public void UseConfirmationRunsTheActionForAHeldItemAndRefusesAnUnpayableOne()
+    {
+        EngineLoop.Reset();
+        UseItems(new ItemPB { ID = 1100020, Name = "RenameCard", Type = 4 }, new ItemPB { ID = 1100021, Name = "ResetBook", Type = 4 });
+        var goods = new ShopData();
+        goods.shopPB.Add(new ShopPB { ID = 21, PropID = new ItemField { ItemID = 1100021, Count = 1 }, NeedItem = new ItemField { ItemID = 1100005, Count = 5000 } });
+        Play.UseTable<ShopTable>().LoadTable(goods);
+        int done = 0;
+        try
+        {
+            var held = new QueryBagResp();
+            held.items.Add(new ItemsField { item_id = 1100020, count = 1 });
+            Play.Deliver(held);
+            AppFacade.Instance.SendNotification<int, System.Action>("use_item_sub_ensure", 1100020, () => done++);
+            EngineLoop.RunFrame();
+            var popup = Play.Window<UseItemSubEnsurePopup>();
+            Assert.Equal("RenameCard", Text(popup, "PropNameLab"));
+            Assert.Equal("Own:1", Text(popup, "numLab"));
+            Press(popup, "ensureBtnProp");
+            Assert.Equal(1, done);
+            Assert.Null(Play.Window<UseItemSubEnsurePopup>());
+
+            // None held: the gold price is asked, and without the gold the action does not run.
+            AppFacade.Instance.SendNotification<int, System.Action>("use_item_sub_ensure", 1100021, () => done++);
+            EngineLoop.RunFrame();
+            popup = Play.Window<UseItemSubEnsurePopup>();
+            Assert.Equal("[b]5,000[-]", Text(popup, "ensureBtnGold"));
+            Press(popup, "ensureBtnGold");
+            Assert.Equal(1, done);
+            Assert.Null(Play.Window<UseItemSubEnsurePopup>());
+        }
+        finally
+        {
+            Play.DropTable<ShopTable>();
+            Play.DropTable<ItemTable>();
+        }
+    }
+
+    [Fact]
+    public void ItemTipsFromAnotherWindowUseTheItemThroughTheBagUseWindow()
+    {
+        EngineLoop.Reset();
+        UseItems();
+        try
+        {
+            AppFacade.Instance.SendNotification(VIPNotifyPublic.SHOW_USE_VIP_PROP_TIPS, new ItemBase(1100001, ItemType.propItem));
+            var tips = Play.Window<BagItemTips>();
+            Assert.Equal("[B]USE[-]", Text(tips, "bg/funcBtn_3"));
+            Press(tips, "bg/funcBtn_3");
+            EngineLoop.RunFrame();
+            Assert.Null(Play.Window<BagItemTips>());
+            Assert.Equal("Food", Text(Play.Window<BagUseItemWindow>(), "nameLab"));
+        }
+        finally { Play.DropTable<ItemTable>(); }
+    }
+
+    [Fact]
+    public void WishTreeOpensOnItsListAnswer()
+    {
+        EngineLoop.Reset();
+        // The request names the wish tree building of the city (a city entity); its answer opens the window.
+        Play.Deliver(new WishTreeListResp { remain_free_num = 2, remain_prop_num = 1, remain_total_num = 9 });
+        Assert.NotNull(Play.Window<WishTreeWindow>());
+        Assert.Equal(3, Singleton<WishTreeDataMgr>.Instance.FreeNum);
+    }
+
+    [Fact]
+    public void DailyResetKeepsAClaimedSignInRunAndCountsDownTheMonthCard()
+    {
+        EngineLoop.Reset();
+        UseGiftGrades();
+        var online = new OnLineGiftData();
+        online.onLineGiftPB.Add(new OnLineGiftPB { ID = (int)GiftBagType.OnLineGift, Time = 60, Gift = new KvList() });
+        Play.UseTable<OnLineGiftTable>().LoadTable(online);
+        var gifts = Singleton<GiftBagDataMgr>.Instance;
+        try
+        {
+            // Day 3 claimed and a card with its last day unclaimed: the run goes on, the card ends.
+            Play.Deliver(new SignInGiftPush { drawNum = 3, isDraw = 1 });
+            Play.Deliver(new MonthCardPush { isBuy = 1, isDraw = 0, remainingDays = 1 });
+            Play.Deliver(new DailyUpdatePush());
+            Assert.Equal(3, gifts.signIngift.drawNum);
+            Assert.Equal(0, gifts.signIngift.isDraw);
+            Assert.Equal(0, gifts.monthCardInfo.isBuy);
+
+            // The seventh day claimed starts a new run; a claimed card is claimable again, its days kept.
+            Play.Deliver(new SignInGiftPush { drawNum = 7, isDraw = 1 });
+            Play.Deliver(new MonthCardPush { isBuy = 1, isDraw = 1, remainingDays = 5 });
+            Assert.Equal(4, gifts.monthCardInfo.remainingDays);
+            Play.Deliver(new DailyUpdatePush());
+            Assert.Equal(0, gifts.signIngift.drawNum);
+            Assert.Equal(0, gifts.monthCardInfo.isDraw);
+            Assert.Equal(4, gifts.monthCardInfo.remainingDays);
+            Assert.Contains((int)GiftBagType.MonthCard, gifts.drawGift);
+
+            // A day not claimed breaks the run.
+            Play.Deliver(new SignInGiftPush { drawNum = 2, isDraw = 0 });
+            Play.Deliver(new DailyUpdatePush());
+            Assert.Equal(0, gifts.signIngift.drawNum);
+        }
+        finally
+        {
+            Play.DropTable<OnLineGiftTable>();
+            Play.DropTable<GiftGradeTable>();
+        }
+    }
+
+    [Fact]
+    public void TaskListKeepsTheMainTaskApartAndFeaturesTheFinishedOnes()
+    {
+        var rows = new TaskData();
+        rows.taskPB.Add(new TaskPB { ID = 101, Type = 1 });
+        rows.taskPB.Add(new TaskPB { ID = 201, Type = 2 });
+        rows.taskPB.Add(new TaskPB { ID = 202, Type = 2 });
+        Play.UseTable<TaskTable>().LoadTable(rows);
+        var tasks = Singleton<TaskDataCenter>.Instance;
+        try
+        {
+            var list = new TaskListResp();
+            list.items.Add(new Task { cfg_id = 101, max_times = 1 });
+            list.items.Add(new Task { cfg_id = 201, max_times = 1, state = Task.TaskState.FINISHED });
+            list.items.Add(new Task { cfg_id = 202, max_times = 1, state = Task.TaskState.FINISHED });
+            // A task the table does not know is dropped.
+            list.items.Add(new Task { cfg_id = 999, max_times = 1 });
+            Play.Deliver(list);
+            Assert.Equal(2, tasks.GetDataCount());
+            Assert.Equal(202, tasks.GetTopData().task.cfg_id);
+            Assert.Equal(2, tasks.GetFinishedTaskNum());
+
+            Play.Deliver(new RecvTaskRewardResp { id = 202 });
+            Assert.Equal(201, tasks.GetTopData().task.cfg_id);
+
+            // A finished main task comes before every side task.
+            var push = new TaskPush();
+            push.items.Add(new Task { cfg_id = 101, max_times = 1, state = Task.TaskState.FINISHED });
+            Play.Deliver(push);
+            Assert.Equal(101, tasks.GetTopData().task.cfg_id);
+            Assert.Equal(1, tasks.GetDataCount());
+        }
+        finally { Play.DropTable<TaskTable>(); }
+    }
+
+    [Fact]
+    public void BagShowsTheTabsHeldItemsInSortOrderFiveToARow()
+    {
+        UseItems(new ItemPB { ID = 1200001, Name = "Speed", Type = 1, PosType = 1, PkgType = 2, Sort = 1 },
+                 new ItemPB { ID = 1200002, Name = "Hay", Type = 1, PosType = 1, PkgType = 1, Sort = 0 });
+        var bag = Singleton<BagDataCenter>.Instance;
+        var heard = Play.Listen("RefreshBagWindow");
+        try
+        {
+            var held = new QueryBagResp { pos_type = 1 };
+            held.items.Add(new ItemsField { item_id = 1100001, count = 4 });
+            held.items.Add(new ItemsField { item_id = 1100002, count = 0 });
+            held.items.Add(new ItemsField { item_id = 1200001, count = 1 });
+            held.items.Add(new ItemsField { item_id = 1200002, count = 2 });
+            Play.Deliver(held);
+            Assert.Equal(2, bag.totalCount);
+            List<ItemBase> row = bag.GetBlockData(1);
+            Assert.Equal(new[] { 1200002, 1100001 }, new[] { row[0].Id, row[1].Id });
+            Assert.Equal(new ItemBase[] { null, null, null }, row.GetRange(2, 3));
+
+            // Another store's answer and a push of items kept out of the bag leave it as it was.
+            var other = new QueryBagResp { pos_type = 2 };
+            other.items.Add(new ItemsField { item_id = 1100001, count = 9 });
+            Play.Deliver(other);
+            var gold = new UpdateIncItemPush();
+            gold.items.Add(new ItemsField { item_id = 1100005, count = 50 });
+            Play.Deliver(gold);
+            Assert.Equal(2, bag.totalCount);
+            Assert.Empty(heard.Got);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<ItemTable>();
+        }
+    }
+
+    [Fact]
+    public void ShopListsKeepTheGoodsOnSaleInSortOrderAndABuyBeyondTheGoldIsRefused()
+    {
+        EngineLoop.Reset();
+        UseItems(new ItemPB { ID = 1100030, Name = "Axe", ShopID = 8 }, new ItemPB { ID = 1100031, Name = "Old", ShopID = 10 });
+        var goods = new ShopData();
+        goods.shopPB.Add(new ShopPB { ID = 7, SubType = (int)ShopShowType.Supply, Sold = 1, Sort = 2, NeedItem = new ItemField { ItemID = 1100005, Count = 50 } });
+        goods.shopPB.Add(new ShopPB { ID = 8, SubType = (int)ShopShowType.Supply, Sold = 1, Sort = 1, NeedItem = new ItemField { ItemID = 1100005, Count = 10 } });
+        // Not on sale, and on sale with no item to sell.
+        goods.shopPB.Add(new ShopPB { ID = 10, SubType = (int)ShopShowType.Supply, Sold = 0, NeedItem = new ItemField { ItemID = 1100005, Count = 1 } });
+        goods.shopPB.Add(new ShopPB { ID = 11, SubType = (int)ShopShowType.Supply, Sold = 1, NeedItem = new ItemField { ItemID = 1100005, Count = 1 } });
+        Play.UseTable<ShopTable>().LoadTable(goods);
+        ForgetShopLists();
+        var shop = Singleton<ShopDataCenter>.Instance;
+        try
+        {
+            var held = new QueryBagResp();
+            held.items.Add(new ItemsField { item_id = 1100005, count = 20 });
+            Play.Deliver(held);
+            shop.Init();
+            shop.TabType = ShopShowType.Supply;
+            Assert.Equal(2, shop.TotalCount());
+            Assert.Equal(8, shop.GetShopItemVO(1)[0].ShopInfo.ID);
+            Assert.Equal(20, shop.GetShopItemVO(2)[0].CurrentNum);
+            Assert.Null(shop.GetShopItemVO(3)[0]);
+
+            // 20 gold buys no good at 50: the buy window shows the refusal and stays open.
+            AppFacade.Instance.SendNotification("ShowShopBuyItem", 7, false);
+            var buy = Play.Window<ShopBuyItemWindow>();
+            Press(buy, "BuyButton");
+            Assert.NotNull(Play.Window<ShopBuyItemWindow>());
+            Assert.Contains(Play.Windows(), name => name.StartsWith("MessageBox"));
+        }
+        finally
+        {
+            Play.DropTable<ShopTable>();
+            Play.DropTable<ItemTable>();
+            ForgetShopLists();
+        }
+    }
+
+    [Fact]
+    public void EventListsRunByTablePriorityAndTheGoldAnswerMarksTheChestsDrawn()
+    {
+        UseActivityTables();
+        var events = Singleton<ActivityDataMgr>.Instance;
+        try
+        {
+            var list = new ActivityListResp();
+            list.start_activity_list.Add(new ActivityInfo { activity_id = 2 });
+            list.start_activity_list.Add(new ActivityInfo { activity_id = 1 });
+            // An event the table lacks counts as priority 0.
+            list.start_activity_list.Add(new ActivityInfo { activity_id = 9 });
+            Play.Deliver(list);
+            Assert.Equal(new[] { 9, 1, 2 }, events.StartActivitList.ConvertAll(a => a.activity_id));
+
+            events.BoxDrawState[1] = 1;
+            var gold = new GoldActivityResp { my_integral = 500, subactivity = 1 };
+            gold.box_draw_info.Add(1002);
+            Play.Deliver(gold);
+            Assert.Equal(3, events.BoxDrawState[1]);
+            Assert.Same(gold, events.MyGoldActivityInfo);
+        }
+        finally { DropActivityTables(); }
+    }
+
+    [Fact]
+    public void RechargeGiftsKeepTheTableKnownOnesAndCountThePurchasesLeft()
+    {
+        var table = new RechargeGiftData();
+        table.rechargeGiftPB.Add(new RechargeGiftPB { ID = 5, Num = 2, GiftReward = "1100001,5" });
+        Play.UseTable<RechargeGiftTable>().LoadTable(table);
+        var gifts = Singleton<RechargeGiftDataCenter>.Instance;
+        try
+        {
+            var list = new PayGiftListResp();
+            list.gift_items.Add(new GiftItem { id = 5 });
+            list.gift_items.Add(new GiftItem { id = 6 });
+            Play.Deliver(list);
+            Assert.Equal(1, gifts.GetDataCount());
+            Assert.Null(gifts.GetGiftItemDataByID(6));
+            Assert.Equal(2, gifts.GetCurBuyNum(5));
+            gifts.UpdateCurBuyNum(5, 1);
+            Assert.Equal(1, gifts.GetCurBuyNum(5));
+            Assert.Equal(0, gifts.GetCurBuyNum(6));
+
+            // The server's push replaces the gifts offered.
+            Play.Deliver(new UpdateRechargeGiftPush());
+            Assert.Equal(0, gifts.GetDataCount());
+        }
+        finally { Play.DropTable<RechargeGiftTable>(); }
+    }
+
+    [Fact]
+    public void HiddenNewcomerGiftPushChangesNothing()
+    {
+        var gifts = Singleton<GiftBagDataMgr>.Instance;
+        gifts.giftInfo.Clear();
+        gifts.drawGift.Remove((int)GiftBagType.NewGiftBag);
+        Play.Deliver(new NewGiftBagPush { isShow = 0, drawNum = 3, isDraw = 0 });
+        Assert.Empty(gifts.giftInfo);
+        Assert.DoesNotContain((int)GiftBagType.NewGiftBag, gifts.drawGift);
+    }
+
+    [Fact]
+    public void RechargeEntryToldNotOpenOpensNoWindow()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification("show_recharge_gift_window");
+        // The notice goes up on the toast layer (its text follows after the toasts queued before it).
+        Assert.NotNull(Play.Window<Toast>());
+        Assert.Null(Play.Window<RechargeGiftWindow>());
+    }
+
+    [Fact]
+    public void TaskDetailClaimClosesItAndTheAnswerShowsTheRewards()
+    {
+        EngineLoop.Reset();
+        UseItems();
+        var rows = new TaskData();
+        var side = new TaskPB { ID = 201, Type = 2, ShortNote = "TrainTroops" };
+        side.Reward.Add(new ItemField { ItemID = 1100001, Count = 300 });
+        rows.taskPB.Add(side);
+        Play.UseTable<TaskTable>().LoadTable(rows);
+        var heard = Play.Listen("ShowBagRewardItemWindow");
+        try
+        {
+            var list = new TaskListResp();
+            list.items.Add(new Task { cfg_id = 201, times = 4, max_times = 4, state = Task.TaskState.FINISHED });
+            Play.Deliver(list);
+            AppFacade.Instance.SendNotification("show_task_detail_wnd", 201);
+            var detail = Play.Window<TaskDetailWnd>();
+            Assert.Equal("[b]4/4[-]", Text(detail, "bgSpr/containerTop/progressBar/progressLbl"));
+            Assert.Equal("x300", Text(detail.transform.Find("bgSpr/containerSV/scrollview/grid").GetChild(1), "amtLbl"));
+
+            Press(detail, "bgSpr/btn");
+            Assert.Null(Play.Window<TaskDetailWnd>());
+            var claim = new RecvTaskRewardResp { id = 201, rewards = new Reward() };
+            claim.rewards.items.Add(new ItemsField { item_id = 1100001, count = 300 });
+            Play.Deliver(claim);
+            Assert.Same(claim.rewards.items, heard.Body);
+            Assert.Equal(0, Singleton<TaskDataCenter>.Instance.GetDataCount());
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<TaskTable>();
             Play.DropTable<ItemTable>();
         }
     }
