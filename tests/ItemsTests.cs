@@ -354,7 +354,7 @@ public class ItemsTests
         EngineLoop.Reset();
         UseItems();
         var goods = new ShopData();
-        goods.shopPB.Add(new ShopPB { ID = 7, SubType = (int)ShopShowType.Supply, Sold = 1, Sort = 1, NeedItem = new ItemField { ItemID = 1100005, Count = 50 } });
+        goods.shopPB.Add(new ShopPB { ID = 7, Name = "Wood", SubType = (int)ShopShowType.Supply, Sold = 1, Sort = 1, NeedItem = new ItemField { ItemID = 1100005, Count = 50 } });
         Play.UseTable<ShopTable>().LoadTable(goods);
         ForgetShopLists();
         var heard = Play.Listen("buy_item_success_tips");
