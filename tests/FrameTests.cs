@@ -526,6 +526,91 @@ public class FrameTests
         }
     }
 
+    // A kick-out push from the server: the player is told why, and the box's button goes back to
+    // the login scene and window.
+    [Fact]
+    public void KickedOutPlayerIsToldWhyAndSentBackToLogin()
+    {
+        EngineLoop.Reset();
+        NoReconnect();
+        Play.Deliver(new KickOutPush { result = 2 });
+        MsgBoxBase box = Play.Window<MsgBoxBase>();
+        Assert.Equal("AccountLoginInOtherEquipment", Text(box, "LabelMsg"));
+
+        Play.Click(box, "BtnConfirm");
+        Pump(() => Play.Window<LoginWindow>() != null);
+        Assert.Equal(SceneType.Login, Singleton<SceneMgr>.Instance.CurrSceneType);
+        Assert.Null(Play.Window<MsgBoxBase>());
+    }
+
+    // A server error code shows the error table's text, or the bare code when the table lacks it.
+    [Fact]
+    public void ServerErrorCodeShowsTheTableTextOrTheCode()
+    {
+        EngineLoop.Reset();
+        var rows = new SoltaTo.PB.Table.ErrorCodeData();
+        rows.errorCodePB.Add(new SoltaTo.PB.Table.ErrorCodePB { ID = 12, Content = "GoldNotEnough" });
+        Play.UseTable<SoltaTo.PB.Table.ErrorCodeTable>().LoadTable(rows);
+        try
+        {
+            AppFacade.Instance.SendNotification("NET_ERROR_CODE", 12);
+            Assert.Equal("GoldNotEnough", Text(Play.Window<MsgBoxBase>(), "LabelMsg"));
+            AppFacade.Instance.SendNotification("NET_ERROR_CODE", 13);
+            Assert.Equal("ServerError:13", Text(Play.Window<MsgBoxBase>(), "LabelMsg"));
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.ErrorCodeTable>(); }
+    }
+
+    // Login and register forms refuse, before any connection, an empty account, a short account and
+    // a password that isn't repeated the same.
+    [Fact]
+    public void LoginAndRegisterRefuseBadAccountsBeforeConnecting()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification("ShowLoginWindow");
+        EngineLoop.RunFrame();
+        LoginWindow login = Play.Window<LoginWindow>();
+        login.transform.Find("User").GetComponent<UIInput>().value = "";
+        Play.Click(login, "LoginBtn");
+        Assert.Equal("AccountInput", Text(Play.Window<MsgBoxBase>(), "LabelMsg"));
+
+        AppFacade.Instance.SendNotification("ShowRegisterWindow");
+        EngineLoop.RunFrame();
+        RegisterWindow register = Play.Window<RegisterWindow>();
+        register.transform.Find("User").GetComponent<UIInput>().value = "abc";
+        register.transform.Find("Password").GetComponent<UIInput>().value = "secret1";
+        register.transform.Find("Confirm").GetComponent<UIInput>().value = "secret2";
+        Play.Click(register, "RegBtn");
+        Assert.Equal("Inconformity", Text(Play.Window<MsgBoxBase>(), "LabelMsg"));
+        System.Threading.Thread.Sleep(600);   // UITransEvent takes one click per half second
+        register.transform.Find("Confirm").GetComponent<UIInput>().value = "secret1";
+        Play.Click(register, "RegBtn");
+        Assert.Equal("AccountError", Text(Play.Window<MsgBoxBase>(), "LabelMsg"));
+        Assert.False(Singleton<SoltaTo.Net.NetMgr>.Instance.IsConnected(ConnectType.Login));
+    }
+
+    // Lord names: 3 to 15 characters, letters, digits, CJK and the middle dot only, and none of the
+    // filter table's words; the first rule broken names its toast.
+    [Fact]
+    public void LordNameRulesCheckLengthCharactersAndFilterInOrder()
+    {
+        Settings();
+        var rows = new SoltaTo.PB.Table.FilterData();
+        rows.filterPB.Add(new SoltaTo.PB.Table.FilterPB { ID = 1, Filter = "badword" });
+        Play.UseTable<SoltaTo.PB.Table.FilterTable>().LoadTable(rows);
+        try
+        {
+            RoleCreateMgr names = Singleton<RoleCreateMgr>.Instance;
+            Assert.False(names.Validate("Ab"));
+            Assert.False(names.Validate("Arno Stone"));
+            Assert.False(names.Validate("Arno·badword"));
+            Assert.True(names.Validate("Arno·Stone"));
+            for (int i = 0; i < 40; i++) EngineLoop.RunFrame();   // toasts come half a second apart
+            Assert.Equal(new[] { "LordName_Desc01", "LordName_Desc01", "Error110" }, Toasts());
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.FilterTable>(); }
+    }
+
     // The settings the enter-game answer leaves in SetDataMgr; each test starts from a fresh copy.
     static SystemSetInfo Settings()
     {
