@@ -123,6 +123,7 @@ public class FrameTests
         Assert.Equal(88, user.UserID);
         Assert.Equal(515, user.SessionID);
         Assert.Equal("10.0.0.2", user.Servers[0].ip);
+        Assert.NotNull(Play.Window<LoginWindow>());
     }
 
     // The start and the logo job: Main, as the engine starts it, opens the logo window, which fades
@@ -182,8 +183,10 @@ public class FrameTests
         for (int i = 0; i < rows.Length; i += 2)
         {
             Play.Click(set, "bgTex/setBodySpr/" + rows[i]);
-            Assert.Contains(rows[i + 1], Play.Windows());
-            Play.Click(Shown(rows[i + 1]), "bgTex/Top/BackButton");
+            UIBase shown = Shown(rows[i + 1]);
+            Assert.False(set.gameObject.activeSelf);                      // a full window hides the one below
+            Assert.Equal(set.GetComponent<UIPanel>().depth + 2, shown.GetComponent<UIPanel>().depth);   // the next depth up
+            Play.Click(shown, "bgTex/Top/BackButton");
             Assert.DoesNotContain(rows[i + 1], Play.Windows());
             Assert.True(set.gameObject.activeSelf);
         }
