@@ -431,23 +431,14 @@ public class FrameTests
     public void FinishedNodeStartsTheNextGuideDialogAndATapEndsIt()
     {
         EngineLoop.Reset();
-        var nodes = new SoltaTo.PB.Table.NewbieGuideData();
-        nodes.newbieGuidePB.Add(new SoltaTo.PB.Table.NewbieGuidePB { ID = 1, Type = (int)TriggerType.NodeGudie });
-        var second = new SoltaTo.PB.Table.NewbieGuidePB { ID = 2, Type = (int)TriggerType.NodeGudie, ParametOne = 1 };
-        second.Item.Add(11);
-        nodes.newbieGuidePB.Add(second);
-        Play.UseTable<SoltaTo.PB.Table.NewbieGuideTable>().LoadTable(nodes);
-        var steps = new SoltaTo.PB.Table.NewbieGuideSubData();
-        steps.newbieGuideSubPB.Add(new SoltaTo.PB.Table.NewbieGuideSubPB { ID = 11, GuideType = (int)GuideType.Dialog, ParametType = 1,
+        UseGuide(new SoltaTo.PB.Table.NewbieGuideSubPB { ID = 11, GuideType = (int)GuideType.Dialog, ParametType = 1,
             ParametOne = "GuideHello", ParametTwo = new SoltaTo.PB.Table.KvField { Key = (int)NpcTowardType.Left, Value = 5 } });
-        Play.UseTable<SoltaTo.PB.Table.NewbieGuideSubTable>().LoadTable(steps);
         var npcs = new SoltaTo.PB.Table.NpcData();
         npcs.npcPB.Add(new SoltaTo.PB.Table.NpcPB { ID = 5, Name = "Adviser", Picture = "adviser" });
         Play.UseTable<NpcTable>().LoadTable(npcs);
         NewbieGuideDataMgr guide = Singleton<NewbieGuideDataMgr>.Instance;
         try
         {
-            guide.Init(new List<int>());
             Play.Deliver(new NewbieGuideResp { id = 1 });
             EngineLoop.RunFrame();
             var window = Play.Window<NewbieGuideWindow>();
@@ -462,11 +453,59 @@ public class FrameTests
         }
         finally
         {
-            Play.DropTable<SoltaTo.PB.Table.NewbieGuideTable>();
-            Play.DropTable<SoltaTo.PB.Table.NewbieGuideSubTable>();
             Play.DropTable<NpcTable>();
-            guide.Init(new List<int>());
+            DropGuide();
         }
+    }
+
+    // A guide step that frames a button of an open window: tapping the frame presses the button.
+    [Fact]
+    public void GuideFrameOnAButtonPressesItWhenTapped()
+    {
+        Settings();
+        AppFacade.Instance.SendNotification("show_system_set_wnd");
+        EngineLoop.RunFrame();
+        UseGuide(new SoltaTo.PB.Table.NewbieGuideSubPB { ID = 11, GuideType = (int)GuideType.GuideFrame, ParametType = 2,
+            ParametOne = "SystemSetting Panel/bgTex/setBodySpr/accountBgBtn" });
+        try
+        {
+            Play.Deliver(new NewbieGuideResp { id = 1 });
+            EngineLoop.RunFrame();
+            var window = Play.Window<NewbieGuideWindow>();
+            Transform button = Play.Window<SystemSettingWindow>().transform.Find("bgTex/setBodySpr/accountBgBtn");
+            Assert.True(window.transform.Find("Guide/Frame").gameObject.activeInHierarchy);
+            Assert.Equal(button.position, window.transform.Find("Guide/Frame").position);
+
+            Play.Click(window, "Guide/Frame");
+            Assert.NotNull(Play.Window<AccountSettingWindow>());
+            Assert.Null(Singleton<NewbieGuideDataMgr>.Instance.CurrentVO);
+        }
+        finally { DropGuide(); }
+    }
+
+    // Guide node 2 follows node 1 and has the one step given; the guide starts with nothing finished.
+    static void UseGuide(SoltaTo.PB.Table.NewbieGuideSubPB step)
+    {
+        var nodes = new SoltaTo.PB.Table.NewbieGuideData();
+        nodes.newbieGuidePB.Add(new SoltaTo.PB.Table.NewbieGuidePB { ID = 1, Type = (int)TriggerType.NodeGudie });
+        var second = new SoltaTo.PB.Table.NewbieGuidePB { ID = 2, Type = (int)TriggerType.NodeGudie, ParametOne = 1 };
+        second.Item.Add(step.ID);
+        nodes.newbieGuidePB.Add(second);
+        Play.UseTable<SoltaTo.PB.Table.NewbieGuideTable>().LoadTable(nodes);
+        var steps = new SoltaTo.PB.Table.NewbieGuideSubData();
+        steps.newbieGuideSubPB.Add(step);
+        Play.UseTable<SoltaTo.PB.Table.NewbieGuideSubTable>().LoadTable(steps);
+        Singleton<NewbieGuideDataMgr>.Instance.Init(new List<int>());
+    }
+
+    // With no guide rows the guide is off again; the node report that found no game socket started
+    // a reconnect, which ends here.
+    static void DropGuide()
+    {
+        Play.DropTable<SoltaTo.PB.Table.NewbieGuideTable>();
+        Play.DropTable<SoltaTo.PB.Table.NewbieGuideSubTable>();
+        Singleton<NewbieGuideDataMgr>.Instance.Init(new List<int>());
+        NoReconnect();
     }
 
     // Start to role create: the login answer names the game server (the stand-in here); the game
