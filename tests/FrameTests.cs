@@ -94,7 +94,6 @@ public class FrameTests
     [Fact]
     public void LoginResponseReachesUserDataThroughNetWorkMediator()
     {
-        EngineLoop.Reset();
         NoReconnect();
         var resp = new LoginResp { userid = 77, session = 4242, is_first = true, last_server = 1 };
         resp.servers.Add(new GameServer { ip = "127.0.0.1", port = 1 });
@@ -243,8 +242,22 @@ public class FrameTests
             Play.Click(language, "bgTex/translateSpr/autoTranslateSlider");
             Assert.Equal(1, SetDataMgr.Instance.systemSetInfo.is_translation);
             Assert.Equal("TY_SwitchOn", Sprite(language, "bgTex/translateSpr/autoTranslateSlider"));
+
+            // The row of the language in use (Chinese is 1) is marked and takes no click.
+            LocalizationMgr.Type = LanguageType.Chinese;
+            Singleton<GlobalEventMgr>.Instance.Broadcast(SetNotifyPublic.UPDATE_LANGUAGE_ITEM);
+            Transform grid = language.transform.Find("bgTex/languagesSpr/Scroll View/Grid");
+            Assert.False(grid.GetChild(0).GetComponent<BoxCollider>().enabled);
+            Assert.True(grid.GetChild(0).Find("languageSpr").gameObject.activeSelf);
+            Assert.True(grid.GetChild(1).GetComponent<BoxCollider>().enabled);
+            Play.Click(grid.GetChild(1), "");
+            Assert.Equal("SwitchLanguageCaveat", Text(Play.Window<MsgBoxBase>(), "LabelMsg"));
         }
-        finally { Play.DropTable<SoltaTo.PB.Table.LanguageTypeTable>(); }
+        finally
+        {
+            LocalizationMgr.Type = LanguageType.English;
+            Play.DropTable<SoltaTo.PB.Table.LanguageTypeTable>();
+        }
     }
 
     // Message notices: a switch turns its notice on in the settings sent to the server.
@@ -573,7 +586,6 @@ public class FrameTests
     [Fact]
     public void KickedOutPlayerIsToldWhyAndSentBackToLogin()
     {
-        EngineLoop.Reset();
         NoReconnect();
         Play.Deliver(new KickOutPush { result = 2 });
         MsgBoxBase box = Play.Window<MsgBoxBase>();
@@ -653,6 +665,26 @@ public class FrameTests
         finally { Play.DropTable<SoltaTo.PB.Table.FilterTable>(); }
     }
 
+    // Toasts: at most ten wait or show at once, an eleventh is dropped, and each leaves the queue
+    // once it has faded out.
+    [Fact]
+    public void AtMostTenToastsWaitAndEachLeavesWhenFaded()
+    {
+        Settings();
+        for (int i = 0; i < 11; i++) Singleton<UIMgr>.Instance.Toast("Tip" + i);
+        EngineLoop.RunFrame();
+        Assert.Equal(10, Singleton<SystemTipsDataMgr>.Instance.ToastQueue.Count);
+        var seen = new HashSet<string>();
+        for (int frame = 0; frame < 300; frame++)
+        {
+            EngineLoop.RunFrame();
+            seen.UnionWith(Toasts());
+        }
+        Assert.Equal(10, seen.Count);
+        Assert.DoesNotContain("Tip10", seen);
+        Assert.Empty(Singleton<SystemTipsDataMgr>.Instance.ToastQueue);
+    }
+
     // The settings the enter-game answer leaves in SetDataMgr; each test starts from a fresh copy.
     static SystemSetInfo Settings()
     {
@@ -664,11 +696,17 @@ public class FrameTests
     }
 
     // Other tests send game requests with no game socket, which starts NetController's reconnect
-    // (process-wide); what they left queued runs here, then the reconnect ends.
+    // (process-wide); its connect answers still on their way are let in and run, then the
+    // reconnect ends and the windows they opened go.
     static void NoReconnect()
     {
-        ThreadHelper.Instance.Update();
+        for (int i = 0; i < 20; i++)
+        {
+            ThreadHelper.Instance.Update();
+            System.Threading.Thread.Sleep(5);
+        }
         Singleton<NetController>.Instance.CloseReconnect(true);
+        EngineLoop.Reset();
     }
 
     // Frames, with the server's answers handed to the main thread, until the condition holds.
