@@ -4,8 +4,8 @@ using SoltaTo.PB.Proto;
 using UnityEngine;
 using Xunit;
 
-// The start, settings and help part. Its windows, mediators and proxies wait for AppFacade (which
-// registers every part's mediators), so these tests reach the jobs through what is in the build.
+// The start, settings and help part: each job reached as the program reaches it (a notification,
+// a server message handed to the proxies, a click), then what its window shows.
 public class FrameTests
 {
     // UITransEvent drops a click that comes within half a second of the last one, which starts at
@@ -519,6 +519,22 @@ public class FrameTests
         Play.DropTable<SoltaTo.PB.Table.NewbieGuideSubTable>();
         Singleton<NewbieGuideDataMgr>.Instance.Init(new List<int>());
         NoReconnect();
+    }
+
+    // The opening story for a first-time player (GoToCG, which the enter-game answer sends then):
+    // it plays in its own scene, and skipping it goes on to role creation.
+    [Fact]
+    public void FirstTimeStoryPlaysAndSkipGoesToRoleCreate()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification("GoToCG");
+        Pump(() => Play.Window<BeginCGWindow>() != null);
+        Assert.Equal(SceneType.BeginCG, Singleton<SceneMgr>.Instance.CurrSceneType);
+
+        Play.Click(Play.Window<BeginCGWindow>(), "skipBtn");
+        Pump(() => Play.Window<RoleCreateWnd>() != null);
+        Assert.Equal(SceneType.RoleCreate, Singleton<SceneMgr>.Instance.CurrSceneType);
+        Assert.Null(Play.Window<BeginCGWindow>());
     }
 
     // Start to role create: the login answer names the game server (the stand-in here); the game
