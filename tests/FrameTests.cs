@@ -301,6 +301,40 @@ public class FrameTests
         finally { SetDataMgr.Instance.Is_sound = 0; }
     }
 
+    // The music switch is kept per player when the options window closes, and the next entry to
+    // the game (SetDataMgr.Init with the server's settings) mutes the music again and takes the
+    // server's language.
+    [Fact]
+    public void MusicSwitchIsKeptPerPlayerAndTheNextEntryRestoresIt()
+    {
+        Settings();
+        string key = Singleton<UserDataMgr>.Instance.UserID + "_sound";
+        float volume = SingletonMB<AudioManager>.Instance.MusicVolume;
+        try
+        {
+            AppFacade.Instance.SendNotification(SetNotifyPublic.SHOW_OPTIONS_SET_WND);
+            EngineLoop.RunFrame();
+            var options = Play.Window<OptionsSetWindow>();
+            Play.Click(options, "bgTex/soundSetSpr/soundIconSpr/soundBtn");
+            Play.Click(options, "bgTex/Top/BackButton");
+            Assert.Equal(1, PlayerPrefs.GetInt(key));
+
+            SetDataMgr.Instance.Is_sound = 0;
+            SingletonMB<AudioManager>.Instance.MusicVolume = 1f;
+            SetDataMgr.Instance.Init(new SystemSetInfo { using_language = (int)LanguageType.Chinese });
+            Assert.Equal(1, SetDataMgr.Instance.Is_sound);
+            Assert.Equal(0f, SingletonMB<AudioManager>.Instance.MusicVolume);
+            Assert.Equal(LanguageType.Chinese, LocalizationMgr.Type);
+        }
+        finally
+        {
+            PlayerPrefs.SetInt(key, 0);
+            SetDataMgr.Instance.Is_sound = 0;
+            SingletonMB<AudioManager>.Instance.MusicVolume = volume;
+            LocalizationMgr.Type = LanguageType.English;
+        }
+    }
+
     // Privacy and service terms: the terms file is split into one label per "----" paragraph.
     [Fact]
     public void ServiceTermsShowOneLabelPerParagraph()
