@@ -154,17 +154,26 @@ public class FrameTests
         Assert.NotNull(login);
         Assert.Equal(ServerInfoMgr.Instance.CurrentServerName, login.transform.Find("ServerBtn/Name").GetComponent<UILabel>().text);
 
-        Play.Click(login, "ServerBtn");
-        ServerListWindow list = Play.Window<ServerListWindow>();
-        Assert.NotNull(list);
-        Transform grid = list.transform.Find("ScrollView/Grid");
-        Assert.Equal(ServerInfoMgr.Instance.GetServerKeyList().Count + 1, grid.childCount);
-        Play.Click(grid.GetChild(2).GetComponent<ServerListItem>(), "");
-        Assert.Equal(ServerInfoMgr.Instance.GetServerKeyList()[1], ServerInfoMgr.Instance.CurrentServerName);
-        Assert.Null(Play.Window<ServerListWindow>());
+        string first = ServerInfoMgr.Instance.GetServerKeyList()[0];
+        try
+        {
+            Play.Click(login, "ServerBtn");
+            Transform grid = Play.Window<ServerListWindow>().transform.Find("ScrollView/Grid");
+            Assert.Equal(ServerInfoMgr.Instance.GetServerKeyList().Count + 1, grid.childCount);
+            Play.Click(grid.GetChild(2).GetComponent<ServerListItem>(), "");
+            Assert.Equal(ServerInfoMgr.Instance.GetServerKeyList()[1], ServerInfoMgr.Instance.CurrentServerName);
+            Assert.Equal(ServerInfoMgr.Instance.CurrentServerName, login.transform.Find("ServerBtn/Name").GetComponent<UILabel>().text);
+            Assert.Null(Play.Window<ServerListWindow>());
 
-        Play.Click(login, "RegBtn");
-        Assert.NotNull(Play.Window<RegisterWindow>());
+            Play.Click(login, "RegBtn");
+            Assert.NotNull(Play.Window<RegisterWindow>());
+        }
+        finally
+        {
+            // The pick is kept in PlayerPrefs; later logins go to the first server again.
+            ServerInfoMgr.Instance.CurrentServerName = first;
+            PlayerPrefs.SetString("ServerName", first);
+        }
     }
 
     // The settings job: each row of the system settings window opens its window, whose back
