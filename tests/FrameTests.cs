@@ -4,8 +4,8 @@ using SoltaTo.PB.Proto;
 using UnityEngine;
 using Xunit;
 
-// The start, settings and help part. Its windows, mediators and proxies wait for AppFacade (which
-// registers every part's mediators), so these tests reach the jobs through what is in the build.
+// The start, settings and help part: each job reached as the program reaches it (a notification,
+// a server message handed to the proxies, a click), then what its window shows.
 public class FrameTests
 {
     // UITransEvent drops a click that comes within half a second of the last one, which starts at
@@ -94,7 +94,6 @@ public class FrameTests
     [Fact]
     public void LoginResponseReachesUserDataThroughNetWorkMediator()
     {
-        EngineLoop.Reset();
         NoReconnect();
         var resp = new LoginResp { userid = 77, session = 4242, is_first = true, last_server = 1 };
         resp.servers.Add(new GameServer { ip = "127.0.0.1", port = 1 });
@@ -123,6 +122,7 @@ public class FrameTests
         Assert.Equal(88, user.UserID);
         Assert.Equal(515, user.SessionID);
         Assert.Equal("10.0.0.2", user.Servers[0].ip);
+        Assert.NotNull(Play.Window<LoginWindow>());
     }
 
     // The start and the logo job: Main, as the engine starts it, opens the logo window, which fades
@@ -154,17 +154,26 @@ public class FrameTests
         Assert.NotNull(login);
         Assert.Equal(ServerInfoMgr.Instance.CurrentServerName, login.transform.Find("ServerBtn/Name").GetComponent<UILabel>().text);
 
-        Play.Click(login, "ServerBtn");
-        ServerListWindow list = Play.Window<ServerListWindow>();
-        Assert.NotNull(list);
-        Transform grid = list.transform.Find("ScrollView/Grid");
-        Assert.Equal(ServerInfoMgr.Instance.GetServerKeyList().Count + 1, grid.childCount);
-        Play.Click(grid.GetChild(2).GetComponent<ServerListItem>(), "");
-        Assert.Equal(ServerInfoMgr.Instance.GetServerKeyList()[1], ServerInfoMgr.Instance.CurrentServerName);
-        Assert.Null(Play.Window<ServerListWindow>());
+        string first = ServerInfoMgr.Instance.GetServerKeyList()[0];
+        try
+        {
+            Play.Click(login, "ServerBtn");
+            Transform grid = Play.Window<ServerListWindow>().transform.Find("ScrollView/Grid");
+            Assert.Equal(ServerInfoMgr.Instance.GetServerKeyList().Count + 1, grid.childCount);
+            Play.Click(grid.GetChild(2).GetComponent<ServerListItem>(), "");
+            Assert.Equal(ServerInfoMgr.Instance.GetServerKeyList()[1], ServerInfoMgr.Instance.CurrentServerName);
+            Assert.Equal(ServerInfoMgr.Instance.CurrentServerName, login.transform.Find("ServerBtn/Name").GetComponent<UILabel>().text);
+            Assert.Null(Play.Window<ServerListWindow>());
 
-        Play.Click(login, "RegBtn");
-        Assert.NotNull(Play.Window<RegisterWindow>());
+            Play.Click(login, "RegBtn");
+            Assert.NotNull(Play.Window<RegisterWindow>());
+        }
+        finally
+        {
+            // The pick is kept in PlayerPrefs; later logins go to the first server again.
+            ServerInfoMgr.Instance.CurrentServerName = first;
+            PlayerPrefs.SetString("ServerName", first);
+        }
     }
 
     // The settings job: each row of the system settings window opens its window, whose back
@@ -182,8 +191,10 @@ public class FrameTests
         for (int i = 0; i < rows.Length; i += 2)
         {
             Play.Click(set, "bgTex/setBodySpr/" + rows[i]);
-            Assert.Contains(rows[i + 1], Play.Windows());
-            Play.Click(Shown(rows[i + 1]), "bgTex/Top/BackButton");
+            UIBase shown = Shown(rows[i + 1]);
+            Assert.False(set.gameObject.activeSelf);                      // a full window hides the one below
+            Assert.Equal(set.GetComponent<UIPanel>().depth + 2, shown.GetComponent<UIPanel>().depth);   // the next depth up
+            Play.Click(shown, "bgTex/Top/BackButton");
             Assert.DoesNotContain(rows[i + 1], Play.Windows());
             Assert.True(set.gameObject.activeSelf);
         }
@@ -240,8 +251,22 @@ public class FrameTests
             Play.Click(language, "bgTex/translateSpr/autoTranslateSlider");
             Assert.Equal(1, SetDataMgr.Instance.systemSetInfo.is_translation);
             Assert.Equal("TY_SwitchOn", Sprite(language, "bgTex/translateSpr/autoTranslateSlider"));
+
+            // The row of the language in use (Chinese is 1) is marked and takes no click.
+            LocalizationMgr.Type = LanguageType.Chinese;
+            Singleton<GlobalEventMgr>.Instance.Broadcast(SetNotifyPublic.UPDATE_LANGUAGE_ITEM);
+            Transform grid = language.transform.Find("bgTex/languagesSpr/Scroll View/Grid");
+            Assert.False(grid.GetChild(0).GetComponent<BoxCollider>().enabled);
+            Assert.True(grid.GetChild(0).Find("languageSpr").gameObject.activeSelf);
+            Assert.True(grid.GetChild(1).GetComponent<BoxCollider>().enabled);
+            Play.Click(grid.GetChild(1), "");
+            Assert.Equal("SwitchLanguageCaveat", Text(Play.Window<MsgBoxBase>(), "LabelMsg"));
         }
-        finally { Play.DropTable<SoltaTo.PB.Table.LanguageTypeTable>(); }
+        finally
+        {
+            LocalizationMgr.Type = LanguageType.English;
+            Play.DropTable<SoltaTo.PB.Table.LanguageTypeTable>();
+        }
     }
 
     // Message notices: a switch turns its notice on in the settings sent to the server.
@@ -283,6 +308,40 @@ public class FrameTests
             Assert.Contains((int)OptionsType.Smoke, SetDataMgr.Instance.systemSetInfo.show_ption);
         }
         finally { SetDataMgr.Instance.Is_sound = 0; }
+    }
+
+    // The music switch is kept per player when the options window closes, and the next entry to
+    // the game (SetDataMgr.Init with the server's settings) mutes the music again and takes the
+    // server's language.
+    [Fact]
+    public void MusicSwitchIsKeptPerPlayerAndTheNextEntryRestoresIt()
+    {
+        Settings();
+        string key = Singleton<UserDataMgr>.Instance.UserID + "_sound";
+        float volume = SingletonMB<AudioManager>.Instance.MusicVolume;
+        try
+        {
+            AppFacade.Instance.SendNotification(SetNotifyPublic.SHOW_OPTIONS_SET_WND);
+            EngineLoop.RunFrame();
+            var options = Play.Window<OptionsSetWindow>();
+            Play.Click(options, "bgTex/soundSetSpr/soundIconSpr/soundBtn");
+            Play.Click(options, "bgTex/Top/BackButton");
+            Assert.Equal(1, PlayerPrefs.GetInt(key));
+
+            SetDataMgr.Instance.Is_sound = 0;
+            SingletonMB<AudioManager>.Instance.MusicVolume = 1f;
+            SetDataMgr.Instance.Init(new SystemSetInfo { using_language = (int)LanguageType.Chinese });
+            Assert.Equal(1, SetDataMgr.Instance.Is_sound);
+            Assert.Equal(0f, SingletonMB<AudioManager>.Instance.MusicVolume);
+            Assert.Equal(LanguageType.Chinese, LocalizationMgr.Type);
+        }
+        finally
+        {
+            PlayerPrefs.SetInt(key, 0);
+            SetDataMgr.Instance.Is_sound = 0;
+            SingletonMB<AudioManager>.Instance.MusicVolume = volume;
+            LocalizationMgr.Type = LanguageType.English;
+        }
     }
 
     // Privacy and service terms: the terms file is split into one label per "----" paragraph.
@@ -428,23 +487,14 @@ public class FrameTests
     public void FinishedNodeStartsTheNextGuideDialogAndATapEndsIt()
     {
         EngineLoop.Reset();
-        var nodes = new SoltaTo.PB.Table.NewbieGuideData();
-        nodes.newbieGuidePB.Add(new SoltaTo.PB.Table.NewbieGuidePB { ID = 1, Type = (int)TriggerType.NodeGudie });
-        var second = new SoltaTo.PB.Table.NewbieGuidePB { ID = 2, Type = (int)TriggerType.NodeGudie, ParametOne = 1 };
-        second.Item.Add(11);
-        nodes.newbieGuidePB.Add(second);
-        Play.UseTable<SoltaTo.PB.Table.NewbieGuideTable>().LoadTable(nodes);
-        var steps = new SoltaTo.PB.Table.NewbieGuideSubData();
-        steps.newbieGuideSubPB.Add(new SoltaTo.PB.Table.NewbieGuideSubPB { ID = 11, GuideType = (int)GuideType.Dialog, ParametType = 1,
+        UseGuide(new SoltaTo.PB.Table.NewbieGuideSubPB { ID = 11, GuideType = (int)GuideType.Dialog, ParametType = 1,
             ParametOne = "GuideHello", ParametTwo = new SoltaTo.PB.Table.KvField { Key = (int)NpcTowardType.Left, Value = 5 } });
-        Play.UseTable<SoltaTo.PB.Table.NewbieGuideSubTable>().LoadTable(steps);
         var npcs = new SoltaTo.PB.Table.NpcData();
         npcs.npcPB.Add(new SoltaTo.PB.Table.NpcPB { ID = 5, Name = "Adviser", Picture = "adviser" });
         Play.UseTable<NpcTable>().LoadTable(npcs);
         NewbieGuideDataMgr guide = Singleton<NewbieGuideDataMgr>.Instance;
         try
         {
-            guide.Init(new List<int>());
             Play.Deliver(new NewbieGuideResp { id = 1 });
             EngineLoop.RunFrame();
             var window = Play.Window<NewbieGuideWindow>();
@@ -459,11 +509,75 @@ public class FrameTests
         }
         finally
         {
-            Play.DropTable<SoltaTo.PB.Table.NewbieGuideTable>();
-            Play.DropTable<SoltaTo.PB.Table.NewbieGuideSubTable>();
             Play.DropTable<NpcTable>();
-            guide.Init(new List<int>());
+            DropGuide();
         }
+    }
+
+    // A guide step that frames a button of an open window: tapping the frame presses the button.
+    [Fact]
+    public void GuideFrameOnAButtonPressesItWhenTapped()
+    {
+        Settings();
+        AppFacade.Instance.SendNotification("show_system_set_wnd");
+        EngineLoop.RunFrame();
+        UseGuide(new SoltaTo.PB.Table.NewbieGuideSubPB { ID = 11, GuideType = (int)GuideType.GuideFrame, ParametType = 2,
+            ParametOne = "SystemSetting Panel/bgTex/setBodySpr/accountBgBtn" });
+        try
+        {
+            Play.Deliver(new NewbieGuideResp { id = 1 });
+            EngineLoop.RunFrame();
+            var window = Play.Window<NewbieGuideWindow>();
+            Transform button = Play.Window<SystemSettingWindow>().transform.Find("bgTex/setBodySpr/accountBgBtn");
+            Assert.True(window.transform.Find("Guide/Frame").gameObject.activeInHierarchy);
+            Assert.Equal(button.position, window.transform.Find("Guide/Frame").position);
+
+            Play.Click(window, "Guide/Frame");
+            Assert.NotNull(Play.Window<AccountSettingWindow>());
+            Assert.Null(Singleton<NewbieGuideDataMgr>.Instance.CurrentVO);
+        }
+        finally { DropGuide(); }
+    }
+
+    // Guide node 2 follows node 1 and has the one step given; the guide starts with nothing finished.
+    static void UseGuide(SoltaTo.PB.Table.NewbieGuideSubPB step)
+    {
+        var nodes = new SoltaTo.PB.Table.NewbieGuideData();
+        nodes.newbieGuidePB.Add(new SoltaTo.PB.Table.NewbieGuidePB { ID = 1, Type = (int)TriggerType.NodeGudie });
+        var second = new SoltaTo.PB.Table.NewbieGuidePB { ID = 2, Type = (int)TriggerType.NodeGudie, ParametOne = 1 };
+        second.Item.Add(step.ID);
+        nodes.newbieGuidePB.Add(second);
+        Play.UseTable<SoltaTo.PB.Table.NewbieGuideTable>().LoadTable(nodes);
+        var steps = new SoltaTo.PB.Table.NewbieGuideSubData();
+        steps.newbieGuideSubPB.Add(step);
+        Play.UseTable<SoltaTo.PB.Table.NewbieGuideSubTable>().LoadTable(steps);
+        Singleton<NewbieGuideDataMgr>.Instance.Init(new List<int>());
+    }
+
+    // With no guide rows the guide is off again; the node report that found no game socket started
+    // a reconnect, which ends here.
+    static void DropGuide()
+    {
+        Play.DropTable<SoltaTo.PB.Table.NewbieGuideTable>();
+        Play.DropTable<SoltaTo.PB.Table.NewbieGuideSubTable>();
+        Singleton<NewbieGuideDataMgr>.Instance.Init(new List<int>());
+        NoReconnect();
+    }
+
+    // The opening story for a first-time player (GoToCG, which the enter-game answer sends then):
+    // it plays in its own scene, and skipping it goes on to role creation.
+    [Fact]
+    public void FirstTimeStoryPlaysAndSkipGoesToRoleCreate()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification("GoToCG");
+        Pump(() => Play.Window<BeginCGWindow>() != null);
+        Assert.Equal(SceneType.BeginCG, Singleton<SceneMgr>.Instance.CurrSceneType);
+
+        Play.Click(Play.Window<BeginCGWindow>(), "skipBtn");
+        Pump(() => Play.Window<RoleCreateWnd>() != null);
+        Assert.Equal(SceneType.RoleCreate, Singleton<SceneMgr>.Instance.CurrSceneType);
+        Assert.Null(Play.Window<BeginCGWindow>());
     }
 
     // Start to role create: the login answer names the game server (the stand-in here); the game
@@ -526,6 +640,110 @@ public class FrameTests
         }
     }
 
+    // A kick-out push from the server: the player is told why, and the box's button goes back to
+    // the login scene and window.
+    [Fact]
+    public void KickedOutPlayerIsToldWhyAndSentBackToLogin()
+    {
+        NoReconnect();
+        Play.Deliver(new KickOutPush { result = 2 });
+        MsgBoxBase box = Play.Window<MsgBoxBase>();
+        Assert.Equal("AccountLoginInOtherEquipment", Text(box, "LabelMsg"));
+
+        Play.Click(box, "BtnConfirm");
+        Pump(() => Play.Window<LoginWindow>() != null);
+        Assert.Equal(SceneType.Login, Singleton<SceneMgr>.Instance.CurrSceneType);
+        Assert.Null(Play.Window<MsgBoxBase>());
+    }
+
+    // A server error code shows the error table's text, or the bare code when the table lacks it.
+    [Fact]
+    public void ServerErrorCodeShowsTheTableTextOrTheCode()
+    {
+        EngineLoop.Reset();
+        var rows = new SoltaTo.PB.Table.ErrorCodeData();
+        rows.errorCodePB.Add(new SoltaTo.PB.Table.ErrorCodePB { ID = 12, Content = "GoldNotEnough" });
+        Play.UseTable<SoltaTo.PB.Table.ErrorCodeTable>().LoadTable(rows);
+        try
+        {
+            AppFacade.Instance.SendNotification("NET_ERROR_CODE", 12);
+            Assert.Equal("GoldNotEnough", Text(Play.Window<MsgBoxBase>(), "LabelMsg"));
+            AppFacade.Instance.SendNotification("NET_ERROR_CODE", 13);
+            Assert.Equal("ServerError:13", Text(Play.Window<MsgBoxBase>(), "LabelMsg"));
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.ErrorCodeTable>(); }
+    }
+
+    // Login and register forms refuse, before any connection, an empty account, a short account and
+    // a password that isn't repeated the same.
+    [Fact]
+    public void LoginAndRegisterRefuseBadAccountsBeforeConnecting()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification("ShowLoginWindow");
+        EngineLoop.RunFrame();
+        LoginWindow login = Play.Window<LoginWindow>();
+        login.transform.Find("User").GetComponent<UIInput>().value = "";
+        Play.Click(login, "LoginBtn");
+        Assert.Equal("AccountInput", Text(Play.Window<MsgBoxBase>(), "LabelMsg"));
+
+        AppFacade.Instance.SendNotification("ShowRegisterWindow");
+        EngineLoop.RunFrame();
+        RegisterWindow register = Play.Window<RegisterWindow>();
+        register.transform.Find("User").GetComponent<UIInput>().value = "abc";
+        register.transform.Find("Password").GetComponent<UIInput>().value = "secret1";
+        register.transform.Find("Confirm").GetComponent<UIInput>().value = "secret2";
+        Play.Click(register, "RegBtn");
+        Assert.Equal("Inconformity", Text(Play.Window<MsgBoxBase>(), "LabelMsg"));
+        System.Threading.Thread.Sleep(600);   // UITransEvent takes one click per half second
+        register.transform.Find("Confirm").GetComponent<UIInput>().value = "secret1";
+        Play.Click(register, "RegBtn");
+        Assert.Equal("AccountError", Text(Play.Window<MsgBoxBase>(), "LabelMsg"));
+        Assert.False(Singleton<SoltaTo.Net.NetMgr>.Instance.IsConnected(ConnectType.Login));
+    }
+
+    // Lord names: 3 to 15 characters, letters, digits, CJK and the middle dot only, and none of the
+    // filter table's words; the first rule broken names its toast.
+    [Fact]
+    public void LordNameRulesCheckLengthCharactersAndFilterInOrder()
+    {
+        Settings();
+        var rows = new SoltaTo.PB.Table.FilterData();
+        rows.filterPB.Add(new SoltaTo.PB.Table.FilterPB { ID = 1, Filter = "badword" });
+        Play.UseTable<SoltaTo.PB.Table.FilterTable>().LoadTable(rows);
+        try
+        {
+            RoleCreateMgr names = Singleton<RoleCreateMgr>.Instance;
+            Assert.False(names.Validate("Ab"));
+            Assert.False(names.Validate("Arno Stone"));
+            Assert.False(names.Validate("Arno·badword"));
+            Assert.True(names.Validate("Arno·Stone"));
+            for (int i = 0; i < 40; i++) EngineLoop.RunFrame();   // toasts come half a second apart
+            Assert.Equal(new[] { "LordName_Desc01", "LordName_Desc01", "Error110" }, Toasts());
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.FilterTable>(); }
+    }
+
+    // Toasts: at most ten wait or show at once, an eleventh is dropped, and each leaves the queue
+    // once it has faded out.
+    [Fact]
+    public void AtMostTenToastsWaitAndEachLeavesWhenFaded()
+    {
+        Settings();
+        for (int i = 0; i < 11; i++) Singleton<UIMgr>.Instance.Toast("Tip" + i);
+        EngineLoop.RunFrame();
+        Assert.Equal(10, Singleton<SystemTipsDataMgr>.Instance.ToastQueue.Count);
+        var seen = new HashSet<string>();
+        for (int frame = 0; frame < 300; frame++)
+        {
+            EngineLoop.RunFrame();
+            seen.UnionWith(Toasts());
+        }
+        Assert.Equal(10, seen.Count);
+        Assert.DoesNotContain("Tip10", seen);
+        Assert.Empty(Singleton<SystemTipsDataMgr>.Instance.ToastQueue);
+    }
+
     // The settings the enter-game answer leaves in SetDataMgr; each test starts from a fresh copy.
     static SystemSetInfo Settings()
     {
@@ -537,11 +755,17 @@ public class FrameTests
     }
 
     // Other tests send game requests with no game socket, which starts NetController's reconnect
-    // (process-wide); what they left queued runs here, then the reconnect ends.
+    // (process-wide); its connect answers still on their way are let in and run, then the
+    // reconnect ends and the windows they opened go.
     static void NoReconnect()
     {
-        ThreadHelper.Instance.Update();
+        for (int i = 0; i < 20; i++)
+        {
+            ThreadHelper.Instance.Update();
+            System.Threading.Thread.Sleep(5);
+        }
         Singleton<NetController>.Instance.CloseReconnect(true);
+        EngineLoop.Reset();
     }
 
     // Frames, with the server's answers handed to the main thread, until the condition holds.
