@@ -9,8 +9,14 @@ using Xunit;
 // The union (alliance) part. The job tests hand a server message to the handler that the proxy
 // registered (AppFacade registers the proxies) along NetMgr's own dispatch path, then read the data
 // the handler stores.
-public class UnionTests
+public class UnionTests : System.IDisposable
 {
+    // The windows close as a scene change closes them, so their mediators let them go.
+    public void Dispose()
+    {
+        Singleton<UIMgr>.Instance.CloseAll();
+    }
+
     static UnionDonateRank Donor(int user, int score, int grade, int power)
     {
         return new UnionDonateRank { user_id = user, score = score, normal_grade = grade, power = power };
@@ -406,10 +412,9 @@ public class UnionTests
         Assert.False(actions.transform.Find("bgSpr/kickedOutUnionBtn").GetComponent<BoxCollider>().enabled);
     }
 
-    [Fact]
-    public void GradeWindowCountsSeatsAndAGradeChangeMovesTheMemberToTheNewSeat()
+    // The seats of each grade at union level 3, the union's level.
+    static void Seats()
     {
-        Reset();
         var seats = new SoltaTo.PB.Table.UnionGradeNumData();
         var level3 = new SoltaTo.PB.Table.UnionGradeNumPB { ID = 3, BaseNum = 100, Num = new SoltaTo.PB.Table.KvList() };
         foreach (int[] kv in new[] { new[] { 104, 2 }, new[] { 103, 4 }, new[] { 102, 6 }, new[] { 101, 0 } })
@@ -417,6 +422,13 @@ public class UnionTests
         seats.unionGradeNumPB.Add(level3);
         Play.UseTable<SoltaTo.PB.Table.UnionGradeNumTable>().LoadTable(seats);
         Singleton<UnionDataMgr>.Instance.UpdateUnionInfo(new UnionInfo { level = 3 });
+    }
+
+    [Fact]
+    public void GradeWindowCountsSeatsAndAGradeChangeMovesTheMemberToTheNewSeat()
+    {
+        Reset();
+        Seats();
         try
         {
             var resp = new UnionMembersResp();
@@ -1237,5 +1249,169 @@ public class UnionTests
             Assert.Equal(1, techs.UpgradingTechId);
         }
         finally { DropTechs(); }
+    }
+
+    [Fact]
+    public void HandingTheLeadOverClosesTheGradeWindowAndGreysTheMembersActions()
+    {
+        Reset();
+        Seats();
+        try
+        {
+            var resp = new UnionMembersResp();
+            resp.normal_member.Add(Member(41, "Ash", 105));
+            resp.normal_member.Add(Member(42, "Bo", 104));
+            UnionMemberWindow members = ListMembers(resp, 113, 128);
+            Play.Click(Row(members, "bgTex/scrollView/loopTool", 2), "memberSetBtn");
+            UnionMemberSetWindow actions = Play.Window<UnionMemberSetWindow>();
+            Assert.True(actions.transform.Find("bgSpr/kickedOutUnionBtn").GetComponent<BoxCollider>().enabled);
+            Play.Click(actions, "bgSpr/normalPermissionBtn");
+            UnionNormalGradeWindow grade = Play.Window<UnionNormalGradeWindow>();
+
+            Play.Click(grade, "bgSpr/transferLeaderBtn");
+            Play.Deliver(new UnionChangeLeaderResp());
+            EngineLoop.RunFrame();
+            Assert.Contains("SuccessfulTransfer", Texts());
+            Assert.DoesNotContain("UnionNormalGrade Panel", Play.Windows());
+            Assert.Equal(0, Singleton<UnionMemberDataCenter>.Instance.R4Num);
+            Assert.Equal(1, Singleton<UnionMemberDataCenter>.Instance.R1Num);
+            Assert.False(actions.transform.Find("bgSpr/normalPermissionBtn").GetComponent<BoxCollider>().enabled);
+            Assert.False(actions.transform.Find("bgSpr/kickedOutUnionBtn").GetComponent<BoxCollider>().enabled);
+        }
+        finally
+        {
+            UnionNormalGradeMediator.memberNormalGrade = 0;
+            Play.DropTable<SoltaTo.PB.Table.UnionGradeNumTable>();
+        }
+    }
+
+    [Fact]
+    public void KickingAMemberClosesHisActionsAndFetchesTheMembersAgain()
+    {
+        Reset();
+        var resp = new UnionMembersResp();
+        resp.normal_member.Add(Member(41, "Ash", 105));
+        resp.normal_member.Add(Member(43, "Cy", 101));
+        UnionMemberWindow members = ListMembers(resp, 128);
+        Play.Click(Row(members, "bgTex/scrollView/loopTool", 2), "memberSetBtn");
+        UnionMemberSetWindow actions = Play.Window<UnionMemberSetWindow>();
+        Assert.False(actions.transform.Find("bgSpr/normalPermissionBtn").GetComponent<BoxCollider>().enabled);
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            Play.Click(actions, "bgSpr/kickedOutUnionBtn");
+            Play.Deliver(new UnionKickOutMemberResp());
+            EngineLoop.RunFrame();
+            Assert.Contains("OutOfSuccess", Texts());
+            Assert.DoesNotContain("UnionMemberSet Panel", Play.Windows());
+            // One request kicks, the other asks for the member list once the actions close.
+            Assert.Equal(2, heard.Got.Count);
+        }
+        finally { Play.Forget(heard); }
+    }
+
+    [Fact]
+    public void AnOfficersPostCanBeRevokedAndThenStandsOpen()
+    {
+        Reset();
+        var resp = new UnionMembersResp();
+        resp.special_member.Add(Member(42, "Bo", 104, (int)ECustomerMember.mars));
+        resp.normal_member.Add(Member(41, "Ash", 105));
+        resp.normal_member.Add(Member(42, "Bo", 104, (int)ECustomerMember.mars));
+        UnionMemberWindow members = ListMembers(resp);
+        Play.Click(members, "bgTex/officer/marsBtn");
+        UnionSpecialGradeWindow officer = Play.Window<UnionSpecialGradeWindow>();
+        Assert.Equal(1, Singleton<UnionPermisssionDataCenter>.Instance.IsRevocation);
+        Assert.Equal("Dismissed", Text(officer, "bgTex/affirmBtn/affirmLbl"));
+        Assert.Equal(1, Rows(officer, "bgTex/scrollView/loopTool"));
+
+        Play.Click(officer, "bgTex/affirmBtn");
+        Play.Deliver(new UnionRevokeSpecialGradeResp());
+        Assert.Equal(2, Singleton<UnionPermisssionDataCenter>.Instance.IsRevocation);
+        Assert.Equal("Appointment", Text(officer, "bgTex/affirmBtn/affirmLbl"));
+        Assert.False(officer.transform.Find("bgTex/affirmBtn").GetComponent<BoxCollider>().enabled);
+        Assert.True(Singleton<UnionMemberDataCenter>.Instance.Is_member_update);
+    }
+
+    [Fact]
+    public void HelpRemovalsTakeThePlayersOwnRequestByBuildingAndOthersByPlayerAndBuilding()
+    {
+        Reset();
+        UnionMemberDataCenter center = Singleton<UnionMemberDataCenter>.Instance;
+        center.helpInfoDic.Clear();
+        center.MyHelpInfoDic.Clear();
+        int me = Singleton<UserDataMgr>.Instance.UserID;
+        var push = new UpdateMemberHelpPush();
+        push.member_help_lst.Add(Help(me, 3, 10));
+        push.member_help_lst.Add(Help(7, 3, 20));
+        push.member_help_lst.Add(Help(7, 4, 30));
+        Play.Deliver(push);
+        Assert.Single(center.MyHelpInfoDic);
+        Assert.Equal(2, center.helpInfoDic.Count);
+
+        Play.Deliver(new RemoveMemberHelpPush { user_id = 7, build_id = 3 });
+        Assert.Single(center.MyHelpInfoDic);
+        Assert.Equal(4, center.GetHelpInfo(2).build_id);
+        Play.Deliver(new RemoveMemberHelpPush { user_id = me, build_id = 3 });
+        Assert.Empty(center.MyHelpInfoDic);
+        Assert.Single(center.helpInfoDic);
+        center.helpInfoDic.Clear();
+    }
+
+    [Fact]
+    public void BuyingForTheUnionWantsThePermissionAndEnoughUnionScore()
+    {
+        Reset();
+        var shop = new SoltaTo.PB.Table.UnionShopData();
+        shop.unionShopPB.Add(new SoltaTo.PB.Table.UnionShopPB { Id = 1, Itemid = 1100001, ContributionPrice = 50, IntegralPrice = 900 });
+        shop.unionShopPB.Add(new SoltaTo.PB.Table.UnionShopPB { Id = 2, Itemid = 1100002, ContributionPrice = 50, IntegralPrice = 9000 });
+        Play.UseTable<SoltaTo.PB.Table.UnionShopTable>().LoadTable(shop);
+        var items = new SoltaTo.PB.Table.ItemData();
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1100001, Name = "Speedup" });
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1100002, Name = "Shield" });
+        Play.UseTable<SoltaTo.PB.Table.ItemTable>().LoadTable(items);
+        try
+        {
+            ListMembers(new UnionMembersResp());
+            Singleton<UnionDataMgr>.Instance.BasicData.UnionScore = 4500;
+            Show("show_union_shop_panel");
+            Frames(3);
+            UnionShopWindow window = Play.Window<UnionShopWindow>();
+            const string list = "scrollViewBg/scrollView/loopTool";
+            Play.Click(window, "Toggle/rightTab");
+            EngineLoop.RunFrame();
+            Assert.Equal(2, Rows(window, list));
+            Assert.False(Row(window, list, 1).transform.Find("BuyButton").GetComponent<BoxCollider>().enabled);
+
+            Singleton<UIMgr>.Instance.CloseAll();
+            ListMembers(new UnionMembersResp(), (int)UnionPerms.IN_GOODS);
+            Show("show_union_shop_panel");
+            Frames(3);
+            window = Play.Window<UnionShopWindow>();
+            Play.Click(window, "Toggle/rightTab");
+            EngineLoop.RunFrame();
+            Assert.True(Row(window, list, 1).transform.Find("BuyButton").GetComponent<BoxCollider>().enabled);
+            Assert.False(Row(window, list, 2).transform.Find("BuyButton").GetComponent<BoxCollider>().enabled);
+
+            Play.Deliver(new BuyInResp { union_score = 3600 });
+            Assert.Equal(3600, Singleton<UnionDataMgr>.Instance.BasicData.UnionScore);
+            Assert.True(Toasted("Buy_Success"));
+        }
+        finally
+        {
+            Play.DropTable<SoltaTo.PB.Table.UnionShopTable>();
+            Play.DropTable<SoltaTo.PB.Table.ItemTable>();
+        }
+    }
+
+    [Fact]
+    public void PermissionsCannotBeEditedWithoutTheRightToDoSo()
+    {
+        Reset();
+        ListMembers(new UnionMembersResp());
+        Show("shoe_union_permisssion_wnd");
+        UnionPermissionWindow window = Play.Window<UnionPermissionWindow>();
+        Assert.False(window.transform.Find("bgTex/fenGeSpr/modificationBtn").GetComponent<BoxCollider>().enabled);
+        Assert.False(UnionPermisssionMeditor.modificationOrAffirm);
     }
 }
