@@ -1414,4 +1414,69 @@ public class UnionTests : System.IDisposable
         Assert.False(window.transform.Find("bgTex/fenGeSpr/modificationBtn").GetComponent<BoxCollider>().enabled);
         Assert.False(UnionPermisssionMeditor.modificationOrAffirm);
     }
+
+    static void Buildings()
+    {
+        var plans = new SoltaTo.PB.Table.UnionCityPlanData();
+        var fort = new SoltaTo.PB.Table.UnionCityPlanPB { ID = 7, BuildID = 300 };
+        fort.PutCondition.Add(new SoltaTo.PB.Table.PutConditionField { Name = "union_level", AttrTwo = 5 });
+        fort.PutCondition.Add(new SoltaTo.PB.Table.PutConditionField { Name = "union_build_num", AttrOne = 2, AttrTwo = 3 });
+        plans.unionCityPlanPB.Add(fort);
+        Play.UseTable<SoltaTo.PB.Table.UnionCityPlanTable>().LoadTable(plans);
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 300, Name = "UnionFort", Icon = "fort" });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+    }
+
+    static void DropBuildings()
+    {
+        Play.DropTable<SoltaTo.PB.Table.UnionCityPlanTable>();
+        Play.DropTable<SoltaTo.PB.Table.WorldTable>();
+    }
+
+    [Fact]
+    public void BuildingConditionsShowHowFarTheUnionIsFromEach()
+    {
+        Reset();
+        Buildings();
+        try
+        {
+            Show("ShowBuildOpenWnd", 7);
+            Assert.Null(Play.Window<UnionBuildOpenWindow>());
+            var resp = new UnionBuildRequirementResp();
+            resp.requirements.Add(new AttrItem { name = "union_level", value = 3 });
+            resp.requirements.Add(new AttrItem { name = "union_build_num", value = 1 });
+            Play.Deliver(resp);
+            Frames(3);
+            UnionBuildOpenWindow window = Play.Window<UnionBuildOpenWindow>();
+            Assert.Equal("UnionFort", Text(window, "bgSpr/titleLbl"));
+            Transform grid = window.transform.Find("bgSpr/scrollview/grid");
+            Assert.Equal(3, grid.childCount);
+            Assert.Equal("3/5", Text(grid.GetChild(1), "progressBar/lbl"));
+            Assert.Equal(0.6f, grid.GetChild(1).Find("progressBar").GetComponent<UIProgressBar>().value, 3);
+            Assert.Equal("1/3", Text(grid.GetChild(2), "progressBar/lbl"));
+        }
+        finally { DropBuildings(); }
+    }
+
+    [Fact]
+    public void LookingAtAUnionBuildingShowsItsStateDefenceAndTroops()
+    {
+        Reset();
+        Buildings();
+        try
+        {
+            Play.Deliver(new ReadBuildingResp { id = 5, cfg_id = 300, state = ReadBuildingResp.MBSTATE.COMPLETE,
+                durable = new Proportion { num = 800, max = 1000 }, soldier = new Proportion { num = 3, max = 10 } });
+            Frames(3);
+            UnionBuildLookWindow look = Play.Window<UnionBuildLookWindow>();
+            Assert.NotNull(look);
+            Assert.Equal("Finished", Text(look, "top/basicInfoSpr/stateLbl"));
+            Assert.Equal("800/1000", Text(look, "top/basicInfoSpr/defendValLbl"));
+            Assert.Equal("3/10", Text(look, "top/basicInfoSpr/troopsValLbl"));
+            Assert.Equal("UnionFort", Text(look, "top/basicInfoSpr/buildFrameSpr/lbl"));
+            Assert.False(look.transform.Find("top/basicInfoSpr/timeValLbl").gameObject.activeSelf);
+        }
+        finally { DropBuildings(); }
+    }
 }
