@@ -1479,4 +1479,103 @@ public class UnionTests : System.IDisposable
         }
         finally { DropBuildings(); }
     }
+
+    [Fact]
+    public void MainWindowCountsHelpRequestsAndOpensManageWithThePlayersGrade()
+    {
+        Reset();
+        UnionMemberDataCenter center = Singleton<UnionMemberDataCenter>.Instance;
+        center.helpInfoDic.Clear();
+        ListMembers(new UnionMembersResp());
+        Play.Deliver(new MyUnionResp { info = new UnionInfo { name = "Knights", boss = new BitPlayer { name = "Ash" }, flag = "7", max_exp = 10 } });
+        EngineLoop.RunFrame();
+        UnionMainWindow main = Play.Window<UnionMainWindow>();
+        Assert.False(main.transform.Find("bgTex/unionBodySpr/uiGrid/unionHelp/msgNumSpr").gameObject.activeSelf);
+        var push = new UpdateMemberHelpPush();
+        push.member_help_lst.Add(Help(7, 5, 10));
+        push.member_help_lst.Add(Help(8, 5, 10));
+        Play.Deliver(push);
+        Assert.True(main.transform.Find("bgTex/unionBodySpr/uiGrid/unionHelp/msgNumSpr").gameObject.activeSelf);
+        Assert.Equal("2", Text(main, "bgTex/unionBodySpr/uiGrid/unionHelp/msgNumSpr/msgNumLbl"));
+        center.helpInfoDic.Clear();
+
+        var grades = new SoltaTo.PB.Table.UnionNormalGradeData();
+        var r5 = new SoltaTo.PB.Table.UnionNormalGradePB { ID = 105 };
+        r5.LookPermission.Add(117);
+        grades.unionNormalGradePB.Add(r5);
+        Play.UseTable<SoltaTo.PB.Table.UnionNormalGradeTable>().LoadTable(grades);
+        var heard = Play.Listen("show_union_manage_wnd");
+        try
+        {
+            Play.Click(main, "bgTex/fenGeSpr/unionManage");
+            Assert.Equal(105, heard.Body);
+            Assert.NotNull(Play.Window<UnionManageWnd>().transform.Find("mainBg/secondBg/grid/item117"));
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<SoltaTo.PB.Table.UnionNormalGradeTable>();
+        }
+    }
+
+    [Fact]
+    public void ChangingTheGradeOfAnOfficerAsksFirstAndThenRevokesThePost()
+    {
+        Reset();
+        Seats();
+        try
+        {
+            var resp = new UnionMembersResp();
+            resp.normal_member.Add(Member(41, "Ash", 105));
+            resp.normal_member.Add(Member(42, "Bo", 104, (int)ECustomerMember.tutor));
+            ListMembers(resp);
+            Show("show_union_normal_grade_wnd", Member(42, "Bo", 104, (int)ECustomerMember.tutor));
+            UnionNormalGradeWindow grade = Play.Window<UnionNormalGradeWindow>();
+            var heard = Play.Listen("SHOW_WAITING");
+            try
+            {
+                Play.Click(grade, "bgSpr/elderBtn");
+                Assert.Empty(heard.Got);
+                Assert.Contains("WhetherDismissed", Texts());
+                Confirm();
+                // The post is revoked, then the grade changed.
+                Assert.Equal(2, heard.Got.Count);
+            }
+            finally { Play.Forget(heard); }
+        }
+        finally
+        {
+            UnionNormalGradeMediator.memberNormalGrade = 0;
+            Play.DropTable<SoltaTo.PB.Table.UnionGradeNumTable>();
+        }
+    }
+
+    [Fact]
+    public void DonatingWhileTheDonationCoolsDownOffersToClearItWithGold()
+    {
+        Reset();
+        Techs();
+        try
+        {
+            int end = Singleton<TimeDataMgr>.Instance.ServerTime + 600;
+            var resp = new UnionTechLevelInfoResp { donate_end_time = end, can_donate = false };
+            var army = Tech(1, 1, UnionTechState.Normal, 40);
+            army.donates.Add(new DonateInfo { ItemID = 1100001, Count = 5, Self_score = 7, Union_score = 9 });
+            resp.infos.Add(army);
+            resp.infos.Add(Tech(2, 0, UnionTechState.NotOpen));
+            Play.Deliver(resp);
+            Show(SysNotifyMsg.SHOW_UNION_DONATE_OP_POPUP, 1);
+            Frames(3);
+            UnionDonatePopup popup = Play.Window<UnionDonatePopup>();
+            var heard = Play.Listen("gold_clear_donate_cd", "SHOW_WAITING");
+            try
+            {
+                Play.Click(popup, "popBg/donateGroup/donateItem1/donateBtn");
+                Assert.Equal(new[] { "gold_clear_donate_cd" }, heard.Got);
+                Assert.InRange((int)heard.Body, 595, 600);
+            }
+            finally { Play.Forget(heard); }
+        }
+        finally { DropTechs(); }
+    }
 }
