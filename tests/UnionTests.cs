@@ -1578,4 +1578,22 @@ public class UnionTests : System.IDisposable
         }
         finally { DropTechs(); }
     }
+
+    [Fact]
+    public void ReopenedDonationRankFilesTheDailyAnswerItAskedForUnderDaily()
+    {
+        Reset();
+        Show("show_union_donate_rank_window");
+        Play.Click(Play.Window<UnionDonateRankWindow>(), "top/toggle/weekly");
+        Play.Deliver(new UnionDonateRankResp());
+        Singleton<UIMgr>.Instance.CloseAll();
+
+        Show("show_union_donate_rank_window");
+        var daily = new UnionDonateRankResp();
+        daily.items.Add(Donor(1, 10, 101, 500));
+        Play.Deliver(daily);
+        UnionDonateRankProxy proxy = BaseProxy<UnionDonateRankProxy>.Instance;
+        Assert.Same(daily.items, proxy.UnionDonateRankDic[UnionDonateRankType.Daily]);
+        Assert.False(proxy.UnionDonateRankDic.ContainsKey(UnionDonateRankType.Weekly));
+    }
 }

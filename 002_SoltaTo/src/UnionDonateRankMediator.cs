@@ -77,6 +77,7 @@ class UnionDonateRankMediator : BaseMediator<UnionDonateRankMediator, UnionDonat
         ClearDonateRankData();
         ResetDataState();
 
+        BaseProxy<UnionDonateRankProxy>.Instance.RankType = UnionDonateRankType.Daily;
         BaseProxy<UnionDonateRankProxy>.Instance.SendUnionDonateRankReq((int)UnionDonateRankType.Daily);
     }
 
