@@ -527,6 +527,21 @@ public class UnionTests : System.IDisposable
         finally { Play.DropTable<SoltaTo.PB.Table.PermissionTable>(); }
     }
 
+    // The home screen is another part's window: while away, a listener hears the calls for it.
+    static PureMVC.Patterns.Mediator.Mediator home;
+
+    static Play.Heard AwayFromHome(params string[] names)
+    {
+        home = AppFacade.Instance.RemoveMediator("MainMediator");
+        return Play.Listen(names);
+    }
+
+    static void BackHome(Play.Heard heard)
+    {
+        AppFacade.Instance.RegisterMediator(home);
+        Play.Forget(heard);
+    }
+
     [Fact]
     public void QuitAnswerClosesThePopupForgetsTheUnionAndGoesHome()
     {
@@ -535,9 +550,7 @@ public class UnionTests : System.IDisposable
         Show("show_union_quit_popup");
         UnionQuitPopup quit = Play.Window<UnionQuitPopup>();
         Assert.Equal("ExitConfirmation", Text(quit, "mainBg/attentionLabel"));
-        var heard = Play.Listen("SHOW_WAITING", "ShowMainWindow");
-        // The home screen is another part's window: a listener hears the call for it instead.
-        var home = AppFacade.Instance.RemoveMediator("MainMediator");
+        Play.Heard heard = AwayFromHome("SHOW_WAITING", "ShowMainWindow");
         try
         {
             Play.Click(quit, "mainBg/okBtn");
@@ -547,11 +560,7 @@ public class UnionTests : System.IDisposable
             Assert.Null(Singleton<UnionDataMgr>.Instance.BasicData.info);
             Assert.Equal(new[] { "SHOW_WAITING", "ShowMainWindow" }, heard.Got);
         }
-        finally
-        {
-            AppFacade.Instance.RegisterMediator(home);
-            Play.Forget(heard);
-        }
+        finally { BackHome(heard); }
     }
 
     // The confirm button of the message box that is open.
@@ -1595,5 +1604,23 @@ public class UnionTests : System.IDisposable
         UnionDonateRankProxy proxy = BaseProxy<UnionDonateRankProxy>.Instance;
         Assert.Same(daily.items, proxy.UnionDonateRankDic[UnionDonateRankType.Daily]);
         Assert.False(proxy.UnionDonateRankDic.ContainsKey(UnionDonateRankType.Weekly));
+    }
+
+    [Fact]
+    public void LeavingTheUnionGoesHomeOnlyFromTheUnionsWindow()
+    {
+        Reset();
+        Play.Heard heard = AwayFromHome("ShowMainWindow");
+        try
+        {
+            AppFacade.Instance.SendNotification("LEAVE_UNION");
+            Assert.True(Toasted("Leave_Alliance_Tips"));
+            Assert.Empty(heard.Got);
+
+            Play.Deliver(new MyUnionResp { info = new UnionInfo { name = "Knights", boss = new BitPlayer { name = "Ash" }, flag = "7", max_exp = 10 } });
+            AppFacade.Instance.SendNotification("LEAVE_UNION");
+            Assert.Equal(new[] { "ShowMainWindow" }, heard.Got);
+        }
+        finally { BackHome(heard); }
     }
 }
