@@ -151,7 +151,7 @@ public class UnionTests : System.IDisposable
     }
 
     [Fact]
-    public void MyUnionReplyOpensTheMainWindowWithTheUnionAndItsButtonsOpenTheSubWindows()
+    public void MyUnionReplyOpensTheMainWindowWithTheUnionAndItsHelpButtonOpensTheHelpWindow()
     {
         Reset();
         var grades = new UnionNormalGradePush();
@@ -321,7 +321,7 @@ public class UnionTests : System.IDisposable
     }
 
     [Fact]
-    public void ManageWindowShowsTheButtonsTheGradeMaySeeAndEachOpensItsPopup()
+    public void ManageWindowShowsTheButtonsTheGradeMaySeeAndAButtonOpensItsPopup()
     {
         Reset();
         var grades = new SoltaTo.PB.Table.UnionNormalGradeData();
