@@ -314,6 +314,13 @@ public class UnionTests : System.IDisposable
 
         Play.Click(Row(approve, list, 1), "receiveBtn");
         Assert.Contains("Union_Agree_member_apply", Texts());
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            Confirm();
+            Assert.Single(heard.Got);
+        }
+        finally { Play.Forget(heard); }
         Play.Deliver(new ExamineResp { player_id = 21 });
         EngineLoop.RunFrame();
         Assert.Equal(1, Rows(approve, list));
@@ -345,7 +352,7 @@ public class UnionTests : System.IDisposable
     }
 
     [Fact]
-    public void InviteListShowsPlayersAndRefusesThoseAlreadyInAUnion()
+    public void InviteListShowsPlayersInvitesOneAndRefusesThoseAlreadyInAUnion()
     {
         Reset();
         Show("show_unionmanageinvite_wnd");
@@ -361,8 +368,12 @@ public class UnionTests : System.IDisposable
 
         Play.Click(Row(invite, list, 2), "btn");
         Assert.True(Toasted("Error3014"));
-        Play.Click(Row(invite, list, 1), "btn");
+        LoopItem ash = Row(invite, list, 1);
+        Play.Click(ash, "btn");
         Assert.Contains("InvitePlayer", Texts());
+        Confirm();
+        Assert.Equal("[B]INVITED[-]", Text(ash, "btn/btnLabel"));
+        Assert.False(ash.transform.Find("btn").GetComponent<BoxCollider>().enabled);
     }
 
     static UnionMemberInfo Member(int id, string name, int grade, int special = 0)
