@@ -204,11 +204,38 @@ public class UnionTests : System.IDisposable
             shortName.Submit();
             Assert.True(create.enabled);
 
-            // The server found the names free; the player has no gold for the cost.
-            Play.Deliver(new CreateUnionResp { is_test = true, test_code = 0 });
-            Assert.True(Toasted("ShortageOfGold"));
+            // Create asks the server to check the names; they are free, the player is short of gold.
+            var heard = Play.Listen("SHOW_WAITING");
+            try
+            {
+                Play.Click(form, "bgSpr/createBtn");
+                Assert.Single(heard.Got);
+                Gold(100);
+                Play.Deliver(new CreateUnionResp { is_test = true, test_code = 0 });
+                Assert.True(Toasted("ShortageOfGold"));
+
+                // With the gold, the cost is confirmed and the union created for real.
+                Gold(800);
+                Play.Deliver(new CreateUnionResp { is_test = true, test_code = 0 });
+                Assert.Contains("ConfirmConsumption", Texts());
+                Confirm();
+                Assert.Equal(2, heard.Got.Count);
+            }
+            finally { Play.Forget(heard); }
         }
-        finally { Play.DropTable<SoltaTo.PB.Table.ArgsTable>(); }
+        finally
+        {
+            Gold(0);
+            Play.DropTable<SoltaTo.PB.Table.ArgsTable>();
+        }
+    }
+
+    // The player's gold, as the item push sets it.
+    static void Gold(int count)
+    {
+        var push = new UpdateItemPush();
+        push.items.Add(new ItemsField { item_id = (int)ItemBaseType.Gold, count = count });
+        Play.Deliver(push);
     }
 
     static UnionEnterInfo Entry(int id, string name)
