@@ -265,6 +265,14 @@ public class UnionTests : System.IDisposable
         Assert.True(mediator.GetDataByIndex(2).bWaite);
         Assert.False(mediator.GetDataByIndex(1).bWaite);
 
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            search.transform.Find("SearchNode/input").GetComponent<UIInput>().value = "Kni";
+            Play.Click(search, "SearchNode/searchBtn");
+            Assert.Single(heard.Got);
+        }
+        finally { Play.Forget(heard); }
         Play.Click(search, "CreateNode/CreateBtn");
         Assert.Contains("UnionCreate Panel", Play.Windows());
     }
