@@ -9,8 +9,14 @@ using Xunit;
 // The union (alliance) part. The job tests hand a server message to the handler that the proxy
 // registered (AppFacade registers the proxies) along NetMgr's own dispatch path, then read the data
 // the handler stores.
-public class UnionTests
+public class UnionTests : System.IDisposable
 {
+    // The windows close as a scene change closes them, so their mediators let them go.
+    public void Dispose()
+    {
+        Singleton<UIMgr>.Instance.CloseAll();
+    }
+
     static UnionDonateRank Donor(int user, int score, int grade, int power)
     {
         return new UnionDonateRank { user_id = user, score = score, normal_grade = grade, power = power };
@@ -145,7 +151,7 @@ public class UnionTests
     }
 
     [Fact]
-    public void MyUnionReplyOpensTheMainWindowWithTheUnionAndItsButtonsOpenTheSubWindows()
+    public void MyUnionReplyOpensTheMainWindowWithTheUnionAndItsHelpButtonOpensTheHelpWindow()
     {
         Reset();
         var grades = new UnionNormalGradePush();
@@ -198,11 +204,38 @@ public class UnionTests
             shortName.Submit();
             Assert.True(create.enabled);
 
-            // The server found the names free; the player has no gold for the cost.
-            Play.Deliver(new CreateUnionResp { is_test = true, test_code = 0 });
-            Assert.True(Toasted("ShortageOfGold"));
+            // Create asks the server to check the names; they are free, the player is short of gold.
+            var heard = Play.Listen("SHOW_WAITING");
+            try
+            {
+                Play.Click(form, "bgSpr/createBtn");
+                Assert.Single(heard.Got);
+                Gold(100);
+                Play.Deliver(new CreateUnionResp { is_test = true, test_code = 0 });
+                Assert.True(Toasted("ShortageOfGold"));
+
+                // With the gold, the cost is confirmed and the union created for real.
+                Gold(800);
+                Play.Deliver(new CreateUnionResp { is_test = true, test_code = 0 });
+                Assert.Contains("ConfirmConsumption", Texts());
+                Confirm();
+                Assert.Equal(2, heard.Got.Count);
+            }
+            finally { Play.Forget(heard); }
         }
-        finally { Play.DropTable<SoltaTo.PB.Table.ArgsTable>(); }
+        finally
+        {
+            Gold(0);
+            Play.DropTable<SoltaTo.PB.Table.ArgsTable>();
+        }
+    }
+
+    // The player's gold, as the item push sets it.
+    static void Gold(int count)
+    {
+        var push = new UpdateItemPush();
+        push.items.Add(new ItemsField { item_id = (int)ItemBaseType.Gold, count = count });
+        Play.Deliver(push);
     }
 
     static UnionEnterInfo Entry(int id, string name)
@@ -232,6 +265,14 @@ public class UnionTests
         Assert.True(mediator.GetDataByIndex(2).bWaite);
         Assert.False(mediator.GetDataByIndex(1).bWaite);
 
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            search.transform.Find("SearchNode/input").GetComponent<UIInput>().value = "Kni";
+            Play.Click(search, "SearchNode/searchBtn");
+            Assert.Single(heard.Got);
+        }
+        finally { Play.Forget(heard); }
         Play.Click(search, "CreateNode/CreateBtn");
         Assert.Contains("UnionCreate Panel", Play.Windows());
     }
@@ -308,6 +349,13 @@ public class UnionTests
 
         Play.Click(Row(approve, list, 1), "receiveBtn");
         Assert.Contains("Union_Agree_member_apply", Texts());
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            Confirm();
+            Assert.Single(heard.Got);
+        }
+        finally { Play.Forget(heard); }
         Play.Deliver(new ExamineResp { player_id = 21 });
         EngineLoop.RunFrame();
         Assert.Equal(1, Rows(approve, list));
@@ -315,7 +363,7 @@ public class UnionTests
     }
 
     [Fact]
-    public void ManageWindowShowsTheButtonsTheGradeMaySeeAndEachOpensItsPopup()
+    public void ManageWindowShowsTheButtonsTheGradeMaySeeAndAButtonOpensItsPopup()
     {
         Reset();
         var grades = new SoltaTo.PB.Table.UnionNormalGradeData();
@@ -339,7 +387,7 @@ public class UnionTests
     }
 
     [Fact]
-    public void InviteListShowsPlayersAndRefusesThoseAlreadyInAUnion()
+    public void InviteListShowsPlayersInvitesOneAndRefusesThoseAlreadyInAUnion()
     {
         Reset();
         Show("show_unionmanageinvite_wnd");
@@ -355,8 +403,12 @@ public class UnionTests
 
         Play.Click(Row(invite, list, 2), "btn");
         Assert.True(Toasted("Error3014"));
-        Play.Click(Row(invite, list, 1), "btn");
+        LoopItem ash = Row(invite, list, 1);
+        Play.Click(ash, "btn");
         Assert.Contains("InvitePlayer", Texts());
+        Confirm();
+        Assert.Equal("[B]INVITED[-]", Text(ash, "btn/btnLabel"));
+        Assert.False(ash.transform.Find("btn").GetComponent<BoxCollider>().enabled);
     }
 
     static UnionMemberInfo Member(int id, string name, int grade, int special = 0)
@@ -406,10 +458,9 @@ public class UnionTests
         Assert.False(actions.transform.Find("bgSpr/kickedOutUnionBtn").GetComponent<BoxCollider>().enabled);
     }
 
-    [Fact]
-    public void GradeWindowCountsSeatsAndAGradeChangeMovesTheMemberToTheNewSeat()
+    // The seats of each grade at union level 3, the union's level.
+    static void Seats()
     {
-        Reset();
         var seats = new SoltaTo.PB.Table.UnionGradeNumData();
         var level3 = new SoltaTo.PB.Table.UnionGradeNumPB { ID = 3, BaseNum = 100, Num = new SoltaTo.PB.Table.KvList() };
         foreach (int[] kv in new[] { new[] { 104, 2 }, new[] { 103, 4 }, new[] { 102, 6 }, new[] { 101, 0 } })
@@ -417,6 +468,13 @@ public class UnionTests
         seats.unionGradeNumPB.Add(level3);
         Play.UseTable<SoltaTo.PB.Table.UnionGradeNumTable>().LoadTable(seats);
         Singleton<UnionDataMgr>.Instance.UpdateUnionInfo(new UnionInfo { level = 3 });
+    }
+
+    [Fact]
+    public void GradeWindowCountsSeatsAndAGradeChangeMovesTheMemberToTheNewSeat()
+    {
+        Reset();
+        Seats();
         try
         {
             var resp = new UnionMembersResp();
@@ -515,6 +573,21 @@ public class UnionTests
         finally { Play.DropTable<SoltaTo.PB.Table.PermissionTable>(); }
     }
 
+    // The home screen is another part's window: while away, a listener hears the calls for it.
+    static PureMVC.Patterns.Mediator.Mediator home;
+
+    static Play.Heard AwayFromHome(params string[] names)
+    {
+        home = AppFacade.Instance.RemoveMediator("MainMediator");
+        return Play.Listen(names);
+    }
+
+    static void BackHome(Play.Heard heard)
+    {
+        AppFacade.Instance.RegisterMediator(home);
+        Play.Forget(heard);
+    }
+
     [Fact]
     public void QuitAnswerClosesThePopupForgetsTheUnionAndGoesHome()
     {
@@ -523,9 +596,7 @@ public class UnionTests
         Show("show_union_quit_popup");
         UnionQuitPopup quit = Play.Window<UnionQuitPopup>();
         Assert.Equal("ExitConfirmation", Text(quit, "mainBg/attentionLabel"));
-        var heard = Play.Listen("SHOW_WAITING", "ShowMainWindow");
-        // The home screen is another part's window: a listener hears the call for it instead.
-        var home = AppFacade.Instance.RemoveMediator("MainMediator");
+        Play.Heard heard = AwayFromHome("SHOW_WAITING", "ShowMainWindow");
         try
         {
             Play.Click(quit, "mainBg/okBtn");
@@ -535,11 +606,7 @@ public class UnionTests
             Assert.Null(Singleton<UnionDataMgr>.Instance.BasicData.info);
             Assert.Equal(new[] { "SHOW_WAITING", "ShowMainWindow" }, heard.Got);
         }
-        finally
-        {
-            AppFacade.Instance.RegisterMediator(home);
-            Play.Forget(heard);
-        }
+        finally { BackHome(heard); }
     }
 
     // The confirm button of the message box that is open.
@@ -1237,5 +1304,369 @@ public class UnionTests
             Assert.Equal(1, techs.UpgradingTechId);
         }
         finally { DropTechs(); }
+    }
+
+    [Fact]
+    public void HandingTheLeadOverClosesTheGradeWindowAndGreysTheMembersActions()
+    {
+        Reset();
+        Seats();
+        try
+        {
+            var resp = new UnionMembersResp();
+            resp.normal_member.Add(Member(41, "Ash", 105));
+            resp.normal_member.Add(Member(42, "Bo", 104));
+            UnionMemberWindow members = ListMembers(resp, 113, 128);
+            Play.Click(Row(members, "bgTex/scrollView/loopTool", 2), "memberSetBtn");
+            UnionMemberSetWindow actions = Play.Window<UnionMemberSetWindow>();
+            Assert.True(actions.transform.Find("bgSpr/kickedOutUnionBtn").GetComponent<BoxCollider>().enabled);
+            Play.Click(actions, "bgSpr/normalPermissionBtn");
+            UnionNormalGradeWindow grade = Play.Window<UnionNormalGradeWindow>();
+
+            Play.Click(grade, "bgSpr/transferLeaderBtn");
+            Play.Deliver(new UnionChangeLeaderResp());
+            EngineLoop.RunFrame();
+            Assert.Contains("SuccessfulTransfer", Texts());
+            Assert.DoesNotContain("UnionNormalGrade Panel", Play.Windows());
+            Assert.Equal(0, Singleton<UnionMemberDataCenter>.Instance.R4Num);
+            Assert.Equal(1, Singleton<UnionMemberDataCenter>.Instance.R1Num);
+            Assert.False(actions.transform.Find("bgSpr/normalPermissionBtn").GetComponent<BoxCollider>().enabled);
+            Assert.False(actions.transform.Find("bgSpr/kickedOutUnionBtn").GetComponent<BoxCollider>().enabled);
+        }
+        finally
+        {
+            UnionNormalGradeMediator.memberNormalGrade = 0;
+            Play.DropTable<SoltaTo.PB.Table.UnionGradeNumTable>();
+        }
+    }
+
+    [Fact]
+    public void KickingAMemberClosesHisActionsAndFetchesTheMembersAgain()
+    {
+        Reset();
+        var resp = new UnionMembersResp();
+        resp.normal_member.Add(Member(41, "Ash", 105));
+        resp.normal_member.Add(Member(43, "Cy", 101));
+        UnionMemberWindow members = ListMembers(resp, 128);
+        Play.Click(Row(members, "bgTex/scrollView/loopTool", 2), "memberSetBtn");
+        UnionMemberSetWindow actions = Play.Window<UnionMemberSetWindow>();
+        Assert.False(actions.transform.Find("bgSpr/normalPermissionBtn").GetComponent<BoxCollider>().enabled);
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            Play.Click(actions, "bgSpr/kickedOutUnionBtn");
+            Play.Deliver(new UnionKickOutMemberResp());
+            EngineLoop.RunFrame();
+            Assert.Contains("OutOfSuccess", Texts());
+            Assert.DoesNotContain("UnionMemberSet Panel", Play.Windows());
+            // One request kicks, the other asks for the member list once the actions close.
+            Assert.Equal(2, heard.Got.Count);
+        }
+        finally { Play.Forget(heard); }
+    }
+
+    [Fact]
+    public void AnOfficersPostCanBeRevokedAndThenStandsOpen()
+    {
+        Reset();
+        var resp = new UnionMembersResp();
+        resp.special_member.Add(Member(42, "Bo", 104, (int)ECustomerMember.mars));
+        resp.normal_member.Add(Member(41, "Ash", 105));
+        resp.normal_member.Add(Member(42, "Bo", 104, (int)ECustomerMember.mars));
+        UnionMemberWindow members = ListMembers(resp);
+        Play.Click(members, "bgTex/officer/marsBtn");
+        UnionSpecialGradeWindow officer = Play.Window<UnionSpecialGradeWindow>();
+        Assert.Equal(1, Singleton<UnionPermisssionDataCenter>.Instance.IsRevocation);
+        Assert.Equal("Dismissed", Text(officer, "bgTex/affirmBtn/affirmLbl"));
+        Assert.Equal(1, Rows(officer, "bgTex/scrollView/loopTool"));
+
+        Play.Click(officer, "bgTex/affirmBtn");
+        Play.Deliver(new UnionRevokeSpecialGradeResp());
+        Assert.Equal(2, Singleton<UnionPermisssionDataCenter>.Instance.IsRevocation);
+        Assert.Equal("Appointment", Text(officer, "bgTex/affirmBtn/affirmLbl"));
+        Assert.False(officer.transform.Find("bgTex/affirmBtn").GetComponent<BoxCollider>().enabled);
+        Assert.True(Singleton<UnionMemberDataCenter>.Instance.Is_member_update);
+    }
+
+    [Fact]
+    public void HelpRemovalsTakeThePlayersOwnRequestByBuildingAndOthersByPlayerAndBuilding()
+    {
+        Reset();
+        UnionMemberDataCenter center = Singleton<UnionMemberDataCenter>.Instance;
+        center.helpInfoDic.Clear();
+        center.MyHelpInfoDic.Clear();
+        int me = Singleton<UserDataMgr>.Instance.UserID;
+        var push = new UpdateMemberHelpPush();
+        push.member_help_lst.Add(Help(me, 3, 10));
+        push.member_help_lst.Add(Help(7, 3, 20));
+        push.member_help_lst.Add(Help(7, 4, 30));
+        Play.Deliver(push);
+        Assert.Single(center.MyHelpInfoDic);
+        Assert.Equal(2, center.helpInfoDic.Count);
+
+        Play.Deliver(new RemoveMemberHelpPush { user_id = 7, build_id = 3 });
+        Assert.Single(center.MyHelpInfoDic);
+        Assert.Equal(4, center.GetHelpInfo(2).build_id);
+        Play.Deliver(new RemoveMemberHelpPush { user_id = me, build_id = 3 });
+        Assert.Empty(center.MyHelpInfoDic);
+        Assert.Single(center.helpInfoDic);
+        center.helpInfoDic.Clear();
+    }
+
+    [Fact]
+    public void BuyingForTheUnionWantsThePermissionAndEnoughUnionScore()
+    {
+        Reset();
+        var shop = new SoltaTo.PB.Table.UnionShopData();
+        shop.unionShopPB.Add(new SoltaTo.PB.Table.UnionShopPB { Id = 1, Itemid = 1100001, ContributionPrice = 50, IntegralPrice = 900 });
+        shop.unionShopPB.Add(new SoltaTo.PB.Table.UnionShopPB { Id = 2, Itemid = 1100002, ContributionPrice = 50, IntegralPrice = 9000 });
+        Play.UseTable<SoltaTo.PB.Table.UnionShopTable>().LoadTable(shop);
+        var items = new SoltaTo.PB.Table.ItemData();
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1100001, Name = "Speedup" });
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1100002, Name = "Shield" });
+        Play.UseTable<SoltaTo.PB.Table.ItemTable>().LoadTable(items);
+        try
+        {
+            ListMembers(new UnionMembersResp());
+            Singleton<UnionDataMgr>.Instance.BasicData.UnionScore = 4500;
+            Show("show_union_shop_panel");
+            Frames(3);
+            UnionShopWindow window = Play.Window<UnionShopWindow>();
+            const string list = "scrollViewBg/scrollView/loopTool";
+            Play.Click(window, "Toggle/rightTab");
+            EngineLoop.RunFrame();
+            Assert.Equal(2, Rows(window, list));
+            Assert.False(Row(window, list, 1).transform.Find("BuyButton").GetComponent<BoxCollider>().enabled);
+
+            Singleton<UIMgr>.Instance.CloseAll();
+            ListMembers(new UnionMembersResp(), (int)UnionPerms.IN_GOODS);
+            Show("show_union_shop_panel");
+            Frames(3);
+            window = Play.Window<UnionShopWindow>();
+            Play.Click(window, "Toggle/rightTab");
+            EngineLoop.RunFrame();
+            Assert.True(Row(window, list, 1).transform.Find("BuyButton").GetComponent<BoxCollider>().enabled);
+            Assert.False(Row(window, list, 2).transform.Find("BuyButton").GetComponent<BoxCollider>().enabled);
+
+            Play.Deliver(new BuyInResp { union_score = 3600 });
+            Assert.Equal(3600, Singleton<UnionDataMgr>.Instance.BasicData.UnionScore);
+            Assert.True(Toasted("Buy_Success"));
+        }
+        finally
+        {
+            Play.DropTable<SoltaTo.PB.Table.UnionShopTable>();
+            Play.DropTable<SoltaTo.PB.Table.ItemTable>();
+        }
+    }
+
+    [Fact]
+    public void PermissionsCannotBeEditedWithoutTheRightToDoSo()
+    {
+        Reset();
+        ListMembers(new UnionMembersResp());
+        Show("shoe_union_permisssion_wnd");
+        UnionPermissionWindow window = Play.Window<UnionPermissionWindow>();
+        Assert.False(window.transform.Find("bgTex/fenGeSpr/modificationBtn").GetComponent<BoxCollider>().enabled);
+        Assert.False(UnionPermisssionMeditor.modificationOrAffirm);
+    }
+
+    static void Buildings()
+    {
+        var plans = new SoltaTo.PB.Table.UnionCityPlanData();
+        var fort = new SoltaTo.PB.Table.UnionCityPlanPB { ID = 7, BuildID = 300 };
+        fort.PutCondition.Add(new SoltaTo.PB.Table.PutConditionField { Name = "union_level", AttrTwo = 5 });
+        fort.PutCondition.Add(new SoltaTo.PB.Table.PutConditionField { Name = "union_build_num", AttrOne = 2, AttrTwo = 3 });
+        plans.unionCityPlanPB.Add(fort);
+        Play.UseTable<SoltaTo.PB.Table.UnionCityPlanTable>().LoadTable(plans);
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 300, Name = "UnionFort", Icon = "fort" });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+    }
+
+    static void DropBuildings()
+    {
+        Play.DropTable<SoltaTo.PB.Table.UnionCityPlanTable>();
+        Play.DropTable<SoltaTo.PB.Table.WorldTable>();
+    }
+
+    [Fact]
+    public void BuildingConditionsShowHowFarTheUnionIsFromEach()
+    {
+        Reset();
+        Buildings();
+        try
+        {
+            Show("ShowBuildOpenWnd", 7);
+            Assert.Null(Play.Window<UnionBuildOpenWindow>());
+            var resp = new UnionBuildRequirementResp();
+            resp.requirements.Add(new AttrItem { name = "union_level", value = 3 });
+            resp.requirements.Add(new AttrItem { name = "union_build_num", value = 1 });
+            Play.Deliver(resp);
+            Frames(3);
+            UnionBuildOpenWindow window = Play.Window<UnionBuildOpenWindow>();
+            Assert.Equal("UnionFort", Text(window, "bgSpr/titleLbl"));
+            Transform grid = window.transform.Find("bgSpr/scrollview/grid");
+            Assert.Equal(3, grid.childCount);
+            Assert.Equal("3/5", Text(grid.GetChild(1), "progressBar/lbl"));
+            Assert.Equal(0.6f, grid.GetChild(1).Find("progressBar").GetComponent<UIProgressBar>().value, 3);
+            Assert.Equal("1/3", Text(grid.GetChild(2), "progressBar/lbl"));
+        }
+        finally { DropBuildings(); }
+    }
+
+    [Fact]
+    public void LookingAtAUnionBuildingShowsItsStateDefenceAndTroops()
+    {
+        Reset();
+        Buildings();
+        try
+        {
+            Play.Deliver(new ReadBuildingResp { id = 5, cfg_id = 300, state = ReadBuildingResp.MBSTATE.COMPLETE,
+                durable = new Proportion { num = 800, max = 1000 }, soldier = new Proportion { num = 3, max = 10 } });
+            Frames(3);
+            UnionBuildLookWindow look = Play.Window<UnionBuildLookWindow>();
+            Assert.NotNull(look);
+            Assert.Equal("Finished", Text(look, "top/basicInfoSpr/stateLbl"));
+            Assert.Equal("800/1000", Text(look, "top/basicInfoSpr/defendValLbl"));
+            Assert.Equal("3/10", Text(look, "top/basicInfoSpr/troopsValLbl"));
+            Assert.Equal("UnionFort", Text(look, "top/basicInfoSpr/buildFrameSpr/lbl"));
+            Assert.False(look.transform.Find("top/basicInfoSpr/timeValLbl").gameObject.activeSelf);
+        }
+        finally { DropBuildings(); }
+    }
+
+    [Fact]
+    public void MainWindowCountsHelpRequestsAndOpensManageWithThePlayersGrade()
+    {
+        Reset();
+        UnionMemberDataCenter center = Singleton<UnionMemberDataCenter>.Instance;
+        center.helpInfoDic.Clear();
+        ListMembers(new UnionMembersResp());
+        Play.Deliver(new MyUnionResp { info = new UnionInfo { name = "Knights", boss = new BitPlayer { name = "Ash" }, flag = "7", max_exp = 10 } });
+        EngineLoop.RunFrame();
+        UnionMainWindow main = Play.Window<UnionMainWindow>();
+        Assert.False(main.transform.Find("bgTex/unionBodySpr/uiGrid/unionHelp/msgNumSpr").gameObject.activeSelf);
+        var push = new UpdateMemberHelpPush();
+        push.member_help_lst.Add(Help(7, 5, 10));
+        push.member_help_lst.Add(Help(8, 5, 10));
+        Play.Deliver(push);
+        Assert.True(main.transform.Find("bgTex/unionBodySpr/uiGrid/unionHelp/msgNumSpr").gameObject.activeSelf);
+        Assert.Equal("2", Text(main, "bgTex/unionBodySpr/uiGrid/unionHelp/msgNumSpr/msgNumLbl"));
+        center.helpInfoDic.Clear();
+
+        var grades = new SoltaTo.PB.Table.UnionNormalGradeData();
+        var r5 = new SoltaTo.PB.Table.UnionNormalGradePB { ID = 105 };
+        r5.LookPermission.Add(117);
+        grades.unionNormalGradePB.Add(r5);
+        Play.UseTable<SoltaTo.PB.Table.UnionNormalGradeTable>().LoadTable(grades);
+        var heard = Play.Listen("show_union_manage_wnd");
+        try
+        {
+            Play.Click(main, "bgTex/fenGeSpr/unionManage");
+            Assert.Equal(105, heard.Body);
+            Assert.NotNull(Play.Window<UnionManageWnd>().transform.Find("mainBg/secondBg/grid/item117"));
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<SoltaTo.PB.Table.UnionNormalGradeTable>();
+        }
+    }
+
+    [Fact]
+    public void ChangingTheGradeOfAnOfficerAsksFirstAndThenRevokesThePost()
+    {
+        Reset();
+        Seats();
+        try
+        {
+            var resp = new UnionMembersResp();
+            resp.normal_member.Add(Member(41, "Ash", 105));
+            resp.normal_member.Add(Member(42, "Bo", 104, (int)ECustomerMember.tutor));
+            ListMembers(resp);
+            Show("show_union_normal_grade_wnd", Member(42, "Bo", 104, (int)ECustomerMember.tutor));
+            UnionNormalGradeWindow grade = Play.Window<UnionNormalGradeWindow>();
+            var heard = Play.Listen("SHOW_WAITING");
+            try
+            {
+                Play.Click(grade, "bgSpr/elderBtn");
+                Assert.Empty(heard.Got);
+                Assert.Contains("WhetherDismissed", Texts());
+                Confirm();
+                // The post is revoked, then the grade changed.
+                Assert.Equal(2, heard.Got.Count);
+            }
+            finally { Play.Forget(heard); }
+        }
+        finally
+        {
+            UnionNormalGradeMediator.memberNormalGrade = 0;
+            Play.DropTable<SoltaTo.PB.Table.UnionGradeNumTable>();
+        }
+    }
+
+    [Fact]
+    public void DonatingWhileTheDonationCoolsDownOffersToClearItWithGold()
+    {
+        Reset();
+        Techs();
+        try
+        {
+            int end = Singleton<TimeDataMgr>.Instance.ServerTime + 600;
+            var resp = new UnionTechLevelInfoResp { donate_end_time = end, can_donate = false };
+            var army = Tech(1, 1, UnionTechState.Normal, 40);
+            army.donates.Add(new DonateInfo { ItemID = 1100001, Count = 5, Self_score = 7, Union_score = 9 });
+            resp.infos.Add(army);
+            resp.infos.Add(Tech(2, 0, UnionTechState.NotOpen));
+            Play.Deliver(resp);
+            Show(SysNotifyMsg.SHOW_UNION_DONATE_OP_POPUP, 1);
+            Frames(3);
+            UnionDonatePopup popup = Play.Window<UnionDonatePopup>();
+            var heard = Play.Listen("gold_clear_donate_cd", "SHOW_WAITING");
+            try
+            {
+                Play.Click(popup, "popBg/donateGroup/donateItem1/donateBtn");
+                Assert.Equal(new[] { "gold_clear_donate_cd" }, heard.Got);
+                Assert.InRange((int)heard.Body, 595, 600);
+            }
+            finally { Play.Forget(heard); }
+        }
+        finally { DropTechs(); }
+    }
+
+    [Fact]
+    public void ReopenedDonationRankFilesTheDailyAnswerItAskedForUnderDaily()
+    {
+        Reset();
+        Show("show_union_donate_rank_window");
+        Play.Click(Play.Window<UnionDonateRankWindow>(), "top/toggle/weekly");
+        Play.Deliver(new UnionDonateRankResp());
+        Singleton<UIMgr>.Instance.CloseAll();
+
+        Show("show_union_donate_rank_window");
+        var daily = new UnionDonateRankResp();
+        daily.items.Add(Donor(1, 10, 101, 500));
+        Play.Deliver(daily);
+        UnionDonateRankProxy proxy = BaseProxy<UnionDonateRankProxy>.Instance;
+        Assert.Same(daily.items, proxy.UnionDonateRankDic[UnionDonateRankType.Daily]);
+        Assert.False(proxy.UnionDonateRankDic.ContainsKey(UnionDonateRankType.Weekly));
+    }
+
+    [Fact]
+    public void LeavingTheUnionGoesHomeOnlyFromTheUnionsWindow()
+    {
+        Reset();
+        Play.Heard heard = AwayFromHome("ShowMainWindow");
+        try
+        {
+            AppFacade.Instance.SendNotification("LEAVE_UNION");
+            Assert.True(Toasted("Leave_Alliance_Tips"));
+            Assert.Empty(heard.Got);
+
+            Play.Deliver(new MyUnionResp { info = new UnionInfo { name = "Knights", boss = new BitPlayer { name = "Ash" }, flag = "7", max_exp = 10 } });
+            AppFacade.Instance.SendNotification("LEAVE_UNION");
+            Assert.Equal(new[] { "ShowMainWindow" }, heard.Got);
+        }
+        finally { BackHome(heard); }
     }
 }
