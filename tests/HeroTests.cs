@@ -2,19 +2,9 @@ using SoltaTo.PB.Proto;
 using SoltaTo.PB.Table;
 using Xunit;
 
-// Lord, lion, equipment and VIP jobs: their proxies, windows and most data managers wait for AppFacade,
-// so these tests feed the data managers in the build the server's messages as the proxies do.
+// The rules that the lord, lion, equipment and VIP jobs rest on, in their data managers.
 public class HeroTests
 {
-    [Fact]
-    public void VipPushUpdatesLevelAndPoints()
-    {
-        var vip = new VIPDataMgr();
-        vip.UpdateVipInfo(new VipInfoPush { vip_level = 3, vip_point = 450 });
-        Assert.Equal(3, vip.VipInfo.level);
-        Assert.Equal(450, vip.VipInfo.point);
-    }
-
     // The skill bar list: enabled skills are usable, engaged and cooling skills are kept by id
     // (a duplicate id keeps the first entry), and a later list replaces the earlier one.
     [Fact]
@@ -66,6 +56,70 @@ public class HeroTests
         Assert.Equal(4, data.skillMap[901].CurLevel);
         Assert.Equal(3, location);
         center.Clear();
+    }
+
+    // The talent tree kept per group: the learned levels add up per tree (talent id / 100), the
+    // group shown falls back to the active one until the player picks one, and a later reply
+    // replaces the learned talents.
+    [Fact]
+    public void TalentListSumsTreesAndKeepsThePickedGroup()
+    {
+        var center = new LordTalentDataCenter { activeGroupID = 2 };
+        var first = new TalentGroupInfo { group_id = 1, is_open = true, remain_tech_point = 4 };
+        first.active_tech_list.Add(new TalentTechInfo { tech_id = 101, level = 2 });
+        first.active_tech_list.Add(new TalentTechInfo { tech_id = 105, level = 3 });
+        first.active_tech_list.Add(new TalentTechInfo { tech_id = 301, level = 1 });
+        center.UpdateTalentListData(new System.Collections.Generic.List<TalentGroupInfo> { first, new TalentGroupInfo { group_id = 3 } });
+
+        Assert.Equal(2, center.curGroupID);
+        Assert.Equal(new[] { 5, 0, 1 }, center.GetTalentTypeNumList(1));
+        Assert.Equal(4, center.GetCurGroupTalentPoint(1));
+        Assert.Equal(3, center.GetTalentDicDataByID(1, 105).level);
+        Assert.Null(center.GetTalentDicDataByID(2, 105));
+        Assert.False(center.isGroup3Open);
+
+        center.activeGroupID = 3;
+        center.UpdateTalentListData(new System.Collections.Generic.List<TalentGroupInfo> { new TalentGroupInfo { group_id = 1 } });
+        Assert.Equal(2, center.curGroupID);
+        Assert.Equal(new[] { 0, 0, 0 }, center.GetTalentTypeNumList(1));
+        Assert.Null(center.GetTalentDicDataByID(1, 105));
+    }
+
+    // What the forge offers and allows: weapons up to the next multiple of five above the lord's
+    // level, and a recipe only once the bag holds every piece it needs.
+    [Fact]
+    public void ForgeOffersByLevelAndNeedsEveryPiece()
+    {
+        var parts = new EquipPartData();
+        for (int id = 1; id <= 6; id++)
+            parts.equipPartPB.Add(new EquipPartPB { ID = id, Type = id });
+        Play.UseTable<EquipPartTable>().LoadTable(parts);
+        var levels = new EquipLvData();
+        levels.equipLvPB.Add(new EquipLvPB { ID = 401, Lv = 1, PartType = 4 });
+        levels.equipLvPB.Add(new EquipLvPB { ID = 405, Lv = 5, PartType = 4 });
+        levels.equipLvPB.Add(new EquipLvPB { ID = 410, Lv = 10, PartType = 4 });
+        levels.equipLvPB.Add(new EquipLvPB { ID = 101, Lv = 1, PartType = 1, NeedEquip = "401,2" });
+        levels.equipLvPB.Add(new EquipLvPB { ID = 102, Lv = 1, PartType = 1 });
+        Play.UseTable<EquipLvTable>().LoadTable(levels);
+        try
+        {
+            var equips = new EquipDataMgr();
+            Assert.Equal(new[] { 401, 405 }, equips.GetForgeItemsList(4, EquipPartID.WuQi).ConvertAll(e => e.cfg_id));
+            Assert.Equal(3, equips.GetForgeItemsList(5, EquipPartID.WuQi).Count);
+            Assert.Equal(EquipPartID.WuQi, equips.GetEquipPartIdByType(4));
+
+            equips.AddToEquipBag(new EquipVO { ser_id = 1, cfg_id = 401, type = 4 });
+            Assert.False(equips.CheckForgeDependency(101));
+            equips.AddToEquipBag(new EquipVO { ser_id = 2, cfg_id = 401, type = 4 });
+            Assert.True(equips.CheckForgeDependency(101));
+            Assert.Single(equips.ForgeDependency[101]);
+            Assert.False(equips.CheckForgeDependency(102));
+        }
+        finally
+        {
+            Play.DropTable<EquipPartTable>();
+            Play.DropTable<EquipLvTable>();
+        }
     }
 }
 
@@ -571,6 +625,7 @@ public class HeroJobTests
 
             Play.Deliver(new VipInfoPush { vip_level = 2, vip_point = 320 });
             Assert.Equal("2", Text(window, "VipProgress/CurVipSpr/CurVipLevel"));
+            Assert.Equal(320, Singleton<VIPDataMgr>.Instance.VipInfo.point);
         }
         finally { DropVipRows(); }
     }
