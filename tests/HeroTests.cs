@@ -58,6 +58,81 @@ public class HeroTests
         center.Clear();
     }
 
+    // The lion's data as its pushes keep it: the list is taken once a session, a skill push sets
+    // a known skill's level (an unknown skill is not added), a reply for another lion changes nothing, the lion marches only from home
+    // and an upgrade push prompts only above the known level.
+    [Fact]
+    public void LionPushesKeepTheLionsData()
+    {
+        LionDataCenter center = Singleton<LionDataCenter>.Instance;
+        center.Clear();
+        var heard = Play.Listen("OnLionLvUp");
+        try
+        {
+            var lion = new LionInfo { lion_id = 5, level = 12, name = "Rex" };
+            lion.skill_list.Add(new LionSkillInfo { skill_id = 901, level = 4 });
+            var first = new LionListRsp();
+            first.lion_list.Add(lion);
+            Play.Deliver(first);
+            var again = new LionListRsp();
+            again.lion_list.Add(new LionInfo { lion_id = 5, level = 99, name = "Rex" });
+            Play.Deliver(again);
+            Assert.Equal(12, center.GetCurLion().level);
+            Assert.True(center.CanLionMarch());
+
+            Play.Deliver(new LionSkillInfoChangePush { lion_id = 5, skill_info = new LionSkillInfo { skill_id = 901, level = 6 } });
+            Play.Deliver(new LionSkillInfoChangePush { lion_id = 5, skill_info = new LionSkillInfo { skill_id = 902, level = 1 } });
+            Play.Deliver(new LionRenameRsp { lion_id = 9, name = "Other" });
+            Play.Deliver(new LionInfoChangePush { lion_id = 5, level = 12, name = "Rex", where = 2 });
+            Play.Deliver(new LionUpgradePush { level = 12 });
+            Assert.Equal(6, center.GetCurLion().skillMap[901].CurLevel);
+            Assert.False(center.GetCurLion().skillMap.ContainsKey(902));
+            Assert.Equal("Rex", center.GetCurLion().name);
+            Assert.False(center.CanLionMarch());
+            Assert.Empty(heard.Got);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            center.Clear();
+        }
+    }
+
+    // Replies that no window asked for: a lord detail reply opens no window while no open is
+    // pending; an attribute reply replaces the lord's attributes and is announced, an empty one is
+    // dropped.
+    [Fact]
+    public void LordRepliesUpdateDataButOpenNothingUnasked()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UserDataMgr user = Singleton<UserDataMgr>.Instance;
+        LordDataCenter lord = Singleton<LordDataCenter>.Instance;
+        lord.isOpenLordDetailWindow = false;
+        var heard = Play.Listen("query_hero_attr");
+        try
+        {
+            Play.Deliver(new HeroInfoResp { id = user.UserID, name = user.UserName, lv = user.Level, union_name = "", castle_lv = user.CastleLv });
+            UnityEngine.EngineLoop.RunFrame();
+            Assert.Null(Play.Window<LordDetailWindow>());
+
+            var attrs = new AttributeResp();
+            attrs.attrs.Add(new AttrKV { id = 11, value = 50 });
+            Play.Deliver(attrs);
+            Play.Deliver(new AttributeResp());
+            int value;
+            Assert.True(lord.GetHeroAttrByID(11, out value));
+            Assert.Equal(50, value);
+            Assert.Single(heard.Got);
+
+            var other = new AttributeResp();
+            other.attrs.Add(new AttrKV { id = 12, value = 7 });
+            Play.Deliver(other);
+            Assert.False(lord.GetHeroAttrByID(11, out value));
+            Assert.Equal(0, value);
+        }
+        finally { Play.Forget(heard); }
+    }
+
     // The talent tree kept per group: the learned levels add up per tree (talent id / 100), the
     // group shown falls back to the active one until the player picks one, and a later reply
     // replaces the learned talents.
