@@ -318,8 +318,8 @@ public class HeroJobTests
         finally { Play.Forget(heard); }
     }
 
-    // The change icon job: the window lists one head per image row, and the server's reply sets
-    // the lord's icon.
+    // The change icon job: the window lists one head per image row, the arrows move the choice
+    // along them, and the server's reply sets the lord's icon.
     [Fact]
     public void ChangeIconWindowListsHeadsAndTheReplySetsTheIcon()
     {
@@ -335,6 +335,9 @@ public class HeroJobTests
             UnityEngine.Transform grid = window.transform.Find("ScrollBG/ScrollView/Grid");
             Assert.Equal(2, grid.childCount);
             Assert.Equal("lingzhu02", grid.GetChild(1).GetComponent<UISprite>().spriteName);
+            Press(window, "RightButton");
+            Assert.False(grid.GetChild(0).Find("HightLight").gameObject.activeSelf);
+            Assert.True(grid.GetChild(1).Find("HightLight").gameObject.activeSelf);
 
             Play.Deliver(new ChangeIconResp { new_icon_id = 2 });
             Assert.Equal(2, Singleton<UserDataMgr>.Instance.IconID);
