@@ -98,8 +98,8 @@ public class HeroTests
         }
     }
 
-    // Replies that no window asked for: a lord detail reply opens no window while no open is
-    // pending; an attribute reply replaces the lord's attributes and is announced, an empty one is
+    // Replies that no window asked for: a talent list without an active group and a lord detail
+    // reply while no open is pending open nothing; an attribute reply replaces the lord's attributes and is announced, an empty one is
     // dropped.
     [Fact]
     public void LordRepliesUpdateDataButOpenNothingUnasked()
@@ -108,9 +108,10 @@ public class HeroTests
         UserDataMgr user = Singleton<UserDataMgr>.Instance;
         LordDataCenter lord = Singleton<LordDataCenter>.Instance;
         lord.isOpenLordDetailWindow = false;
-        var heard = Play.Listen("query_hero_attr");
+        var heard = Play.Listen("query_hero_attr", "update_lord_talent_server_data");
         try
         {
+            Play.Deliver(new TalentListResp { active_group_id = 0 });
             Play.Deliver(new HeroInfoResp { id = user.UserID, name = user.UserName, lv = user.Level, union_name = "", castle_lv = user.CastleLv });
             UnityEngine.EngineLoop.RunFrame();
             Assert.Null(Play.Window<LordDetailWindow>());
@@ -709,7 +710,8 @@ public class HeroJobTests
     }
 
     // The VIP shop job: the add points button of the VIP window opens the points shop with the
-    // level, the points and one item per VIP point item that the shop sells.
+    // level, the points and one item per VIP point item that the shop sells; the time shop shows
+    // the VIP time items instead.
     [Fact]
     public void VipPointShopOpensFromTheVipWindow()
     {
@@ -717,6 +719,7 @@ public class HeroJobTests
         var items = new ItemData();
         items.itemPB.Add(new ItemPB { ID = 1300001, Name = "VipPoint100", Icon = "vip100", Txt = "t", Quality = 2, Type = 100, Subtypes = 10002, ShopID = 7 });
         items.itemPB.Add(new ItemPB { ID = 1300002, Name = "VipPointOff", Icon = "vip0", Txt = "t", Quality = 2, Type = 100, Subtypes = 10002 });
+        items.itemPB.Add(new ItemPB { ID = 1300003, Name = "VipDay", Icon = "vipday", Txt = "t", Quality = 2, Type = 100, Subtypes = 10001, ShopID = 8 });
         Play.UseTable<ItemTable>().LoadTable(items);
         try
         {
@@ -729,6 +732,13 @@ public class HeroJobTests
             UnityEngine.Transform grid = window.transform.Find("ScrollView/Grid");
             Assert.Equal(1, grid.childCount);
             Assert.Equal("vip100", grid.GetChild(0).Find("Sprite/PropSprite").GetComponent<UISprite>().spriteName);
+
+            AppFacade.Instance.SendNotification(UIStringDefine.SHOW_VIPSHOP_WND, VIPShopType.TimeShop);
+            UnityEngine.EngineLoop.RunFrame();
+            Assert.True(window.transform.Find("MiddleTime").gameObject.activeSelf);
+            Assert.False(window.transform.Find("MiddlePoint").gameObject.activeSelf);
+            Assert.Equal(1, grid.childCount);
+            Assert.Equal("vipday", grid.GetChild(0).Find("Sprite/PropSprite").GetComponent<UISprite>().spriteName);
         }
         finally
         {
