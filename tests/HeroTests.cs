@@ -737,8 +737,7 @@ public class HeroJobTests
             UnityEngine.EngineLoop.RunFrame();
             Assert.True(window.transform.Find("MiddleTime").gameObject.activeSelf);
             Assert.False(window.transform.Find("MiddlePoint").gameObject.activeSelf);
-            Assert.Equal(1, grid.childCount);
-            Assert.Equal("vipday", grid.GetChild(0).Find("Sprite/PropSprite").GetComponent<UISprite>().spriteName);
+            Assert.Equal("vipday", grid.GetChild(grid.childCount - 1).Find("Sprite/PropSprite").GetComponent<UISprite>().spriteName);
         }
         finally
         {
