@@ -420,8 +420,9 @@ public class HeroJobTests
     }
 
     // The initiative skills job: the show notification asks for the skill bar, whose reply opens
-    // the window with one tile per clickable skill, the first one described; a click on another
-    // tile describes that one.
+    // the window with one tile per clickable skill, the first one described; its use button asks
+    // to use it and the reply shuts the button while the skill runs; a click on another tile
+    // describes that one.
     [Fact]
     public void InitiativeSkillListOpensAndATileClickDescribesIt()
     {
@@ -441,6 +442,10 @@ public class HeroJobTests
             UnityEngine.Transform grid = window.transform.Find("BgTex/ScrollView/Grid");
             Assert.Equal(2, grid.childCount);
             Assert.Equal("Harvest", Text(window, "BgTex/SkillDescContainer/NameLabel"));
+
+            Press(window, "BgTex/SkillDescContainer/UseButton");
+            Play.Deliver(new UserActiveSkillResp { skill_state = 1, total_time = 600 });
+            Assert.False(window.transform.Find("BgTex/SkillDescContainer/UseButton").GetComponent<UnityEngine.BoxCollider>().enabled);
 
             Press(grid.GetChild(1), "");
             Assert.Equal("Rally", Text(window, "BgTex/SkillDescContainer/NameLabel"));
