@@ -401,7 +401,8 @@ public class HeroJobTests
         finally { Play.DropTable<TalentTechTypeTable>(); }
     }
 
-    // The talent detail job: a click on a talent of the tree opens its detail at its level.
+    // The talent detail job: a click on a talent of the tree opens its detail at its level, and the
+    // study reply raises the level shown.
     [Fact]
     public void TalentClickOpensItsDetail()
     {
@@ -415,6 +416,11 @@ public class HeroJobTests
             Assert.Equal("Lv:2", Text(window, "Middle/TalentStudyContainer/CurLevelLabel"));
             Assert.Equal("Lv:3", Text(window, "Middle/TalentStudyContainer/NextLevelLabel"));
             Assert.Equal("(2/5)", Text(window, "LordTalentItem/NumLabel"));
+
+            Press(window, "Middle/TalentStudyContainer/StudyButton");
+            Play.Deliver(new TalentStudyResp { group_id = 1, tech_id = 101, level = 3 });
+            Assert.Equal("Lv:3", Text(window, "Middle/TalentStudyContainer/CurLevelLabel"));
+            Assert.Equal("(3/5)", Text(window, "LordTalentItem/NumLabel"));
         }
         finally { Play.DropTable<TalentTechTypeTable>(); }
     }
