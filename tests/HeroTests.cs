@@ -813,8 +813,9 @@ public class HeroJobTests
     }
 
     // The equipment job: a click on the weapon slot of the lord detail opens the equip window for
-    // weapons; the bag reply lists the sword, its wear button asks to wear it, and the wear reply
-    // shows it as worn in the window and on the lord's weapon slot.
+    // weapons; the bag reply lists the sword, its wear button asks to wear it, the wear reply
+    // shows it as worn in the window and on the lord's weapon slot, and the take off reply empties
+    // both again.
     [Fact]
     public void EquipWindowListsTheBagAndWearsTheSword()
     {
@@ -838,6 +839,11 @@ public class HeroJobTests
             Assert.Equal("Sword", Text(window, "EquipingItem/content/EquipName"));
             Assert.Contains("30", Text(window, "EquipingItem/content/LabelNumbers"));
             Assert.Equal("sword", lord.transform.Find("ContainerMiddle/WuQi/icon").GetComponent<UISprite>().spriteName);
+
+            Press(window, "EquipingItem/content/BtnOff");
+            Play.Deliver(new EquipTakeOffResp());
+            Assert.False(window.transform.Find("EquipingItem/content/BtnOff").gameObject.activeSelf);
+            Assert.Equal("ZB_WQ0", lord.transform.Find("ContainerMiddle/WuQi/icon").GetComponent<UISprite>().spriteName);
         }
         finally { DropSwordRows(); }
     }
