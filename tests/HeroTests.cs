@@ -849,7 +849,8 @@ public class HeroJobTests
     }
 
     // The forge job: the forge button of the equip window opens the forge at the weapon slot with
-    // the weapons that can be forged; the forging push shows the sword being forged.
+    // the weapons that can be forged; the forging push shows the sword being forged, the finished
+    // push offers it to collect, and collecting returns the panel to idle.
     [Fact]
     public void ForgeOpensAtTheWeaponsAndShowsTheForging()
     {
@@ -872,6 +873,13 @@ public class HeroJobTests
             Assert.Equal("Sword", Text(window, "ForgeItem/belowScrollView/ForgeInfo/EquipName"));
             Assert.Equal(UIUtil.XLAT("IsForging"), Text(window, "ForgeItem/belowScrollView/ForgeInfo/ForgeState"));
             Assert.Equal(DataUtil.SecondsFormat(600), Text(window, "ForgeItem/belowScrollView/ForgeInfo/ForgeState/Timing/TimingNum"));
+
+            Play.Deliver(new MakeEquipChangePush { state = 2, equip = new EquipInfo { ser_id = 72, cfg_id = 3000401 } });
+            Assert.True(window.transform.Find("ForgeItem/belowScrollView/ForgeInfo/BtnCollect").gameObject.activeSelf);
+            Assert.True(Singleton<EquipDataMgr>.Instance.FetchNewArrive(72));
+            Press(window, "ForgeItem/belowScrollView/ForgeInfo/BtnCollect");
+            Assert.Null(Singleton<EquipDataMgr>.Instance.GetSvrPush());
+            Assert.False(window.transform.Find("ForgeItem/belowScrollView/ForgeInfo").gameObject.activeSelf);
         }
         finally
         {
