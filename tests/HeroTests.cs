@@ -348,17 +348,26 @@ public class HeroJobTests
     }
 
     // The other lord job: the show notification opens the window and asks for the lord, whose
-    // reply fills the name and power.
+    // reply fills the name and power and, when the lord shows them, the worn equipment.
     [Fact]
     public void OtherLordDetailShowsTheReply()
     {
         UnityEngine.EngineLoop.Reset();
-        AppFacade.Instance.SendNotification("show_other_lord_detail_win", 77);
-        OtherLordDetailWindow window = Shown<OtherLordDetailWindow>();
+        UseSwordRows();
+        try
+        {
+            AppFacade.Instance.SendNotification("show_other_lord_detail_win", 77);
+            OtherLordDetailWindow window = Shown<OtherLordDetailWindow>();
 
-        Play.Deliver(new OtherHeroInfoResp { id = 77, name = "Zed", union_name = "Wolves", power = 1234 });
-        Assert.Equal("1234", Text(window, "ContainerBottom/OtherPlayerInfo/ZhanLi/Label"));
-        Assert.Contains("(Wolves)Zed", Text(window, "Top/NameSpr/LabelName"));
+            var resp = new OtherHeroInfoResp { id = 77, name = "Zed", union_name = "Wolves", power = 1234, show_equips = true };
+            resp.equips.Add(new EquipInfo { ser_id = 81, cfg_id = 3000401, type = 4, num = 1 });
+            Play.Deliver(resp);
+            Assert.Equal("1234", Text(window, "ContainerBottom/OtherPlayerInfo/ZhanLi/Label"));
+            Assert.Contains("(Wolves)Zed", Text(window, "Top/NameSpr/LabelName"));
+            Assert.Equal("sword", window.transform.Find("ContainerMiddle/WuQi/icon").GetComponent<UISprite>().spriteName);
+            Assert.Equal("ZB_TK0", window.transform.Find("ContainerMiddle/TouKui/icon").GetComponent<UISprite>().spriteName);
+        }
+        finally { DropSwordRows(); }
     }
 
     // Talent rows as TalentTechTypeTable holds them: one fight talent with its place in the tree.
