@@ -766,7 +766,8 @@ public class HeroJobTests
         }
     }
 
-    // The privileges job: the union's privilege list push gives each member a grade, a change push
+    // The privileges job: the union's privilege list push gives each member a grade (the first one
+    // listed for a member named twice), a change push
     // raises one and a change to grade 0 drops one back to visitor, and the grades decide who
     // outranks whom.
     [Fact]
@@ -778,7 +779,7 @@ public class HeroJobTests
         var high = new UnionPrivilegesInfo { grade = 4 };
         high.member_list.Add(self);
         var low = new UnionPrivilegesInfo { grade = 2 };
-        low.member_list.AddRange(new[] { 801, 802 });
+        low.member_list.AddRange(new[] { 801, 802, self });
         list.privileges_list.Add(high);
         list.privileges_list.Add(low);
         try
