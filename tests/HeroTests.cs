@@ -633,9 +633,9 @@ public class HeroJobTests
         finally { center.Clear(); }
     }
 
-    // The lion attributes job: the notification asks for a lion's attributes, and the reply opens
-    // the window with its form, its form's attributes and one row per battle attribute of the
-    // asked type, each with its value.
+    // The lion attributes job: the notification asks for a lion's attributes; a reply without a
+    // form opens nothing, one with a form opens the window with it, its form's attributes and one
+    // row per battle attribute of the asked type, each with its value.
     [Fact]
     public void LionAttributesReplyOpensTheWindow()
     {
@@ -651,6 +651,10 @@ public class HeroJobTests
         try
         {
             AppFacade.Instance.SendNotification(NotiConst.SHOW_LION_ATTR_WND, 9, LionAttrType.Battle);
+            Play.Deliver(new LionAttrResp());
+            UnityEngine.EngineLoop.RunFrame();
+            Assert.Null(Play.Window<LionAttrWindow>());
+
             var resp = new LionAttrResp { character_id = 202 };
             resp.common_attrs.Add(new AttrKV { id = 11, value = 5 });
             resp.battle_attrs.Add(new AttrKV { id = 12, value = 7 });
