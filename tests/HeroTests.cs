@@ -197,6 +197,43 @@ public class HeroTests
             Play.DropTable<EquipLvTable>();
         }
     }
+
+    // What an item shows in the equipment lists: equipment takes its level and attributes from
+    // EquipLvTable (percent attributes in ten-thousandths), a material only its item row.
+    [Fact]
+    public void EquipInfoReadsLevelsPercentsAndMaterials()
+    {
+        var items = new ItemData();
+        items.itemPB.Add(new ItemPB { ID = 501, Name = "Ring", Icon = "ring", Txt = "t", Quality = 4, PosType = 2 });
+        items.itemPB.Add(new ItemPB { ID = 601, Name = "Iron", Icon = "iron", Txt = "Ore", Quality = 1, PosType = 3 });
+        Play.UseTable<ItemTable>().LoadTable(items);
+        var levels = new EquipLvData();
+        levels.equipLvPB.Add(new EquipLvPB { ID = 501, Lv = 10, PartType = 6, Attrs = "Crit,2500|Atk,40", NeedTime = 90 });
+        Play.UseTable<EquipLvTable>().LoadTable(levels);
+        var attrs = new AttributeData();
+        attrs.attributePB.Add(new AttributePB { ID = 31, Index = "Crit", IsPercent = 1 });
+        attrs.attributePB.Add(new AttributePB { ID = 32, Index = "Atk" });
+        Play.UseTable<AttributeTable>().LoadTable(attrs);
+        try
+        {
+            var equips = new EquipDataMgr();
+            equips.AddToEquipBag(new EquipVO { ser_id = 9, cfg_id = 501, type = 6 });
+            EquipDataMgr.UpperInfo ring = equips.GetUpperInfoBySvrId(9);
+            Assert.Equal(10, ring.equipLvl);
+            Assert.Equal(90, ring.needTime);
+            Assert.Equal("25.00%\n40\n", equips.GetLowerInfoBySvrId(9).attributeNumbers.Replace(System.Environment.NewLine, "\n"));
+
+            Assert.Equal(-1, equips.GetUpperInfoBySvrId(601).equipLvl);
+            Assert.Equal("iron", equips.GetUpperInfoBySvrId(601).equipIcon);
+            Assert.Equal(string.Empty, equips.GetLowerInfoBySvrId(601).attributeNumbers);
+        }
+        finally
+        {
+            Play.DropTable<ItemTable>();
+            Play.DropTable<EquipLvTable>();
+            Play.DropTable<AttributeTable>();
+        }
+    }
 }
 
 // Each job as the program joins it: the mediator's notification opens the window from its view
