@@ -2,19 +2,9 @@ using SoltaTo.PB.Proto;
 using SoltaTo.PB.Table;
 using Xunit;
 
-// Lord, lion, equipment and VIP jobs: their proxies, windows and most data managers wait for AppFacade,
-// so these tests feed the data managers in the build the server's messages as the proxies do.
+// The rules that the lord, lion, equipment and VIP jobs rest on, in their data managers.
 public class HeroTests
 {
-    [Fact]
-    public void VipPushUpdatesLevelAndPoints()
-    {
-        var vip = new VIPDataMgr();
-        vip.UpdateVipInfo(new VipInfoPush { vip_level = 3, vip_point = 450 });
-        Assert.Equal(3, vip.VipInfo.level);
-        Assert.Equal(450, vip.VipInfo.point);
-    }
-
     // The skill bar list: enabled skills are usable, engaged and cooling skills are kept by id
     // (a duplicate id keeps the first entry), and a later list replaces the earlier one.
     [Fact]
@@ -66,6 +56,183 @@ public class HeroTests
         Assert.Equal(4, data.skillMap[901].CurLevel);
         Assert.Equal(3, location);
         center.Clear();
+    }
+
+    // The lion's data as its pushes keep it: the list is taken once a session, a skill push sets
+    // a known skill's level (an unknown skill is not added), a reply for another lion changes nothing, the lion marches only from home
+    // and an upgrade push prompts only above the known level.
+    [Fact]
+    public void LionPushesKeepTheLionsData()
+    {
+        LionDataCenter center = Singleton<LionDataCenter>.Instance;
+        center.Clear();
+        var heard = Play.Listen("OnLionLvUp");
+        try
+        {
+            var lion = new LionInfo { lion_id = 5, level = 12, name = "Rex" };
+            lion.skill_list.Add(new LionSkillInfo { skill_id = 901, level = 4 });
+            var first = new LionListRsp();
+            first.lion_list.Add(lion);
+            Play.Deliver(first);
+            var again = new LionListRsp();
+            again.lion_list.Add(new LionInfo { lion_id = 5, level = 99, name = "Rex" });
+            Play.Deliver(again);
+            Assert.Equal(12, center.GetCurLion().level);
+            Assert.True(center.CanLionMarch());
+
+            Play.Deliver(new LionSkillInfoChangePush { lion_id = 5, skill_info = new LionSkillInfo { skill_id = 901, level = 6 } });
+            Play.Deliver(new LionSkillInfoChangePush { lion_id = 5, skill_info = new LionSkillInfo { skill_id = 902, level = 1 } });
+            Play.Deliver(new LionRenameRsp { lion_id = 9, name = "Other" });
+            Play.Deliver(new LionInfoChangePush { lion_id = 5, level = 12, name = "Rex", where = 2 });
+            Play.Deliver(new LionUpgradePush { level = 12 });
+            Assert.Equal(6, center.GetCurLion().skillMap[901].CurLevel);
+            Assert.False(center.GetCurLion().skillMap.ContainsKey(902));
+            Assert.Equal("Rex", center.GetCurLion().name);
+            Assert.False(center.CanLionMarch());
+            Assert.Empty(heard.Got);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            center.Clear();
+        }
+    }
+
+    // Replies that no window asked for: a talent list without an active group and a lord detail
+    // reply while no open is pending open nothing; an attribute reply replaces the lord's attributes and is announced, an empty one is
+    // dropped.
+    [Fact]
+    public void LordRepliesUpdateDataButOpenNothingUnasked()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UserDataMgr user = Singleton<UserDataMgr>.Instance;
+        LordDataCenter lord = Singleton<LordDataCenter>.Instance;
+        lord.isOpenLordDetailWindow = false;
+        var heard = Play.Listen("query_hero_attr", "update_lord_talent_server_data");
+        try
+        {
+            Play.Deliver(new TalentListResp { active_group_id = 0 });
+            Play.Deliver(new HeroInfoResp { id = user.UserID, name = user.UserName, lv = user.Level, union_name = "", castle_lv = user.CastleLv });
+            UnityEngine.EngineLoop.RunFrame();
+            Assert.Null(Play.Window<LordDetailWindow>());
+
+            var attrs = new AttributeResp();
+            attrs.attrs.Add(new AttrKV { id = 11, value = 50 });
+            Play.Deliver(attrs);
+            Play.Deliver(new AttributeResp());
+            int value;
+            Assert.True(lord.GetHeroAttrByID(11, out value));
+            Assert.Equal(50, value);
+            Assert.Single(heard.Got);
+
+            var other = new AttributeResp();
+            other.attrs.Add(new AttrKV { id = 12, value = 7 });
+            Play.Deliver(other);
+            Assert.False(lord.GetHeroAttrByID(11, out value));
+            Assert.Equal(0, value);
+        }
+        finally { Play.Forget(heard); }
+    }
+
+    // The talent tree kept per group: the learned levels add up per tree (talent id / 100), the
+    // group shown falls back to the active one until the player picks one, and a later reply
+    // replaces the learned talents.
+    [Fact]
+    public void TalentListSumsTreesAndKeepsThePickedGroup()
+    {
+        var center = new LordTalentDataCenter { activeGroupID = 2 };
+        var first = new TalentGroupInfo { group_id = 1, is_open = true, remain_tech_point = 4 };
+        first.active_tech_list.Add(new TalentTechInfo { tech_id = 101, level = 2 });
+        first.active_tech_list.Add(new TalentTechInfo { tech_id = 105, level = 3 });
+        first.active_tech_list.Add(new TalentTechInfo { tech_id = 301, level = 1 });
+        center.UpdateTalentListData(new System.Collections.Generic.List<TalentGroupInfo> { first, new TalentGroupInfo { group_id = 3 } });
+
+        Assert.Equal(2, center.curGroupID);
+        Assert.Equal(new[] { 5, 0, 1 }, center.GetTalentTypeNumList(1));
+        Assert.Equal(4, center.GetCurGroupTalentPoint(1));
+        Assert.Equal(3, center.GetTalentDicDataByID(1, 105).level);
+        Assert.Null(center.GetTalentDicDataByID(2, 105));
+        Assert.False(center.isGroup3Open);
+
+        center.activeGroupID = 3;
+        center.UpdateTalentListData(new System.Collections.Generic.List<TalentGroupInfo> { new TalentGroupInfo { group_id = 1 } });
+        Assert.Equal(2, center.curGroupID);
+        Assert.Equal(new[] { 0, 0, 0 }, center.GetTalentTypeNumList(1));
+        Assert.Null(center.GetTalentDicDataByID(1, 105));
+    }
+
+    // What the forge offers and allows: weapons up to the next multiple of five above the lord's
+    // level, and a recipe only once the bag holds every piece it needs.
+    [Fact]
+    public void ForgeOffersByLevelAndNeedsEveryPiece()
+    {
+        var parts = new EquipPartData();
+        for (int id = 1; id <= 6; id++)
+            parts.equipPartPB.Add(new EquipPartPB { ID = id, Type = id });
+        Play.UseTable<EquipPartTable>().LoadTable(parts);
+        var levels = new EquipLvData();
+        levels.equipLvPB.Add(new EquipLvPB { ID = 401, Lv = 1, PartType = 4 });
+        levels.equipLvPB.Add(new EquipLvPB { ID = 405, Lv = 5, PartType = 4 });
+        levels.equipLvPB.Add(new EquipLvPB { ID = 410, Lv = 10, PartType = 4 });
+        levels.equipLvPB.Add(new EquipLvPB { ID = 101, Lv = 1, PartType = 1, NeedEquip = "401,2" });
+        levels.equipLvPB.Add(new EquipLvPB { ID = 102, Lv = 1, PartType = 1 });
+        Play.UseTable<EquipLvTable>().LoadTable(levels);
+        try
+        {
+            var equips = new EquipDataMgr();
+            Assert.Equal(new[] { 401, 405 }, equips.GetForgeItemsList(4, EquipPartID.WuQi).ConvertAll(e => e.cfg_id));
+            Assert.Equal(3, equips.GetForgeItemsList(5, EquipPartID.WuQi).Count);
+            Assert.Equal(EquipPartID.WuQi, equips.GetEquipPartIdByType(4));
+
+            equips.AddToEquipBag(new EquipVO { ser_id = 1, cfg_id = 401, type = 4 });
+            Assert.False(equips.CheckForgeDependency(101));
+            equips.AddToEquipBag(new EquipVO { ser_id = 2, cfg_id = 401, type = 4 });
+            Assert.True(equips.CheckForgeDependency(101));
+            Assert.Single(equips.ForgeDependency[101]);
+            Assert.False(equips.CheckForgeDependency(102));
+        }
+        finally
+        {
+            Play.DropTable<EquipPartTable>();
+            Play.DropTable<EquipLvTable>();
+        }
+    }
+
+    // What an item shows in the equipment lists: equipment takes its level and attributes from
+    // EquipLvTable (percent attributes in ten-thousandths), a material only its item row.
+    [Fact]
+    public void EquipInfoReadsLevelsPercentsAndMaterials()
+    {
+        var items = new ItemData();
+        items.itemPB.Add(new ItemPB { ID = 501, Name = "Ring", Icon = "ring", Txt = "t", Quality = 4, PosType = 2 });
+        items.itemPB.Add(new ItemPB { ID = 601, Name = "Iron", Icon = "iron", Txt = "Ore", Quality = 1, PosType = 3 });
+        Play.UseTable<ItemTable>().LoadTable(items);
+        var levels = new EquipLvData();
+        levels.equipLvPB.Add(new EquipLvPB { ID = 501, Lv = 10, PartType = 6, Attrs = "Crit,2500|Atk,40", NeedTime = 90 });
+        Play.UseTable<EquipLvTable>().LoadTable(levels);
+        var attrs = new AttributeData();
+        attrs.attributePB.Add(new AttributePB { ID = 31, Index = "Crit", IsPercent = 1 });
+        attrs.attributePB.Add(new AttributePB { ID = 32, Index = "Atk" });
+        Play.UseTable<AttributeTable>().LoadTable(attrs);
+        try
+        {
+            var equips = new EquipDataMgr();
+            equips.AddToEquipBag(new EquipVO { ser_id = 9, cfg_id = 501, type = 6 });
+            EquipDataMgr.UpperInfo ring = equips.GetUpperInfoBySvrId(9);
+            Assert.Equal(10, ring.equipLvl);
+            Assert.Equal(90, ring.needTime);
+            Assert.Equal("25.00%\n40\n", equips.GetLowerInfoBySvrId(9).attributeNumbers.Replace(System.Environment.NewLine, "\n"));
+
+            Assert.Equal(-1, equips.GetUpperInfoBySvrId(601).equipLvl);
+            Assert.Equal("iron", equips.GetUpperInfoBySvrId(601).equipIcon);
+            Assert.Equal(string.Empty, equips.GetLowerInfoBySvrId(601).attributeNumbers);
+        }
+        finally
+        {
+            Play.DropTable<ItemTable>();
+            Play.DropTable<EquipLvTable>();
+            Play.DropTable<AttributeTable>();
+        }
     }
 }
 
@@ -189,8 +356,8 @@ public class HeroJobTests
         finally { Play.Forget(heard); }
     }
 
-    // The change icon job: the window lists one head per image row, and the server's reply sets
-    // the lord's icon.
+    // The change icon job: the window lists one head per image row, the arrows move the choice
+    // along them, and the server's reply sets the lord's icon.
     [Fact]
     public void ChangeIconWindowListsHeadsAndTheReplySetsTheIcon()
     {
@@ -206,6 +373,9 @@ public class HeroJobTests
             UnityEngine.Transform grid = window.transform.Find("ScrollBG/ScrollView/Grid");
             Assert.Equal(2, grid.childCount);
             Assert.Equal("lingzhu02", grid.GetChild(1).GetComponent<UISprite>().spriteName);
+            Press(window, "RightButton");
+            Assert.False(grid.GetChild(0).Find("HightLight").gameObject.activeSelf);
+            Assert.True(grid.GetChild(1).Find("HightLight").gameObject.activeSelf);
 
             Play.Deliver(new ChangeIconResp { new_icon_id = 2 });
             Assert.Equal(2, Singleton<UserDataMgr>.Instance.IconID);
@@ -215,17 +385,26 @@ public class HeroJobTests
     }
 
     // The other lord job: the show notification opens the window and asks for the lord, whose
-    // reply fills the name and power.
+    // reply fills the name and power and, when the lord shows them, the worn equipment.
     [Fact]
     public void OtherLordDetailShowsTheReply()
     {
         UnityEngine.EngineLoop.Reset();
-        AppFacade.Instance.SendNotification("show_other_lord_detail_win", 77);
-        OtherLordDetailWindow window = Shown<OtherLordDetailWindow>();
+        UseSwordRows();
+        try
+        {
+            AppFacade.Instance.SendNotification("show_other_lord_detail_win", 77);
+            OtherLordDetailWindow window = Shown<OtherLordDetailWindow>();
 
-        Play.Deliver(new OtherHeroInfoResp { id = 77, name = "Zed", union_name = "Wolves", power = 1234 });
-        Assert.Equal("1234", Text(window, "ContainerBottom/OtherPlayerInfo/ZhanLi/Label"));
-        Assert.Contains("(Wolves)Zed", Text(window, "Top/NameSpr/LabelName"));
+            var resp = new OtherHeroInfoResp { id = 77, name = "Zed", union_name = "Wolves", power = 1234, show_equips = true };
+            resp.equips.Add(new EquipInfo { ser_id = 81, cfg_id = 3000401, type = 4, num = 1 });
+            Play.Deliver(resp);
+            Assert.Equal("1234", Text(window, "ContainerBottom/OtherPlayerInfo/ZhanLi/Label"));
+            Assert.Contains("(Wolves)Zed", Text(window, "Top/NameSpr/LabelName"));
+            Assert.Equal("sword", window.transform.Find("ContainerMiddle/WuQi/icon").GetComponent<UISprite>().spriteName);
+            Assert.Equal("ZB_TK0", window.transform.Find("ContainerMiddle/TouKui/icon").GetComponent<UISprite>().spriteName);
+        }
+        finally { DropSwordRows(); }
     }
 
     // Talent rows as TalentTechTypeTable holds them: one fight talent with its place in the tree.
@@ -268,7 +447,8 @@ public class HeroJobTests
         finally { Play.DropTable<TalentTechTypeTable>(); }
     }
 
-    // The talent detail job: a click on a talent of the tree opens its detail at its level.
+    // The talent detail job: a click on a talent of the tree opens its detail at its level, and the
+    // study reply raises the level shown.
     [Fact]
     public void TalentClickOpensItsDetail()
     {
@@ -282,13 +462,19 @@ public class HeroJobTests
             Assert.Equal("Lv:2", Text(window, "Middle/TalentStudyContainer/CurLevelLabel"));
             Assert.Equal("Lv:3", Text(window, "Middle/TalentStudyContainer/NextLevelLabel"));
             Assert.Equal("(2/5)", Text(window, "LordTalentItem/NumLabel"));
+
+            Press(window, "Middle/TalentStudyContainer/StudyButton");
+            Play.Deliver(new TalentStudyResp { group_id = 1, tech_id = 101, level = 3 });
+            Assert.Equal("Lv:3", Text(window, "Middle/TalentStudyContainer/CurLevelLabel"));
+            Assert.Equal("(3/5)", Text(window, "LordTalentItem/NumLabel"));
         }
         finally { Play.DropTable<TalentTechTypeTable>(); }
     }
 
     // The initiative skills job: the show notification asks for the skill bar, whose reply opens
-    // the window with one tile per clickable skill, the first one described; a click on another
-    // tile describes that one.
+    // the window with one tile per clickable skill, the first one described; its use button asks
+    // to use it and the reply shuts the button while the skill runs; a click on another tile
+    // describes that one.
     [Fact]
     public void InitiativeSkillListOpensAndATileClickDescribesIt()
     {
@@ -308,6 +494,10 @@ public class HeroJobTests
             UnityEngine.Transform grid = window.transform.Find("BgTex/ScrollView/Grid");
             Assert.Equal(2, grid.childCount);
             Assert.Equal("Harvest", Text(window, "BgTex/SkillDescContainer/NameLabel"));
+
+            Press(window, "BgTex/SkillDescContainer/UseButton");
+            Play.Deliver(new UserActiveSkillResp { skill_state = 1, total_time = 600 });
+            Assert.False(window.transform.Find("BgTex/SkillDescContainer/UseButton").GetComponent<UnityEngine.BoxCollider>().enabled);
 
             Press(grid.GetChild(1), "");
             Assert.Equal("Rally", Text(window, "BgTex/SkillDescContainer/NameLabel"));
@@ -480,9 +670,9 @@ public class HeroJobTests
         finally { center.Clear(); }
     }
 
-    // The lion attributes job: the notification asks for a lion's attributes, and the reply opens
-    // the window with its form, its form's attributes and one row per battle attribute of the
-    // asked type, each with its value.
+    // The lion attributes job: the notification asks for a lion's attributes; a reply without a
+    // form opens nothing, one with a form opens the window with it, its form's attributes and one
+    // row per battle attribute of the asked type, each with its value.
     [Fact]
     public void LionAttributesReplyOpensTheWindow()
     {
@@ -498,6 +688,10 @@ public class HeroJobTests
         try
         {
             AppFacade.Instance.SendNotification(NotiConst.SHOW_LION_ATTR_WND, 9, LionAttrType.Battle);
+            Play.Deliver(new LionAttrResp());
+            UnityEngine.EngineLoop.RunFrame();
+            Assert.Null(Play.Window<LionAttrWindow>());
+
             var resp = new LionAttrResp { character_id = 202 };
             resp.common_attrs.Add(new AttrKV { id = 11, value = 5 });
             resp.battle_attrs.Add(new AttrKV { id = 12, value = 7 });
@@ -571,12 +765,14 @@ public class HeroJobTests
 
             Play.Deliver(new VipInfoPush { vip_level = 2, vip_point = 320 });
             Assert.Equal("2", Text(window, "VipProgress/CurVipSpr/CurVipLevel"));
+            Assert.Equal(320, Singleton<VIPDataMgr>.Instance.VipInfo.point);
         }
         finally { DropVipRows(); }
     }
 
     // The VIP shop job: the add points button of the VIP window opens the points shop with the
-    // level, the points and one item per VIP point item that the shop sells.
+    // level, the points and one item per VIP point item that the shop sells; the time shop shows
+    // the VIP time items instead.
     [Fact]
     public void VipPointShopOpensFromTheVipWindow()
     {
@@ -584,6 +780,7 @@ public class HeroJobTests
         var items = new ItemData();
         items.itemPB.Add(new ItemPB { ID = 1300001, Name = "VipPoint100", Icon = "vip100", Txt = "t", Quality = 2, Type = 100, Subtypes = 10002, ShopID = 7 });
         items.itemPB.Add(new ItemPB { ID = 1300002, Name = "VipPointOff", Icon = "vip0", Txt = "t", Quality = 2, Type = 100, Subtypes = 10002 });
+        items.itemPB.Add(new ItemPB { ID = 1300003, Name = "VipDay", Icon = "vipday", Txt = "t", Quality = 2, Type = 100, Subtypes = 10001, ShopID = 8 });
         Play.UseTable<ItemTable>().LoadTable(items);
         try
         {
@@ -596,6 +793,12 @@ public class HeroJobTests
             UnityEngine.Transform grid = window.transform.Find("ScrollView/Grid");
             Assert.Equal(1, grid.childCount);
             Assert.Equal("vip100", grid.GetChild(0).Find("Sprite/PropSprite").GetComponent<UISprite>().spriteName);
+
+            AppFacade.Instance.SendNotification(UIStringDefine.SHOW_VIPSHOP_WND, VIPShopType.TimeShop);
+            UnityEngine.EngineLoop.RunFrame();
+            Assert.True(window.transform.Find("MiddleTime").gameObject.activeSelf);
+            Assert.False(window.transform.Find("MiddlePoint").gameObject.activeSelf);
+            Assert.Equal("vipday", grid.GetChild(grid.childCount - 1).Find("Sprite/PropSprite").GetComponent<UISprite>().spriteName);
         }
         finally
         {
@@ -604,7 +807,8 @@ public class HeroJobTests
         }
     }
 
-    // The privileges job: the union's privilege list push gives each member a grade, a change push
+    // The privileges job: the union's privilege list push gives each member a grade (the first one
+    // listed for a member named twice), a change push
     // raises one and a change to grade 0 drops one back to visitor, and the grades decide who
     // outranks whom.
     [Fact]
@@ -616,7 +820,7 @@ public class HeroJobTests
         var high = new UnionPrivilegesInfo { grade = 4 };
         high.member_list.Add(self);
         var low = new UnionPrivilegesInfo { grade = 2 };
-        low.member_list.AddRange(new[] { 801, 802 });
+        low.member_list.AddRange(new[] { 801, 802, self });
         list.privileges_list.Add(high);
         list.privileges_list.Add(low);
         try
@@ -660,8 +864,9 @@ public class HeroJobTests
     }
 
     // The equipment job: a click on the weapon slot of the lord detail opens the equip window for
-    // weapons; the bag reply lists the sword, its wear button asks to wear it, and the wear reply
-    // shows it as worn in the window and on the lord's weapon slot.
+    // weapons; the bag reply lists the sword, its wear button asks to wear it, the wear reply
+    // shows it as worn in the window and on the lord's weapon slot, and the take off reply empties
+    // both again.
     [Fact]
     public void EquipWindowListsTheBagAndWearsTheSword()
     {
@@ -685,12 +890,18 @@ public class HeroJobTests
             Assert.Equal("Sword", Text(window, "EquipingItem/content/EquipName"));
             Assert.Contains("30", Text(window, "EquipingItem/content/LabelNumbers"));
             Assert.Equal("sword", lord.transform.Find("ContainerMiddle/WuQi/icon").GetComponent<UISprite>().spriteName);
+
+            Press(window, "EquipingItem/content/BtnOff");
+            Play.Deliver(new EquipTakeOffResp());
+            Assert.False(window.transform.Find("EquipingItem/content/BtnOff").gameObject.activeSelf);
+            Assert.Equal("ZB_WQ0", lord.transform.Find("ContainerMiddle/WuQi/icon").GetComponent<UISprite>().spriteName);
         }
         finally { DropSwordRows(); }
     }
 
     // The forge job: the forge button of the equip window opens the forge at the weapon slot with
-    // the weapons that can be forged; the forging push shows the sword being forged.
+    // the weapons that can be forged; the forging push shows the sword being forged, the finished
+    // push offers it to collect, and collecting returns the panel to idle.
     [Fact]
     public void ForgeOpensAtTheWeaponsAndShowsTheForging()
     {
@@ -713,6 +924,13 @@ public class HeroJobTests
             Assert.Equal("Sword", Text(window, "ForgeItem/belowScrollView/ForgeInfo/EquipName"));
             Assert.Equal(UIUtil.XLAT("IsForging"), Text(window, "ForgeItem/belowScrollView/ForgeInfo/ForgeState"));
             Assert.Equal(DataUtil.SecondsFormat(600), Text(window, "ForgeItem/belowScrollView/ForgeInfo/ForgeState/Timing/TimingNum"));
+
+            Play.Deliver(new MakeEquipChangePush { state = 2, equip = new EquipInfo { ser_id = 72, cfg_id = 3000401 } });
+            Assert.True(window.transform.Find("ForgeItem/belowScrollView/ForgeInfo/BtnCollect").gameObject.activeSelf);
+            Assert.True(Singleton<EquipDataMgr>.Instance.FetchNewArrive(72));
+            Press(window, "ForgeItem/belowScrollView/ForgeInfo/BtnCollect");
+            Assert.Null(Singleton<EquipDataMgr>.Instance.GetSvrPush());
+            Assert.False(window.transform.Find("ForgeItem/belowScrollView/ForgeInfo").gameObject.activeSelf);
         }
         finally
         {
