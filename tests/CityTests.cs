@@ -482,4 +482,57 @@ public class CityTests
         Play.Click(trees[0], "");
         Assert.Contains("TechTree Panel", Play.Windows());
     }
+
+    // Workers: the manage window shares the idle workers and those on the building up to its
+    // cap; the plus button moves one more onto it before confirming.
+    [Fact]
+    public void WorkerManageMovesIdleWorkersOntoTheBuilding()
+    {
+        Fresh();
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new List<ItemsField> { new ItemsField { item_id = (int)ItemBaseType.IdlePeople, count = 3 } });
+        CityEntityVO farm = Building(BuildType.Farm, 2);
+        farm.LvData.ProduceWorkerVol = 10;
+        farm.WorkerNum = 2;
+
+        AppFacade.Instance.SendNotification("SHOW_WORKER_MANAGE", new WorkerVO(farm));
+        Frames();
+        var window = Play.Window<WorkerManageWindow>();
+        Assert.Equal("2", Text(window, "Slider/Upper/Label"));
+        Play.Click(window, "Slider/IncBtn");
+        Assert.Equal("3", Text(window, "Slider/Upper/Label"));
+        Assert.EndsWith("[30D78B]2[-]", Text(window, "WorkerInfo/IdleLabel"));
+
+        Play.Click(window, "ConfirmBtn");
+        Assert.DoesNotContain("WorkerManage Panel", Play.Windows());
+    }
+
+    // Unlock a building: the unlock window lists the building's unlock items that are held, or
+    // sold in the shop; using one asks the server to unlock it.
+    [Fact]
+    public void UnlockListsTheUnlockItemsAndUsesOne()
+    {
+        Fresh();
+        var items = new ItemData();
+        items.itemPB.Add(new ItemPB { ID = 1001, Name = "key" });
+        items.itemPB.Add(new ItemPB { ID = 1002, Name = "key2" });
+        Use<ItemTable>().LoadTable(items);
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new List<ItemsField> { new ItemsField { item_id = 1001, count = 5 } });
+        CityEntityVO building = Building(BuildType.Prison, 1);
+        building.BuildData.UnlockItems = new ItemList();
+        building.BuildData.UnlockItems.Items.Add(new ItemField { ItemID = 1001, Count = 2 });
+        building.BuildData.UnlockItems.Items.Add(new ItemField { ItemID = 1002, Count = 1 });
+
+        AppFacade.Instance.SendNotification("SHOW_BUILD_UNLOCK", building);
+        Frames();
+        UnLockBuildItem row = Assert.Single(Play.Window<UnLockBuildPopup>().GetComponentsInChildren<UnLockBuildItem>());
+        Assert.Equal("5", Text(row, "BlockItem/CountBg/CountLab"));
+
+        Play.Heard heard = Play.Listen("USE_UNLOCK_ITEM");
+        try
+        {
+            Play.Click(row, "UseButton");
+            Assert.Equal(2, ((UnLockBuildVO)heard.Body).ItemNeedNum);
+        }
+        finally { Play.Forget(heard); }
+    }
 }
