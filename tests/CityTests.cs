@@ -64,6 +64,14 @@ public class CityTests
         Assert.Contains(shown, new[] { DataUtil.SecondsFormat(3601), DataUtil.SecondsFormat(3600), DataUtil.SecondsFormat(3599) });
     }
 
+    static void Args(params string[] nameValues)
+    {
+        var args = new ArgsData();
+        for (int i = 0; i < nameValues.Length; i += 2)
+            args.argsPB.Add(new ArgsPB { ID = i + 1, Name = nameValues[i], Value = nameValues[i + 1] });
+        Use<ArgsTable>().LoadTable(args);
+    }
+
     static string Text(Component window, string path)
     {
         return window.transform.Find(path).GetComponent<UILabel>().text;
@@ -534,5 +542,93 @@ public class CityTests
             Assert.Equal(2, ((UnLockBuildVO)heard.Body).ItemNeedNum);
         }
         finally { Play.Forget(heard); }
+    }
+
+    // Wall defence and repair: opening the wall asks the server for its state; a wall not burning
+    // and not at full endurance shows its endurance and the repair buttons, which go once the
+    // server's repair reply brings it to full.
+    [Fact]
+    public void WallShowsTheServersEnduranceUntilRepaired()
+    {
+        Fresh();
+        Args("wall_outfire_pay", "100", "wall_recovery_pay", "50", "wall_pay_recovery_num", "300",
+             "wall_recovery_time", "60", "wall_fire_reduce_time", "30");
+        AppFacade.Instance.SendNotification("fangyu", Building(BuildType.Walls, 3));
+        Frames();
+        Play.Deliver(new WallResp { wall = new WallInfo { wall_durable_num = 1500, wall_durable_max = 3000 } });
+        Frames();
+
+        var window = Play.Window<WallDefendWindow>();
+        Assert.Equal("[B]1500/3000[-]", Text(window, "SpriteTitleBG/ProgressContainer/LabelTip"));
+        Assert.Equal(0.5f, window.transform.Find("SpriteTitleBG/ProgressContainer/Slider").GetComponent<UISlider>().value);
+        Assert.True(window.transform.Find("NotFullStateContainer").gameObject.activeSelf);
+        Assert.False(window.transform.Find("BurningStateContainer").gameObject.activeSelf);
+
+        Play.Deliver(new RecoveryWallResp { wall = new WallInfo { wall_durable_num = 3000, wall_durable_max = 3000 } });
+        Assert.Equal("[B]3000/3000[-]", Text(window, "SpriteTitleBG/ProgressContainer/LabelTip"));
+        Assert.False(window.transform.Find("NotFullStateContainer").gameObject.activeSelf);
+    }
+
+    static WarnPlayer March(int id, TroopModeType purpose)
+    {
+        return new WarnPlayer { id = id, name = "m" + id, purpose = (int)purpose, progress = HourFromNow(), pos = new Position(), dest_pos = new Position() };
+    }
+
+    // Watch tower: the tower window asks the server for the marches coming at the city and lists
+    // each one.
+    [Fact]
+    public void WatchTowerListsTheIncomingMarches()
+    {
+        Fresh();
+        AppFacade.Instance.SendNotification("jianshi");
+        Frames();
+        var resp = new WarnResp();
+        resp.warn_players.Add(March(1, TroopModeType.TROOP_MODE_ATTACK_CITY));
+        resp.warn_players.Add(March(2, TroopModeType.TROOP_MODE_ATTACK_RES));
+        Play.Deliver(resp);
+        Frames();
+
+        var window = Play.Window<TowerSpyWindow>();
+        TowerSpyItem[] rows = window.GetComponentsInChildren<TowerSpyItem>();
+        Assert.Equal(2, rows.Length);
+        Assert.False(window.transform.Find("noInfoLabel").gameObject.activeSelf);
+    }
+
+    // Resource trade: a trade march's window asks the server for the detail and lists the
+    // resources it carries.
+    [Fact]
+    public void ResourceTradeListsTheCarriedResources()
+    {
+        Fresh();
+        AppFacade.Instance.SendNotification("show_tower_res_trade", March(3, TroopModeType.TROOP_MODE_ATTACK_CITY));
+        Frames();
+        var detail = new WarnDetailResp { res_info = new TowerDetailResInfo() };
+        detail.res_info.items.Add(new ItemsField { item_id = 1100001, count = 5000 });
+        detail.res_info.items.Add(new ItemsField { item_id = 1100002, count = 300 });
+        Play.Deliver(detail);
+
+        var window = Play.Window<TowerResTradeWnd>();
+        Transform grid = window.transform.Find("scrollViewBg/scrollView/content/grid");
+        Assert.Equal(2, grid.childCount);
+        Assert.Equal("5,000", Text(grid.GetChild(0), "num"));
+    }
+
+    // Army detail: an attacking march's window shows what the tower's level lets the player see
+    // of it: the troop total, about so many at a low level.
+    [Fact]
+    public void ArmyDetailShowsWhatTheTowerLevelReveals()
+    {
+        Fresh();
+        var levels = new WarningItemData();
+        levels.warningItemPB.Add(new WarningItemPB { ID = 2, Lv = 2, SoldierNum = 1 });
+        Use<WarningItemTable>().LoadTable(levels);
+        AppFacade.Instance.SendNotification("show_tower_army_detail", March(4, TroopModeType.TROOP_MODE_ATTACK_RES));
+        Frames();
+        Play.Deliver(new WarnDetailResp { army_info = new TowerDetailArmyInfo { towerLv = 2, soldier_num = 12345 } });
+        Frames();
+
+        var window = Play.Window<TowerArmyDetailWindow>();
+        CommonHeadBar total = window.transform.Find("scrollViewBg/scrollView/content").GetComponentInChildren<CommonHeadBar>();
+        Assert.Equal("≈12345", Text(total, "right"));
     }
 }
