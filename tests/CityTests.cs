@@ -42,7 +42,7 @@ public class CityTests
         Use<BuildTable>().LoadTable(builds);
         var levels = new BuildLvData();
         levels.buildLvPB.Add(new BuildLvPB { ID = id, BuildType = (int)type, lv = lv, NextID = id + 1, Workder = 2, AddAttribute = new AddAttributeList() });
-        levels.buildLvPB.Add(new BuildLvPB { ID = id + 1, BuildType = (int)type, lv = lv + 1, Workder = 3 });
+        levels.buildLvPB.Add(new BuildLvPB { ID = id + 1, BuildType = (int)type, lv = lv + 1, Workder = 3, AddAttribute = new AddAttributeList() });
         Use<BuildLvTable>().LoadTable(levels);
         var info = new BuildInfo { id = 600 + (int)type, config_id = id, build_position = 9000 + (int)type, build_state = state };
         info.building_progress = state == BuildInfo.BuildState.BUILDING ? work : null;
@@ -70,6 +70,15 @@ public class CityTests
         for (int i = 0; i < nameValues.Length; i += 2)
             args.argsPB.Add(new ArgsPB { ID = i + 1, Name = nameValues[i], Value = nameValues[i + 1] });
         Use<ArgsTable>().LoadTable(args);
+    }
+
+    // The city scene's camera rig (the scene is not written): a GameCamera over its two cameras.
+    static void CityCameras()
+    {
+        var rig = new GameObject("GameCamera");
+        foreach (string name in new[] { "SceneCamera", "ModelCamera" })
+            new GameObject(name).AddComponent<Camera>().transform.SetParent(rig.transform, false);
+        rig.AddComponent<GameCamera>();
     }
 
     static string Text(Component window, string path)
@@ -630,5 +639,26 @@ public class CityTests
         var window = Play.Window<TowerArmyDetailWindow>();
         CommonHeadBar total = window.transform.Find("scrollViewBg/scrollView/content").GetComponentInChildren<CommonHeadBar>();
         Assert.Equal("≈12345", Text(total, "right"));
+    }
+
+    // Construct: building on an empty plot opens the build window for the building's first level;
+    // with fewer idle workers than that level needs it offers to find more.
+    [Fact]
+    public void ConstructOpensTheBuildWindowForTheFirstLevel()
+    {
+        Fresh();
+        CityCameras();
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new List<ItemsField> { new ItemsField { item_id = (int)ItemBaseType.IdlePeople, count = 2 } });
+        CityEntityVO plot = Building(BuildType.Farm, 0);
+        AppFacade.Instance.SendNotification("ShowBuildUpgrade", new BuildingVO { configID = plot.ConfigID, positionID = 9008, state = BuildOperationType.Construct });
+        Frames();
+
+        var window = Play.Window<UpgradeWindow>();
+        Assert.Equal("build8 Lv1", Text(window, "Level/Label"));
+        Assert.True(window.transform.Find("Worker/UnEnough").gameObject.activeSelf);
+        Assert.Contains("[D25555]2[-]/3", Text(window, "Worker/UnEnough/Label"));
+
+        Play.Click(window, "Top/CloseButton"); // closing moves the camera back, while the rig is there
+        Assert.DoesNotContain("BuildUpgrade Panel", Play.Windows());
     }
 }
