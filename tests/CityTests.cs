@@ -661,4 +661,53 @@ public class CityTests
         Play.Click(window, "Top/CloseButton"); // closing moves the camera back, while the rig is there
         Assert.DoesNotContain("BuildUpgrade Panel", Play.Windows());
     }
+
+    static HeroExpPB LordLevel(int lv, int power, params int[] rewardKeyValues)
+    {
+        var row = new HeroExpPB { ID = lv, Lv = lv, AddAttribute = new AddAttributeField { Value = power }, Reward = new KvList() };
+        for (int i = 0; i < rewardKeyValues.Length; i += 2) row.Reward.Kv.Add(new KvField { Key = rewardKeyValues[i], Value = rewardKeyValues[i + 1] });
+        return row;
+    }
+
+    // Lord level-up: the prompt shows the new level, the power gained over the level before and
+    // that level's skill points (its first reward) and other rewards.
+    [Fact]
+    public void LevelUpPromptShowsTheGainsOverTheLevelBefore()
+    {
+        Fresh();
+        var levels = new HeroExpData();
+        levels.heroExpPB.Add(LordLevel(4, 120, 1, 3, 1100001, 500, 1100002, 200));
+        levels.heroExpPB.Add(LordLevel(5, 150, 1, 4));
+        Use<HeroExpTable>().LoadTable(levels);
+
+        AppFacade.Instance.SendNotification("player_yograde_mag_popup", 5);
+        Frames();
+        var window = Play.Window<UpgradePromptWindow>();
+        Assert.Equal("5", Text(window, "bgTexture/container/dkSpr/magLbl"));
+        Assert.Equal("+30", Text(window, "bgTexture/container/powerSpr/powerLbl/powerAddLbl"));
+        Assert.Equal("+3", Text(window, "bgTexture/container/skillPointSpr/skillPointLbl/skillPointAddLbl"));
+        Assert.Equal("X500", Text(window, "bgTexture/awards/grid/Item/CountBg/CountLab"));
+        Assert.False(window.transform.Find("bgTexture/awards/grid/Item2").gameObject.activeSelf);
+    }
+
+    // Overview: the window has one section for each home row of the overview table, in order,
+    // each named from the table (workers, troops, research).
+    [Fact]
+    public void OverviewHasASectionForEachHomeQueue()
+    {
+        Fresh();
+        var rows = new OverviewData();
+        rows.overviewPB.Add(new OverviewPB { ID = 0, NameKey = "workers", Type = 1 });
+        rows.overviewPB.Add(new OverviewPB { ID = 1, NameKey = "troops", Type = 1 });
+        rows.overviewPB.Add(new OverviewPB { ID = 2, NameKey = "research", Type = 1 });
+        rows.overviewPB.Add(new OverviewPB { ID = 11, NameKey = "barracks", Type = 2, Parameter = (int)BuildType.Infantry });
+        Use<OverviewTable>().LoadTable(rows);
+
+        AppFacade.Instance.SendNotification("show_overview_window");
+        Frames();
+        var names = new List<string>();
+        foreach (OverviewItem section in Play.Window<OverviewWindow>().GetComponentsInChildren<OverviewItem>())
+            names.Add(Text(section, "Top/NameLabel"));
+        Assert.Equal(new[] { "workers", "troops", "research" }, names);
+    }
 }
