@@ -6,7 +6,7 @@ using SoltaTo.PB.Table;
 using UnityEngine;
 using Xunit;
 
-public class CityTests
+public class CityTests : System.IDisposable
 {
     static readonly List<System.Action> dropTables = new List<System.Action>();
 
@@ -19,6 +19,13 @@ public class CityTests
         Singleton<UIMgr>.Instance.CloseAll();
         foreach (System.Action drop in dropTables) drop();
         dropTables.Clear();
+    }
+
+    // Each test closes the windows it opened while their objects still live (xunit disposes the
+    // test class after each test), so no later test finds them in UIMgr's stacks.
+    public void Dispose()
+    {
+        Singleton<UIMgr>.Instance.CloseAll();
     }
 
     static T Use<T>() where T : class, ITable, new()
