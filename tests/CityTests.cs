@@ -717,4 +717,75 @@ public class CityTests : System.IDisposable
             names.Add(Text(section, "Top/NameLabel"));
         Assert.Equal(new[] { "workers", "troops", "research" }, names);
     }
+
+    // Two techs of the resources tree, 301 being researched to level 2 and 302 not started; the
+    // tech manager reads the type table once, as the game server's connect reply has it do.
+    static void Techs(Progress research)
+    {
+        var types = new TechTypeData();
+        var levels = new TechLevelData();
+        foreach (int id in new[] { 301, 302 })
+        {
+            types.techTypePB.Add(new TechTypePB { TechID = id, Tree = 3, NameKey = "tech" + id, MaxLv = 3, Pos = new PosField() });
+            for (int lv = 1; lv <= 3; lv++)
+            {
+                var level = new TechLevelPB { ID = id * 100 + lv, Attr = new AddAttributeField { Name = "FoodSpeed", Value = 100 * lv }, Power = new AddAttributeField { Value = 10 * lv }, NeedResources = new ItemList() };
+                level.NeedResources.Items.Add(new ItemField { ItemID = 1100001, Count = 500 * lv });
+                levels.techLevelPB.Add(level);
+            }
+        }
+        Use<TechTypeTable>().LoadTable(types);
+        Use<TechLevelTable>().LoadTable(levels);
+        Singleton<TechMgr>.Instance.Init();
+        var list = new TechListResp();
+        list.teches.Add(new TechInfo { tech_id = 301, cur_level = 1, state = (int)TechState.Researching, progress = research });
+        list.teches.Add(new TechInfo { tech_id = 302, cur_level = 0, state = (int)TechState.Normal });
+        Play.Deliver(list);
+    }
+
+    // Research detail: with research under way the academy shows the tech being researched; its
+    // detail button opens the tech's detail with the time left, and gold can finish it from there.
+    [Fact]
+    public void ResearchUnderWayShowsItsDetailAndGoldFinish()
+    {
+        Fresh();
+        Progress research = HourFromNow();
+        Techs(research);
+        CityEntityVO academy = Building(BuildType.University, 2, BuildInfo.BuildState.PRODUCING, research);
+        academy.ProductID = 301;
+
+        AppFacade.Instance.SendNotification("yanjiu", academy);
+        Frames();
+        var main = Play.Window<TechMainWindow>();
+        Assert.Equal("tech301", Text(main, "researchingNode/TechSlotCircle/nameBg/nameLabel"));
+        Play.Click(main, "researchingNode/TechSlotCircle/detailBtn");
+        Frames();
+        var detail = Play.Window<TechResearchDetailPopup>();
+        Assert.Equal("tech301", Text(detail, "popBg/titleBg/titleLab"));
+        AssertAboutAnHour(Text(detail, "popBg/ingNode/progress/timeLabel"));
+
+        Play.Click(detail, "popBg/ingNode/coinAcceBtn");
+        Assert.Contains("GoldCoinAcce Panel", Play.Windows());
+    }
+
+    // Tech tree: the tree window asks the server for the tree's techs and shows each with its
+    // level; the tech being researched opens its research detail.
+    [Fact]
+    public void TechTreeShowsItsTechsAndOpensTheResearch()
+    {
+        Fresh();
+        AppFacade.Instance.SendNotification("ShowTechTreeWindow", 3);
+        Frames();
+        Techs(HourFromNow());
+        Frames();
+        TechTreeSlotCircle[] slots = Play.Window<TechTreeWindow>().GetComponentsInChildren<TechTreeSlotCircle>();
+        var levels = new List<string>();
+        foreach (TechTreeSlotCircle slot in slots) levels.Add(Text(slot, "nameBg/nameLabel") + " " + Text(slot, "lvCircle/lvLabel"));
+        levels.Sort();
+        Assert.Equal(new[] { "tech301 1/3", "tech302 0/3" }, levels);
+
+        Play.Click(System.Array.Find(slots, slot => Text(slot, "nameBg/nameLabel") == "tech301"), "");
+        Frames();
+        Assert.Equal("tech301", Text(Play.Window<TechResearchDetailPopup>(), "popBg/titleBg/titleLab"));
+    }
 }
