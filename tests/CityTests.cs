@@ -788,4 +788,28 @@ public class CityTests : System.IDisposable
         Frames();
         Assert.Equal("tech301", Text(Play.Window<TechResearchDetailPopup>(), "popBg/titleBg/titleLab"));
     }
+
+    // Troop detail of an ally's garrison: on the map the server's defence list opens the aid
+    // detail with a row for each player's troop and its soldier total.
+    [Fact]
+    public void GarrisonDetailListsEachPlayersTroop()
+    {
+        Fresh();
+        var soldiers = new SoldierData();
+        soldiers.soldierPB.Add(new SoldierPB { ID = 0, Name = "pikeman", Type = 1, Lv = 1 });
+        Use<SoldierTable>().LoadTable(soldiers);
+        var resp = new DefenseListResp { defenders_num = 150, defenders_num_max = 500 };
+        resp.arrived_info.Add(Troop(21, 120));
+        resp.arrived_info.Add(Troop(22, 30));
+        resp.arrived_info[0].pinfo.name = "ally21";
+        Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Map;
+        try { Play.Deliver(resp); }
+        finally { Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Login; }
+        Frames();
+
+        var rows = new List<string>();
+        foreach (Transform row in Play.Window<SoldierAidDetailWindow>().transform.Find("PopUpFrame/scrollViewBg/scrollView/table"))
+            if (row.name != "item") rows.Add(Text(row, "nameDi/nameLab") + ":" + Text(row, "nameDi/totalLab"));
+        Assert.Equal(new[] { "ally21:120", ":30" }, rows);
+    }
 }
