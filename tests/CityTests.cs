@@ -812,4 +812,28 @@ public class CityTests : System.IDisposable
             if (row.name != "item") rows.Add(Text(row, "nameDi/nameLab") + ":" + Text(row, "nameDi/totalLab"));
         Assert.Equal(new[] { "ally21:120", ":30" }, rows);
     }
+
+    // City view: in the city the main window shows the resources and gold held; its overview
+    // button opens the overview.
+    [Fact]
+    public void MainWindowShowsTheResourcesAndOpensTheOverview()
+    {
+        Fresh();
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new List<ItemsField> {
+            new ItemsField { item_id = (int)ItemBaseType.Food, count = 1500 }, new ItemsField { item_id = (int)ItemBaseType.Gold, count = 2345 } });
+
+        Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.City;
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowMainWindow");
+            Frames();
+            var window = Play.Window<MainWindow>();
+            Assert.Equal(DataUtil.NumberFormatShort(1500), Text(window, "ContainerTop/Resources/FoodBtn/FoodLabel"));
+            Assert.Contains("2,345", Text(window, "ContainerTop/Gold/GoldLabel"));
+
+            Play.Click(window, "ContainerBottom/OverviewButton");
+            Assert.Contains("Overview Panel", Play.Windows());
+        }
+        finally { Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Login; }
+    }
 }
