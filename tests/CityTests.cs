@@ -294,26 +294,54 @@ public class CityTests : System.IDisposable
     public void HospitalListsTheServersWoundedSoldiers()
     {
         Fresh();
+        AppFacade.Instance.SendNotification("yiliao", Building(BuildType.Hospital, 2));
+        Frames();
+        Assert.DoesNotContain("MedicalTent Panel", Play.Windows());
+        OpenHospital();
+
+        Assert.Equal(new[] { "soldier101", "soldier102" }, HospitalRows());
+    }
+
+    // The hospital's reply: 7 of soldier 102 and 5 of soldier 101 wounded, 9 of 101 in the city.
+    static void OpenHospital()
+    {
         var soldiers = new SoldierData();
         soldiers.soldierPB.Add(Soldier(101, 1, 10));
         soldiers.soldierPB.Add(Soldier(102, 2, 20));
         Use<SoldierTable>().LoadTable(soldiers);
-        AppFacade.Instance.SendNotification("yiliao", Building(BuildType.Hospital, 2));
-        Frames();
-        Assert.DoesNotContain("MedicalTent Panel", Play.Windows());
-
         var resp = new HospitalSoldierResp { hospital_people_max = 500 };
         resp.hospital_soldiers.Add(new SoldierInfo { cfg_id = 102, num = 7, soldier_state = SoldierInfo.Soldier_State.HOSPITAL });
         resp.hospital_soldiers.Add(new SoldierInfo { cfg_id = 101, num = 5, soldier_state = SoldierInfo.Soldier_State.HOSPITAL });
         resp.hospital_soldiers.Add(new SoldierInfo { cfg_id = 101, num = 9, soldier_state = SoldierInfo.Soldier_State.FLAG });
         Play.Deliver(resp);
         Frames();
+    }
 
-        Transform grid = Play.Window<MedicalTentHealWindow>().transform.Find("ScrollView/Grid");
+    static List<string> HospitalRows()
+    {
         var rows = new List<string>();
-        foreach (Transform row in grid)
-            if (row.name == "ItemSoldierClone") rows.Add(row.Find("LabelName").GetComponent<UILabel>().text);
-        Assert.Equal(new[] { "soldier101", "soldier102" }, rows);
+        foreach (Transform row in Play.Window<MedicalTentHealWindow>().transform.Find("ScrollView/Grid"))
+            if (row.name == "ItemSoldierClone") rows.Add(Text(row, "LabelName"));
+        return rows;
+    }
+
+    // Firing all the wounded of a soldier from the hospital removes that soldier's row once the
+    // server confirms.
+    [Fact]
+    public void FiringAllOfASoldiersWoundedRemovesItsRow()
+    {
+        Fresh();
+        OpenHospital();
+        Transform first = Play.Window<MedicalTentHealWindow>().transform.Find("ScrollView/Grid/ItemSoldierClone");
+        Play.Click(first, "ButtonIcon");
+        Frames();
+        var fire = Play.Window<MedicalTentFireHurtWindow>();
+        Assert.Equal("5", Text(fire, "TrainBGSprite/NumSprite/Label"));
+
+        Play.Click(fire, "TrainBGSprite/FireBtn");
+        Play.Deliver(new DemobilizedSoldiersResp());
+        Frames();
+        Assert.Equal(new[] { "soldier102" }, HospitalRows());
     }
 
     // Fire wounded: the dismiss window starts at all the wounded of that soldier and counts down
@@ -342,7 +370,7 @@ public class CityTests : System.IDisposable
 
     // Private soldiers: the camp asks the server for the hidden troops; the reply opens the window
     // with the amount against the cap, and its hide button lists the city's marching troops up to
-    // the allowed level.
+    // the allowed level, counting the picks against the cap until they are sent.
     [Fact]
     public void PrivateCampShowsTheReserveAndListsTroopsToHide()
     {
@@ -366,8 +394,16 @@ public class CityTests : System.IDisposable
 
         Play.Click(camp, "containerBottom/pvtBtn");
         Frames();
-        Transform grid = Play.Window<PvtSelWnd>().transform.Find("scrollview/grid");
+        var select = Play.Window<PvtSelWnd>();
+        Transform grid = select.transform.Find("scrollview/grid");
         Assert.Equal(3, grid.childCount); // the row template and the two troops up to level 3
+
+        grid.GetChild(1).Find("slider").GetComponent<UISlider>().value = 0.3f; // dragged to 3 of 10
+        grid.GetChild(2).Find("slider").GetComponent<UISlider>().value = 0f;
+        Play.Click(grid.GetChild(1), "incBtn");
+        Assert.Equal("4/100", Text(select, "containerTop/containerInfo/containerProp/propLbl"));
+        Play.Click(select, "containerBottom/pvtBtn");
+        Assert.DoesNotContain("PvtSelect Panel", Play.Windows());
     }
 
     // Resource supply: the food tab lists the food packs in the bag, or on sale, to use or buy;
@@ -835,5 +871,55 @@ public class CityTests : System.IDisposable
             Assert.Contains("Overview Panel", Play.Windows());
         }
         finally { Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Login; }
+    }
+
+    // A building's state follows the server's build state: building at level 0 is a first
+    // construction, building above it an upgrade; producing, harvest and dismantling keep theirs.
+    [Fact]
+    public void BuildingStateFollowsTheServersBuildState()
+    {
+        Fresh();
+        Assert.Equal(CityState.Construct, Building(BuildType.Farm, 0, BuildInfo.BuildState.BUILDING, HourFromNow()).State);
+        Assert.Equal(CityState.Upgrade, Building(BuildType.Farm, 4, BuildInfo.BuildState.BUILDING, HourFromNow()).State);
+        Assert.Equal(CityState.Product, Building(BuildType.Farm, 4, BuildInfo.BuildState.PRODUCING, HourFromNow()).State);
+        Assert.Equal(CityState.Harvest, Building(BuildType.Farm, 4, BuildInfo.BuildState.HARVEST).State);
+        Assert.Equal(CityState.Dismantle, Building(BuildType.Farm, 4, BuildInfo.BuildState.DISMANTLING).State);
+        Assert.Equal(CityState.Normal, Building(BuildType.Farm, 4).State);
+    }
+
+    // A burning wall shows the burning state; a put-out-fire reply without wall data changes
+    // nothing.
+    [Fact]
+    public void BurningWallStaysBurningWithoutWallData()
+    {
+        Fresh();
+        Args("wall_outfire_pay", "100", "wall_recovery_pay", "50", "wall_pay_recovery_num", "300",
+             "wall_recovery_time", "60", "wall_fire_reduce_time", "30");
+        AppFacade.Instance.SendNotification("fangyu", Building(BuildType.Walls, 3));
+        Frames();
+        Play.Deliver(new WallResp { wall = new WallInfo { wall_durable_num = 2000, wall_durable_max = 3000, is_fire = true } });
+        Play.Deliver(new OutFireResp());
+
+        var window = Play.Window<WallDefendWindow>();
+        Assert.True(window.transform.Find("BurningStateContainer").gameObject.activeSelf);
+        Assert.False(window.transform.Find("NotFullStateContainer").gameObject.activeSelf);
+    }
+
+    // Gold speed-up with enough gold: the cost (here one coin a second) is shown and the
+    // speed-up closes the window at once instead of asking to charge.
+    [Fact]
+    public void GoldSpeedUpWithEnoughGoldClosesAtOnce()
+    {
+        Fresh();
+        Args("exchange_time_a", "0", "exchange_time_b", "0", "exchange_time_c", "0", "exchange_time_d", "1");
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new List<ItemsField> { new ItemsField { item_id = (int)ItemBaseType.Gold, count = 5000 } });
+        AppFacade.Instance.SendNotification("jinbijiasu", Building(BuildType.Farm, 3, BuildInfo.BuildState.BUILDING, HourFromNow()));
+        Frames();
+        var window = Play.Window<GoldCoinAcceWindow>();
+        AssertAboutAnHour(DataUtil.SecondsFormat(int.Parse(Text(window, "SpriteBottomBG/ButtonTrainAcce/LabelNum"))));
+
+        Play.Click(window, "SpriteBottomBG/ButtonTrainAcce");
+        Assert.DoesNotContain("GoldCoinAcce Panel", Play.Windows());
+        Assert.DoesNotContain(Play.Windows(), name => name.StartsWith("MessageBox"));
     }
 }
