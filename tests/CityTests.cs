@@ -468,8 +468,8 @@ public class CityTests : System.IDisposable
     }
 
     // Train soldiers: a barracks opens the train window listing its kind of soldier, showing the
-    // one its level unlocks last; the details button opens that soldier's detail, and its dismiss
-    // button the dismiss window for the soldiers owned.
+    // one its level unlocks last with all owned; the details button opens that soldier's detail,
+    // and its dismiss button the dismiss window for those in the city.
     [Fact]
     public void BarracksListsItsSoldiersAndOpensDetailAndDismiss()
     {
@@ -481,6 +481,7 @@ public class CityTests : System.IDisposable
         Use<SoldierTable>().LoadTable(soldiers);
         var push = new SoldiersPush();
         push.city_soldiers.Add(new SoldierInfo { cfg_id = 401, num = 25, soldier_state = SoldierInfo.Soldier_State.FLAG });
+        push.city_soldiers.Add(new SoldierInfo { cfg_id = 401, num = 5, soldier_state = SoldierInfo.Soldier_State.BATTLE });
         Play.Deliver(push);
         var args = new ArgsData();
         args.argsPB.Add(new ArgsPB { ID = 1, Name = "speed_train", Value = "100" });
@@ -493,6 +494,7 @@ public class CityTests : System.IDisposable
         var window = Play.Window<TrainWindow>();
         Assert.Equal(3, window.transform.Find("Select/ScrollPanel/Grid").childCount);
         Assert.Contains("s401", Text(window, "Info/Name"));
+        Assert.EndsWith(":30", Text(window, "Own/Label")); // those marching count as owned
 
         Play.Click(window, "Info/DetailsBtn");
         Frames();
@@ -525,8 +527,8 @@ public class CityTests : System.IDisposable
         Assert.Equal("12", Text(table.GetChild(0), "grid/BlockItem0/CountBg/CountLab"));
     }
 
-    // Tech main: the idle academy shows its five trees, the last still locked, and no research;
-    // an open tree opens its tree window.
+    // Tech main: the idle academy shows its five trees and no research; the last tree is locked
+    // and opens nothing, an open tree opens its tree window.
     [Fact]
     public void AcademyShowsItsTreesAndOpensAnOpenTree()
     {
@@ -539,6 +541,8 @@ public class CityTests : System.IDisposable
         Assert.False(window.transform.Find("researchingNode").gameObject.activeSelf);
         Assert.True(window.transform.Find("noResearchLab").gameObject.activeSelf);
 
+        Play.Click(trees[4], "");
+        Assert.DoesNotContain("TechTree Panel", Play.Windows());
         Play.Click(trees[0], "");
         Assert.Contains("TechTree Panel", Play.Windows());
     }
@@ -921,5 +925,33 @@ public class CityTests : System.IDisposable
         Play.Click(window, "SpriteBottomBG/ButtonTrainAcce");
         Assert.DoesNotContain("GoldCoinAcce Panel", Play.Windows());
         Assert.DoesNotContain(Play.Windows(), name => name.StartsWith("MessageBox"));
+    }
+
+    static List<string> HospitalPicks()
+    {
+        var picks = new List<string>();
+        foreach (Transform row in Play.Window<MedicalTentHealWindow>().transform.Find("ScrollView/Grid"))
+            if (row.name == "ItemSoldierClone") picks.Add(row.Find("InputNum").GetComponent<UIInput>().value);
+        return picks;
+    }
+
+    // Heal selection: the hospital opens picking what the food held can heal, lowest level first;
+    // the select button then picks all, then none.
+    [Fact]
+    public void HospitalPicksWhatTheResourcesCanHealThenAllThenNone()
+    {
+        Fresh();
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new List<ItemsField> {
+            new ItemsField { item_id = (int)ItemBaseType.Food, count = 60 }, new ItemsField { item_id = (int)ItemBaseType.Wood, count = 0 },
+            new ItemsField { item_id = (int)ItemBaseType.Iron, count = 0 }, new ItemsField { item_id = (int)ItemBaseType.Silver, count = 0 } });
+        OpenHospital();
+        Assert.Equal(new[] { "5", "0" }, HospitalPicks()); // 5 x 10 food for soldier 101, 10 left: none of 102 at 20
+
+        var window = Play.Window<MedicalTentHealWindow>();
+        Play.Click(window, "Bottom/ButtonAll");
+        Assert.Equal(new[] { "5", "7" }, HospitalPicks());
+        System.Threading.Thread.Sleep(510); // the button takes one click each half second
+        Play.Click(window, "Bottom/ButtonAll");
+        Assert.Equal(new[] { "0", "0" }, HospitalPicks());
     }
 }
