@@ -954,4 +954,30 @@ public class CityTests : System.IDisposable
         Play.Click(window, "Bottom/ButtonAll");
         Assert.Equal(new[] { "0", "0" }, HospitalPicks());
     }
+
+    // Unlock with an item held short of the need: when the shop sells it the row offers it at the
+    // shop's gold price, shown red while the gold held is less.
+    [Fact]
+    public void UnlockOffersAnItemHeldShortAtTheShopPrice()
+    {
+        Fresh();
+        var items = new ItemData();
+        items.itemPB.Add(new ItemPB { ID = 1003, Name = "key3", ShopID = 77 });
+        Use<ItemTable>().LoadTable(items);
+        var shop = new ShopData();
+        shop.shopPB.Add(new ShopPB { ID = 77, NeedItem = new ItemField { ItemID = (int)ItemBaseType.Gold, Count = 300 } });
+        Use<ShopTable>().LoadTable(shop);
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new List<ItemsField> {
+            new ItemsField { item_id = 1003, count = 1 }, new ItemsField { item_id = (int)ItemBaseType.Gold, count = 100 } });
+        CityEntityVO building = Building(BuildType.Prison, 1);
+        building.BuildData.UnlockItems = new ItemList();
+        building.BuildData.UnlockItems.Items.Add(new ItemField { ItemID = 1003, Count = 2 });
+
+        AppFacade.Instance.SendNotification("SHOW_BUILD_UNLOCK", building);
+        Frames();
+        UnLockBuildItem row = Assert.Single(Play.Window<UnLockBuildPopup>().GetComponentsInChildren<UnLockBuildItem>());
+        Assert.False(row.transform.Find("UseButton").gameObject.activeSelf);
+        Assert.Equal("300", Text(row, "BuyButton/BuyLabel"));
+        Assert.Equal(Color.red, row.transform.Find("BuyButton/BuyLabel").GetComponent<UILabel>().color);
+    }
 }
