@@ -283,7 +283,7 @@ public class CityTests : System.IDisposable
 
     static SoldierPB Soldier(int id, int lv, int food)
     {
-        var soldier = new SoldierPB { ID = id, Name = "soldier" + id, Lv = lv, CureNeedItem = new ItemList() };
+        var soldier = new SoldierPB { ID = id, Name = "soldier" + id, Lv = lv, CureConTime = 60, CureNeedItem = new ItemList() };
         soldier.CureNeedItem.Items.Add(new ItemField { ItemID = 1100001, Count = food });
         return soldier;
     }
@@ -979,5 +979,22 @@ public class CityTests : System.IDisposable
         Assert.False(row.transform.Find("UseButton").gameObject.activeSelf);
         Assert.Equal("300", Text(row, "BuyButton/BuyLabel"));
         Assert.Equal(Color.red, row.transform.Find("BuyButton/BuyLabel").GetComponent<UILabel>().color);
+    }
+
+    // Heal at once: the hospital prices the time of the picked heals in gold, and its instant
+    // heal asks to confirm that price.
+    [Fact]
+    public void HealAtOnceConfirmsTheGoldShown()
+    {
+        Fresh();
+        Args("exchange_time_a", "0", "exchange_time_b", "0", "exchange_time_c", "0", "exchange_time_d", "1");
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new List<ItemsField> { new ItemsField { item_id = (int)ItemBaseType.Food, count = 1000 } });
+        OpenHospital();
+        var hospital = Play.Window<MedicalTentHealWindow>();
+        Assert.Equal("720", Text(hospital, "Bottom/ButtonHealAtOnce/LabelGoldIconNum")); // 12 soldiers of a minute each, a coin a second
+        Play.Click(hospital, "Bottom/ButtonHealAtOnce");
+
+        var confirm = Play.Window<AcceConfirmWindow>();
+        Assert.Equal(Text(hospital, "Bottom/ButtonHealAtOnce/LabelGoldIconNum"), Text(confirm, "ButtonAcceAtOnce/LabelNum"));
     }
 }
