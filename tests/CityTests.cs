@@ -997,4 +997,20 @@ public class CityTests : System.IDisposable
         var confirm = Play.Window<AcceConfirmWindow>();
         Assert.Equal(Text(hospital, "Bottom/ButtonHealAtOnce/LabelGoldIconNum"), Text(confirm, "ButtonAcceAtOnce/LabelNum"));
     }
+
+    // Watch tower alarm: the push of marches heading for the city turns the screen red.
+    [Fact]
+    public void IncomingMarchesTurnTheScreenRed()
+    {
+        Fresh();
+        var push = new PushWarnRemind();
+        push.visitor_ids.AddRange(new[] { 31, 32 });
+        Play.Deliver(push);
+
+        Transform alarm = null;
+        foreach (Transform child in GameObject.Find("UI Root").transform)
+            if (child.name.StartsWith("RedWarning")) alarm = child;
+        Assert.NotNull(alarm);
+        Play.Deliver(new PushWarnRemind());
+    }
 }
