@@ -467,13 +467,10 @@ public class CityTests : System.IDisposable
         Assert.DoesNotContain("SoldierDismiss Panel", Play.Windows());
     }
 
-    // Train soldiers: a barracks opens the train window listing its kind of soldier, showing the
-    // one its level unlocks last with all owned; the details button opens that soldier's detail,
-    // and its dismiss button the dismiss window for those in the city.
-    [Fact]
-    public void BarracksListsItsSoldiersAndOpensDetailAndDismiss()
+    // An infantry barracks whose level unlocks level-1 soldiers: 401 (25 in the city, 5 marching)
+    // and 402 of level 2, with a cavalry soldier that is not its kind.
+    static TrainWindow OpenBarracks()
     {
-        Fresh();
         var soldiers = new SoldierData();
         foreach (int id in new[] { 401, 402 })
             soldiers.soldierPB.Add(new SoldierPB { ID = id, Name = "s" + id, Icon = "i" + id, Type = (int)SoldierType.Infantry, Lv = id - 400, Atk = 10, DrillNeedItem = new ItemList(), Desc = new KvString { Key = "k", Value = "v" } });
@@ -483,15 +480,22 @@ public class CityTests : System.IDisposable
         push.city_soldiers.Add(new SoldierInfo { cfg_id = 401, num = 25, soldier_state = SoldierInfo.Soldier_State.FLAG });
         push.city_soldiers.Add(new SoldierInfo { cfg_id = 401, num = 5, soldier_state = SoldierInfo.Soldier_State.BATTLE });
         Play.Deliver(push);
-        var args = new ArgsData();
-        args.argsPB.Add(new ArgsPB { ID = 1, Name = "speed_train", Value = "100" });
-        Use<ArgsTable>().LoadTable(args);
-
+        Args("speed_train", "100");
         CityEntityVO barracks = Building(BuildType.Infantry, 2);
         barracks.LvData.AddAttribute.Attributes.Add(new AddAttributeField { Name = "UnlockInfantryLv", Value = 1 });
         AppFacade.Instance.SendNotification("xunlian", barracks);
         Frames();
-        var window = Play.Window<TrainWindow>();
+        return Play.Window<TrainWindow>();
+    }
+
+    // Train soldiers: a barracks opens the train window listing its kind of soldier, showing the
+    // one its level unlocks last with all owned; the details button opens that soldier's detail,
+    // and its dismiss button the dismiss window for those in the city.
+    [Fact]
+    public void BarracksListsItsSoldiersAndOpensDetailAndDismiss()
+    {
+        Fresh();
+        TrainWindow window = OpenBarracks();
         Assert.Equal(3, window.transform.Find("Select/ScrollPanel/Grid").childCount);
         Assert.Contains("s401", Text(window, "Info/Name"));
         Assert.EndsWith(":30", Text(window, "Own/Label")); // those marching count as owned
@@ -1012,5 +1016,19 @@ public class CityTests : System.IDisposable
             if (child.name.StartsWith("RedWarning")) alarm = child;
         Assert.NotNull(alarm);
         Play.Deliver(new PushWarnRemind());
+    }
+
+    // A barracks shows a soldier above the level it unlocks as locked, without the training
+    // panel.
+    [Fact]
+    public void BarracksShowsSoldiersAboveItsUnlockLevelLocked()
+    {
+        Fresh();
+        TrainWindow window = OpenBarracks();
+        Assert.True(window.transform.Find("Bottom/Train/UnLock").gameObject.activeSelf);
+
+        Play.Click(window.transform.Find("Select/ScrollPanel/Grid/i402"), "BackSprite");
+        Assert.True(window.transform.Find("Bottom/Train/Lock").gameObject.activeSelf);
+        Assert.False(window.transform.Find("Bottom/Train/UnLock").gameObject.activeSelf);
     }
 }
