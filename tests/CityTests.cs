@@ -1031,4 +1031,19 @@ public class CityTests : System.IDisposable
         Assert.True(window.transform.Find("Bottom/Train/Lock").gameObject.activeSelf);
         Assert.False(window.transform.Find("Bottom/Train/UnLock").gameObject.activeSelf);
     }
+
+    // Workers: the worker window counts the idle workers and all of them (idle and producing).
+    [Fact]
+    public void WorkerWindowCountsIdleAndAllWorkers()
+    {
+        Fresh();
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new List<ItemsField> {
+            new ItemsField { item_id = (int)ItemBaseType.IdlePeople, count = 3 }, new ItemsField { item_id = (int)ItemBaseType.ProducePeople, count = 5 } });
+
+        AppFacade.Instance.SendNotification("SHOW_WORKER");
+        Frames();
+        var window = Play.Window<WorkerWindow>();
+        Assert.EndsWith(": 3", Text(window, "Bottom/IdleLabel"));
+        Assert.EndsWith(": 8", Text(window, "Bottom/TotalLabel"));
+    }
 }
