@@ -846,9 +846,10 @@ public class CityTests : System.IDisposable
         resp.arrived_info.Add(Troop(21, 120));
         resp.arrived_info.Add(Troop(22, 30));
         resp.arrived_info[0].pinfo.name = "ally21";
+        SceneType scene = Singleton<SceneMgr>.Instance.CurrSceneType;
         Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Map;
         try { Play.Deliver(resp); }
-        finally { Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Login; }
+        finally { Singleton<SceneMgr>.Instance.CurrSceneType = scene; }
         Frames();
 
         var rows = new List<string>();
@@ -866,6 +867,7 @@ public class CityTests : System.IDisposable
         Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new List<ItemsField> {
             new ItemsField { item_id = (int)ItemBaseType.Food, count = 1500 }, new ItemsField { item_id = (int)ItemBaseType.Gold, count = 2345 } });
 
+        SceneType scene = Singleton<SceneMgr>.Instance.CurrSceneType;
         Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.City;
         try
         {
@@ -878,7 +880,7 @@ public class CityTests : System.IDisposable
             Play.Click(window, "ContainerBottom/OverviewButton");
             Assert.Contains("Overview Panel", Play.Windows());
         }
-        finally { Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Login; }
+        finally { Singleton<SceneMgr>.Instance.CurrSceneType = scene; }
     }
 
     // A building's state follows the server's build state: building at level 0 is a first
