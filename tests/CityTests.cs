@@ -780,6 +780,8 @@ public class CityTests : System.IDisposable
         }
         Use<TechTypeTable>().LoadTable(types);
         Use<TechLevelTable>().LoadTable(levels);
+        // The login's Init may have read the tables before, in another test; the rows given here are read anew.
+        typeof(TechMgr).GetField("bInit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Singleton<TechMgr>.Instance, false);
         Singleton<TechMgr>.Instance.Init();
         var list = new TechListResp();
         list.teches.Add(new TechInfo { tech_id = 301, cur_level = 1, state = (int)TechState.Researching, progress = research });
