@@ -452,6 +452,45 @@ public class WorldWindowTests
         finally { AppFacade.Instance.RemovePVEStageMediator(); DropStages(); Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); }
     }
 
+    static SoltaTo.PB.Proto.TroopInfo Troop(string name, string union, int unionId, int icon) =>
+        new SoltaTo.PB.Proto.TroopInfo { pinfo = new SoltaTo.PB.Proto.BitPlayer { name = name, union_name = union, union_id = unionId, icon = icon } };
+
+    // Mass marches: the union's war list shows each fight; an enemy's attack on a member's city is
+    // a defence, with the member on the left, the attacker on the right and the time to arrival.
+    [Fact]
+    public void MassWarListShowsADefenceWithBothSidesAndTheTimeLeft()
+    {
+        EngineLoop.Reset();
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 20005, Type = 2, lv = 5 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var heads = new SoltaTo.PB.Table.PlayerImageData();
+        heads.playerImagePB.Add(new SoltaTo.PB.Table.PlayerImagePB { ID = 1, Icon = "head1" });
+        heads.playerImagePB.Add(new SoltaTo.PB.Table.PlayerImagePB { ID = 2, Icon = "head2" });
+        Play.UseTable<SoltaTo.PB.Table.PlayerImageTable>().LoadTable(heads);
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowMassWnd");
+            EngineLoop.RunFrame();
+            var report = new SoltaTo.PB.Proto.FightingReport { id = 4, action_type = 1001,
+                atk_entity = new SoltaTo.PB.Proto.MapEntity { id = 8, cfg_id = 20005, pos = new SoltaTo.PB.Proto.Position { x = 30, y = 40 } },
+                def_entity = new SoltaTo.PB.Proto.MapEntity { id = 7, cfg_id = 20005, pos = new SoltaTo.PB.Proto.Position { x = 10, y = 20 } },
+                progress = new SoltaTo.PB.Proto.Progress { begin_time = Singleton<TimeDataMgr>.Instance.ServerTime, total_time = 600 } };
+            report.atk_info.Add(Troop("Foe", "EN", 9, 2));
+            report.def_info.Add(Troop("Me", "AL", Singleton<UserDataMgr>.Instance.UnionID, 1));
+            var list = new SoltaTo.PB.Proto.UnionMemberFightingListResp();
+            list.reports.Add(report);
+            Play.Deliver(list);
+
+            Transform item = Play.Window<MassWnd>().transform.Find("scrollview/table/itemCom(Clone)");
+            Assert.Equal(UIUtil.XLAT("Defense"), Text(item, "titleBgSpr/lbl"));
+            Assert.Equal(new[] { "(AL)Me", "10:20", "head1" }, new[] { Text(item, "CNTRL/nameLbl"), Text(item, "CNTRL/posLbl"), item.Find("CNTRL/CNTRPer/avatarSpr").GetComponent<UISprite>().spriteName });
+            Assert.Equal(new[] { "(EN)Foe", "30:40", "head2" }, new[] { Text(item, "CNTRR/nameLbl"), Text(item, "CNTRR/posLbl"), item.Find("CNTRR/CNTRPer/avatarSpr").GetComponent<UISprite>().spriteName });
+            Assert.Equal(DataUtil.SecondsFormat(600), Text(item, "timeLbl"));
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.PlayerImageTable>(); }
+    }
+
     // The search starts from the main window's button on the world map; the answer hides the
     // spinner, shows the main window again and points the arrow at the tile found.
     [Fact]
