@@ -491,6 +491,27 @@ public class WorldWindowTests
         finally { Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.PlayerImageTable>(); }
     }
 
+    // Mass timing: without an alliance and a war lobby a mass is refused; the timing dialog lists the gathering
+    // times with the first chosen, and Mass hands that time, in seconds, to the troop selection.
+    [Fact]
+    public void MassTimingOffersTheGatheringTimesAndLaunchesWithTheChosenOne()
+    {
+        EngineLoop.Reset();
+        // No alliance, or no war lobby built: no mass.
+        AppFacade.Instance.SendNotification("StartMass");
+        EngineLoop.RunFrame();
+        Assert.DoesNotContain("MassSetTime Panel", Play.Windows());
+
+        AppFacade.Instance.SendNotification("ShowMassSetTimeDlg");
+        EngineLoop.RunFrame();
+        var dialog = Play.Window<MassSetTimeDlg>();
+        var times = dialog.GetComponentsInChildren<MassSetTimeItem>().Where(i => i.name.EndsWith("(Clone)")).ToList();
+        Assert.Equal(new[] { "1", "3", "5", "10" }, times.Select(i => Text(i, "lbl").Split(' ')[0]));
+        Assert.True(times[0].transform.Find("beSelectedSpr").gameObject.activeSelf);
+        Play.Click(dialog, "dialogSpr/btn");
+        Assert.Equal(60, Singleton<MapMarchDataCenter>.Instance.MassingAttackConveneTime);
+    }
+
     // The search starts from the main window's button on the world map; the answer hides the
     // spinner, shows the main window again and points the arrow at the tile found.
     [Fact]
