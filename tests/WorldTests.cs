@@ -113,12 +113,17 @@ public class WorldJobTests
 
 public class WorldWindowTests
 {
-    // On the world map, as the map scene leaves it: the scene type and its main camera.
+    // On the world map, as entering it leaves it: the scene type and the map's camera rig (its
+    // scene camera tagged MainCamera, which a view file cannot say), set up by GameCameraMgr.
     static SceneType OnMap()
     {
         SceneType was = Singleton<SceneMgr>.Instance.CurrSceneType;
         Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Map;
-        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+        var rig = new GameObject("Camera");
+        new GameObject("SceneCamera") { tag = "MainCamera" }.AddComponent<Camera>().transform.SetParent(rig.transform);
+        new GameObject("ModelCamera").AddComponent<Camera>().transform.SetParent(rig.transform);
+        rig.AddComponent<GameCamera>();
+        Singleton<GameCameraMgr>.Instance.Init();
         return was;
     }
 
@@ -510,6 +515,50 @@ public class WorldWindowTests
         Assert.True(times[0].transform.Find("beSelectedSpr").gameObject.activeSelf);
         Play.Click(dialog, "dialogSpr/btn");
         Assert.Equal(60, Singleton<MapMarchDataCenter>.Instance.MassingAttackConveneTime);
+    }
+
+    // Map entities: a resource field in the map's view answer becomes an entity on its tile with
+    // its level shown over it; pressed, its gather description names the field.
+    [Fact]
+    public void ViewAnswerPutsAResourceFieldOnItsTileAndItsGatherDescriptionNamesIt()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        new GameObject("MapEntityRoot");
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 10103, Name = "Farm", Model = "Farm", Icon = "farm", Type = 1, Child = 1, lv = 3, Range = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var res = new SoltaTo.PB.Table.WorldResData();
+        res.worldResPB.Add(new SoltaTo.PB.Table.WorldResPB { ID = 10103, Type = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldResTable>().LoadTable(res);
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        try
+        {
+            // The view answer is for the tiles around the camera.
+            Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(50, 60));
+            Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
+            var view = new SoltaTo.PB.Proto.UpdateViewResp();
+            view.entitys.Add(new SoltaTo.PB.Proto.MapEntity { id = 11, type = 1, cfg_id = 10103, pos = new SoltaTo.PB.Proto.Position { x = 50, y = 60 } });
+            Play.Deliver(view);
+            EngineLoop.RunFrame();
+            EngineLoop.RunFrame();
+            var field = Singleton<MapEntityMgr>.Instance.GetMapBuildingEntity(11);
+            Assert.NotNull(field);
+            Assert.Equal(11, tiles[50, 60].ServerID);
+            Assert.Equal("3", field.EntityObj.transform.Find("hudLevel").GetComponentInChildren<TextMesh>().text);
+
+            tiles.CurrentClickTile = new Vector2(50, 60);
+            AppFacade.Instance.SendNotification("ShowResourceFieldGatherDescriptionWindow");
+            var gather = Play.Window<SoltaTo.Map.UI.ResourceFieldGatherDescriptionWindow>();
+            Assert.Equal(string.Format(LocalizationMgr.GetLanguage("ResGatherTittle2"), LocalizationMgr.GetLanguage("Farm")), Text(gather, "SpriteOccupyTitle/LabelOccupyTitle"));
+            Assert.Equal("farm", gather.transform.Find("TextureOccupyExplain/SpriteResourceOccupy").GetComponent<UISprite>().spriteName);
+        }
+        finally
+        {
+            Singleton<MapEntityMgr>.Instance.OnDestroy();
+            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldResTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
     }
 
     // The search starts from the main window's button on the world map; the answer hides the
