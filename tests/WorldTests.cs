@@ -84,7 +84,7 @@ public class WorldJobTests
         finally { Play.Forget(heard); }
     }
 
-    static SoltaTo.PB.Proto.MarchQueue Queue(int id, int action, int total, int passed) =>
+    internal static SoltaTo.PB.Proto.MarchQueue Queue(int id, int action, int total, int passed) =>
         new SoltaTo.PB.Proto.MarchQueue { id = id, client_action = action, pos = new SoltaTo.PB.Proto.Position { x = id, y = id },
             progress = new SoltaTo.PB.Proto.LineProgress { total_time = total, pass_time = passed } };
 
@@ -558,6 +558,44 @@ public class WorldWindowTests
             Singleton<MapEntityMgr>.Instance.OnDestroy();
             Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldResTable>();
             Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
+
+    // March queue and speed-up: the queue window lists a running march with its time left, and
+    // its speed-up button opens the speed-up window on that march's progress.
+    [Fact]
+    public void QueuedMarchShowsItsTimeAndOpensItsSpeedUp()
+    {
+        EngineLoop.Reset();
+        var queues = new SoltaTo.PB.Table.WorldQueueData();
+        var marching = new SoltaTo.PB.Table.WorldQueuePB { ID = 1, Action = 1, Step = (int)MarchStepType.Forward, Button = 1000, Icon = "flag", Text = "Marching" };
+        marching.Request.AddRange(new[] { 3, 1 });
+        queues.worldQueuePB.Add(marching);
+        Play.UseTable<SoltaTo.PB.Table.WorldQueueTable>().LoadTable(queues);
+        var buttons = new SoltaTo.PB.Table.WorldButtonData();
+        buttons.worldButtonPB.Add(new SoltaTo.PB.Table.WorldButtonPB { ID = 1000, Name = "SpeedUp" });
+        Play.UseTable<SoltaTo.PB.Table.WorldButtonTable>().LoadTable(buttons);
+        try
+        {
+            var push = new SoltaTo.PB.Proto.PushMarchQueueInfo();
+            push.queue.Add(WorldJobTests.Queue(7, 1, 600, 150));
+            Play.Deliver(push);
+            AppFacade.Instance.SendNotification("ShowMarchQueueWindow");
+            EngineLoop.RunFrame();
+            var row = Play.Window<SoltaTo.Map.UI.MarchQueueWindow>().GetComponentsInChildren<SoltaTo.Map.UI.MarchQueueItemView>().First(i => i.name.EndsWith("(Clone)"));
+            Assert.Equal(DataUtil.SecondsFormat(450), Text(row, "LabelRemainTime"));
+            Assert.Equal(UIUtil.XLAT("SpeedUp"), Text(row, "ButtonFunction/LabelFuncName"));
+
+            Play.Click(row, "ButtonFunction");
+            var speedUp = Play.Window<SoltaTo.Map.UI.MarchSpeedUp.MarchSpeedUpWindow>();
+            Assert.Equal("[b]" + DataUtil.SecondsFormat(450) + "[-]", Text(speedUp, "Progress/TimeLabel"));
+            Assert.Equal(0.25f, speedUp.transform.Find("Progress").GetComponent<UISlider>().value, 2);
+            Singleton<UIMgr>.Instance.PopUI(speedUp);
+        }
+        finally
+        {
+            Singleton<SoltaTo.Map.MapMarchQueueMgr>.Instance.ClearMarchQueue();
+            Play.DropTable<SoltaTo.PB.Table.WorldQueueTable>(); Play.DropTable<SoltaTo.PB.Table.WorldButtonTable>();
         }
     }
 
