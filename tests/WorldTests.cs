@@ -599,6 +599,34 @@ public class WorldWindowTests
         }
     }
 
+    // Recall: the recall window shows the recall item named in the settings; with none owned it
+    // offers to buy one at the shop price, refused while the gold does not exceed it.
+    [Fact]
+    public void RecallWindowOffersTheRecallItemAtItsPrice()
+    {
+        EngineLoop.Reset();
+        var args = new SoltaTo.PB.Table.ArgsData();
+        args.argsPB.Add(new SoltaTo.PB.Table.ArgsPB { ID = 2, Name = "marchrecall", Value = "1102028" });
+        Play.UseTable<SoltaTo.PB.Table.ArgsTable>().LoadTable(args);
+        var items = new SoltaTo.PB.Table.ItemData();
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1102028, Name = "Recall", Txt = "RecallTxt", ShopID = 5 });
+        Play.UseTable<SoltaTo.PB.Table.ItemTable>().LoadTable(items);
+        var shop = new SoltaTo.PB.Table.ShopData();
+        shop.shopPB.Add(new SoltaTo.PB.Table.ShopPB { ID = 5, NeedItem = new SoltaTo.PB.Table.ItemField { Count = 300 } });
+        Play.UseTable<SoltaTo.PB.Table.ShopTable>().LoadTable(shop);
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowRecallWindow");
+            var recall = Play.Window<SoltaTo.Map.UI.MarchRecallBuyWindow>();
+            Assert.Equal(UIUtil.XLAT("Recall"), Text(recall, "SpriteItemIcon/LabelName"));
+            Assert.Equal(UIUtil.XLAT("Own") + ":0", Text(recall, "SpriteItemIcon/LabelNum"));
+            Assert.False(recall.transform.Find("SpriteButtonUse").gameObject.activeSelf);
+            Assert.Equal("300", Text(recall, "SpriteButtonBuy/SpritePropIcon/LabelPropNum"));
+            Assert.Equal(Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.Gold) > 300, recall.transform.Find("SpriteButtonBuy").GetComponent<BoxCollider>().enabled);
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.ArgsTable>(); Play.DropTable<SoltaTo.PB.Table.ItemTable>(); Play.DropTable<SoltaTo.PB.Table.ShopTable>(); }
+    }
+
     // The search starts from the main window's button on the world map; the answer hides the
     // spinner, shows the main window again and points the arrow at the tile found.
     [Fact]
