@@ -627,6 +627,49 @@ public class WorldWindowTests
         finally { Play.DropTable<SoltaTo.PB.Table.ArgsTable>(); Play.DropTable<SoltaTo.PB.Table.ItemTable>(); Play.DropTable<SoltaTo.PB.Table.ShopTable>(); }
     }
 
+    // Magic mine not yet active: the mine's power answer opens its window (and only that one, not
+    // the activation window) with the power charged out of the maximum and the return rate.
+    [Fact]
+    public void InactiveMagicMineShowsItsChargeAndReturnRate()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification("ShowMagicMineNoActiveWin");
+        Play.Deliver(new SoltaTo.PB.Proto.ReadMagicPowerResp { power = new SoltaTo.PB.Proto.Proportion { num = 300, max = 1000 }, return_rate = 2000 });
+        EngineLoop.RunFrame();
+        var mine = Play.Window<MagicMineNoActiveWindow>();
+        Assert.Null(Play.Window<ActiveInvestWindow>());
+        Assert.Equal("300/[30D78B]1000[-]", Text(mine, "containerTop/containerInfo/containerPowerInto/valLbl"));
+        Assert.Equal(string.Format(UIUtil.XLAT("ReturnTip"), string.Format("[30D78B]{0:P}[-]", 0.2f)), Text(mine, "containerTop/containerInfo/containerReturnRate/valLbl"));
+        Singleton<UIMgr>.Instance.PopUI(mine);
+        Assert.False(Singleton<MagicMineDataMgr>.Instance.IsShowNoActive);
+    }
+
+    // Magic mine activation: the power answer opens the activation window on the mine's charge and
+    // yearly return; while charging it offers the power injection, and a full charge turns it to
+    // activation.
+    [Fact]
+    public void MagicMineActivationChargesThenOffersActivation()
+    {
+        EngineLoop.Reset();
+        var mine = new ActiveInvestVO { BuildID = 3, State = ActiveInvestState.PowerInto, BuildData = new SoltaTo.PB.Table.WorldPB { Name = "MagicMine", Icon = "mine" } };
+        AppFacade.Instance.SendNotification("ShowActiveInvestWin", mine);
+        Play.Deliver(new SoltaTo.PB.Proto.ReadMagicPowerResp { power = new SoltaTo.PB.Proto.Proportion { num = 300, max = 1000 }, return_rate = 1250 });
+        EngineLoop.RunFrame();
+        var window = Play.Window<ActiveInvestWindow>();
+        Assert.Null(Play.Window<MagicMineNoActiveWindow>());
+        Assert.Equal("300[30D78B]/1000[-]", Text(window, "containerProgressDesc/lbl"));
+        Assert.Equal(0.3f, window.transform.Find("progress").GetComponent<UIProgressBar>().value, 3);
+        Assert.Equal(UIUtil.XLAT("MagicMine"), Text(window, "titleBgSpr/titleLbl"));
+        Assert.True(window.transform.Find("powerIntoBtn").gameObject.activeSelf);
+        Assert.False(window.transform.Find("activateBtn").gameObject.activeSelf);
+
+        Play.Deliver(new SoltaTo.PB.Proto.PowerIntoResp { power = new SoltaTo.PB.Proto.Proportion { num = 1000, max = 1000 } });
+        Assert.Equal(ActiveInvestState.Active, Singleton<MagicMineDataMgr>.Instance.ActivatePanelState);
+        Assert.False(window.transform.Find("powerIntoBtn").gameObject.activeSelf);
+        Assert.True(window.transform.Find("activateBtn").gameObject.activeSelf);
+        Singleton<UIMgr>.Instance.PopUI(window);
+    }
+
     // The search starts from the main window's button on the world map; the answer hides the
     // spinner, shows the main window again and points the arrow at the tile found.
     [Fact]
