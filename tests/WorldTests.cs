@@ -670,6 +670,37 @@ public class WorldWindowTests
         Singleton<UIMgr>.Instance.PopUI(window);
     }
 
+    // Magic mine investment: the mine's survey answer opens the investment window with the times
+    // plundered, the income left and the power's time left; the investor list fills its rows.
+    [Fact]
+    public void MagicMineInvestmentShowsTheSurveyAndTheInvestors()
+    {
+        EngineLoop.Reset();
+        var heads = new SoltaTo.PB.Table.PlayerImageData();
+        heads.playerImagePB.Add(new SoltaTo.PB.Table.PlayerImagePB { ID = 4, Icon = "head4" });
+        Play.UseTable<SoltaTo.PB.Table.PlayerImageTable>().LoadTable(heads);
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowMagicMineInvestWin");
+            Play.Deliver(new SoltaTo.PB.Proto.ReadInvestSurveyResp { be_rob_times = new SoltaTo.PB.Proto.Proportion { num = 1, max = 3 }, cur_return_num = 700,
+                magic_time = new SoltaTo.PB.Proto.Progress { begin_time = Singleton<TimeDataMgr>.Instance.ServerTime, total_time = 3600 } });
+            EngineLoop.RunFrame();
+            var invest = Play.Window<MagicMineInvestWindow>();
+            Assert.Equal(string.Format(UIUtil.XLAT("RobFormat"), 1, 3), Text(invest, "top/basicInfoSpr/containerPlundered/valLbl"));
+            Assert.Equal(DataUtil.NumberFormatShort(700), Text(invest, "top/basicInfoSpr/containerRemainIncome/valLbl"));
+            Assert.Equal(DataUtil.SecondsFormat(3600), Text(invest, "top/basicInfoSpr/containerRemainPower/valLbl"));
+
+            var list = new SoltaTo.PB.Proto.InvestorListResp();
+            list.investors.Add(new SoltaTo.PB.Proto.InvestorInfo { owner = new SoltaTo.PB.Proto.BitPlayer { id = -5, name = "Ann", icon = 4 }, total_num = 2000 });
+            Play.Deliver(list);
+            Transform row = invest.transform.Find("scrollview/table/itemMember(Clone)");
+            Assert.Equal(new[] { "Ann", UIUtil.XLAT("Invested") + " : " + DataUtil.NumberFormatShort(2000) }, new[] { Text(row, "nameLbl"), Text(row, "investedLbl") });
+            Assert.Equal("head4", row.Find("avatarSpr").GetComponent<UISprite>().spriteName);
+            Singleton<UIMgr>.Instance.PopUI(invest);
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.PlayerImageTable>(); }
+    }
+
     // The search starts from the main window's button on the world map; the answer hides the
     // spinner, shows the main window again and points the arrow at the tile found.
     [Fact]
