@@ -701,6 +701,37 @@ public class WorldWindowTests
         finally { Play.DropTable<SoltaTo.PB.Table.PlayerImageTable>(); }
     }
 
+    // Territory: the union's build list answer opens the territory window, one section for each
+    // kind of building; a planned building the union has opened can be placed, another is not open.
+    [Fact]
+    public void TerritoryListsThePlannedBuildingsAndWhichCanBePlaced()
+    {
+        EngineLoop.Reset();
+        var plans = new SoltaTo.PB.Table.UnionCityPlanData();
+        plans.unionCityPlanPB.Add(new SoltaTo.PB.Table.UnionCityPlanPB { ID = 1, BuildID = 40001, Type = 1, Sort = 1 });
+        plans.unionCityPlanPB.Add(new SoltaTo.PB.Table.UnionCityPlanPB { ID = 2, BuildID = 40002, Type = 1, Sort = 2 });
+        Play.UseTable<SoltaTo.PB.Table.UnionCityPlanTable>().LoadTable(plans);
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 40001, Name = "Fort", Icon = "fort", Type = 4 });
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 40002, Name = "Tower", Icon = "tower", Type = 4 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowTerritoryWnd");
+            var list = new SoltaTo.PB.Proto.UnionBuildListResp();
+            list.plans.Add(new SoltaTo.PB.Proto.UnionBuildPlan { plan_id = 1 });
+            Play.Deliver(list);
+            EngineLoop.RunFrame();
+            var territory = Play.Window<TerritoryWindow>();
+            Assert.Equal(3, territory.GetComponentsInChildren<TerritoryItem>(true).Count(i => i.name.EndsWith("(Clone)")));
+            var builds = territory.GetComponentsInChildren<TerritoryBuildItem>(true).Where(i => i.name.EndsWith("(Clone)")).ToList();
+            Assert.Equal(new[] { UIUtil.XLAT("Fort"), UIUtil.XLAT("Tower") }, builds.Select(b => Text(b, "titleBgSpr/lbl")));
+            Assert.Equal(UIUtil.XLAT("CanPlace"), Text(builds[0], "containerPlace/placeLbl"));
+            Assert.Equal(UIUtil.XLAT("NotOpen"), Text(builds[1], "containerPlaced/stateLbl"));
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.UnionCityPlanTable>(); Play.DropTable<SoltaTo.PB.Table.WorldTable>(); }
+    }
+
     // The search starts from the main window's button on the world map; the answer hides the
     // spinner, shows the main window again and points the arrow at the tile found.
     [Fact]
