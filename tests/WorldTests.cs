@@ -732,6 +732,35 @@ public class WorldWindowTests
         finally { Play.DropTable<SoltaTo.PB.Table.UnionCityPlanTable>(); Play.DropTable<SoltaTo.PB.Table.WorldTable>(); }
     }
 
+    // Reinforcements (in the city): the castle's defence list answer opens the reinforcement window
+    // with the troops against the limit and a row for each ally's troops.
+    [Fact]
+    public void DefenceListShowsTheAlliedReinforcements()
+    {
+        EngineLoop.Reset();
+        SceneType was = Singleton<SceneMgr>.Instance.CurrSceneType;
+        Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.City;
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Name = "Pikeman", Icon = "pike", Type = 1, Lv = 2 });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        try
+        {
+            var list = new SoltaTo.PB.Proto.DefenseListResp { defenders_num = 180, defenders_num_max = 500 };
+            var ally = Troop("Bo", "AL", 3, 1);
+            ally.pinfo.id = 21;
+            ally.soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { cfg_id = 101, num = 180 });
+            list.arrived_info.Add(ally);
+            Play.Deliver(list);
+            var window = Play.Window<ReinforceInfoWindow>();
+            Assert.Equal(UIUtil.XLAT("dashiguan01") + ":180/500", Text(window, "SpriteForceNum/LabelForceNum"));
+            Transform row = window.transform.Find("ScrollView/UITable/ReinForceDetailItem(Clone)");
+            Assert.Equal("Bo", Text(row, "nameLabel"));
+            Assert.Equal(UIUtil.XLAT("ForcesQuanity") + ":[30d78b]180[-]", Text(row, "LabelTroopsNum"));
+            Singleton<UIMgr>.Instance.PopUI(window);
+        }
+        finally { Singleton<SceneMgr>.Instance.CurrSceneType = was; Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); }
+    }
+
     // The search starts from the main window's button on the world map; the answer hides the
     // spinner, shows the main window again and points the arrow at the tile found.
     [Fact]
