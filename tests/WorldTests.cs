@@ -761,6 +761,33 @@ public class WorldWindowTests
         finally { Singleton<SceneMgr>.Instance.CurrSceneType = was; Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); }
     }
 
+    // Troop detail: pressing a tent on the map asks for its troops, and the answer opens the troop
+    // detail window with the owner and the number of soldiers.
+    [Fact]
+    public void TentTroopsAnswerOpensTheTroopDetail()
+    {
+        EngineLoop.Reset();
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Name = "Pikeman", Icon = "pike", Type = 1, Lv = 2 });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        var tent = new Vector2(70, 80);
+        tiles[tent] = new TileData(31, 0, 5, new Coordinate(0, 70, 80));
+        tiles.CurrentClickTile = tent;
+        try
+        {
+            var answer = new SoltaTo.PB.Proto.ReadBuildSoldierResp();
+            var troop = Troop("Bo", "AL", 3, 1);
+            troop.soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { cfg_id = 101, num = 180 });
+            answer.troops.Add(troop);
+            Play.Deliver(answer);
+            Transform item = Play.Window<SoltaTo.Map.UI.MarchTroopDetailWindow>().transform.Find("bgSpr/scrollViewBg/scrollView/table/item");
+            Assert.Contains("Bo", Text(item, "nameDi/nameLab"));
+            Assert.Equal(string.Format("{0}: {1}", UIUtil.XLAT("Total number of soldiers"), 180), Text(item, "nameDi/totalLab"));
+        }
+        finally { tiles[tent] = null; Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); }
+    }
+
     // The search starts from the main window's button on the world map; the answer hides the
     // spinner, shows the main window again and points the arrow at the tile found.
     [Fact]
