@@ -788,24 +788,49 @@ public class WorldWindowTests
         finally { tiles[tent] = null; Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); }
     }
 
-    // The search starts from the main window's button on the world map; the answer hides the
-    // spinner, shows the main window again and points the arrow at the tile found.
+    // The search starts from the main window's button on the world map, by the levels the
+    // player's castle opens (its entity from the map's view answer); the answer hides the spinner,
+    // shows the main window again and points the arrow at the tile found.
     [Fact]
     public void SearchFromTheMainWindowAsksTheServerAndPointsTheArrowAtTheFind()
     {
         EngineLoop.Reset();
         SceneType was = OnMap();
+        new GameObject("MapEntityRoot");
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 20005, Type = 2, lv = 5, Model = "Castle", Range = 2 });
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 30002, Type = 3, Child = 2, lv = 2, Range = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var grades = new SoltaTo.PB.Table.SearchGradeData();
+        grades.searchGradePB.Add(new SoltaTo.PB.Table.SearchGradePB { ID = 5, MonsterMaxLv = 3, CampsiteMaxLv = 3 });
+        Play.UseTable<SoltaTo.PB.Table.SearchGradeTable>().LoadTable(grades);
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        int castleId = tiles.SelfCastleID;
+        tiles.SelfCastleID = 1;
         try
         {
+            // The player's castle in the view around the camera, as the login and the map's view
+            // answer leave it.
+            Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(20, 20));
+            Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
+            var view = new SoltaTo.PB.Proto.UpdateViewResp();
+            view.entitys.Add(new SoltaTo.PB.Proto.MapEntity { id = 1, type = SoltaTo.PB.Table.WorldType.WorldCastle, cfg_id = 20005,
+                pos = new SoltaTo.PB.Proto.Position { x = 20, y = 20 }, owner = new SoltaTo.PB.Proto.BitPlayer { id = Singleton<UserDataMgr>.Instance.UserID, name = "Me" } });
+            Play.Deliver(view);
+            EngineLoop.RunFrame();
+
             AppFacade.Instance.SendNotification("ShowMainWindow");
             EngineLoop.RunFrame();
             Assert.Equal(new[] { "MainUI Panel", "Coordinate Panel", "MarchQueue Panel", "Compass Panel" }, Play.Windows());
             Play.Click(Play.Window<MainWindow>(), "ContainerBottom/SearchWorldBtn");
             var options = Play.Window<SearchWorldOptionsWindow>();
-            Assert.NotNull(options);
+            Assert.Equal(UIUtil.XLAT("KillWildMonsterDesc"), Text(options, "LabelTitle"));
+            Assert.Equal("/3", Text(options, "SearchLevel/SearchLvlNum/LabelMaxLvl"));
+            Assert.True(options.transform.Find("TypeToggle/NongTian/LockSprite").gameObject.activeSelf);
+            Assert.False(options.transform.Find("TypeToggle/YeWaiDiBing/LockSprite").gameObject.activeSelf);
             Play.Click(options, "SearchButton/SearchBtn");
             Assert.DoesNotContain("SearchWorldOptions Panel", Play.Windows());
-            Assert.Equal(UIUtil.XLAT("Searching") + "...", Play.Window<SearchingWorldWindow>().transform.Find("Label").GetComponent<UILabel>().text);
+            Assert.Equal(UIUtil.XLAT("Searching") + "...", Text(Play.Window<SearchingWorldWindow>(), "Label"));
 
             var resp = new SoltaTo.PB.Proto.FindEntityResp();
             resp.postions.Add(new SoltaTo.PB.Proto.Position { x = 30, y = 40 });
@@ -814,6 +839,12 @@ public class WorldWindowTests
             Assert.DoesNotContain("SearchingWorld Panel", Play.Windows());
             Assert.Equal(new Vector2(30, 40), Play.Window<FoundHereArrowWindow>().ArrowTile);
         }
-        finally { Singleton<SceneMgr>.Instance.CurrSceneType = was; }
+        finally
+        {
+            Singleton<MapEntityMgr>.Instance.OnDestroy();
+            tiles.SelfCastleID = castleId;
+            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.SearchGradeTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
     }
 }

@@ -27,9 +27,9 @@ namespace SoltaTo.Map
         {
             get
             {
-                // The roots are found by name once and then cached; a missing scene object throws
-                // on first access.
-                return mapEntityRoot ?? (mapEntityRoot = GameObject.Find("MapEntityRoot").transform);
+                // The roots are found by name and cached until the map scene that holds them is
+                // gone; a missing scene object throws on access.
+                return mapEntityRoot ? mapEntityRoot : (mapEntityRoot = GameObject.Find("MapEntityRoot").transform);
             }
         }
 
@@ -38,7 +38,7 @@ namespace SoltaTo.Map
         {
             get
             {
-                return mapMarchRoot ?? (mapMarchRoot = GameObject.Find("MapMarchRoot").transform);
+                return mapMarchRoot ? mapMarchRoot : (mapMarchRoot = GameObject.Find("MapMarchRoot").transform);
             }
         }
 
@@ -47,7 +47,7 @@ namespace SoltaTo.Map
         {
             get
             {
-                return mapTerrianRoot ?? (mapTerrianRoot = GameObject.Find("MapTerrianRoot").transform);
+                return mapTerrianRoot ? mapTerrianRoot : (mapTerrianRoot = GameObject.Find("MapTerrianRoot").transform);
             }
         }
 
