@@ -788,6 +788,25 @@ public class WorldWindowTests
         finally { tiles[tent] = null; Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); }
     }
 
+    // World map and kingdom border: entering the map loads the map with its roots and the kingdom
+    // border under the entity root, drawn round the four corners of the map.
+    [Fact]
+    public void EnteringTheMapLoadsItWithTheKingdomBorderAlongItsCorners()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        try
+        {
+            Singleton<MapScenceController>.Instance.InitControlObj();
+            for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+            Assert.NotNull(Singleton<MapScenceController>.Instance.MapObj);
+            var border = Singleton<MapEntityMgr>.Instance.MapEntityRoot.GetComponentInChildren<KingdomBorder>();
+            // The four corners, then the first corner and a step along the first edge to close it.
+            Assert.Equal(6, border.GetComponent<LineRenderer>().positionCount);
+        }
+        finally { Singleton<SceneMgr>.Instance.CurrSceneType = was; }
+    }
+
     // The search starts from the main window's button on the world map, by the levels the
     // player's castle opens (its entity from the map's view answer); the answer hides the spinner,
     // shows the main window again and points the arrow at the tile found.
