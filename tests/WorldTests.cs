@@ -807,6 +807,20 @@ public class WorldWindowTests
         finally { Singleton<SceneMgr>.Instance.CurrSceneType = was; }
     }
 
+    // March: attacking a monster opens the march window; with no troops at home it says so.
+    [Fact]
+    public void MarchWindowWithoutTroopsAtHomeSaysSo()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification("ShowMarchWindow", MarchWindowType.None);
+        EngineLoop.RunFrame();
+        EngineLoop.RunFrame();
+        var march = Play.Window<SoltaTo.Map.UI.MarchWindow>();
+        Assert.Equal(0, Singleton<MapMarchDataCenter>.Instance.AllSelectedSoliderNum);
+        Assert.True(march.transform.Find("LabelTips").gameObject.activeSelf);
+        Assert.Equal(UIUtil.XLAT("MarchTips"), Text(march, "LabelTips"));
+    }
+
     // The search starts from the main window's button on the world map, by the levels the
     // player's castle opens (its entity from the map's view answer); the answer hides the spinner,
     // shows the main window again and points the arrow at the tile found.
