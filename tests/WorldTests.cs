@@ -39,6 +39,7 @@ public class WorldJobTests
     [Fact]
     public void MapMarksFetchAddAndDeleteThroughTheProxy()
     {
+        EngineLoop.Reset();
         var center = Singleton<MapMarkDataCenter>.Instance;
         center.Init();
         var heard = Play.Listen(MapMarkPublic.RefreshMapMarkMainView);
@@ -68,6 +69,7 @@ public class WorldJobTests
     [Fact]
     public void MassFightingListReachesMassDataAndWindows()
     {
+        EngineLoop.Reset();
         var heard = Play.Listen(MapNetNotifyPublic.MsgFightLstResp);
         try
         {
@@ -93,6 +95,7 @@ public class WorldJobTests
     [Fact]
     public void MarchQueuePushKeepsRunningAndGatheringMarches()
     {
+        EngineLoop.Reset();
         var heard = Play.Listen("UpdateMarchQueue");
         try
         {
@@ -492,6 +495,7 @@ public class WorldWindowTests
             Assert.Equal(new[] { "(AL)Me", "10:20", "head1" }, new[] { Text(item, "CNTRL/nameLbl"), Text(item, "CNTRL/posLbl"), item.Find("CNTRL/CNTRPer/avatarSpr").GetComponent<UISprite>().spriteName });
             Assert.Equal(new[] { "(EN)Foe", "30:40", "head2" }, new[] { Text(item, "CNTRR/nameLbl"), Text(item, "CNTRR/posLbl"), item.Find("CNTRR/CNTRPer/avatarSpr").GetComponent<UISprite>().spriteName });
             Assert.Equal(DataUtil.SecondsFormat(600), Text(item, "timeLbl"));
+            Singleton<UIMgr>.Instance.PopUI(Play.Window<MassWnd>());
         }
         finally { Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.PlayerImageTable>(); }
     }
@@ -812,13 +816,20 @@ public class WorldWindowTests
     public void MarchWindowWithoutTroopsAtHomeSaysSo()
     {
         EngineLoop.Reset();
-        AppFacade.Instance.SendNotification("ShowMarchWindow", MarchWindowType.None);
-        EngineLoop.RunFrame();
-        EngineLoop.RunFrame();
-        var march = Play.Window<SoltaTo.Map.UI.MarchWindow>();
-        Assert.Equal(0, Singleton<MapMarchDataCenter>.Instance.AllSelectedSoliderNum);
-        Assert.True(march.transform.Find("LabelTips").gameObject.activeSelf);
-        Assert.Equal(UIUtil.XLAT("MarchTips"), Text(march, "LabelTips"));
+        var home = Singleton<ServerDataMgr>.Instance;
+        var soldiers = home.GetSoldierInfoLst();
+        home.UpdateSoliderInfoLst(new System.Collections.Generic.List<SoltaTo.PB.Proto.SoldierInfo>());
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowMarchWindow", MarchWindowType.None);
+            EngineLoop.RunFrame();
+            EngineLoop.RunFrame();
+            var march = Play.Window<SoltaTo.Map.UI.MarchWindow>();
+            Assert.Equal(0, Singleton<MapMarchDataCenter>.Instance.AllSelectedSoliderNum);
+            Assert.True(march.transform.Find("LabelTips").gameObject.activeSelf);
+            Assert.Equal(UIUtil.XLAT("MarchTips"), Text(march, "LabelTips"));
+        }
+        finally { Singleton<MapMarchDataCenter>.Instance.Clear(); home.UpdateSoliderInfoLst(soldiers); }
     }
 
     // The search starts from the main window's button on the world map, by the levels the
