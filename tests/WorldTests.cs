@@ -86,6 +86,43 @@ public class WorldJobTests
         finally { Play.Forget(heard); }
     }
 
+    static SoltaTo.PB.Proto.FindEntityResp Found(params int[] xy)
+    {
+        var resp = new SoltaTo.PB.Proto.FindEntityResp();
+        for (int i = 0; i < xy.Length; i += 2) resp.postions.Add(new SoltaTo.PB.Proto.Position { x = xy[i], y = xy[i + 1] });
+        return resp;
+    }
+
+    // Search answers: repeated searches within ten seconds point at the next nearest find not yet
+    // shown, and start over once all were shown; a failed search tells the player nothing was found.
+    [Fact]
+    public void RepeatedSearchesWalkTheFindsNearestFirstAndAFailureSaysSo()
+    {
+        EngineLoop.Reset();
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        Vector2 castle = tiles.SelfCastlePos;
+        tiles.SelfCastlePos = new Vector2(500, 500);
+        var search = Singleton<SearchWorldDataMgr>.Instance;
+        var heard = Play.Listen(NotificationName.QUERY_FIND_ENTITY_RESP, NotificationName.COULD_NOT_FIND);
+        try
+        {
+            var shown = new System.Collections.Generic.List<Vector2>();
+            for (int i = 0; i < 3; i++)
+            {
+                search.UpdateSearchTime();
+                Play.Deliver(Found(520, 520, 505, 505));
+                shown.Add(((FoundEntityVO)heard.Body).positions[0]);
+            }
+            Assert.True(search.oneTimeSearch);
+            Assert.Equal(new[] { new Vector2(505, 505), new Vector2(520, 520), new Vector2(505, 505) }, shown);
+
+            Play.Deliver(new SoltaTo.PB.Proto.FindEntityResp { result = 1 });
+            Assert.Equal(NotificationName.COULD_NOT_FIND, heard.Got[heard.Got.Count - 1]);
+            Assert.Contains(UIUtil.XLAT("CouldNotFind"), Play.Window<MsgBoxBase>().GetComponentsInChildren<UILabel>().Select(l => l.text));
+        }
+        finally { Play.Forget(heard); tiles.SelfCastlePos = castle; }
+    }
+
     internal static SoltaTo.PB.Proto.MarchQueue Queue(int id, int action, int total, int passed) =>
         new SoltaTo.PB.Proto.MarchQueue { id = id, client_action = action, pos = new SoltaTo.PB.Proto.Position { x = id, y = id },
             progress = new SoltaTo.PB.Proto.LineProgress { total_time = total, pass_time = passed } };
