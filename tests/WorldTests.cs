@@ -869,6 +869,35 @@ public class WorldWindowTests
         finally { Singleton<MapMarchDataCenter>.Instance.Clear(); home.UpdateSoliderInfoLst(soldiers); }
     }
 
+    // Select resource (magic mine investment): the invest limit answer opens the resource choice
+    // with what is left to invest and the times used; used up, confirming is off; a resource the
+    // city holds less of than the minimum investment is not enough.
+    [Fact]
+    public void SelectResourceShowsTheInvestLimitsAndWhatIsNotEnough()
+    {
+        EngineLoop.Reset();
+        var args = new SoltaTo.PB.Table.ArgsData();
+        args.argsPB.Add(new SoltaTo.PB.Table.ArgsPB { ID = 3, Name = "investment_limit", Value = "1000" });
+        Play.UseTable<SoltaTo.PB.Table.ArgsTable>().LoadTable(args);
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowSelectResWin");
+            Play.Deliver(new SoltaTo.PB.Proto.MyInvestLimitResp { res_process = new SoltaTo.PB.Proto.Proportion { num = 2000, max = 10000 },
+                times_process = new SoltaTo.PB.Proto.Proportion { num = 3, max = 3 } });
+            EngineLoop.RunFrame();
+            var select = Play.Window<SelectResourceWindow>();
+            Assert.Equal(8000, Singleton<MagicMineDataMgr>.Instance.InvestTopLimit);
+            Assert.Equal("3/3", Text(select, "containerHas/containerTimes/valLbl"));
+            Assert.False(select.transform.Find("containerBottom/confirmBtn").GetComponent<UIButton>().isEnabled);
+            var resources = select.GetComponentsInChildren<ItemSelectResView>().Where(i => i.name.EndsWith("(Clone)")).ToList();
+            Assert.Equal(4, resources.Count);
+            var food = resources[0];
+            Assert.Equal(Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.Food) < 1000, food.transform.Find("resNotEnoughLbl").gameObject.activeSelf);
+            Singleton<UIMgr>.Instance.PopUI(select);
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.ArgsTable>(); }
+    }
+
     // The search starts from the main window's button on the world map, by the levels the
     // player's castle opens (its entity from the map's view answer); the answer hides the spinner,
     // shows the main window again and points the arrow at the tile found.
