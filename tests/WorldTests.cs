@@ -39,6 +39,7 @@ public class WorldJobTests
     [Fact]
     public void MapMarksFetchAddAndDeleteThroughTheProxy()
     {
+        EngineLoop.Reset();
         var center = Singleton<MapMarkDataCenter>.Instance;
         center.Init();
         var heard = Play.Listen(MapMarkPublic.RefreshMapMarkMainView);
@@ -68,6 +69,7 @@ public class WorldJobTests
     [Fact]
     public void MassFightingListReachesMassDataAndWindows()
     {
+        EngineLoop.Reset();
         var heard = Play.Listen(MapNetNotifyPublic.MsgFightLstResp);
         try
         {
@@ -84,7 +86,44 @@ public class WorldJobTests
         finally { Play.Forget(heard); }
     }
 
-    static SoltaTo.PB.Proto.MarchQueue Queue(int id, int action, int total, int passed) =>
+    static SoltaTo.PB.Proto.FindEntityResp Found(params int[] xy)
+    {
+        var resp = new SoltaTo.PB.Proto.FindEntityResp();
+        for (int i = 0; i < xy.Length; i += 2) resp.postions.Add(new SoltaTo.PB.Proto.Position { x = xy[i], y = xy[i + 1] });
+        return resp;
+    }
+
+    // Search answers: repeated searches within ten seconds point at the next nearest find not yet
+    // shown, and start over once all were shown; a failed search tells the player nothing was found.
+    [Fact]
+    public void RepeatedSearchesWalkTheFindsNearestFirstAndAFailureSaysSo()
+    {
+        EngineLoop.Reset();
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        Vector2 castle = tiles.SelfCastlePos;
+        tiles.SelfCastlePos = new Vector2(500, 500);
+        var search = Singleton<SearchWorldDataMgr>.Instance;
+        var heard = Play.Listen(NotificationName.QUERY_FIND_ENTITY_RESP, NotificationName.COULD_NOT_FIND);
+        try
+        {
+            var shown = new System.Collections.Generic.List<Vector2>();
+            for (int i = 0; i < 3; i++)
+            {
+                search.UpdateSearchTime();
+                Play.Deliver(Found(520, 520, 505, 505));
+                shown.Add(((FoundEntityVO)heard.Body).positions[0]);
+            }
+            Assert.True(search.oneTimeSearch);
+            Assert.Equal(new[] { new Vector2(505, 505), new Vector2(520, 520), new Vector2(505, 505) }, shown);
+
+            Play.Deliver(new SoltaTo.PB.Proto.FindEntityResp { result = 1 });
+            Assert.Equal(NotificationName.COULD_NOT_FIND, heard.Got[heard.Got.Count - 1]);
+            Assert.Contains(UIUtil.XLAT("CouldNotFind"), Play.Window<MsgBoxBase>().GetComponentsInChildren<UILabel>().Select(l => l.text));
+        }
+        finally { Play.Forget(heard); tiles.SelfCastlePos = castle; }
+    }
+
+    internal static SoltaTo.PB.Proto.MarchQueue Queue(int id, int action, int total, int passed) =>
         new SoltaTo.PB.Proto.MarchQueue { id = id, client_action = action, pos = new SoltaTo.PB.Proto.Position { x = id, y = id },
             progress = new SoltaTo.PB.Proto.LineProgress { total_time = total, pass_time = passed } };
 
@@ -93,6 +132,7 @@ public class WorldJobTests
     [Fact]
     public void MarchQueuePushKeepsRunningAndGatheringMarches()
     {
+        EngineLoop.Reset();
         var heard = Play.Listen("UpdateMarchQueue");
         try
         {
@@ -113,12 +153,17 @@ public class WorldJobTests
 
 public class WorldWindowTests
 {
-    // On the world map, as the map scene leaves it: the scene type and its main camera.
+    // On the world map, as entering it leaves it: the scene type and the map's camera rig (its
+    // scene camera tagged MainCamera, which a view file cannot say), set up by GameCameraMgr.
     static SceneType OnMap()
     {
         SceneType was = Singleton<SceneMgr>.Instance.CurrSceneType;
         Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Map;
-        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+        var rig = new GameObject("Camera");
+        new GameObject("SceneCamera") { tag = "MainCamera" }.AddComponent<Camera>().transform.SetParent(rig.transform);
+        new GameObject("ModelCamera").AddComponent<Camera>().transform.SetParent(rig.transform);
+        rig.AddComponent<GameCamera>();
+        Singleton<GameCameraMgr>.Instance.Init();
         return was;
     }
 
@@ -452,24 +497,450 @@ public class WorldWindowTests
         finally { AppFacade.Instance.RemovePVEStageMediator(); DropStages(); Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); }
     }
 
-    // The search starts from the main window's button on the world map; the answer hides the
-    // spinner, shows the main window again and points the arrow at the tile found.
+    static SoltaTo.PB.Proto.TroopInfo Troop(string name, string union, int unionId, int icon) =>
+        new SoltaTo.PB.Proto.TroopInfo { pinfo = new SoltaTo.PB.Proto.BitPlayer { name = name, union_name = union, union_id = unionId, icon = icon } };
+
+    // Mass marches: the union's war list shows each fight; an enemy's attack on a member's city is
+    // a defence, with the member on the left, the attacker on the right and the time to arrival.
     [Fact]
-    public void SearchFromTheMainWindowAsksTheServerAndPointsTheArrowAtTheFind()
+    public void MassWarListShowsADefenceWithBothSidesAndTheTimeLeft()
+    {
+        EngineLoop.Reset();
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 20005, Type = 2, lv = 5 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var heads = new SoltaTo.PB.Table.PlayerImageData();
+        heads.playerImagePB.Add(new SoltaTo.PB.Table.PlayerImagePB { ID = 1, Icon = "head1" });
+        heads.playerImagePB.Add(new SoltaTo.PB.Table.PlayerImagePB { ID = 2, Icon = "head2" });
+        Play.UseTable<SoltaTo.PB.Table.PlayerImageTable>().LoadTable(heads);
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowMassWnd");
+            EngineLoop.RunFrame();
+            var report = new SoltaTo.PB.Proto.FightingReport { id = 4, action_type = 1001,
+                atk_entity = new SoltaTo.PB.Proto.MapEntity { id = 8, cfg_id = 20005, pos = new SoltaTo.PB.Proto.Position { x = 30, y = 40 } },
+                def_entity = new SoltaTo.PB.Proto.MapEntity { id = 7, cfg_id = 20005, pos = new SoltaTo.PB.Proto.Position { x = 10, y = 20 } },
+                progress = new SoltaTo.PB.Proto.Progress { begin_time = Singleton<TimeDataMgr>.Instance.ServerTime, total_time = 600 } };
+            report.atk_info.Add(Troop("Foe", "EN", 9, 2));
+            report.def_info.Add(Troop("Me", "AL", Singleton<UserDataMgr>.Instance.UnionID, 1));
+            var list = new SoltaTo.PB.Proto.UnionMemberFightingListResp();
+            list.reports.Add(report);
+            Play.Deliver(list);
+
+            Transform item = Play.Window<MassWnd>().transform.Find("scrollview/table/itemCom(Clone)");
+            Assert.Equal(UIUtil.XLAT("Defense"), Text(item, "titleBgSpr/lbl"));
+            Assert.Equal(new[] { "(AL)Me", "10:20", "head1" }, new[] { Text(item, "CNTRL/nameLbl"), Text(item, "CNTRL/posLbl"), item.Find("CNTRL/CNTRPer/avatarSpr").GetComponent<UISprite>().spriteName });
+            Assert.Equal(new[] { "(EN)Foe", "30:40", "head2" }, new[] { Text(item, "CNTRR/nameLbl"), Text(item, "CNTRR/posLbl"), item.Find("CNTRR/CNTRPer/avatarSpr").GetComponent<UISprite>().spriteName });
+            Assert.Equal(DataUtil.SecondsFormat(600), Text(item, "timeLbl"));
+            Singleton<UIMgr>.Instance.PopUI(Play.Window<MassWnd>());
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.PlayerImageTable>(); }
+    }
+
+    // Mass timing: without an alliance and a war lobby a mass is refused; the timing dialog lists the gathering
+    // times with the first chosen, and Mass hands that time, in seconds, to the troop selection.
+    [Fact]
+    public void MassTimingOffersTheGatheringTimesAndLaunchesWithTheChosenOne()
+    {
+        EngineLoop.Reset();
+        // No alliance, or no war lobby built: no mass.
+        AppFacade.Instance.SendNotification("StartMass");
+        EngineLoop.RunFrame();
+        Assert.DoesNotContain("MassSetTime Panel", Play.Windows());
+
+        AppFacade.Instance.SendNotification("ShowMassSetTimeDlg");
+        EngineLoop.RunFrame();
+        var dialog = Play.Window<MassSetTimeDlg>();
+        var times = dialog.GetComponentsInChildren<MassSetTimeItem>().Where(i => i.name.EndsWith("(Clone)")).ToList();
+        Assert.Equal(new[] { "1", "3", "5", "10" }, times.Select(i => Text(i, "lbl").Split(' ')[0]));
+        Assert.True(times[0].transform.Find("beSelectedSpr").gameObject.activeSelf);
+        Play.Click(dialog, "dialogSpr/btn");
+        Assert.Equal(60, Singleton<MapMarchDataCenter>.Instance.MassingAttackConveneTime);
+    }
+
+    // Map entities: a resource field in the map's view answer becomes an entity on its tile with
+    // its level shown over it; pressed, its gather description names the field.
+    [Fact]
+    public void ViewAnswerPutsAResourceFieldOnItsTileAndItsGatherDescriptionNamesIt()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        new GameObject("MapEntityRoot");
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 10103, Name = "Farm", Model = "Farm", Icon = "farm", Type = 1, Child = 1, lv = 3, Range = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var res = new SoltaTo.PB.Table.WorldResData();
+        res.worldResPB.Add(new SoltaTo.PB.Table.WorldResPB { ID = 10103, Type = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldResTable>().LoadTable(res);
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        try
+        {
+            // The view answer is for the tiles around the camera.
+            Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(50, 60));
+            Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
+            var view = new SoltaTo.PB.Proto.UpdateViewResp();
+            view.entitys.Add(new SoltaTo.PB.Proto.MapEntity { id = 11, type = 1, cfg_id = 10103, pos = new SoltaTo.PB.Proto.Position { x = 50, y = 60 } });
+            Play.Deliver(view);
+            EngineLoop.RunFrame();
+            EngineLoop.RunFrame();
+            var field = Singleton<MapEntityMgr>.Instance.GetMapBuildingEntity(11);
+            Assert.NotNull(field);
+            Assert.Equal(11, tiles[50, 60].ServerID);
+            Assert.Equal("3", field.EntityObj.transform.Find("hudLevel").GetComponentInChildren<TextMesh>().text);
+
+            tiles.CurrentClickTile = new Vector2(50, 60);
+            AppFacade.Instance.SendNotification("ShowResourceFieldGatherDescriptionWindow");
+            var gather = Play.Window<SoltaTo.Map.UI.ResourceFieldGatherDescriptionWindow>();
+            Assert.Equal(string.Format(LocalizationMgr.GetLanguage("ResGatherTittle2"), LocalizationMgr.GetLanguage("Farm")), Text(gather, "SpriteOccupyTitle/LabelOccupyTitle"));
+            Assert.Equal("farm", gather.transform.Find("TextureOccupyExplain/SpriteResourceOccupy").GetComponent<UISprite>().spriteName);
+        }
+        finally
+        {
+            Singleton<MapEntityMgr>.Instance.OnDestroy();
+            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldResTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
+
+    // March queue and speed-up: the queue window lists a running march with its time left, and
+    // its speed-up button opens the speed-up window on that march's progress.
+    [Fact]
+    public void QueuedMarchShowsItsTimeAndOpensItsSpeedUp()
+    {
+        EngineLoop.Reset();
+        var queues = new SoltaTo.PB.Table.WorldQueueData();
+        var marching = new SoltaTo.PB.Table.WorldQueuePB { ID = 1, Action = 1, Step = (int)MarchStepType.Forward, Button = 1000, Icon = "flag", Text = "Marching" };
+        marching.Request.AddRange(new[] { 3, 1 });
+        queues.worldQueuePB.Add(marching);
+        Play.UseTable<SoltaTo.PB.Table.WorldQueueTable>().LoadTable(queues);
+        var buttons = new SoltaTo.PB.Table.WorldButtonData();
+        buttons.worldButtonPB.Add(new SoltaTo.PB.Table.WorldButtonPB { ID = 1000, Name = "SpeedUp" });
+        Play.UseTable<SoltaTo.PB.Table.WorldButtonTable>().LoadTable(buttons);
+        try
+        {
+            var push = new SoltaTo.PB.Proto.PushMarchQueueInfo();
+            push.queue.Add(WorldJobTests.Queue(7, 1, 600, 150));
+            Play.Deliver(push);
+            AppFacade.Instance.SendNotification("ShowMarchQueueWindow");
+            EngineLoop.RunFrame();
+            var row = Play.Window<SoltaTo.Map.UI.MarchQueueWindow>().GetComponentsInChildren<SoltaTo.Map.UI.MarchQueueItemView>().First(i => i.name.EndsWith("(Clone)"));
+            Assert.Equal(DataUtil.SecondsFormat(450), Text(row, "LabelRemainTime"));
+            Assert.Equal(UIUtil.XLAT("SpeedUp"), Text(row, "ButtonFunction/LabelFuncName"));
+
+            Play.Click(row, "ButtonFunction");
+            var speedUp = Play.Window<SoltaTo.Map.UI.MarchSpeedUp.MarchSpeedUpWindow>();
+            Assert.Equal("[b]" + DataUtil.SecondsFormat(450) + "[-]", Text(speedUp, "Progress/TimeLabel"));
+            Assert.Equal(0.25f, speedUp.transform.Find("Progress").GetComponent<UISlider>().value, 2);
+            Singleton<UIMgr>.Instance.PopUI(speedUp);
+        }
+        finally
+        {
+            Singleton<SoltaTo.Map.MapMarchQueueMgr>.Instance.ClearMarchQueue();
+            Play.DropTable<SoltaTo.PB.Table.WorldQueueTable>(); Play.DropTable<SoltaTo.PB.Table.WorldButtonTable>();
+        }
+    }
+
+    // Recall: the recall window shows the recall item named in the settings; with none owned it
+    // offers to buy one at the shop price, refused while the gold does not exceed it.
+    [Fact]
+    public void RecallWindowOffersTheRecallItemAtItsPrice()
+    {
+        EngineLoop.Reset();
+        var args = new SoltaTo.PB.Table.ArgsData();
+        args.argsPB.Add(new SoltaTo.PB.Table.ArgsPB { ID = 2, Name = "marchrecall", Value = "1102028" });
+        Play.UseTable<SoltaTo.PB.Table.ArgsTable>().LoadTable(args);
+        var items = new SoltaTo.PB.Table.ItemData();
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1102028, Name = "Recall", Txt = "RecallTxt", ShopID = 5 });
+        Play.UseTable<SoltaTo.PB.Table.ItemTable>().LoadTable(items);
+        var shop = new SoltaTo.PB.Table.ShopData();
+        shop.shopPB.Add(new SoltaTo.PB.Table.ShopPB { ID = 5, NeedItem = new SoltaTo.PB.Table.ItemField { Count = 300 } });
+        Play.UseTable<SoltaTo.PB.Table.ShopTable>().LoadTable(shop);
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowRecallWindow");
+            var recall = Play.Window<SoltaTo.Map.UI.MarchRecallBuyWindow>();
+            Assert.Equal(UIUtil.XLAT("Recall"), Text(recall, "SpriteItemIcon/LabelName"));
+            Assert.Equal(UIUtil.XLAT("Own") + ":0", Text(recall, "SpriteItemIcon/LabelNum"));
+            Assert.False(recall.transform.Find("SpriteButtonUse").gameObject.activeSelf);
+            Assert.Equal("300", Text(recall, "SpriteButtonBuy/SpritePropIcon/LabelPropNum"));
+            Assert.Equal(Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.Gold) > 300, recall.transform.Find("SpriteButtonBuy").GetComponent<BoxCollider>().enabled);
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.ArgsTable>(); Play.DropTable<SoltaTo.PB.Table.ItemTable>(); Play.DropTable<SoltaTo.PB.Table.ShopTable>(); }
+    }
+
+    // Magic mine not yet active: the mine's power answer opens its window (and only that one, not
+    // the activation window) with the power charged out of the maximum and the return rate.
+    [Fact]
+    public void InactiveMagicMineShowsItsChargeAndReturnRate()
+    {
+        EngineLoop.Reset();
+        AppFacade.Instance.SendNotification("ShowMagicMineNoActiveWin");
+        Play.Deliver(new SoltaTo.PB.Proto.ReadMagicPowerResp { power = new SoltaTo.PB.Proto.Proportion { num = 300, max = 1000 }, return_rate = 2000 });
+        EngineLoop.RunFrame();
+        var mine = Play.Window<MagicMineNoActiveWindow>();
+        Assert.Null(Play.Window<ActiveInvestWindow>());
+        Assert.Equal("300/[30D78B]1000[-]", Text(mine, "containerTop/containerInfo/containerPowerInto/valLbl"));
+        Assert.Equal(string.Format(UIUtil.XLAT("ReturnTip"), string.Format("[30D78B]{0:P}[-]", 0.2f)), Text(mine, "containerTop/containerInfo/containerReturnRate/valLbl"));
+        Singleton<UIMgr>.Instance.PopUI(mine);
+        Assert.False(Singleton<MagicMineDataMgr>.Instance.IsShowNoActive);
+    }
+
+    // Magic mine activation: the power answer opens the activation window on the mine's charge and
+    // yearly return; while charging it offers the power injection, and a full charge turns it to
+    // activation.
+    [Fact]
+    public void MagicMineActivationChargesThenOffersActivation()
+    {
+        EngineLoop.Reset();
+        var mine = new ActiveInvestVO { BuildID = 3, State = ActiveInvestState.PowerInto, BuildData = new SoltaTo.PB.Table.WorldPB { Name = "MagicMine", Icon = "mine" } };
+        AppFacade.Instance.SendNotification("ShowActiveInvestWin", mine);
+        Play.Deliver(new SoltaTo.PB.Proto.ReadMagicPowerResp { power = new SoltaTo.PB.Proto.Proportion { num = 300, max = 1000 }, return_rate = 1250 });
+        EngineLoop.RunFrame();
+        var window = Play.Window<ActiveInvestWindow>();
+        Assert.Null(Play.Window<MagicMineNoActiveWindow>());
+        Assert.Equal("300[30D78B]/1000[-]", Text(window, "containerProgressDesc/lbl"));
+        Assert.Equal(0.3f, window.transform.Find("progress").GetComponent<UIProgressBar>().value, 3);
+        Assert.Equal(UIUtil.XLAT("MagicMine"), Text(window, "titleBgSpr/titleLbl"));
+        Assert.True(window.transform.Find("powerIntoBtn").gameObject.activeSelf);
+        Assert.False(window.transform.Find("activateBtn").gameObject.activeSelf);
+
+        Play.Deliver(new SoltaTo.PB.Proto.PowerIntoResp { power = new SoltaTo.PB.Proto.Proportion { num = 1000, max = 1000 } });
+        Assert.Equal(ActiveInvestState.Active, Singleton<MagicMineDataMgr>.Instance.ActivatePanelState);
+        Assert.False(window.transform.Find("powerIntoBtn").gameObject.activeSelf);
+        Assert.True(window.transform.Find("activateBtn").gameObject.activeSelf);
+        Singleton<UIMgr>.Instance.PopUI(window);
+    }
+
+    // Magic mine investment: the mine's survey answer opens the investment window with the times
+    // plundered, the income left and the power's time left; the investor list fills its rows.
+    [Fact]
+    public void MagicMineInvestmentShowsTheSurveyAndTheInvestors()
+    {
+        EngineLoop.Reset();
+        var heads = new SoltaTo.PB.Table.PlayerImageData();
+        heads.playerImagePB.Add(new SoltaTo.PB.Table.PlayerImagePB { ID = 4, Icon = "head4" });
+        Play.UseTable<SoltaTo.PB.Table.PlayerImageTable>().LoadTable(heads);
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowMagicMineInvestWin");
+            Play.Deliver(new SoltaTo.PB.Proto.ReadInvestSurveyResp { be_rob_times = new SoltaTo.PB.Proto.Proportion { num = 1, max = 3 }, cur_return_num = 700,
+                magic_time = new SoltaTo.PB.Proto.Progress { begin_time = Singleton<TimeDataMgr>.Instance.ServerTime, total_time = 3600 } });
+            EngineLoop.RunFrame();
+            var invest = Play.Window<MagicMineInvestWindow>();
+            Assert.Equal(string.Format(UIUtil.XLAT("RobFormat"), 1, 3), Text(invest, "top/basicInfoSpr/containerPlundered/valLbl"));
+            Assert.Equal(DataUtil.NumberFormatShort(700), Text(invest, "top/basicInfoSpr/containerRemainIncome/valLbl"));
+            Assert.Equal(DataUtil.SecondsFormat(3600), Text(invest, "top/basicInfoSpr/containerRemainPower/valLbl"));
+
+            var list = new SoltaTo.PB.Proto.InvestorListResp();
+            list.investors.Add(new SoltaTo.PB.Proto.InvestorInfo { owner = new SoltaTo.PB.Proto.BitPlayer { id = -5, name = "Ann", icon = 4 }, total_num = 2000 });
+            Play.Deliver(list);
+            Transform row = invest.transform.Find("scrollview/table/itemMember(Clone)");
+            Assert.Equal(new[] { "Ann", UIUtil.XLAT("Invested") + " : " + DataUtil.NumberFormatShort(2000) }, new[] { Text(row, "nameLbl"), Text(row, "investedLbl") });
+            Assert.Equal("head4", row.Find("avatarSpr").GetComponent<UISprite>().spriteName);
+            Singleton<UIMgr>.Instance.PopUI(invest);
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.PlayerImageTable>(); }
+    }
+
+    // Territory: the union's build list answer opens the territory window, one section for each
+    // kind of building; a planned building the union has opened can be placed, another is not open.
+    [Fact]
+    public void TerritoryListsThePlannedBuildingsAndWhichCanBePlaced()
+    {
+        EngineLoop.Reset();
+        var plans = new SoltaTo.PB.Table.UnionCityPlanData();
+        plans.unionCityPlanPB.Add(new SoltaTo.PB.Table.UnionCityPlanPB { ID = 1, BuildID = 40001, Type = 1, Sort = 1 });
+        plans.unionCityPlanPB.Add(new SoltaTo.PB.Table.UnionCityPlanPB { ID = 2, BuildID = 40002, Type = 1, Sort = 2 });
+        Play.UseTable<SoltaTo.PB.Table.UnionCityPlanTable>().LoadTable(plans);
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 40001, Name = "Fort", Icon = "fort", Type = 4 });
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 40002, Name = "Tower", Icon = "tower", Type = 4 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowTerritoryWnd");
+            var list = new SoltaTo.PB.Proto.UnionBuildListResp();
+            list.plans.Add(new SoltaTo.PB.Proto.UnionBuildPlan { plan_id = 1 });
+            Play.Deliver(list);
+            EngineLoop.RunFrame();
+            var territory = Play.Window<TerritoryWindow>();
+            Assert.Equal(3, territory.GetComponentsInChildren<TerritoryItem>(true).Count(i => i.name.EndsWith("(Clone)")));
+            var builds = territory.GetComponentsInChildren<TerritoryBuildItem>(true).Where(i => i.name.EndsWith("(Clone)")).ToList();
+            Assert.Equal(new[] { UIUtil.XLAT("Fort"), UIUtil.XLAT("Tower") }, builds.Select(b => Text(b, "titleBgSpr/lbl")));
+            Assert.Equal(UIUtil.XLAT("CanPlace"), Text(builds[0], "containerPlace/placeLbl"));
+            Assert.Equal(UIUtil.XLAT("NotOpen"), Text(builds[1], "containerPlaced/stateLbl"));
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.UnionCityPlanTable>(); Play.DropTable<SoltaTo.PB.Table.WorldTable>(); }
+    }
+
+    // Reinforcements (in the city): the castle's defence list answer opens the reinforcement window
+    // with the troops against the limit and a row for each ally's troops.
+    [Fact]
+    public void DefenceListShowsTheAlliedReinforcements()
+    {
+        EngineLoop.Reset();
+        SceneType was = Singleton<SceneMgr>.Instance.CurrSceneType;
+        Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.City;
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Name = "Pikeman", Icon = "pike", Type = 1, Lv = 2 });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        try
+        {
+            var list = new SoltaTo.PB.Proto.DefenseListResp { defenders_num = 180, defenders_num_max = 500 };
+            var ally = Troop("Bo", "AL", 3, 1);
+            ally.pinfo.id = 21;
+            ally.soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { cfg_id = 101, num = 180 });
+            list.arrived_info.Add(ally);
+            Play.Deliver(list);
+            var window = Play.Window<ReinforceInfoWindow>();
+            Assert.Equal(UIUtil.XLAT("dashiguan01") + ":180/500", Text(window, "SpriteForceNum/LabelForceNum"));
+            Transform row = window.transform.Find("ScrollView/UITable/ReinForceDetailItem(Clone)");
+            Assert.Equal("Bo", Text(row, "nameLabel"));
+            Assert.Equal(UIUtil.XLAT("ForcesQuanity") + ":[30d78b]180[-]", Text(row, "LabelTroopsNum"));
+            Singleton<UIMgr>.Instance.PopUI(window);
+        }
+        finally { Singleton<SceneMgr>.Instance.CurrSceneType = was; Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); }
+    }
+
+    // Troop detail: pressing a tent on the map asks for its troops, and the answer opens the troop
+    // detail window with the owner and the number of soldiers.
+    [Fact]
+    public void TentTroopsAnswerOpensTheTroopDetail()
+    {
+        EngineLoop.Reset();
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Name = "Pikeman", Icon = "pike", Type = 1, Lv = 2 });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        var tent = new Vector2(70, 80);
+        tiles[tent] = new TileData(31, 0, 5, new Coordinate(0, 70, 80));
+        tiles.CurrentClickTile = tent;
+        try
+        {
+            var answer = new SoltaTo.PB.Proto.ReadBuildSoldierResp();
+            var troop = Troop("Bo", "AL", 3, 1);
+            troop.soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { cfg_id = 101, num = 180 });
+            answer.troops.Add(troop);
+            Play.Deliver(answer);
+            Transform item = Play.Window<SoltaTo.Map.UI.MarchTroopDetailWindow>().transform.Find("bgSpr/scrollViewBg/scrollView/table/item");
+            Assert.Contains("Bo", Text(item, "nameDi/nameLab"));
+            Assert.Equal(string.Format("{0}: {1}", UIUtil.XLAT("Total number of soldiers"), 180), Text(item, "nameDi/totalLab"));
+        }
+        finally { tiles[tent] = null; Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); }
+    }
+
+    // World map and kingdom border: entering the map loads the map with its roots and the kingdom
+    // border under the entity root, drawn round the four corners of the map.
+    [Fact]
+    public void EnteringTheMapLoadsItWithTheKingdomBorderAlongItsCorners()
     {
         EngineLoop.Reset();
         SceneType was = OnMap();
         try
         {
+            Singleton<MapScenceController>.Instance.InitControlObj();
+            for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+            Assert.NotNull(Singleton<MapScenceController>.Instance.MapObj);
+            var border = Singleton<MapEntityMgr>.Instance.MapEntityRoot.GetComponentInChildren<KingdomBorder>();
+            // The four corners, then the first corner and a step along the first edge to close it.
+            Assert.Equal(6, border.GetComponent<LineRenderer>().positionCount);
+        }
+        finally { Singleton<SceneMgr>.Instance.CurrSceneType = was; }
+    }
+
+    // March: attacking a monster opens the march window; with no troops at home it says so.
+    [Fact]
+    public void MarchWindowWithoutTroopsAtHomeSaysSo()
+    {
+        EngineLoop.Reset();
+        var home = Singleton<ServerDataMgr>.Instance;
+        var soldiers = home.GetSoldierInfoLst();
+        home.UpdateSoliderInfoLst(new System.Collections.Generic.List<SoltaTo.PB.Proto.SoldierInfo>());
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowMarchWindow", MarchWindowType.None);
+            EngineLoop.RunFrame();
+            EngineLoop.RunFrame();
+            var march = Play.Window<SoltaTo.Map.UI.MarchWindow>();
+            Assert.Equal(0, Singleton<MapMarchDataCenter>.Instance.AllSelectedSoliderNum);
+            Assert.True(march.transform.Find("LabelTips").gameObject.activeSelf);
+            Assert.Equal(UIUtil.XLAT("MarchTips"), Text(march, "LabelTips"));
+        }
+        finally { Singleton<MapMarchDataCenter>.Instance.Clear(); home.UpdateSoliderInfoLst(soldiers); }
+    }
+
+    // Select resource (magic mine investment): the invest limit answer opens the resource choice
+    // with what is left to invest and the times used; used up, confirming is off; a resource the
+    // city holds less of than the minimum investment is not enough.
+    [Fact]
+    public void SelectResourceShowsTheInvestLimitsAndWhatIsNotEnough()
+    {
+        EngineLoop.Reset();
+        var args = new SoltaTo.PB.Table.ArgsData();
+        args.argsPB.Add(new SoltaTo.PB.Table.ArgsPB { ID = 3, Name = "investment_limit", Value = "1000" });
+        Play.UseTable<SoltaTo.PB.Table.ArgsTable>().LoadTable(args);
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowSelectResWin");
+            Play.Deliver(new SoltaTo.PB.Proto.MyInvestLimitResp { res_process = new SoltaTo.PB.Proto.Proportion { num = 2000, max = 10000 },
+                times_process = new SoltaTo.PB.Proto.Proportion { num = 3, max = 3 } });
+            EngineLoop.RunFrame();
+            var select = Play.Window<SelectResourceWindow>();
+            Assert.Equal(8000, Singleton<MagicMineDataMgr>.Instance.InvestTopLimit);
+            Assert.Equal("3/3", Text(select, "containerHas/containerTimes/valLbl"));
+            Assert.False(select.transform.Find("containerBottom/confirmBtn").GetComponent<UIButton>().isEnabled);
+            var resources = select.GetComponentsInChildren<ItemSelectResView>().Where(i => i.name.EndsWith("(Clone)")).ToList();
+            Assert.Equal(4, resources.Count);
+            var food = resources[0];
+            Assert.Equal(Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.Food) < 1000, food.transform.Find("resNotEnoughLbl").gameObject.activeSelf);
+            Singleton<UIMgr>.Instance.PopUI(select);
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.ArgsTable>(); }
+    }
+
+    // The search starts from the main window's button on the world map, by the levels the
+    // player's castle opens (its entity from the map's view answer); the answer hides the spinner,
+    // shows the main window again and points the arrow at the tile found.
+    [Fact]
+    public void SearchFromTheMainWindowAsksTheServerAndPointsTheArrowAtTheFind()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        new GameObject("MapEntityRoot");
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 20005, Type = 2, lv = 5, Model = "Castle", Range = 2 });
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 30002, Type = 3, Child = 2, lv = 2, Range = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var grades = new SoltaTo.PB.Table.SearchGradeData();
+        grades.searchGradePB.Add(new SoltaTo.PB.Table.SearchGradePB { ID = 5, MonsterMaxLv = 3, CampsiteMaxLv = 3 });
+        Play.UseTable<SoltaTo.PB.Table.SearchGradeTable>().LoadTable(grades);
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        int castleId = tiles.SelfCastleID;
+        tiles.SelfCastleID = 1;
+        try
+        {
+            // The player's castle in the view around the camera, as the login and the map's view
+            // answer leave it.
+            Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(20, 20));
+            Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
+            var view = new SoltaTo.PB.Proto.UpdateViewResp();
+            view.entitys.Add(new SoltaTo.PB.Proto.MapEntity { id = 1, type = SoltaTo.PB.Table.WorldType.WorldCastle, cfg_id = 20005,
+                pos = new SoltaTo.PB.Proto.Position { x = 20, y = 20 }, owner = new SoltaTo.PB.Proto.BitPlayer { id = Singleton<UserDataMgr>.Instance.UserID, name = "Me" } });
+            Play.Deliver(view);
+            EngineLoop.RunFrame();
+
             AppFacade.Instance.SendNotification("ShowMainWindow");
             EngineLoop.RunFrame();
             Assert.Equal(new[] { "MainUI Panel", "Coordinate Panel", "MarchQueue Panel", "Compass Panel" }, Play.Windows());
             Play.Click(Play.Window<MainWindow>(), "ContainerBottom/SearchWorldBtn");
             var options = Play.Window<SearchWorldOptionsWindow>();
-            Assert.NotNull(options);
+            Assert.Equal(UIUtil.XLAT("KillWildMonsterDesc"), Text(options, "LabelTitle"));
+            Assert.Equal("/3", Text(options, "SearchLevel/SearchLvlNum/LabelMaxLvl"));
+            Assert.True(options.transform.Find("TypeToggle/NongTian/LockSprite").gameObject.activeSelf);
+            Assert.False(options.transform.Find("TypeToggle/YeWaiDiBing/LockSprite").gameObject.activeSelf);
             Play.Click(options, "SearchButton/SearchBtn");
             Assert.DoesNotContain("SearchWorldOptions Panel", Play.Windows());
-            Assert.Equal(UIUtil.XLAT("Searching") + "...", Play.Window<SearchingWorldWindow>().transform.Find("Label").GetComponent<UILabel>().text);
+            Assert.Equal(UIUtil.XLAT("Searching") + "...", Text(Play.Window<SearchingWorldWindow>(), "Label"));
 
             var resp = new SoltaTo.PB.Proto.FindEntityResp();
             resp.postions.Add(new SoltaTo.PB.Proto.Position { x = 30, y = 40 });
@@ -478,6 +949,12 @@ public class WorldWindowTests
             Assert.DoesNotContain("SearchingWorld Panel", Play.Windows());
             Assert.Equal(new Vector2(30, 40), Play.Window<FoundHereArrowWindow>().ArrowTile);
         }
-        finally { Singleton<SceneMgr>.Instance.CurrSceneType = was; }
+        finally
+        {
+            Singleton<MapEntityMgr>.Instance.OnDestroy();
+            tiles.SelfCastleID = castleId;
+            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.SearchGradeTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
     }
 }
