@@ -472,6 +472,7 @@ public class WorldWindowTests
         soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Icon = "pike" });
         Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
         AppFacade.Instance.InitPVEStageMediator();
+        Play.Deliver(new SoltaTo.PB.Proto.SoldiersPush());   // no soldiers at home, whichever test ran before
         var pve = SingletonMB<PVEStageDataMgr>.Instance;
         try
         {
