@@ -370,7 +370,8 @@ public class CityTests : System.IDisposable
 
     // Private soldiers: the camp asks the server for the hidden troops; the reply opens the window
     // with the amount against the cap, and its hide button lists the city's marching troops up to
-    // the allowed level, counting the picks against the cap until they are sent.
+    // the allowed level, counting the picks against the cap until they are sent; the hide reply
+    // lists the hidden troops and offers to withdraw them.
     [Fact]
     public void PrivateCampShowsTheReserveAndListsTroopsToHide()
     {
@@ -404,6 +405,13 @@ public class CityTests : System.IDisposable
         Assert.Equal("4/100", Text(select, "containerTop/containerInfo/containerProp/propLbl"));
         Play.Click(select, "containerBottom/pvtBtn");
         Assert.DoesNotContain("PvtSelect Panel", Play.Windows());
+
+        Play.Deliver(new PrivateSoldierResp()); // the hide reply: the picks are now hidden
+        Assert.Equal("4/100", Text(camp, "Top/containerInfo/containerProp/propLbl"));
+        Transform hidden = camp.transform.Find("scrollview/table").GetChild(1).GetChild(1);
+        Assert.True(hidden.gameObject.activeInHierarchy);
+        Assert.Equal("4", Text(hidden, "amtLbl"));
+        Assert.True(camp.transform.Find("containerBottom/revokeBtn").gameObject.activeSelf);
     }
 
     // Resource supply: the food tab lists the food packs in the bag, or on sale, to use or buy;

@@ -1669,4 +1669,40 @@ public class UnionTests : System.IDisposable
         }
         finally { BackHome(heard); }
     }
+    // The ally's equipment job: an ally's detail reply shows the worn sword, and a click on its
+    // slot opens the equipment window with the sword's name, level and attributes.
+    [Fact]
+    public void AllysWornEquipmentOpensItsDetails()
+    {
+        Reset();
+        var parts = new SoltaTo.PB.Table.EquipPartData();
+        for (int id = 1; id <= 6; id++)
+            parts.equipPartPB.Add(new SoltaTo.PB.Table.EquipPartPB { ID = id, Type = id });
+        Play.UseTable<SoltaTo.PB.Table.EquipPartTable>().LoadTable(parts);
+        Singleton<EquipDataMgr>.Instance.ReadEquipIdType();
+        var items = new SoltaTo.PB.Table.ItemData();
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 3000401, Name = "Sword", Icon = "sword", Quality = 2, PosType = 2 });
+        Play.UseTable<SoltaTo.PB.Table.ItemTable>().LoadTable(items);
+        var levels = new SoltaTo.PB.Table.EquipLvData();
+        levels.equipLvPB.Add(new SoltaTo.PB.Table.EquipLvPB { ID = 3000401, Lv = 3, PartType = 4, Attrs = "Atk,30" });
+        Play.UseTable<SoltaTo.PB.Table.EquipLvTable>().LoadTable(levels);
+        try
+        {
+            Show("show_other_lord_detail_win", 77);
+            var resp = new OtherHeroInfoResp { id = 77, name = "Zed", union_name = "Knights", show_equips = true, is_ally = true };
+            resp.equips.Add(new EquipInfo { ser_id = 81, cfg_id = 3000401, type = 4, num = 1 });
+            Play.Deliver(resp);
+            Play.Click(Play.Window<OtherLordDetailWindow>(), "ContainerMiddle/WuQi");
+            AllyLordEquipWnd window = Play.Window<AllyLordEquipWnd>();
+            Assert.Equal("Sword", Text(window, "ItemUpper/EquipName"));
+            Assert.Equal("sword", window.transform.Find("ItemUpper/EquipIcon").GetComponent<UISprite>().spriteName);
+            Assert.Equal("30", Text(window, "ItemLower/content/LabelNumbers").Trim());
+        }
+        finally
+        {
+            Play.DropTable<SoltaTo.PB.Table.EquipPartTable>();
+            Play.DropTable<SoltaTo.PB.Table.ItemTable>();
+            Play.DropTable<SoltaTo.PB.Table.EquipLvTable>();
+        }
+    }
 }
