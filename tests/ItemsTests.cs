@@ -1201,4 +1201,40 @@ public class ItemsTests
             Play.DropTable<ItemTable>();
         }
     }
+    // Resource supply, as the main window's wood button opens it: wood not held is offered at its
+    // shop price, and with the gold held, buying asks to confirm and then sends the purchase.
+    [Fact]
+    public void ResourceSupplyBuysAPackNotHeld()
+    {
+        EngineLoop.Reset();
+        UseItems();
+        var goods = new ShopData();
+        goods.shopPB.Add(new ShopPB { ID = 7, PropID = new ItemField { ItemID = 1100002, Count = 1 }, NeedItem = new ItemField { ItemID = 1100005, Count = 500 } });
+        Play.UseTable<ShopTable>().LoadTable(goods);
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            var held = new QueryBagResp();
+            held.items.Add(new ItemsField { item_id = 1100005, count = 800 });
+            Play.Deliver(held);
+            AppFacade.Instance.SendNotification("SHOW_RES_SUPPLY", (int)ItemSubType.Wood);
+            EngineLoop.RunFrame();
+            ResSupplyItem row = Play.Window<ResSupplyWindow>().GetComponentInChildren<LoopTool>().GetItemList<ResSupplyItem>()[0];
+            Assert.Equal("500", Text(row, "BuyButton/BuyLabel"));
+            Assert.False(row.transform.Find("UseButton").gameObject.activeSelf);
+
+            Press(row, "BuyButton");
+            Assert.Empty(heard.Got);
+            MsgBoxBase box = GameObject.Find("UI Root").GetComponentInChildren<MsgBoxBase>();
+            Play.Click(box, "BtnConfirm");
+            Assert.Equal(new[] { "SHOW_WAITING" }, heard.Got);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.Click(Play.Window<ResSupplyWindow>(), "Top/CloseButton");
+            Play.DropTable<ShopTable>();
+            Play.DropTable<ItemTable>();
+        }
+    }
 }

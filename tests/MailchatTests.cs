@@ -682,6 +682,34 @@ public class MailchatWindowTests : System.IDisposable
         }
     }
 
+    // The shared place job on the receiving side: a click on a shared position in a chat row, on
+    // the map, shows the map's main window and asks the map camera to move to that tile.
+    [Fact]
+    public void SharedPositionInTheChatGoesToThatTile()
+    {
+        ChatMainWindow chat = OpenChatWith();
+        SceneType was = Singleton<SceneMgr>.Instance.CurrSceneType;
+        Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Map;
+        var got = new List<Vector2>();
+        Callback<int, int, System.Action> hear = (x, y, done) => got.Add(new Vector2(x, y));
+        Singleton<GlobalEventMgr>.Instance.AddListener("GlobalTransmitCoordinate", hear);
+        try
+        {
+            var push = new ChatMessagePush();
+            push.packs.Add(new ChatPack { pid = 900, name = "zed", type = 110, message = "castle 12:34" });
+            Play.Deliver(push);
+            EngineLoop.RunFrame();
+            Play.Click(Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>().GetItemList<ChatItem>()[0], "di");
+            Assert.Equal(new[] { new Vector2(12, 34) }, got);
+            Assert.NotNull(Play.Window<MainWindow>());
+        }
+        finally
+        {
+            Singleton<GlobalEventMgr>.Instance.RemoveListener("GlobalTransmitCoordinate", hear);
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
+
     // A click on one's own message offers the copy button alone.
     [Fact]
     public void OwnMessageOffersOnlyCopy()
