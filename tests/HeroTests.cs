@@ -301,7 +301,7 @@ public class HeroJobTests
 
     // The lord profile job: the show notification asks for the attributes, the record and the
     // detail; the record reply opens the window with the name, level, icon, the record block and
-    // one block of attributes per view type.
+    // one block of attributes per view type, and the kingdom of the server entered.
     [Fact]
     public void LordProfileShowsRecordDetailAndAttributes()
     {
@@ -312,9 +312,16 @@ public class HeroJobTests
         var images = new PlayerImageData();
         images.playerImagePB.Add(new PlayerImagePB { ID = 3, Icon = "head3" });
         Play.UseTable<PlayerImageTable>().LoadTable(images);
+        // The kingdom, as login keeps the server list and entering the game picks server 1.
+        UserDataMgr user = Singleton<UserDataMgr>.Instance;
+        var login = new LoginResp { userid = user.UserID, session = user.SessionID, is_first = user.IsFirst, last_server = user.LastServer };
+        login.servers.Add(new GameServer { id = 1, name = "K1" });
+        user.UpdateLoginInfo(login);
+        GameServer kingdom = Singleton<SetDataMgr>.Instance.Servers;
+        Singleton<SetDataMgr>.Instance.SetServers(1);
         try
         {
-            int self = Singleton<UserDataMgr>.Instance.UserID;
+            int self = user.UserID;
             AppFacade.Instance.SendNotification("show_lord_profile_win", self);
             var reply = new AttributeResp();
             reply.attrs.Add(new AttrKV { id = 11, value = 50 });
@@ -327,9 +334,11 @@ public class HeroJobTests
             Assert.EndsWith(":7", Text(window, "basicInfoSpr/lordLvLbl"));
             Assert.Equal("head3", window.transform.Find("basicInfoSpr/picFrameSpr/picSpr").GetComponent<UISprite>().spriteName);
             Assert.Equal(5, window.transform.Find("scrollview/uitable").childCount);
+            Assert.Equal("KingDom:K1", Text(window, "basicInfoSpr/kingdomSpr/kingdomLbl"));
         }
         finally
         {
+            Singleton<SetDataMgr>.Instance.Servers = kingdom;
             Play.DropTable<AttributeTable>();
             Play.DropTable<PlayerImageTable>();
         }
