@@ -928,14 +928,39 @@ public class ItemsTests
         finally { Play.DropTable<ItemTable>(); }
     }
 
+    // The wish tree job: entering the city finds the wish tree building, whose menu asks for the
+    // wishes; the answer opens the window and stores the wishes left.
     [Fact]
     public void WishTreeOpensOnItsListAnswer()
     {
         EngineLoop.Reset();
-        // The request names the wish tree building of the city (a city entity); its answer opens the window.
-        Play.Deliver(new WishTreeListResp { remain_free_num = 2, remain_prop_num = 1, remain_total_num = 9 });
-        Assert.NotNull(Play.Window<WishTreeWindow>());
-        Assert.Equal(3, Singleton<WishTreeDataMgr>.Instance.FreeNum);
+        var city = new GameObject("City");
+        foreach (string part in new[] { "Area", "AreaGroup", "Build" }) new GameObject(part).transform.SetParent(city.transform, false);
+        city.AddComponent<CityScene>();
+        var builds = new BuildData();
+        builds.buildPB.Add(new BuildPB { ID = (int)BuildType.WishingTree, Name = "WishingTree" });
+        Play.UseTable<BuildTable>().LoadTable(builds);
+        var levels = new BuildLvData();
+        levels.buildLvPB.Add(new BuildLvPB { ID = 2401, BuildType = (int)BuildType.WishingTree, lv = 1, AddAttribute = new AddAttributeList() });
+        Play.UseTable<BuildLvTable>().LoadTable(levels);
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            CityMgr.CreateEntity(new BuildInfo { id = 624, config_id = 2401, build_position = 9024 });
+            BaseProxy<WishTreeProxy>.Instance.SendWishTreeFreeNumReq();
+            AppFacade.Instance.SendNotification("xuyuan");
+            Assert.Equal(2, heard.Got.Count);
+            Play.Deliver(new WishTreeListResp { remain_free_num = 2, remain_prop_num = 1, remain_total_num = 9 });
+            Assert.NotNull(Play.Window<WishTreeWindow>());
+            Assert.Equal(3, Singleton<WishTreeDataMgr>.Instance.FreeNum);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Singleton<CityEntityMgr>.Instance.DestroyCityEntityBySID(624);
+            Play.DropTable<BuildTable>();
+            Play.DropTable<BuildLvTable>();
+        }
     }
 
     [Fact]
