@@ -928,14 +928,39 @@ public class ItemsTests
         finally { Play.DropTable<ItemTable>(); }
     }
 
+    // The wish tree job: entering the city finds the wish tree building, whose menu asks for the
+    // wishes; the answer opens the window and stores the wishes left.
     [Fact]
     public void WishTreeOpensOnItsListAnswer()
     {
         EngineLoop.Reset();
-        // The request names the wish tree building of the city (a city entity); its answer opens the window.
-        Play.Deliver(new WishTreeListResp { remain_free_num = 2, remain_prop_num = 1, remain_total_num = 9 });
-        Assert.NotNull(Play.Window<WishTreeWindow>());
-        Assert.Equal(3, Singleton<WishTreeDataMgr>.Instance.FreeNum);
+        var city = new GameObject("City");
+        foreach (string part in new[] { "Area", "AreaGroup", "Build" }) new GameObject(part).transform.SetParent(city.transform, false);
+        city.AddComponent<CityScene>();
+        var builds = new BuildData();
+        builds.buildPB.Add(new BuildPB { ID = (int)BuildType.WishingTree, Name = "WishingTree" });
+        Play.UseTable<BuildTable>().LoadTable(builds);
+        var levels = new BuildLvData();
+        levels.buildLvPB.Add(new BuildLvPB { ID = 2401, BuildType = (int)BuildType.WishingTree, lv = 1, AddAttribute = new AddAttributeList() });
+        Play.UseTable<BuildLvTable>().LoadTable(levels);
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            CityMgr.CreateEntity(new BuildInfo { id = 624, config_id = 2401, build_position = 9024 });
+            BaseProxy<WishTreeProxy>.Instance.SendWishTreeFreeNumReq();
+            AppFacade.Instance.SendNotification("xuyuan");
+            Assert.Equal(2, heard.Got.Count);
+            Play.Deliver(new WishTreeListResp { remain_free_num = 2, remain_prop_num = 1, remain_total_num = 9 });
+            Assert.NotNull(Play.Window<WishTreeWindow>());
+            Assert.Equal(3, Singleton<WishTreeDataMgr>.Instance.FreeNum);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Singleton<CityEntityMgr>.Instance.DestroyCityEntityBySID(624);
+            Play.DropTable<BuildTable>();
+            Play.DropTable<BuildLvTable>();
+        }
     }
 
     [Fact]
@@ -1198,6 +1223,42 @@ public class ItemsTests
         {
             Play.Forget(heard);
             Play.DropTable<TaskTable>();
+            Play.DropTable<ItemTable>();
+        }
+    }
+    // Resource supply, as the main window's wood button opens it: wood not held is offered at its
+    // shop price, and with the gold held, buying asks to confirm and then sends the purchase.
+    [Fact]
+    public void ResourceSupplyBuysAPackNotHeld()
+    {
+        EngineLoop.Reset();
+        UseItems();
+        var goods = new ShopData();
+        goods.shopPB.Add(new ShopPB { ID = 7, PropID = new ItemField { ItemID = 1100002, Count = 1 }, NeedItem = new ItemField { ItemID = 1100005, Count = 500 } });
+        Play.UseTable<ShopTable>().LoadTable(goods);
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            var held = new QueryBagResp();
+            held.items.Add(new ItemsField { item_id = 1100005, count = 800 });
+            Play.Deliver(held);
+            AppFacade.Instance.SendNotification("SHOW_RES_SUPPLY", (int)ItemSubType.Wood);
+            EngineLoop.RunFrame();
+            ResSupplyItem row = Play.Window<ResSupplyWindow>().GetComponentInChildren<LoopTool>().GetItemList<ResSupplyItem>()[0];
+            Assert.Equal("500", Text(row, "BuyButton/BuyLabel"));
+            Assert.False(row.transform.Find("UseButton").gameObject.activeSelf);
+
+            Press(row, "BuyButton");
+            Assert.Empty(heard.Got);
+            MsgBoxBase box = GameObject.Find("UI Root").GetComponentInChildren<MsgBoxBase>();
+            Play.Click(box, "BtnConfirm");
+            Assert.Equal(new[] { "SHOW_WAITING" }, heard.Got);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.Click(Play.Window<ResSupplyWindow>(), "Top/CloseButton");
+            Play.DropTable<ShopTable>();
             Play.DropTable<ItemTable>();
         }
     }
