@@ -531,7 +531,7 @@ public class ItemsTests
     [Fact]
     public void RechargeGiftDetailShowsTheGiftAndTheServerAnswersItsPurchaseUnpaid()
     {
-        EngineLoop.Reset();
+        Play.NoReconnect();
         UseItems();
         var gifts = new RechargeGiftData();
         gifts.rechargeGiftPB.Add(new RechargeGiftPB { ID = 3, Num = 2, GetGold = 600, CurrentPrice = 30, OriginalPrice = 60, Discount = 50, GiftReward = "1100001,500" });

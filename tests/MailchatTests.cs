@@ -816,6 +816,7 @@ public class MailchatWindowTests : System.IDisposable
         System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "ChatMessagePush.json"), "{\"packs\": [{\"id\": 0, \"pid\": 5, \"type\": 101, \"message\": \"heard you\"}]}");
         var server = new GameServerStandIn.Server(folder, 0);
         server.Start();
+        Play.NoReconnect();
         Fresh();
         new GameObject("_Theard").AddComponent<ThreadHelperLoop>();
         bool? connected = null;

@@ -42,6 +42,20 @@ static class Play
         Tables.Remove(typeof(T));
     }
 
+    // Tests that send game requests with no game socket start NetController's reconnect, which is
+    // process-wide and runs on timers; its answers still on their way run, then it ends, so that a
+    // test with a socket of its own keeps it.
+    public static void NoReconnect()
+    {
+        for (int i = 0; i < 20; i++)
+        {
+            ThreadHelper.Instance.Update();
+            System.Threading.Thread.Sleep(5);
+        }
+        Singleton<NetController>.Instance.CloseReconnect(true);
+        EngineLoop.Reset();
+    }
+
     // Records the notifications sent under the given names, with their first argument.
     public class Heard : Mediator
     {
