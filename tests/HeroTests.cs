@@ -248,18 +248,6 @@ public class HeroJobTests
         return window;
     }
 
-    // UITransEvent drops a click that comes within 0.5 s of the last one, counted from the start.
-    static void Press(UnityEngine.Component window, string path)
-    {
-        while (UnityEngine.Time.realtimeSinceStartup < 0.6f) System.Threading.Thread.Sleep(20);
-        Play.Click(window, path);
-    }
-
-    static string Text(UnityEngine.Component window, string path)
-    {
-        return window.transform.Find(path).GetComponent<UILabel>().text;
-    }
-
     // The six equipment parts as EquipPartTable holds them, read by EquipDataMgr.
     static void UseEquipParts()
     {
@@ -288,8 +276,8 @@ public class HeroJobTests
         try
         {
             LordDetailWindow window = OpenLordDetail();
-            Assert.Contains("Bob", Text(window, "Top/NameSpr/LabelName"));
-            Assert.Contains("30/100", Text(window, "ContainerBottom/ContainerInfo/ContainerExp/LabelExp"));
+            Assert.Contains("Bob", Play.Text(window, "Top/NameSpr/LabelName"));
+            Assert.Contains("30/100", Play.Text(window, "ContainerBottom/ContainerInfo/ContainerExp/LabelExp"));
             Assert.Equal("Bob", Singleton<UserDataMgr>.Instance.UserName);
 
             Play.Deliver(new ActiveEquipsResp());
@@ -330,11 +318,11 @@ public class HeroJobTests
             Play.Deliver(new HeroRecordResp { id = self, win_times = 2 });
 
             LordProfileWindow window = Shown<LordProfileWindow>();
-            Assert.Equal("Ann", Text(window, "basicInfoSpr/nameBgSpr/Label"));
-            Assert.EndsWith(":7", Text(window, "basicInfoSpr/lordLvLbl"));
+            Assert.Equal("Ann", Play.Text(window, "basicInfoSpr/nameBgSpr/Label"));
+            Assert.EndsWith(":7", Play.Text(window, "basicInfoSpr/lordLvLbl"));
             Assert.Equal("head3", window.transform.Find("basicInfoSpr/picFrameSpr/picSpr").GetComponent<UISprite>().spriteName);
             Assert.Equal(5, window.transform.Find("scrollview/uitable").childCount);
-            Assert.Equal("KingDom:K1", Text(window, "basicInfoSpr/kingdomSpr/kingdomLbl"));
+            Assert.Equal("KingDom:K1", Play.Text(window, "basicInfoSpr/kingdomSpr/kingdomLbl"));
         }
         finally
         {
@@ -352,7 +340,7 @@ public class HeroJobTests
         UnityEngine.EngineLoop.Reset();
         AppFacade.Instance.SendNotification(NotifyConst.show_change_name_win);
         LordChangeNameWindow window = Shown<LordChangeNameWindow>();
-        Assert.Equal(UIUtil.XLAT("LordRenamed"), Text(window, "LabelTitle"));
+        Assert.Equal(UIUtil.XLAT("LordRenamed"), Play.Text(window, "LabelTitle"));
         Assert.True(Singleton<LordDataCenter>.Instance.isLordChangeName);
 
         var heard = Play.Listen(LordDetailProxy.MSG_CHANGE_NAME_RESP);
@@ -382,7 +370,7 @@ public class HeroJobTests
             UnityEngine.Transform grid = window.transform.Find("ScrollBG/ScrollView/Grid");
             Assert.Equal(2, grid.childCount);
             Assert.Equal("lingzhu02", grid.GetChild(1).GetComponent<UISprite>().spriteName);
-            Press(window, "RightButton");
+            Play.Click(window, "RightButton");
             Assert.False(grid.GetChild(0).Find("HightLight").gameObject.activeSelf);
             Assert.True(grid.GetChild(1).Find("HightLight").gameObject.activeSelf);
 
@@ -408,8 +396,8 @@ public class HeroJobTests
             var resp = new OtherHeroInfoResp { id = 77, name = "Zed", union_name = "Wolves", power = 1234, show_equips = true };
             resp.equips.Add(new EquipInfo { ser_id = 81, cfg_id = 3000401, type = 4, num = 1 });
             Play.Deliver(resp);
-            Assert.Equal("1234", Text(window, "ContainerBottom/OtherPlayerInfo/ZhanLi/Label"));
-            Assert.Contains("(Wolves)Zed", Text(window, "Top/NameSpr/LabelName"));
+            Assert.Equal("1234", Play.Text(window, "ContainerBottom/OtherPlayerInfo/ZhanLi/Label"));
+            Assert.Contains("(Wolves)Zed", Play.Text(window, "Top/NameSpr/LabelName"));
             Assert.Equal("sword", window.transform.Find("ContainerMiddle/WuQi/icon").GetComponent<UISprite>().spriteName);
             Assert.Equal("ZB_TK0", window.transform.Find("ContainerMiddle/TouKui/icon").GetComponent<UISprite>().spriteName);
         }
@@ -448,9 +436,9 @@ public class HeroJobTests
             LordTalentWindow window = OpenTalents();
             UnityEngine.Transform fight = window.transform.Find("Bottom/Fight/ScrollviewBG/ScrollView/ItemContainer");
             Assert.Equal(2, fight.childCount);
-            Assert.Equal("2/5", Text(fight.GetChild(0), "LevelLabel"));
-            Assert.Equal("0/5", Text(fight.GetChild(1), "LevelLabel"));
-            Assert.EndsWith(" X2", Text(window, "Bottom/Fight/NameLabel"));
+            Assert.Equal("2/5", Play.Text(fight.GetChild(0), "LevelLabel"));
+            Assert.Equal("0/5", Play.Text(fight.GetChild(1), "LevelLabel"));
+            Assert.EndsWith(" X2", Play.Text(window, "Bottom/Fight/NameLabel"));
             Assert.False(window.transform.Find("Middle/TalentGroup1/LockSpr").gameObject.activeSelf);
         }
         finally { Play.DropTable<TalentTechTypeTable>(); }
@@ -466,16 +454,16 @@ public class HeroJobTests
         try
         {
             LordTalentWindow tree = OpenTalents();
-            Press(tree.transform.Find("Bottom/Fight/ScrollviewBG/ScrollView/ItemContainer").GetChild(0), "");
+            Play.Click(tree.transform.Find("Bottom/Fight/ScrollviewBG/ScrollView/ItemContainer").GetChild(0), "");
             LordTalentDetailWindow window = Shown<LordTalentDetailWindow>();
-            Assert.Equal("Lv:2", Text(window, "Middle/TalentStudyContainer/CurLevelLabel"));
-            Assert.Equal("Lv:3", Text(window, "Middle/TalentStudyContainer/NextLevelLabel"));
-            Assert.Equal("(2/5)", Text(window, "LordTalentItem/NumLabel"));
+            Assert.Equal("Lv:2", Play.Text(window, "Middle/TalentStudyContainer/CurLevelLabel"));
+            Assert.Equal("Lv:3", Play.Text(window, "Middle/TalentStudyContainer/NextLevelLabel"));
+            Assert.Equal("(2/5)", Play.Text(window, "LordTalentItem/NumLabel"));
 
-            Press(window, "Middle/TalentStudyContainer/StudyButton");
+            Play.Click(window, "Middle/TalentStudyContainer/StudyButton");
             Play.Deliver(new TalentStudyResp { group_id = 1, tech_id = 101, level = 3 });
-            Assert.Equal("Lv:3", Text(window, "Middle/TalentStudyContainer/CurLevelLabel"));
-            Assert.Equal("(3/5)", Text(window, "LordTalentItem/NumLabel"));
+            Assert.Equal("Lv:3", Play.Text(window, "Middle/TalentStudyContainer/CurLevelLabel"));
+            Assert.Equal("(3/5)", Play.Text(window, "LordTalentItem/NumLabel"));
         }
         finally { Play.DropTable<TalentTechTypeTable>(); }
     }
@@ -502,15 +490,15 @@ public class HeroJobTests
             InitiativeSkillWindow window = Shown<InitiativeSkillWindow>();
             UnityEngine.Transform grid = window.transform.Find("BgTex/ScrollView/Grid");
             Assert.Equal(2, grid.childCount);
-            Assert.Equal("Harvest", Text(window, "BgTex/SkillDescContainer/NameLabel"));
+            Assert.Equal("Harvest", Play.Text(window, "BgTex/SkillDescContainer/NameLabel"));
 
-            Press(window, "BgTex/SkillDescContainer/UseButton");
+            Play.Click(window, "BgTex/SkillDescContainer/UseButton");
             Play.Deliver(new UserActiveSkillResp { skill_state = 1, total_time = 600 });
             Assert.False(window.transform.Find("BgTex/SkillDescContainer/UseButton").GetComponent<UnityEngine.BoxCollider>().enabled);
 
-            Press(grid.GetChild(1), "");
-            Assert.Equal("Rally", Text(window, "BgTex/SkillDescContainer/NameLabel"));
-            Assert.Equal("More troops", Text(window, "BgTex/SkillDescContainer/DescLabel"));
+            Play.Click(grid.GetChild(1), "");
+            Assert.Equal("Rally", Play.Text(window, "BgTex/SkillDescContainer/NameLabel"));
+            Assert.Equal("More troops", Play.Text(window, "BgTex/SkillDescContainer/DescLabel"));
         }
         finally
         {
@@ -551,11 +539,11 @@ public class HeroJobTests
         try
         {
             LionMainWnd window = OpenLionMain();
-            Assert.Contains("Rex", Text(window, "nameNode/nameLabel"));
-            Assert.Equal("12", Text(window, "expProgress/level/LvArt"));
-            Assert.StartsWith("300/", Text(window, "expProgress"));
-            Assert.Contains(" 4/10", Text(window, "freeDevBtn/Label"));
-            Assert.Contains("Guardian", Text(window, "selectedDesc/typeStateLabel"));
+            Assert.Contains("Rex", Play.Text(window, "nameNode/nameLabel"));
+            Assert.Equal("12", Play.Text(window, "expProgress/level/LvArt"));
+            Assert.StartsWith("300/", Play.Text(window, "expProgress"));
+            Assert.Contains(" 4/10", Play.Text(window, "freeDevBtn/Label"));
+            Assert.Contains("Guardian", Play.Text(window, "selectedDesc/typeStateLabel"));
             Assert.False(window.transform.Find("switches/2").GetComponent<UnityEngine.BoxCollider>().enabled);
         }
         finally
@@ -606,8 +594,8 @@ public class HeroJobTests
             LionSkillWnd window = Shown<LionSkillWnd>();
             UnityEngine.Transform grid = window.transform.Find("scrollViewBg/scrollView/grid");
             Assert.Equal(1, grid.childCount);
-            Assert.Equal("Bite", Text(grid.GetChild(0), "skillName"));
-            Assert.StartsWith("Lv:4", Text(grid.GetChild(0), "lvLab"));
+            Assert.Equal("Bite", Play.Text(grid.GetChild(0), "skillName"));
+            Assert.StartsWith("Lv:4", Play.Text(grid.GetChild(0), "lvLab"));
         }
         finally { DropLionSkillRows(); }
     }
@@ -624,14 +612,14 @@ public class HeroJobTests
         {
             AppFacade.Instance.SendNotification("ShowLionSkill");
             LionSkillWnd skills = Shown<LionSkillWnd>();
-            Press(skills.transform.Find("scrollViewBg/scrollView/grid").GetChild(0), "");
+            Play.Click(skills.transform.Find("scrollViewBg/scrollView/grid").GetChild(0), "");
             LionSkillUpgradePopup window = Shown<LionSkillUpgradePopup>();
-            Assert.EndsWith(":40", Text(window, "popBg/curAttr"));
-            Assert.EndsWith(":50", Text(window, "popBg/nextAttr"));
+            Assert.EndsWith(":40", Play.Text(window, "popBg/curAttr"));
+            Assert.EndsWith(":50", Play.Text(window, "popBg/nextAttr"));
 
             Play.Deliver(new LionUpgradeSkillRsp { lion_id = 5, skill_id = 901, level = 5 });
-            Assert.StartsWith("Lv:5", Text(window, "popBg/level"));
-            Assert.EndsWith(":50", Text(window, "popBg/curAttr"));
+            Assert.StartsWith("Lv:5", Play.Text(window, "popBg/level"));
+            Assert.EndsWith(":50", Play.Text(window, "popBg/curAttr"));
         }
         finally { DropLionSkillRows(); }
     }
@@ -646,14 +634,14 @@ public class HeroJobTests
         try
         {
             LionMainWnd main = OpenLionMain();
-            Press(main, "nameNode/setNameBtn");
+            Play.Click(main, "nameNode/setNameBtn");
             LionRenamePopup popup = Shown<LionRenamePopup>();
-            Assert.Equal("Rex", Text(popup, "ChangeNameInput/ChangeNameLabel"));
+            Assert.Equal("Rex", Play.Text(popup, "ChangeNameInput/ChangeNameLabel"));
 
             Play.Deliver(new LionRenameRsp { lion_id = 5, name = "Leo" });
             UnityEngine.EngineLoop.RunFrame();
             Assert.Equal("Leo", center.GetCurLion().name);
-            Assert.Contains("Leo", Text(main, "nameNode/nameLabel"));
+            Assert.Contains("Leo", Play.Text(main, "nameNode/nameLabel"));
             Assert.Null(Play.Window<LionRenamePopup>());
         }
         finally
@@ -674,7 +662,7 @@ public class HeroJobTests
         {
             Play.Deliver(new LionUpgradePush { level = 14 });
             LionUpgradePromptPopup popup = Shown<LionUpgradePromptPopup>();
-            Assert.Equal("13", Text(popup, "bgTexture/container/dkSpr/magLbl"));
+            Assert.Equal("13", Play.Text(popup, "bgTexture/container/dkSpr/magLbl"));
         }
         finally { center.Clear(); }
     }
@@ -707,8 +695,8 @@ public class HeroJobTests
             resp.battle_attrs.Add(new AttrKV { id = 13, value = 8 });
             Play.Deliver(resp);
             LionAttrWindow window = Shown<LionAttrWindow>();
-            Assert.EndsWith("Guardian", Text(window, "bgSpr/characterLab"));
-            Assert.Contains("FoodName +[30d78b]5", Text(window, "bgSpr/characterDi/charcterAttrLab"));
+            Assert.EndsWith("Guardian", Play.Text(window, "bgSpr/characterLab"));
+            Assert.Contains("FoodName +[30d78b]5", Play.Text(window, "bgSpr/characterDi/charcterAttrLab"));
             UnityEngine.Transform grid = window.transform.Find("bgSpr/scrollViewBg/scrollView/grid");
             Assert.Equal(1, grid.childCount);
             Assert.Equal("AtkName [30d78b]7[-]", grid.GetChild(0).GetComponent<UILabel>().text);
@@ -765,15 +753,15 @@ public class HeroJobTests
         try
         {
             VipWindow window = OpenVip();
-            Assert.Equal("1", Text(window, "VipProgress/CurVipSpr/CurVipLevel"));
-            Assert.Equal("2", Text(window, "VipProgress/NextVipSpr/NextVipLevel"));
-            Assert.Equal("150/300", Text(window, "VipProgress/VipSlider/Foreground/VipSliderLabel"));
+            Assert.Equal("1", Play.Text(window, "VipProgress/CurVipSpr/CurVipLevel"));
+            Assert.Equal("2", Play.Text(window, "VipProgress/NextVipSpr/NextVipLevel"));
+            Assert.Equal("150/300", Play.Text(window, "VipProgress/VipSlider/Foreground/VipSliderLabel"));
             UnityEngine.Transform grid = window.transform.Find("VipAttr/ScrollView/Grid");
             Assert.Equal(3, grid.childCount);
-            Assert.Equal("+ 10", Text(grid.GetChild(1).GetChild(0), "AttrNumLbl"));
+            Assert.Equal("+ 10", Play.Text(grid.GetChild(1).GetChild(0), "AttrNumLbl"));
 
             Play.Deliver(new VipInfoPush { vip_level = 2, vip_point = 320 });
-            Assert.Equal("2", Text(window, "VipProgress/CurVipSpr/CurVipLevel"));
+            Assert.Equal("2", Play.Text(window, "VipProgress/CurVipSpr/CurVipLevel"));
             Assert.Equal(320, Singleton<VIPDataMgr>.Instance.VipInfo.point);
         }
         finally { DropVipRows(); }
@@ -794,10 +782,10 @@ public class HeroJobTests
         try
         {
             VipWindow vip = OpenVip();
-            Press(vip, "VipProgress/AddVipPointBtn");
+            Play.Click(vip, "VipProgress/AddVipPointBtn");
             VIPShopWindow window = Shown<VIPShopWindow>();
-            Assert.Equal("1", Text(window, "MiddlePoint/CurVipSpr/CurVipLevel"));
-            Assert.Equal("150/300", Text(window, "MiddlePoint/VipSlider/Foreground/VipSliderLabel"));
+            Assert.Equal("1", Play.Text(window, "MiddlePoint/CurVipSpr/CurVipLevel"));
+            Assert.Equal("150/300", Play.Text(window, "MiddlePoint/VipSlider/Foreground/VipSliderLabel"));
             Assert.True(window.transform.Find("MiddlePoint").gameObject.activeSelf);
             UnityEngine.Transform grid = window.transform.Find("ScrollView/Grid");
             Assert.Equal(1, grid.childCount);
@@ -884,7 +872,7 @@ public class HeroJobTests
         try
         {
             LordDetailWindow lord = OpenLordDetail();
-            Press(lord, "ContainerMiddle/WuQi");
+            Play.Click(lord, "ContainerMiddle/WuQi");
             EquipWindow window = Shown<EquipWindow>();
             Assert.False(window.transform.Find("EquipingItem/content/BtnOff").gameObject.activeSelf);
 
@@ -892,15 +880,15 @@ public class HeroJobTests
             bag.equips.Add(new EquipInfo { ser_id = 71, cfg_id = 3000401, type = 4, num = 1 });
             Play.Deliver(bag);
             UnityEngine.Transform row = window.transform.Find("EquipScrollWindow/scrollView/table/upper_71");
-            Assert.Equal("Sword", Text(row, "ItemUpper/EquipName"));
+            Assert.Equal("Sword", Play.Text(row, "ItemUpper/EquipName"));
 
-            Press(row, "ItemUpper/BtnWear");
+            Play.Click(row, "ItemUpper/BtnWear");
             Play.Deliver(new EquipWearResp());
-            Assert.Equal("Sword", Text(window, "EquipingItem/content/EquipName"));
-            Assert.Contains("30", Text(window, "EquipingItem/content/LabelNumbers"));
+            Assert.Equal("Sword", Play.Text(window, "EquipingItem/content/EquipName"));
+            Assert.Contains("30", Play.Text(window, "EquipingItem/content/LabelNumbers"));
             Assert.Equal("sword", lord.transform.Find("ContainerMiddle/WuQi/icon").GetComponent<UISprite>().spriteName);
 
-            Press(window, "EquipingItem/content/BtnOff");
+            Play.Click(window, "EquipingItem/content/BtnOff");
             Play.Deliver(new EquipTakeOffResp());
             Assert.False(window.transform.Find("EquipingItem/content/BtnOff").gameObject.activeSelf);
             Assert.Equal("ZB_WQ0", lord.transform.Find("ContainerMiddle/WuQi/icon").GetComponent<UISprite>().spriteName);
@@ -920,24 +908,24 @@ public class HeroJobTests
         {
             AppFacade.Instance.SendNotification("OPEN_EQUIP_WINDOW", 4);
             EquipWindow equips = Shown<EquipWindow>();
-            Press(equips, "BtnToMakeNew");
+            Play.Click(equips, "BtnToMakeNew");
             ForgeWindow window = Shown<ForgeWindow>();
             UnityEngine.EngineLoop.RunFrame();
             Assert.Equal(6, window.transform.Find("ForgeItem/ForgeScrollWindow/scrollView/table").childCount);
             Assert.True(window.transform.Find("ForgeItem/ForgeScrollWindow/scrollView/table/WuQi/ForgeIcon/Selected").gameObject.activeSelf);
             Assert.False(window.transform.Find("EquipScrollWindow_TouKui").gameObject.activeSelf);
             UnityEngine.Transform row = window.transform.Find("EquipScrollWindow_WuQi/scrollView/table/upper_3000401");
-            Assert.Equal("Sword", Text(row, "ItemUpper/EquipName"));
+            Assert.Equal("Sword", Play.Text(row, "ItemUpper/EquipName"));
 
             Play.Deliver(new MakeEquipChangePush { state = 1, equip = new EquipInfo { cfg_id = 3000401 } });
-            Assert.Equal("Sword", Text(window, "ForgeItem/belowScrollView/ForgeInfo/EquipName"));
-            Assert.Equal(UIUtil.XLAT("IsForging"), Text(window, "ForgeItem/belowScrollView/ForgeInfo/ForgeState"));
-            Assert.Equal(DataUtil.SecondsFormat(600), Text(window, "ForgeItem/belowScrollView/ForgeInfo/ForgeState/Timing/TimingNum"));
+            Assert.Equal("Sword", Play.Text(window, "ForgeItem/belowScrollView/ForgeInfo/EquipName"));
+            Assert.Equal(UIUtil.XLAT("IsForging"), Play.Text(window, "ForgeItem/belowScrollView/ForgeInfo/ForgeState"));
+            Assert.Equal(DataUtil.SecondsFormat(600), Play.Text(window, "ForgeItem/belowScrollView/ForgeInfo/ForgeState/Timing/TimingNum"));
 
             Play.Deliver(new MakeEquipChangePush { state = 2, equip = new EquipInfo { ser_id = 72, cfg_id = 3000401 } });
             Assert.True(window.transform.Find("ForgeItem/belowScrollView/ForgeInfo/BtnCollect").gameObject.activeSelf);
             Assert.True(Singleton<EquipDataMgr>.Instance.FetchNewArrive(72));
-            Press(window, "ForgeItem/belowScrollView/ForgeInfo/BtnCollect");
+            Play.Click(window, "ForgeItem/belowScrollView/ForgeInfo/BtnCollect");
             Assert.Null(Singleton<EquipDataMgr>.Instance.GetSvrPush());
             Assert.False(window.transform.Find("ForgeItem/belowScrollView/ForgeInfo").gameObject.activeSelf);
         }
@@ -968,10 +956,10 @@ public class HeroJobTests
         {
             AppFacade.Instance.SendNotification("OPEN_FORGE_EQUIP_DEPEND_WINDOW", 3000101);
             ForgeDependencyWindow window = Shown<ForgeDependencyWindow>();
-            Assert.Contains("Helm", Text(window, "Top/Title"));
+            Assert.Contains("Helm", Play.Text(window, "Top/Title"));
             Assert.Equal("sword", window.transform.Find("Middle/Depends/Depend_1").GetComponent<UISprite>().spriteName);
-            Assert.Equal("0/2", Text(window, "Middle/Depends/Depend_1/number"));
-            Assert.Equal(string.Empty, Text(window, "Middle/Depends/Depend_2/number"));
+            Assert.Equal("0/2", Play.Text(window, "Middle/Depends/Depend_1/number"));
+            Assert.Equal(string.Empty, Play.Text(window, "Middle/Depends/Depend_2/number"));
             Assert.Equal(UnityEngine.Color.black, window.transform.Find("BtnForging").GetComponent<UISprite>().color);
         }
         finally { DropSwordRows(); }
@@ -987,13 +975,13 @@ public class HeroJobTests
         try
         {
             LionMainWnd main = OpenLionMain();
-            Press(main, "freeDevBtn");
+            Play.Click(main, "freeDevBtn");
             Assert.False(main.transform.Find("freeDevBtn").GetComponent<UnityEngine.BoxCollider>().enabled);
 
             Play.Deliver(new LionInfoChangePush { lion_id = 5, level = 13, exp = 20, name = "Rex", character_id = 202, free_times = 3 });
             Play.Deliver(new LionUseFreeExpResp());
-            Assert.Equal("13", Text(main, "expProgress/level/LvArt"));
-            Assert.Contains(" 3/10", Text(main, "freeDevBtn/Label"));
+            Assert.Equal("13", Play.Text(main, "expProgress/level/LvArt"));
+            Assert.Contains(" 3/10", Play.Text(main, "freeDevBtn/Label"));
             Assert.True(main.transform.Find("freeDevBtn").GetComponent<UnityEngine.BoxCollider>().enabled);
         }
         finally
@@ -1018,7 +1006,7 @@ public class HeroJobTests
         try
         {
             LionMainWnd main = OpenLionMain();
-            Press(main, "lvDetailBtn");
+            Play.Click(main, "lvDetailBtn");
             LionLvPlusPopup popup = Shown<LionLvPlusPopup>();
             var texts = new System.Collections.Generic.List<string>();
             foreach (UILabel label in popup.transform.Find("popBg/sheetView/root").GetComponentsInChildren<UILabel>())
@@ -1048,7 +1036,7 @@ public class HeroJobTests
 
         Play.Deliver(new PushShortInfo { info = new ShortPlayer { id = self, name = user.UserName, level = level + 2 } });
         UpgradePromptWindow window = Shown<UpgradePromptWindow>();
-        Assert.Equal((level + 1).ToString(), Text(window, "bgTexture/container/dkSpr/magLbl"));
+        Assert.Equal((level + 1).ToString(), Play.Text(window, "bgTexture/container/dkSpr/magLbl"));
         Assert.Equal(level + 2, user.Level);
     }
 }

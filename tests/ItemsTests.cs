@@ -162,19 +162,6 @@ public class ItemsTests
         }
     }
 
-    static string Text(Component window, string path)
-    {
-        return window.transform.Find(path).GetComponent<UILabel>().text;
-    }
-
-    // UITransEvent takes no click in the first half second of the clock, as a player could not press
-    // that soon; a test run alone can get there sooner.
-    static void Press(Component window, string path)
-    {
-        while (UnityEngine.Time.realtimeSinceStartup < 0.6f) System.Threading.Thread.Sleep(20);
-        Play.Click(window, path);
-    }
-
     static int Rows<T>(Component window) where T : Component
     {
         return window.GetComponentsInChildren<T>().Length;
@@ -197,15 +184,15 @@ public class ItemsTests
             Play.Deliver(list);
             EngineLoop.RunFrame();
             var main = Play.Window<TaskMainWnd>();
-            Assert.Equal("BuildFarm", Text(main, "middleBtn/taskDescLbl"));
-            Assert.Equal("[b]5/5[-]", Text(main, "middleBtn/progressBar/progressLbl"));
+            Assert.Equal("BuildFarm", Play.Text(main, "middleBtn/taskDescLbl"));
+            Assert.Equal("[b]5/5[-]", Play.Text(main, "middleBtn/progressBar/progressLbl"));
             Assert.True(main.transform.Find("middleBtn/recvRewardBtn").gameObject.activeSelf);
             Assert.Equal(1, main.GetComponentInChildren<LoopTool>().maxCount);
 
-            Press(main, "middleBtn");
+            Play.Click(main, "middleBtn");
             var detail = Play.Window<TaskDetailWnd>();
-            Assert.Equal("BuildFarm", Text(detail, "bgSpr/containerTop/taskNoteLbl"));
-            Assert.Equal("Farms feed troops", Text(detail, "bgSpr/containerTop/taskDescLbl"));
+            Assert.Equal("BuildFarm", Play.Text(detail, "bgSpr/containerTop/taskNoteLbl"));
+            Assert.Equal("Farms feed troops", Play.Text(detail, "bgSpr/containerTop/taskDescLbl"));
         }
         finally
         {
@@ -258,15 +245,15 @@ public class ItemsTests
             Play.Deliver(list);
             EngineLoop.RunFrame();
             var window = Play.Window<DailyTaskWindow>();
-            Assert.EndsWith("10", Text(window, "Middle/scoreLbl"));
-            Assert.Equal("20", Text(window, "Middle/ProgressScrollview/taskProgress/node1/Sprite/Label"));
+            Assert.EndsWith("10", Play.Text(window, "Middle/scoreLbl"));
+            Assert.Equal("20", Play.Text(window, "Middle/ProgressScrollview/taskProgress/node1/Sprite/Label"));
             ItemDailyTask[] rows = window.GetComponentsInChildren<ItemDailyTask>();
             Assert.Equal(2, rows.Length);
-            Assert.Equal("2/5", Text(rows[0], "progressBar/progressLbl"));
+            Assert.Equal("2/5", Play.Text(rows[0], "progressBar/progressLbl"));
 
-            Press(rows[0], "");
+            Play.Click(rows[0], "");
             var detail = Play.Window<DailyTaskDetailWindow>();
-            Assert.Equal("Hunt", Text(detail, "BgTex/TitleLbl"));
+            Assert.Equal("Hunt", Play.Text(detail, "BgTex/TitleLbl"));
         }
         finally { DropDailyTables(); }
     }
@@ -285,7 +272,7 @@ public class ItemsTests
             AppFacade.Instance.SendNotification("show_box_reward_detail_window", TableDataMgr.GetTable<DailyTaskRewardTable>().GetDataByLevel(1)[0]);
             var window = Play.Window<BoxRewardDetailWindow>();
             Assert.Equal(2, Rows<BoxRewardItem>(window));
-            Press(window, "RecRewardBtn");
+            Play.Click(window, "RecRewardBtn");
             Assert.Null(Play.Window<BoxRewardDetailWindow>());
 
             var claim = new RecvDailyTaskRewardResp();
@@ -320,23 +307,23 @@ public class ItemsTests
             var window = Play.Window<BagWindow>();
             BlockView[] held = Held(window);
             Assert.Equal(2, held.Length);
-            Assert.Equal("[b]3[-]", Text(held[0], "CountBg/CountLab"));
+            Assert.Equal("[b]3[-]", Play.Text(held[0], "CountBg/CountLab"));
 
-            Press(held[0], "");
+            Play.Click(held[0], "");
             const string tips = "scrollViewBg/scrollView/table/BagItemTips2/di/";
-            Assert.Equal("[b]Food[-]", Text(window, tips + "itemName"));
-            Press(window, tips + "useBtn");
+            Assert.Equal("[b]Food[-]", Play.Text(window, tips + "itemName"));
+            Play.Click(window, tips + "useBtn");
             EngineLoop.RunFrame();
             var use = Play.Window<BagUseItemWindow>();
-            Assert.Equal("Food", Text(use, "nameLab"));
-            Press(use, "useBtn");
+            Assert.Equal("Food", Play.Text(use, "nameLab"));
+            Play.Click(use, "useBtn");
             Assert.Null(Play.Window<BagUseItemWindow>());
 
             // The server takes the used item off with a push of the change.
             var push = new UpdateIncItemPush();
             push.items.Add(new ItemsField { item_id = 1100001, count = -1 });
             Play.Deliver(push);
-            Assert.Equal("[b]2[-]", Text(Held(window)[0], "CountBg/CountLab"));
+            Assert.Equal("[b]2[-]", Play.Text(Held(window)[0], "CountBg/CountLab"));
         }
         finally { Play.DropTable<ItemTable>(); }
     }
@@ -366,16 +353,16 @@ public class ItemsTests
             AppFacade.Instance.SendNotification("OpenBagShopMainWindow");
             EngineLoop.RunFrame();
             var main = Play.Window<BagShopMainWindow>();
-            Press(main, "TypeToggle/rightTab");
+            Play.Click(main, "TypeToggle/rightTab");
             Assert.False(main.transform.Find("BagWnd").gameObject.activeSelf);
             ShopItem row = main.shopWnd.GetComponentInChildren<ShopItem>();
-            Assert.Equal("Wood", Text(row, "Content/NameLabel"));
+            Assert.Equal("Wood", Play.Text(row, "Content/NameLabel"));
             Assert.Equal(Color.white, row.transform.Find("BuyButton/BuyLabel").GetComponent<UILabel>().color);
 
-            Press(row, "BuyButton");
+            Play.Click(row, "BuyButton");
             var buy = Play.Window<ShopBuyItemWindow>();
-            Assert.Equal("Wood", Text(buy, "NameLabel"));
-            Press(buy, "BuyButton");
+            Assert.Equal("Wood", Play.Text(buy, "NameLabel"));
+            Play.Click(buy, "BuyButton");
             Assert.Null(Play.Window<ShopBuyItemWindow>());
 
             var bought = new BuyItemResp { reward = new Reward() };
@@ -431,16 +418,16 @@ public class ItemsTests
             AppFacade.Instance.SendNotification("OpenBagShopMainWindow");
             EngineLoop.RunFrame();
             var window = Play.Window<BagWindow>();
-            Press(Held(window)[0], "");
-            Press(window, "scrollViewBg/scrollView/table/BagItemTips2/di/useBtn");
+            Play.Click(Held(window)[0], "");
+            Play.Click(window, "scrollViewBg/scrollView/table/BagItemTips2/di/useBtn");
             EngineLoop.RunFrame();
 
             var compose = Play.Window<BagComposeItemWindow>();
-            Assert.Equal("Sword", Text(compose, "nameLab"));
+            Assert.Equal("Sword", Play.Text(compose, "nameLab"));
             BlockView[] needs = compose.transform.Find("needBg/NeedScrollView/Grid").GetComponentsInChildren<BlockView>();
             Assert.Single(needs);
-            Assert.Equal("[28FF00FF]7[-]/3", Text(needs[0], "CountBg/CountLab"));
-            Press(compose, "composeBtn");
+            Assert.Equal("[28FF00FF]7[-]/3", Play.Text(needs[0], "CountBg/CountLab"));
+            Play.Click(compose, "composeBtn");
             Assert.Null(Play.Window<BagComposeItemWindow>());
         }
         finally { Play.DropTable<ItemTable>(); }
@@ -457,18 +444,18 @@ public class ItemsTests
         Play.Deliver(info);
         EngineLoop.RunFrame();
         var main = Play.Window<RankMainWindow>();
-        Assert.Equal("11", Text(main, "Top/LordPowerRankBtn/StateBgSpr/StateLbl"));
-        Assert.Equal("61", Text(main, "Top/UnionEliminateRankBtn/StateBgSpr/StateLbl"));
-        Assert.Equal("GoldActivity_Txt05", Text(main, "Top/LordLvRankBtn/StateBgSpr/StateLbl"));
+        Assert.Equal("11", Play.Text(main, "Top/LordPowerRankBtn/StateBgSpr/StateLbl"));
+        Assert.Equal("61", Play.Text(main, "Top/UnionEliminateRankBtn/StateBgSpr/StateLbl"));
+        Assert.Equal("GoldActivity_Txt05", Play.Text(main, "Top/LordLvRankBtn/StateBgSpr/StateLbl"));
 
-        Press(main, "Top/LordPowerRankBtn");
+        Play.Click(main, "Top/LordPowerRankBtn");
         var lords = new RankChartLordResp { self_rank = 1 };
         lords.rank_lst.Add(new LordRankPack { ranking = 1, player_name = "Ash", val = 900 });
         lords.rank_lst.Add(new LordRankPack { ranking = 2, player_name = "Birch", val = 800 });
         Play.Deliver(lords);
         EngineLoop.RunFrame();
         var detail = Play.Window<RankDetailWindow>();
-        Assert.Equal("LordPower", Text(detail, "Top/NameLabel"));
+        Assert.Equal("LordPower", Play.Text(detail, "Top/NameLabel"));
         Assert.Equal(2, Rows<RankItem>(detail));
         Assert.Equal("Birch", Singleton<RankDataCenter>.Instance.GetLordRankDataByIndex(2).PlayerName);
     }
@@ -506,18 +493,18 @@ public class ItemsTests
             EngineLoop.RunFrame();
             SignInDayItem[] rows = Play.Window<SignInDayWindow>().GetComponentsInChildren<SignInDayItem>();
             Assert.Equal(7, rows.Length);
-            Assert.Equal("HasBeenReceived", Text(rows[0], "getBtn/getLbl"));
-            Assert.Equal("[b]Receive[-]", Text(rows[1], "getBtn/getLbl"));
-            Assert.Equal("X200", Text(rows[1], "GridItem/iconFrameSpr/CountBg/CountLab"));
+            Assert.Equal("HasBeenReceived", Play.Text(rows[0], "getBtn/getLbl"));
+            Assert.Equal("[b]Receive[-]", Play.Text(rows[1], "getBtn/getLbl"));
+            Assert.Equal("X200", Play.Text(rows[1], "GridItem/iconFrameSpr/CountBg/CountLab"));
 
-            Press(rows[1], "getBtn");
+            Play.Click(rows[1], "getBtn");
             Play.Deliver(new SignInGiftDrawResp { drawNum = 2 });
             var gift = (List<ItemsField>)heard.Body;
             Assert.Equal(200, gift[0].count);
             // The rows are drawn again from the pool, in the pool's order.
             rows = Play.Window<SignInDayWindow>().GetComponentsInChildren<SignInDayItem>();
-            SignInDayItem second = System.Array.Find(rows, r => Text(r, "daySpr/dayLbl") == "[B]DAY2[-]");
-            Assert.Equal("HasBeenReceived", Text(second, "getBtn/getLbl"));
+            SignInDayItem second = System.Array.Find(rows, r => Play.Text(r, "daySpr/dayLbl") == "[B]DAY2[-]");
+            Assert.Equal("HasBeenReceived", Play.Text(second, "getBtn/getLbl"));
         }
         finally
         {
@@ -547,16 +534,16 @@ public class ItemsTests
             Play.Deliver(list);
             AppFacade.Instance.SendNotification(GlobalEvent.show_recharge_gift_detail_window, 3);
             var detail = Play.Window<RechargeGiftDetailWindow>();
-            Assert.Equal("+600", Text(detail, "middleContainer/BgBottom/goldLbl"));
-            Assert.Equal("[b]￥30[-]", Text(detail, "purchaseBtn/currentPrice"));
-            Assert.Equal("X500", Text(detail.transform.Find("ScrollView/uigrid").GetChild(0), "countLbl"));
+            Assert.Equal("+600", Play.Text(detail, "middleContainer/BgBottom/goldLbl"));
+            Assert.Equal("[b]￥30[-]", Play.Text(detail, "purchaseBtn/currentPrice"));
+            Assert.Equal("X500", Play.Text(detail.transform.Find("ScrollView/uigrid").GetChild(0), "countLbl"));
 
             bool? connected = null;
             NetController.Instance.InitSocket(ConnectType.Game, System.Net.IPAddress.Loopback.ToString(), server.Port, ok => connected = ok);
             var watch = System.Diagnostics.Stopwatch.StartNew();
             while (connected == null && watch.ElapsedMilliseconds < 10000) { EngineLoop.RunFrame(); System.Threading.Thread.Sleep(5); }
             Assert.True(connected);
-            Press(detail, "purchaseBtn");
+            Play.Click(detail, "purchaseBtn");
             while (heard.Got.Count == 0 && watch.ElapsedMilliseconds < 10000) { EngineLoop.RunFrame(); System.Threading.Thread.Sleep(5); }
             // No payment is made: an error code comes back, no reward, the purchases left stay.
             Assert.Equal(new[] { "NET_ERROR_CODE" }, heard.Got);
@@ -627,10 +614,10 @@ public class ItemsTests
             var centre = Play.Window<ActivityCenterWindow>();
             ActivityItem[] rows = centre.GetComponentsInChildren<ActivityItem>();
             Assert.Equal(2, rows.Length);
-            Assert.Equal("[B]GoldRush(Ongoing)[-]", Text(rows[0], "nameLbl"));
-            Assert.Equal("Hunt(Activity_Txt01)", Text(rows[1], "nameLbl"));
+            Assert.Equal("[B]GoldRush(Ongoing)[-]", Play.Text(rows[0], "nameLbl"));
+            Assert.Equal("Hunt(Activity_Txt01)", Play.Text(rows[1], "nameLbl"));
 
-            Press(rows[0], "activitySetBtn");
+            Play.Click(rows[0], "activitySetBtn");
             Assert.NotNull(Play.Window<GoldActivityWindow>());
         }
         finally { DropActivityTables(); }
@@ -648,15 +635,15 @@ public class ItemsTests
             Play.Deliver(new GoldActivityResp { my_integral = 150, subactivity = 1 });
             var gold = Play.Window<GoldActivityContainer>();
             const string chest = "progress/jiantou01/treasureBox01";
-            Assert.Equal("150", Text(gold, "bottomBorderSpr/integralNumLbl"));
+            Assert.Equal("150", Play.Text(gold, "bottomBorderSpr/integralNumLbl"));
             Assert.Equal("TY_HuoYueBXiang_02", gold.transform.Find(chest).GetComponent<UISprite>().spriteName);
             Assert.Equal("TY_HuoYueBXiang_01", gold.transform.Find("progress/jiantou02/treasureBox02").GetComponent<UISprite>().spriteName);
 
-            Press(gold, chest);
+            Play.Click(gold, chest);
             var award = Play.Window<BoxAwardShowWindow>();
-            Assert.Equal("Chest1", Text(award, "bgSpr/titleLbl"));
+            Assert.Equal("Chest1", Play.Text(award, "bgSpr/titleLbl"));
             Assert.Single(award.GetComponentsInChildren<BoxShowItem>());
-            Press(award, "bgSpr/drawBtn");
+            Play.Click(award, "bgSpr/drawBtn");
             Play.Deliver(new GoldActivityBoxDrawResp());
             Assert.Equal(10, ((List<ItemsField>)heard.Body)[0].count);
             Assert.Equal("TY_HuoYueBXiang_03", gold.transform.Find(chest).GetComponent<UISprite>().spriteName);
@@ -676,7 +663,7 @@ public class ItemsTests
             AppFacade.Instance.SendNotification(ActivityNotifyPublic.SHOW_GOLD_ACTIVITY_WIN);
             Play.Deliver(new GoldActivityResp { my_integral = 40, subactivity = 1 });
             var window = Play.Window<GoldActivityWindow>();
-            Press(window, "bgTex/bodyContainer/indicidualRankBtn");
+            Play.Click(window, "bgTex/bodyContainer/indicidualRankBtn");
             var ranks = new GoldIntegralRankResp { integral_rank = 4, my_integral = 40 };
             ranks.rangk_info.Add(new GoldActivityInfo { rank = 4, name = "Me", integral = 40 });
             ranks.rangk_info.Add(new GoldActivityInfo { rank = 1, name = "Ash", integral = 90 });
@@ -684,15 +671,15 @@ public class ItemsTests
             var ranking = Play.Window<GoldActivityContainer1>();
             DicidualRankItem[] rows = ranking.GetComponentsInChildren<DicidualRankItem>();
             Assert.Equal(2, rows.Length);
-            Assert.Equal("[b]Ash[-]", Text(rows[0], "nameLbl"));
-            Assert.Equal("GoldActivity_Title05:4", Text(ranking, "myRankBgSpr/myRankLbl1"));
+            Assert.Equal("[b]Ash[-]", Play.Text(rows[0], "nameLbl"));
+            Assert.Equal("GoldActivity_Title05:4", Play.Text(ranking, "myRankBgSpr/myRankLbl1"));
 
-            Press(ranking, "rewardBtn1");
+            Play.Click(ranking, "rewardBtn1");
             RankAwardItem[] awards = Play.Window<RankAwardWindow>().GetComponentsInChildren<RankAwardItem>();
             Assert.Equal(2, awards.Length);
-            Assert.Equal("No.1", Text(awards[0], "No1Spr/No1Lbl"));
-            Assert.Equal("No.2-5", Text(awards[1], "No1Spr/No1Lbl"));
-            Assert.Equal("20", Text(awards[1], "Grid/boxShowitem/awardNumLbl"));
+            Assert.Equal("No.1", Play.Text(awards[0], "No1Spr/No1Lbl"));
+            Assert.Equal("No.2-5", Play.Text(awards[1], "No1Spr/No1Lbl"));
+            Assert.Equal("20", Play.Text(awards[1], "Grid/boxShowitem/awardNumLbl"));
         }
         finally
         {
@@ -723,14 +710,14 @@ public class ItemsTests
             GiftBagMainItem[] rows = Play.Window<GiftBagMainWindow>().GetComponentsInChildren<GiftBagMainItem>();
             Assert.Equal(2, rows.Length);
             // The month card's push ranks the gifts by importance.
-            Assert.Equal("MonthCard", Text(rows[0], "giftIconSpr/nameLbl"));
-            Assert.Equal("SginGift", Text(rows[1], "giftIconSpr/nameLbl"));
+            Assert.Equal("MonthCard", Play.Text(rows[0], "giftIconSpr/nameLbl"));
+            Assert.Equal("SginGift", Play.Text(rows[1], "giftIconSpr/nameLbl"));
 
-            Press(rows[0], "getBtn");
+            Play.Click(rows[0], "getBtn");
             var window = Play.Window<MonthCardWindow>();
-            Assert.Equal("RemainingTime:12", Text(window, "bgTex/goodsBgSpr/remainDayLbl"));
-            Assert.Equal("X100", Text(window, "bgTex/goodsBgSpr/Grid/MonthCardItem/CountBg/CountLab"));
-            Press(window, "bgTex/inputBtn");
+            Assert.Equal("RemainingTime:12", Play.Text(window, "bgTex/goodsBgSpr/remainDayLbl"));
+            Assert.Equal("X100", Play.Text(window, "bgTex/goodsBgSpr/Grid/MonthCardItem/CountBg/CountLab"));
+            Play.Click(window, "bgTex/inputBtn");
             Play.Deliver(new DrawMonthCardResp { isBuy = 1, nextTime = 86400 });
             Assert.Equal(100, ((List<ItemsField>)heard.Body)[0].count);
             Assert.Equal(11, gifts.monthCardInfo.remainingDays);
@@ -770,10 +757,10 @@ public class ItemsTests
             EngineLoop.RunFrame();
             NewGiftBagItem[] rows = Play.Window<NewGiftBagWindow>().GetComponentsInChildren<NewGiftBagItem>();
             Assert.Equal(7, rows.Length);
-            NewGiftBagItem last = System.Array.Find(rows, r => Text(r, "daySpr/dayLbl") == "[B]DAY7[-]");
-            Assert.Equal("Receive", Text(last, "getBtn/getLbl"));
+            NewGiftBagItem last = System.Array.Find(rows, r => Play.Text(r, "daySpr/dayLbl") == "[B]DAY7[-]");
+            Assert.Equal("Receive", Play.Text(last, "getBtn/getLbl"));
 
-            Press(last, "getBtn");
+            Play.Click(last, "getBtn");
             Play.Deliver(new NewGiftBagDrawResp { drawNum = 7 });
             Assert.Equal(70, ((List<ItemsField>)heard.Body)[0].count);
             // The seventh day ends the newcomer gift: its window closes and it leaves the gift list.
@@ -815,10 +802,10 @@ public class ItemsTests
             var window = Play.Window<OnLineAwardWindow>();
             OnLineAwardItem[] rewards = window.GetComponentsInChildren<OnLineAwardItem>();
             Assert.Equal(2, rewards.Length);
-            Assert.Equal("X30", Text(rewards[0], "CountBg/CountLab"));
-            Assert.Equal("[B]RECEIVE[-]", Text(window, "bgSpr/getBtn/Label"));
+            Assert.Equal("X30", Play.Text(rewards[0], "CountBg/CountLab"));
+            Assert.Equal("[B]RECEIVE[-]", Play.Text(window, "bgSpr/getBtn/Label"));
 
-            Press(window, "bgSpr/getBtn");
+            Play.Click(window, "bgSpr/getBtn");
             Play.Deliver(new OnLineGiftDrawResp { gift_id = 2 });
             Assert.Equal(30, ((List<ItemsField>)heard.Body)[0].count);
             Assert.Equal(2, Singleton<GiftBagDataMgr>.Instance.onLineGiftBagId);
@@ -852,17 +839,17 @@ public class ItemsTests
             AppFacade.Instance.SendNotification("open_quickbuyuse_window", new QuickBuyMsgBody(1101));
             EngineLoop.RunFrame();
             var window = Play.Window<QuickBuyAndUseWindow>();
-            Assert.Equal("Food", Text(window, "Title/Label"));
+            Assert.Equal("Food", Play.Text(window, "Title/Label"));
             QuickBuyUseItem[] rows = window.GetComponentsInChildren<QuickBuyUseItem>();
             Assert.Single(rows);
-            Assert.Equal("[b]FoodPack[-]", Text(rows[0], "ItemUpper/ItemName"));
-            Assert.Equal("2", Text(rows[0], "ItemUpper/ItemIcon/Num"));
+            Assert.Equal("[b]FoodPack[-]", Play.Text(rows[0], "ItemUpper/ItemName"));
+            Assert.Equal("2", Play.Text(rows[0], "ItemUpper/ItemIcon/Num"));
             Assert.False(rows[0].transform.Find("ItemUpper/BtnBuy").gameObject.activeSelf);
 
             // A held pack is used through the bag's use window, with the amount one pack gives.
-            Press(rows[0], "ItemUpper/BtnUse");
+            Play.Click(rows[0], "ItemUpper/BtnUse");
             EngineLoop.RunFrame();
-            Assert.Equal("FoodPack", Text(Play.Window<BagUseItemWindow>(), "nameLab"));
+            Assert.Equal("FoodPack", Play.Text(Play.Window<BagUseItemWindow>(), "nameLab"));
         }
         finally
         {
@@ -888,9 +875,9 @@ public class ItemsTests
             AppFacade.Instance.SendNotification<int, System.Action>("use_item_sub_ensure", 1100020, () => done++);
             EngineLoop.RunFrame();
             var popup = Play.Window<UseItemSubEnsurePopup>();
-            Assert.Equal("RenameCard", Text(popup, "PropNameLab"));
-            Assert.Equal("Own:1", Text(popup, "numLab"));
-            Press(popup, "ensureBtnProp");
+            Assert.Equal("RenameCard", Play.Text(popup, "PropNameLab"));
+            Assert.Equal("Own:1", Play.Text(popup, "numLab"));
+            Play.Click(popup, "ensureBtnProp");
             Assert.Equal(1, done);
             Assert.Null(Play.Window<UseItemSubEnsurePopup>());
 
@@ -898,8 +885,8 @@ public class ItemsTests
             AppFacade.Instance.SendNotification<int, System.Action>("use_item_sub_ensure", 1100021, () => done++);
             EngineLoop.RunFrame();
             popup = Play.Window<UseItemSubEnsurePopup>();
-            Assert.Equal("[b]5,000[-]", Text(popup, "ensureBtnGold"));
-            Press(popup, "ensureBtnGold");
+            Assert.Equal("[b]5,000[-]", Play.Text(popup, "ensureBtnGold"));
+            Play.Click(popup, "ensureBtnGold");
             Assert.Equal(1, done);
             Assert.Null(Play.Window<UseItemSubEnsurePopup>());
         }
@@ -919,11 +906,11 @@ public class ItemsTests
         {
             AppFacade.Instance.SendNotification(VIPNotifyPublic.SHOW_USE_VIP_PROP_TIPS, new ItemBase(1100001, ItemType.propItem));
             var tips = Play.Window<BagItemTips>();
-            Assert.Equal("[B]USE[-]", Text(tips, "bg/funcBtn_3"));
-            Press(tips, "bg/funcBtn_3");
+            Assert.Equal("[B]USE[-]", Play.Text(tips, "bg/funcBtn_3"));
+            Play.Click(tips, "bg/funcBtn_3");
             EngineLoop.RunFrame();
             Assert.Null(Play.Window<BagItemTips>());
-            Assert.Equal("Food", Text(Play.Window<BagUseItemWindow>(), "nameLab"));
+            Assert.Equal("Food", Play.Text(Play.Window<BagUseItemWindow>(), "nameLab"));
         }
         finally { Play.DropTable<ItemTable>(); }
     }
@@ -1105,7 +1092,7 @@ public class ItemsTests
             // 20 gold buys no good at 50: the buy window shows the refusal and stays open.
             AppFacade.Instance.SendNotification("ShowShopBuyItem", 7, false);
             var buy = Play.Window<ShopBuyItemWindow>();
-            Press(buy, "BuyButton");
+            Play.Click(buy, "BuyButton");
             Assert.NotNull(Play.Window<ShopBuyItemWindow>());
             Assert.Contains(Play.Windows(), name => name.StartsWith("MessageBox"));
         }
@@ -1208,10 +1195,10 @@ public class ItemsTests
             Play.Deliver(list);
             AppFacade.Instance.SendNotification("show_task_detail_wnd", 201);
             var detail = Play.Window<TaskDetailWnd>();
-            Assert.Equal("[b]4/4[-]", Text(detail, "bgSpr/containerTop/progressBar/progressLbl"));
-            Assert.Equal("x300", Text(detail.transform.Find("bgSpr/containerSV/scrollview/grid").GetChild(1), "amtLbl"));
+            Assert.Equal("[b]4/4[-]", Play.Text(detail, "bgSpr/containerTop/progressBar/progressLbl"));
+            Assert.Equal("x300", Play.Text(detail.transform.Find("bgSpr/containerSV/scrollview/grid").GetChild(1), "amtLbl"));
 
-            Press(detail, "bgSpr/btn");
+            Play.Click(detail, "bgSpr/btn");
             Assert.Null(Play.Window<TaskDetailWnd>());
             var claim = new RecvTaskRewardResp { id = 201, rewards = new Reward() };
             claim.rewards.items.Add(new ItemsField { item_id = 1100001, count = 300 });
@@ -1245,10 +1232,10 @@ public class ItemsTests
             AppFacade.Instance.SendNotification("SHOW_RES_SUPPLY", (int)ItemSubType.Wood);
             EngineLoop.RunFrame();
             ResSupplyItem row = Play.Window<ResSupplyWindow>().GetComponentInChildren<LoopTool>().GetItemList<ResSupplyItem>()[0];
-            Assert.Equal("500", Text(row, "BuyButton/BuyLabel"));
+            Assert.Equal("500", Play.Text(row, "BuyButton/BuyLabel"));
             Assert.False(row.transform.Find("UseButton").gameObject.activeSelf);
 
-            Press(row, "BuyButton");
+            Play.Click(row, "BuyButton");
             Assert.Empty(heard.Got);
             MsgBoxBase box = GameObject.Find("UI Root").GetComponentInChildren<MsgBoxBase>();
             Play.Click(box, "BtnConfirm");

@@ -100,9 +100,17 @@ static class Play
         return root == null ? null : root.GetComponentInChildren<T>();
     }
 
-    // A press on the child at path, as NGUI's camera sends it.
+    // The text of the label at path under a window or row.
+    public static string Text(Component window, string path)
+    {
+        return window.transform.Find(path).GetComponent<UILabel>().text;
+    }
+
+    // A press on the child at path, as NGUI's camera sends it. UITransEvent takes no click in the
+    // first half second of the clock, as a player could not press that soon; a run can start sooner.
     public static void Click(Component window, string path)
     {
+        while (Time.realtimeSinceStartup < 0.6f) System.Threading.Thread.Sleep(20);
         Transform target = path == "" ? window.transform : window.transform.Find(path);
         Assert.NotNull(target);
         UICamera.Notify(target.gameObject, "OnClick", null);

@@ -107,11 +107,6 @@ public class UnionTests : System.IDisposable
         return texts;
     }
 
-    static string Text(Component window, string path)
-    {
-        return window.transform.Find(path).GetComponent<UILabel>().text;
-    }
-
     // The rows a window's list shows: active list items under path, the template left aside.
     static int Rows(Component window, string path)
     {
@@ -122,12 +117,10 @@ public class UnionTests : System.IDisposable
         return rows;
     }
 
-    // Toasts wait their turn in a queue that outlives the windows; the queue starts empty. A button
-    // takes no click in the first half second of the clock (UITransEvent's click interval).
+    // Toasts wait their turn in a queue that outlives the windows; the queue starts empty.
     static void Reset()
     {
         EngineLoop.Reset();
-        while (UnityEngine.Time.realtimeSinceStartup < 0.6f) System.Threading.Thread.Sleep(20);
         Singleton<SystemTipsDataMgr>.Instance.ToastQueue.Clear();
     }
 
@@ -167,10 +160,10 @@ public class UnionTests : System.IDisposable
         UnionMainWindow main = Play.Window<UnionMainWindow>();
         Assert.NotNull(main);
         Assert.Same(info, Singleton<UnionDataMgr>.Instance.BasicData.info);
-        Assert.Equal("[B](KNT)Knights[-]", Text(main, "bgTex/msgBgSpr/unionNameSpr/unionNameLbl"));
-        Assert.Equal("Ash", Text(main, "bgTex/msgBgSpr/unionBoss/unionBossLbl"));
-        Assert.Equal("R5:", Text(main, "bgTex/msgBgSpr/unionBoss"));
-        Assert.Equal("12/50", Text(main, "bgTex/msgBgSpr/memberNumSpr/memberNumLbl"));
+        Assert.Equal("[B](KNT)Knights[-]", Play.Text(main, "bgTex/msgBgSpr/unionNameSpr/unionNameLbl"));
+        Assert.Equal("Ash", Play.Text(main, "bgTex/msgBgSpr/unionBoss/unionBossLbl"));
+        Assert.Equal("R5:", Play.Text(main, "bgTex/msgBgSpr/unionBoss"));
+        Assert.Equal("12/50", Play.Text(main, "bgTex/msgBgSpr/memberNumSpr/memberNumLbl"));
         Assert.Equal("TY_QiZhi07", main.transform.Find("bgTex/msgBgSpr/unionLogoSpr").GetComponent<UISprite>().spriteName);
 
         Play.Click(main, "bgTex/unionBodySpr/uiGrid/unionHelp");
@@ -188,7 +181,7 @@ public class UnionTests : System.IDisposable
         {
             Show(SysNotifyMsg.SHOW_UNION_CREATE_WINDOW);
             UnionCreateWindow form = Play.Window<UnionCreateWindow>();
-            Assert.Equal("X500", Text(form, "bgSpr/createBtn/consumeGoldSpr/consumeGoldLbl"));
+            Assert.Equal("X500", Play.Text(form, "bgSpr/createBtn/consumeGoldSpr/consumeGoldLbl"));
             BoxCollider create = form.transform.Find("bgSpr/createBtn").GetComponent<BoxCollider>();
             Assert.False(create.enabled);
 
@@ -289,7 +282,7 @@ public class UnionTests : System.IDisposable
         push.unions.Add(Entry(11, "Pawns"));
         Play.Deliver(push);
         Assert.Equal(3, Singleton<UnionHelper>.Instance.beInvitedNum);
-        Assert.Equal("3", Text(search, "invitationBtn/numberSprite/number"));
+        Assert.Equal("3", Play.Text(search, "invitationBtn/numberSprite/number"));
 
         Play.Click(search, "invitationBtn");
         UnionInviteWindow invites = Play.Window<UnionInviteWindow>();
@@ -321,7 +314,7 @@ public class UnionTests : System.IDisposable
             Play.Deliver(resp);
             EngineLoop.RunFrame();
             Assert.Equal(1, Rows(history, "bgTex/announcementSpr/scrollView/loopTool"));
-            Assert.Equal("Ash joined", Text(Row(history, "bgTex/announcementSpr/scrollView/loopTool", 1), "msgLbl"));
+            Assert.Equal("Ash joined", Play.Text(Row(history, "bgTex/announcementSpr/scrollView/loopTool", 1), "msgLbl"));
         }
         finally { Play.DropTable<SoltaTo.PB.Table.UnionAoonuncementTable>(); }
     }
@@ -345,7 +338,7 @@ public class UnionTests : System.IDisposable
         EngineLoop.RunFrame();
         const string list = "scrollViewBg/scrollView/loopTool";
         Assert.Equal(2, Rows(approve, list));
-        Assert.Equal("Bo", Text(Row(approve, list, 2), "heroName"));
+        Assert.Equal("Bo", Play.Text(Row(approve, list, 2), "heroName"));
 
         Play.Click(Row(approve, list, 1), "receiveBtn");
         Assert.Contains("Union_Agree_member_apply", Texts());
@@ -378,7 +371,7 @@ public class UnionTests : System.IDisposable
             Transform grid = manage.transform.Find("mainBg/secondBg/grid");
             Assert.NotNull(grid.Find("item101"));
             Assert.Null(grid.Find("item102"));
-            Assert.Equal("[b]DropOut[-]", Text(grid, "item117/label"));
+            Assert.Equal("[b]DropOut[-]", Play.Text(grid, "item117/label"));
 
             Play.Click(grid, "item117");
             Assert.Contains("UnionQuitPopup", Play.Windows());
@@ -399,7 +392,7 @@ public class UnionTests : System.IDisposable
         EngineLoop.RunFrame();
         const string list = "scrollViewBg/scrollView/loopTool";
         Assert.Equal(2, Rows(invite, list));
-        Assert.Equal("[b]Ash[-]", Text(Row(invite, list, 1), "heroName"));
+        Assert.Equal("[b]Ash[-]", Play.Text(Row(invite, list, 1), "heroName"));
 
         Play.Click(Row(invite, list, 2), "btn");
         Assert.True(Toasted("Error3014"));
@@ -407,7 +400,7 @@ public class UnionTests : System.IDisposable
         Play.Click(ash, "btn");
         Assert.Contains("InvitePlayer", Texts());
         Confirm();
-        Assert.Equal("[B]INVITED[-]", Text(ash, "btn/btnLabel"));
+        Assert.Equal("[B]INVITED[-]", Play.Text(ash, "btn/btnLabel"));
         Assert.False(ash.transform.Find("btn").GetComponent<BoxCollider>().enabled);
     }
 
@@ -441,14 +434,14 @@ public class UnionTests : System.IDisposable
         resp.normal_member.Add(Member(42, "Bo", 104));
         UnionMemberWindow members = ListMembers(resp, 113);
         Assert.NotNull(members);
-        Assert.Equal("Bo", Text(members, "bgTex/officer/marsBtn/marsNameLbl"));
+        Assert.Equal("Bo", Play.Text(members, "bgTex/officer/marsBtn/marsNameLbl"));
         Assert.Equal(42, Singleton<UnionPermisssionDataCenter>.Instance.MArsPlayerId);
         Assert.Equal(1, Singleton<UnionMemberDataCenter>.Instance.R4Num);
         const string list = "bgTex/scrollView/loopTool";
         Assert.Equal(2, Rows(members, list));
         LoopItem bo = Row(members, list, 2);
-        Assert.Equal("[B]Bo[-]", Text(bo, "nameLbl"));
-        Assert.Equal("(R4)", Text(bo, "postLbl"));
+        Assert.Equal("[B]Bo[-]", Play.Text(bo, "nameLbl"));
+        Assert.Equal("(R4)", Play.Text(bo, "postLbl"));
 
         Play.Click(bo, "memberSetBtn");
         UnionMemberSetWindow actions = Play.Window<UnionMemberSetWindow>();
@@ -483,7 +476,7 @@ public class UnionTests : System.IDisposable
             ListMembers(resp);
             Show("show_union_normal_grade_wnd", Member(42, "Bo", 104));
             UnionNormalGradeWindow grade = Play.Window<UnionNormalGradeWindow>();
-            Assert.Equal("[B]R4(1/2[-])", Text(grade, "bgSpr/deputyLeaderBtn/deputyLeaderLbl"));
+            Assert.Equal("[B]R4(1/2[-])", Play.Text(grade, "bgSpr/deputyLeaderBtn/deputyLeaderLbl"));
             Assert.False(grade.transform.Find("bgSpr/deputyLeaderBtn").GetComponent<BoxCollider>().enabled);
             Assert.Equal(100, Singleton<UnionDataMgr>.Instance.UnionGradeNum[101]);
 
@@ -493,7 +486,7 @@ public class UnionTests : System.IDisposable
             Assert.Equal(0, Singleton<UnionMemberDataCenter>.Instance.R4Num);
             Assert.Equal(1, Singleton<UnionMemberDataCenter>.Instance.R3Num);
             Assert.Contains("SuccessfullyAdjusted", Texts());
-            Assert.Equal("[B]R3(1/4[-])", Text(grade, "bgSpr/elderBtn/elderLbl"));
+            Assert.Equal("[B]R3(1/4[-])", Play.Text(grade, "bgSpr/elderBtn/elderLbl"));
         }
         finally
         {
@@ -555,7 +548,7 @@ public class UnionTests : System.IDisposable
             const string list = "bgTex/commonTitlesSpr/scrollView/loopTool";
             Assert.Equal(2, Rows(window, list));
             LoopItem tech = Row(window, list, 1);
-            Assert.Equal("PermTech", Text(tech, "titlesNameLbl"));
+            Assert.Equal("PermTech", Play.Text(tech, "titlesNameLbl"));
             Assert.True(tech.transform.Find("r4Btn/signR4Spr").gameObject.activeSelf);
             Assert.False(tech.transform.Find("r3Btn/signR3Spr").gameObject.activeSelf);
 
@@ -595,7 +588,7 @@ public class UnionTests : System.IDisposable
         Singleton<UnionDataMgr>.Instance.UpdateUnionInfo(new UnionInfo { name = "Knights" });
         Show("show_union_quit_popup");
         UnionQuitPopup quit = Play.Window<UnionQuitPopup>();
-        Assert.Equal("ExitConfirmation", Text(quit, "mainBg/attentionLabel"));
+        Assert.Equal("ExitConfirmation", Play.Text(quit, "mainBg/attentionLabel"));
         Play.Heard heard = AwayFromHome("SHOW_WAITING", "ShowMainWindow");
         try
         {
@@ -669,7 +662,7 @@ public class UnionTests : System.IDisposable
         {
             Show("show_union_setshortname_popup");
             UnionSetShortNamePopup popup = Play.Window<UnionSetShortNamePopup>();
-            Assert.Equal("300", Text(popup, "bg/okBtn/goldSprite/goldNumber"));
+            Assert.Equal("300", Play.Text(popup, "bg/okBtn/goldSprite/goldNumber"));
             popup.transform.Find("bg/newShortNameInput").GetComponent<UIInput>().value = "RKS";
             Play.Click(popup, "bg/okBtn");
             Assert.True(Toasted("ShortageOfGold"));
@@ -689,7 +682,7 @@ public class UnionTests : System.IDisposable
         Show("show_union_setlanguage_popup");
         UnionSetLanguagePopup popup = Play.Window<UnionSetLanguagePopup>();
         Transform grid = popup.transform.Find("bg/scrollVieBg/scrollView/Grid");
-        Assert.Equal("English", Text(grid, "item0/Label"));
+        Assert.Equal("English", Play.Text(grid, "item0/Label"));
         Assert.Equal("YuYan_China", grid.Find("item1").GetComponent<UISprite>().spriteName);
 
         var heard = Play.Listen("SHOW_WAITING");
@@ -832,15 +825,15 @@ public class UnionTests : System.IDisposable
             const string list = "scrollViewBg/scrollView/loopTool";
             Assert.Equal(1, Rows(window, list));
             LoopItem row = Row(window, list, 1);
-            Assert.Equal("Speedup", Text(row, "Content/NameLabel"));
-            Assert.Equal("50", Text(row, "BuyButton/BuyLabel"));
-            Assert.Equal("120", Text(window, "scoreNum"));
+            Assert.Equal("Speedup", Play.Text(row, "Content/NameLabel"));
+            Assert.Equal("50", Play.Text(row, "BuyButton/BuyLabel"));
+            Assert.Equal("120", Play.Text(window, "scoreNum"));
 
             Play.Click(row, "BuyButton");
             Frames(3);
             UnionBuyItemWindow buy = Play.Window<UnionBuyItemWindow>();
-            Assert.Equal("Speedup", Text(buy, "nameLab"));
-            Assert.Equal("50", Text(buy, "buyBtn"));
+            Assert.Equal("Speedup", Play.Text(buy, "nameLab"));
+            Assert.Equal("50", Play.Text(buy, "buyBtn"));
             Play.Click(buy, "buyBtn");
             Assert.DoesNotContain("UnionBuyItem Popup", Play.Windows());
 
@@ -852,7 +845,7 @@ public class UnionTests : System.IDisposable
 
             // The other tab lists the shop's table, priced in the union's score.
             Play.Click(window, "Toggle/rightTab");
-            Assert.Equal("900", Text(Row(window, list, 1), "BuyButton/BuyLabel"));
+            Assert.Equal("900", Play.Text(Row(window, list, 1), "BuyButton/BuyLabel"));
         }
         finally
         {
@@ -906,14 +899,14 @@ public class UnionTests : System.IDisposable
             resp.infos.Add(Tech(1, 1, UnionTechState.Normal));
             resp.infos.Add(Tech(2, 0, UnionTechState.NotOpen));
             Play.Deliver(resp);
-            Assert.Equal("300", Text(tree, "scorenum"));
+            Assert.Equal("300", Play.Text(tree, "scorenum"));
             Transform slots = tree.transform.Find("scrollViewBg/scrollView/slotParent");
             UnionTechSlotCircle[] circles = slots.GetComponentsInChildren<UnionTechSlotCircle>();
             Assert.Equal(2, circles.Length);
             Assert.Single(slots.GetComponentsInChildren<SlotLine>());
             UnionTechSlotCircle army = System.Array.Find(circles, c => c.tech.TechID == 1);
-            Assert.Equal("1/5", Text(army, "lvCircle/lvLabel"));
-            Assert.Equal("TechArmy", Text(army, "nameBg/nameLabel"));
+            Assert.Equal("1/5", Play.Text(army, "lvCircle/lvLabel"));
+            Assert.Equal("TechArmy", Play.Text(army, "nameBg/nameLabel"));
 
             Play.Click(System.Array.Find(circles, c => c.tech.TechID == 2), "");
             Assert.True(Toasted("UnionTechUnlock"));
@@ -941,9 +934,9 @@ public class UnionTests : System.IDisposable
             Show(SysNotifyMsg.SHOW_UNION_DONATE_OP_POPUP, 1);
             Frames(3);
             UnionDonatePopup popup = Play.Window<UnionDonatePopup>();
-            Assert.Equal("40/200", Text(popup, "popBg/donateProgress/timeLabel"));
-            Assert.Equal("7", Text(popup, "popBg/donateGroup/donateItem1/selfScoreLab"));
-            Assert.Equal("???", Text(popup, "popBg/donateGroup/donateItem2/selfScoreLab"));
+            Assert.Equal("40/200", Play.Text(popup, "popBg/donateProgress/timeLabel"));
+            Assert.Equal("7", Play.Text(popup, "popBg/donateGroup/donateItem1/selfScoreLab"));
+            Assert.Equal("???", Play.Text(popup, "popBg/donateGroup/donateItem2/selfScoreLab"));
 
             var heard = Play.Listen("SHOW_WAITING");
             try
@@ -954,7 +947,7 @@ public class UnionTests : System.IDisposable
             finally { Play.Forget(heard); }
             Play.Deliver(new UnionTechDonateResp { self_score = 307, can_donate = true, info = Tech(1, 1, UnionTechState.Normal, 60) });
             Assert.Equal(307, Singleton<UnionDataMgr>.Instance.BasicData.PlayerScore);
-            Assert.Equal("60/200", Text(popup, "popBg/donateProgress/timeLabel"));
+            Assert.Equal("60/200", Play.Text(popup, "popBg/donateProgress/timeLabel"));
         }
         finally { DropTechs(); }
     }
@@ -975,8 +968,8 @@ public class UnionTests : System.IDisposable
         EngineLoop.RunFrame();
         const string list = "containerSV/scrollview/loopTool";
         Assert.Equal(2, Rows(window, list));
-        Assert.Equal("Bo", Text(Row(window, list, 1), "NameLbl"));
-        Assert.Equal("30", Text(Row(window, list, 1), "DonateLbl"));
+        Assert.Equal("Bo", Play.Text(Row(window, list, 1), "NameLbl"));
+        Assert.Equal("30", Play.Text(Row(window, list, 1), "DonateLbl"));
 
         // The daily tab has no rows yet: it asks the server, and the answer fills it.
         Play.Click(window, "top/toggle/daily");
@@ -1040,19 +1033,19 @@ public class UnionTests : System.IDisposable
             Play.Deliver(list);
             UnionGiftItems[] shown = Items<UnionGiftItems>(window, "Toggle/UnionGiftContainer/ScrollView/UnionGiftGrid");
             Assert.Equal(new[] { 1, 2 }, System.Array.ConvertAll(shown, g => g.UniqueID));
-            Assert.Equal("1/3HBenReceived", Text(shown[0], "receivedNumLbl"));
+            Assert.Equal("1/3HBenReceived", Play.Text(shown[0], "receivedNumLbl"));
             Assert.Equal(UnionGiftState.Check, shown[1].giftItemState);
 
             Play.Click(shown[0], "receiveRewardBtn");
             Assert.Equal(1, heard.Body);
-            Assert.Equal("2/3HBenReceived", Text(shown[0], "receivedNumLbl"));
+            Assert.Equal("2/3HBenReceived", Play.Text(shown[0], "receivedNumLbl"));
 
             var personal = new PersonalGiftListResp();
             personal.gift_id.Add(11);
             Play.Deliver(personal);
             PersonalGiftItem[] mine = Items<PersonalGiftItem>(window, "Toggle/PersonalGiftContainer/ScrollView/PersonalGiftGrid");
             Assert.Single(mine);
-            Assert.Equal("[b]GiftRuby[-]", Text(mine[0], "giftNameLbl"));
+            Assert.Equal("[b]GiftRuby[-]", Play.Text(mine[0], "giftNameLbl"));
             Play.Click(mine[0], "openBtn");
             Assert.Equal(new[] { "click_receive_reward_btn", "click_open_personal_gift" }, heard.Got);
             Assert.False(Singleton<UnionGiftDataCenter>.Instance.GetAnonymityState(11));
@@ -1081,11 +1074,11 @@ public class UnionTests : System.IDisposable
             Play.Deliver(resp);
             UnionGiftDetailWindow detail = Play.Window<UnionGiftDetailWindow>();
             Assert.NotNull(detail);
-            Assert.Equal("AshWhoSBox", Text(detail, "headIconSpr/playerNameLbl"));
-            Assert.Equal("2/3HBenReceived", Text(detail, "middleSpr/receivedRewardNumLbl"));
-            Assert.Equal("RemainingMoney50", Text(detail, "middleSpr/remainGoldLbl"));
+            Assert.Equal("AshWhoSBox", Play.Text(detail, "headIconSpr/playerNameLbl"));
+            Assert.Equal("2/3HBenReceived", Play.Text(detail, "middleSpr/receivedRewardNumLbl"));
+            Assert.Equal("RemainingMoney50", Play.Text(detail, "middleSpr/remainGoldLbl"));
             ReceivedGoldItem[] rows = Items<ReceivedGoldItem>(detail, "ScrollView/Grid");
-            Assert.Equal("Cy", Text(rows[1], "playerNamelbl"));
+            Assert.Equal("Cy", Play.Text(rows[1], "playerNamelbl"));
         }
         finally
         {
@@ -1110,9 +1103,9 @@ public class UnionTests : System.IDisposable
             UnionGiftRewardRecordWindow record = Play.Window<UnionGiftRewardRecordWindow>();
             RewardRecordItem[] rows = Items<RewardRecordItem>(record, "ScrollView/Grid");
             Assert.Equal(2, rows.Length);
-            Assert.Equal("GiftRuby", Text(rows[0], "nameLbl"));
-            Assert.Equal("Bo", Text(rows[0], "fromLbl"));
-            Assert.Equal("30", Text(rows[1], "goldLbl"));
+            Assert.Equal("GiftRuby", Play.Text(rows[0], "nameLbl"));
+            Assert.Equal("Bo", Play.Text(rows[0], "fromLbl"));
+            Assert.Equal("30", Play.Text(rows[1], "goldLbl"));
         }
         finally { Play.DropTable<SoltaTo.PB.Table.UnionGiftTable>(); }
     }
@@ -1132,7 +1125,7 @@ public class UnionTests : System.IDisposable
             Frames(3);
             UnionDonateDisplayPopup display = Play.Window<UnionDonateDisplayPopup>();
             Assert.NotNull(display);
-            Assert.Equal("TechShieldDesc", Text(display, "popBg/descLabel"));
+            Assert.Equal("TechShieldDesc", Play.Text(display, "popBg/descLabel"));
             Assert.Equal("shield", display.transform.Find("popBg/techIcon").GetComponent<UISprite>().spriteName);
             Assert.DoesNotContain("UnionDonate Popup", Play.Windows());
         }
@@ -1150,13 +1143,13 @@ public class UnionTests : System.IDisposable
             boss_name = "Zed", bugle = "Hi", is_requirement = true, check_apply = true, boss_id = 99 };
         Play.Deliver(new UnionInformationResp { information = info });
         UnionInformationWindow card = Play.Window<UnionInformationWindow>();
-        Assert.Equal("(RKS)Rooks", Text(card, "mainBg/nameLbl"));
+        Assert.Equal("(RKS)Rooks", Play.Text(card, "mainBg/nameLbl"));
         Assert.Equal("TY_QiZhi03", card.transform.Find("mainBg/flagSpr").GetComponent<UISprite>().spriteName);
-        Assert.Equal("10/40", Text(card, "mainBg/memberLbl"));
-        Assert.Equal("Apply", Text(card, "mainBg/applyBtn/applyLbl"));
+        Assert.Equal("10/40", Play.Text(card, "mainBg/memberLbl"));
+        Assert.Equal("Apply", Play.Text(card, "mainBg/applyBtn/applyLbl"));
 
         Play.Click(card, "mainBg/applyBtn");
-        Assert.Equal("WaitApproval", Text(card, "mainBg/applyBtn/applyLbl"));
+        Assert.Equal("WaitApproval", Play.Text(card, "mainBg/applyBtn/applyLbl"));
         Assert.False(card.transform.Find("mainBg/applyBtn").GetComponent<BoxCollider>().enabled);
     }
 
@@ -1167,7 +1160,7 @@ public class UnionTests : System.IDisposable
         Show(SysNotifyMsg.OPEN_UNION_EMAIL_POPUP);
         Frames(3);
         UnionEmailPopup popup = Play.Window<UnionEmailPopup>();
-        Assert.Equal("[b]Send R5.R4[-]", Text(popup, "Sends/SendR54"));
+        Assert.Equal("[b]Send R5.R4[-]", Play.Text(popup, "Sends/SendR54"));
         var heard = Play.Listen("ShowUnionMailWriteWindow");
         try
         {
@@ -1267,7 +1260,7 @@ public class UnionTests : System.IDisposable
         Play.Deliver(new MyUnionResp { info = new UnionInfo { name = "Knights", short_name = "KNT", boss = new BitPlayer { name = "Ash" }, flag = "7", max_exp = 10 } });
         UnionMainWindow main = Play.Window<UnionMainWindow>();
         Play.Deliver(new UnionInfoChangePush { info = new UnionInfo { name = "Rooks", short_name = "RKS", boss = new BitPlayer { name = "Bo" }, flag = "12", max_exp = 10 } });
-        Assert.Equal("[B](RKS)Rooks[-]", Text(main, "bgTex/msgBgSpr/unionNameSpr/unionNameLbl"));
+        Assert.Equal("[B](RKS)Rooks[-]", Play.Text(main, "bgTex/msgBgSpr/unionNameSpr/unionNameLbl"));
         Assert.Equal("TY_QiZhi12", main.transform.Find("bgTex/msgBgSpr/unionLogoSpr").GetComponent<UISprite>().spriteName);
         Assert.Equal("Rooks", Singleton<UnionDataMgr>.Instance.BasicData.info.name);
     }
@@ -1377,13 +1370,13 @@ public class UnionTests : System.IDisposable
         Play.Click(members, "bgTex/officer/marsBtn");
         UnionSpecialGradeWindow officer = Play.Window<UnionSpecialGradeWindow>();
         Assert.Equal(1, Singleton<UnionPermisssionDataCenter>.Instance.IsRevocation);
-        Assert.Equal("Dismissed", Text(officer, "bgTex/affirmBtn/affirmLbl"));
+        Assert.Equal("Dismissed", Play.Text(officer, "bgTex/affirmBtn/affirmLbl"));
         Assert.Equal(1, Rows(officer, "bgTex/scrollView/loopTool"));
 
         Play.Click(officer, "bgTex/affirmBtn");
         Play.Deliver(new UnionRevokeSpecialGradeResp());
         Assert.Equal(2, Singleton<UnionPermisssionDataCenter>.Instance.IsRevocation);
-        Assert.Equal("Appointment", Text(officer, "bgTex/affirmBtn/affirmLbl"));
+        Assert.Equal("Appointment", Play.Text(officer, "bgTex/affirmBtn/affirmLbl"));
         Assert.False(officer.transform.Find("bgTex/affirmBtn").GetComponent<BoxCollider>().enabled);
         Assert.True(Singleton<UnionMemberDataCenter>.Instance.Is_member_update);
     }
@@ -1504,12 +1497,12 @@ public class UnionTests : System.IDisposable
             Play.Deliver(resp);
             Frames(3);
             UnionBuildOpenWindow window = Play.Window<UnionBuildOpenWindow>();
-            Assert.Equal("UnionFort", Text(window, "bgSpr/titleLbl"));
+            Assert.Equal("UnionFort", Play.Text(window, "bgSpr/titleLbl"));
             Transform grid = window.transform.Find("bgSpr/scrollview/grid");
             Assert.Equal(3, grid.childCount);
-            Assert.Equal("3/5", Text(grid.GetChild(1), "progressBar/lbl"));
+            Assert.Equal("3/5", Play.Text(grid.GetChild(1), "progressBar/lbl"));
             Assert.Equal(0.6f, grid.GetChild(1).Find("progressBar").GetComponent<UIProgressBar>().value, 3);
-            Assert.Equal("1/3", Text(grid.GetChild(2), "progressBar/lbl"));
+            Assert.Equal("1/3", Play.Text(grid.GetChild(2), "progressBar/lbl"));
         }
         finally { DropBuildings(); }
     }
@@ -1526,10 +1519,10 @@ public class UnionTests : System.IDisposable
             Frames(3);
             UnionBuildLookWindow look = Play.Window<UnionBuildLookWindow>();
             Assert.NotNull(look);
-            Assert.Equal("Finished", Text(look, "top/basicInfoSpr/stateLbl"));
-            Assert.Equal("800/1000", Text(look, "top/basicInfoSpr/defendValLbl"));
-            Assert.Equal("3/10", Text(look, "top/basicInfoSpr/troopsValLbl"));
-            Assert.Equal("UnionFort", Text(look, "top/basicInfoSpr/buildFrameSpr/lbl"));
+            Assert.Equal("Finished", Play.Text(look, "top/basicInfoSpr/stateLbl"));
+            Assert.Equal("800/1000", Play.Text(look, "top/basicInfoSpr/defendValLbl"));
+            Assert.Equal("3/10", Play.Text(look, "top/basicInfoSpr/troopsValLbl"));
+            Assert.Equal("UnionFort", Play.Text(look, "top/basicInfoSpr/buildFrameSpr/lbl"));
             Assert.False(look.transform.Find("top/basicInfoSpr/timeValLbl").gameObject.activeSelf);
         }
         finally { DropBuildings(); }
@@ -1551,7 +1544,7 @@ public class UnionTests : System.IDisposable
         push.member_help_lst.Add(Help(8, 5, 10));
         Play.Deliver(push);
         Assert.True(main.transform.Find("bgTex/unionBodySpr/uiGrid/unionHelp/msgNumSpr").gameObject.activeSelf);
-        Assert.Equal("2", Text(main, "bgTex/unionBodySpr/uiGrid/unionHelp/msgNumSpr/msgNumLbl"));
+        Assert.Equal("2", Play.Text(main, "bgTex/unionBodySpr/uiGrid/unionHelp/msgNumSpr/msgNumLbl"));
         center.helpInfoDic.Clear();
 
         var grades = new SoltaTo.PB.Table.UnionNormalGradeData();
@@ -1694,9 +1687,9 @@ public class UnionTests : System.IDisposable
             Play.Deliver(resp);
             Play.Click(Play.Window<OtherLordDetailWindow>(), "ContainerMiddle/WuQi");
             AllyLordEquipWnd window = Play.Window<AllyLordEquipWnd>();
-            Assert.Equal("Sword", Text(window, "ItemUpper/EquipName"));
+            Assert.Equal("Sword", Play.Text(window, "ItemUpper/EquipName"));
             Assert.Equal("sword", window.transform.Find("ItemUpper/EquipIcon").GetComponent<UISprite>().spriteName);
-            Assert.Equal("30", Text(window, "ItemLower/content/LabelNumbers").Trim());
+            Assert.Equal("30", Play.Text(window, "ItemLower/content/LabelNumbers").Trim());
         }
         finally
         {
