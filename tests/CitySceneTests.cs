@@ -1,0 +1,132 @@
+using System.Collections.Generic;
+using SoltaTo.PB.Proto;
+using SoltaTo.PB.Table;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// The city as the program enters it: the enter-game reply sends the player to the City scene, whose
+// objects (the camera rig, the city root with its plots and the seeker) the engine would load
+// from the scene; the test creates them when the scene is loaded, as the host creates the start scene.
+public class CitySceneTests : System.IDisposable
+{
+    static readonly List<System.Action> dropTables = new List<System.Action>();
+
+    static T Use<T>() where T : class, ITable, new()
+    {
+        dropTables.Add(Play.DropTable<T>);
+        return Play.UseTable<T>();
+    }
+
+    public void Dispose()
+    {
+        // The city's entities go (the city mediators, registered at the start, stay).
+        if (Singleton<SceneMgr>.Instance.CurrSceneType == SceneType.City) CitySceneController.Instance.Destroy();
+        Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Login;
+        Singleton<UIMgr>.Instance.CloseAll();
+        foreach (System.Action drop in dropTables) drop();
+        dropTables.Clear();
+    }
+
+    // What the City scene holds: the camera rig, the city root (plots under Area, fog groups under
+    // AreaGroup, buildings under Build) and the navigation seeker.
+    static void CitySceneObjects(Scene scene, LoadSceneMode mode)
+    {
+        if (scene.name != "City") return;
+        var rig = new GameObject("Camera");
+        foreach (string name in new[] { "SceneCamera", "ModelCamera" })
+            new GameObject(name).AddComponent<Camera>().transform.SetParent(rig.transform, false);
+        rig.AddComponent<GameCamera>();
+        var city = new GameObject("City");
+        foreach (string name in new[] { "Area", "AreaGroup", "Build" })
+            new GameObject(name).transform.SetParent(city.transform, false);
+        foreach (int plot in new[] { 1001, 1002 })
+        {
+            var area = new GameObject(plot.ToString());
+            area.AddComponent<SpriteRenderer>();
+            area.transform.SetParent(city.transform.Find("Area"), false);
+            area.transform.position = new Vector3(plot - 1000, 0, 0);
+        }
+        city.AddComponent<CityScene>();
+        new GameObject("Seeker").tag = "Seeker";
+    }
+
+    // The build, level and plot rows of buildings of the given type at level one on the given plots.
+    static void Buildings(params (BuildType type, int plot)[] buildings)
+    {
+        var builds = new BuildData();
+        var levels = new BuildLvData();
+        var plots = new BuildPositionData();
+        foreach (var b in buildings)
+        {
+            builds.buildPB.Add(new BuildPB { ID = (int)b.type, Name = b.type.ToString() });
+            levels.buildLvPB.Add(new BuildLvPB { ID = (int)b.type * 100 + 1, BuildType = (int)b.type, lv = 1, NextID = (int)b.type * 100 + 2, AddAttribute = new AddAttributeList() });
+            levels.buildLvPB.Add(new BuildLvPB { ID = (int)b.type * 100 + 2, BuildType = (int)b.type, lv = 2, AddAttribute = new AddAttributeList() });
+            plots.buildPositionPB.Add(new BuildPositionPB { ID = b.plot });
+        }
+        Use<BuildTable>().LoadTable(builds);
+        Use<BuildLvTable>().LoadTable(levels);
+        Use<BuildPositionTable>().LoadTable(plots);
+    }
+
+    // Frames, with the server's answers handed to the main thread, until the main window is open.
+    static void UntilTheMainWindow()
+    {
+        SceneManager.sceneLoaded += CitySceneObjects;
+        var watch = System.Diagnostics.Stopwatch.StartNew();
+        while (Play.Window<MainWindow>() == null && watch.ElapsedMilliseconds < 15000)
+        {
+            ThreadHelper.Instance.Update();
+            EngineLoop.RunFrame();
+        }
+        SceneManager.sceneLoaded -= CitySceneObjects;
+    }
+
+    static void Fresh()
+    {
+        for (int i = 0; i < 20; i++) { ThreadHelper.Instance.Update(); System.Threading.Thread.Sleep(5); }  // what an earlier test left queued
+        Singleton<NetController>.Instance.CloseAllSocket();
+        EngineLoop.Reset();
+        Singleton<ResourceMgr>.Instance.Init();
+    }
+
+    // Entering the city: after the login, a player with a role is sent to the City scene, whose main
+    // window opens and whose buildings stand on the plots that the server's building list names.
+    [Fact]
+    public void EnteringTheCityOpensTheMainWindowAndLaysOutTheBuildings()
+    {
+        Fresh();
+        Buildings((BuildType.Castle, 1001));
+        var online = new OnLineGiftData();                // the online gift the server names
+        online.onLineGiftPB.Add(new OnLineGiftPB { ID = 1, Time = 60 });
+        Use<OnLineGiftTable>().LoadTable(online);
+        var grades = new GiftGradeData();
+        grades.giftGradePB.Add(new GiftGradePB { ID = (int)GiftBagType.OnLineGift, Importance = 1 });
+        Use<GiftGradeTable>().LoadTable(grades);
+        string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "EnterGameServerResp.json"), "{\"is_create_role\": true, \"castle_pos\": {}, " +
+            "\"info\": {\"id\": 9, \"name\": \"p\", \"level\": 1}, \"build_info\": [{\"id\": 1, \"config_id\": 101, \"build_position\": 1001}], " +
+            "\"system_set\": {}, \"role_vip_info\": {}}");
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "OnLineGiftResp.json"), "{\"gift_id\": 1}");
+        var server = new GameServerStandIn.Server(folder, 0);
+        server.Start();
+        try
+        {
+            var login = new LoginResp { userid = 9, session = 3 };
+            login.servers.Add(new GameServer { id = 1, name = "S1", ip = "127.0.0.1", port = server.Port });
+            Play.Deliver(login);
+            UntilTheMainWindow();
+        }
+        finally
+        {
+            Singleton<NetController>.Instance.CloseAllSocket();
+            server.Stop();
+        }
+
+        Assert.Equal(SceneType.City, Singleton<SceneMgr>.Instance.CurrSceneType);
+        Assert.NotNull(Play.Window<MainWindow>());
+        Transform castle = CityMgr.GetEntityByPID(1001).EntityVO.EntityTrans;
+        Assert.Same(CityScene.BuildTrans, castle.parent);
+        Assert.Equal(new Vector3(1, 0, 0), castle.position);
+    }
+}
