@@ -428,6 +428,7 @@ public class WorldWindowTests
         Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
         AppFacade.Instance.InitPVEStageMediator();
         var pve = SingletonMB<PVEStageDataMgr>.Instance;
+        Singleton<ServerDataMgr>.Instance.UpdateSoliderInfoLst(new System.Collections.Generic.List<SoltaTo.PB.Proto.SoldierInfo>());   // none left by a city test
         try
         {
             pve.ResetStarData(new System.Collections.Generic.List<SoltaTo.PB.Proto.PVEStageInfo> { new SoltaTo.PB.Proto.PVEStageInfo { id = 3, star = 1 } });
