@@ -135,4 +135,58 @@ public class CitySceneTests : System.IDisposable
         Assert.Same(CityScene.BuildTrans, castle.parent);
         Assert.Equal(new Vector3(1, 0, 0), castle.position);
     }
+
+    // The city entered from the scene change (GoToCityCommand) with the server's buildings, given
+    // as (type, level, plot), already in ServerDataMgr.
+    static void City(params (BuildType type, int lv, int plot)[] buildings)
+    {
+        Fresh();
+        var infos = new List<BuildInfo>();
+        var rows = new List<(BuildType, int)>();
+        foreach (var b in buildings)
+        {
+            infos.Add(new BuildInfo { id = b.plot, config_id = (int)b.type * 100 + b.lv, build_position = b.plot });
+            rows.Add((b.type, b.plot));
+        }
+        Buildings(rows.ToArray());
+        Singleton<ServerDataMgr>.Instance.UpdateBuildInfoDic(infos);
+        Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.None;
+        AppFacade.Instance.SendNotification("BackToCity");
+        UntilTheMainWindow();
+    }
+
+    static string Text(Component window, string path)
+    {
+        return window.transform.Find(path).GetComponent<UILabel>().text;
+    }
+
+    // Upgrade: the upgrade window of a building in the city offers its next level, and the
+    // server's push of the upgraded building brings the building's entity to that level.
+    [Fact]
+    public void UpgradeOffersTheNextLevelAndThePushRaisesTheBuilding()
+    {
+        City((BuildType.Castle, 1, 1001));
+        AppFacade.Instance.SendNotification("ShowBuildUpgrade", new BuildingVO { positionID = 1001, state = BuildOperationType.Upgrade });
+        EngineLoop.RunFrame();
+        Assert.Equal("NextLevel 2", Text(Play.Window<UpgradeWindow>(), "Level/Label"));      // the key NextLevel (no language rows) and the level
+
+        Play.Deliver(new UpdateBuildPush { buildinfo = new BuildInfo { id = 1001, config_id = 102, build_position = 1001 } });
+        Assert.Equal(2, CityMgr.GetEntityByPID(1001).EntityVO.Level);
+    }
+
+    // Dismantle: the push of a building whose dismantling has run its time takes the building out
+    // of the city (a frame later) and shows its empty plot again.
+    [Fact]
+    public void DismantledBuildingLeavesItsPlotEmpty()
+    {
+        City((BuildType.Castle, 1, 1001), (BuildType.Farm, 1, 1002));
+        Assert.False(CityScene.AreaTrans.Find("1002").gameObject.activeSelf);
+
+        var done = new Progress { begin_time = Singleton<TimeMgr>.Instance.GetCurrentServerTime() - 60, total_time = 60, pass_time = 60 };
+        Play.Deliver(new UpdateBuildPush { buildinfo = new BuildInfo { id = 1002, config_id = 801, build_position = 1002,
+            build_state = BuildInfo.BuildState.DISMANTLING, building_progress = done } });
+        for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+        Assert.Null(CityMgr.GetEntityByPID(1002));
+        Assert.True(CityScene.AreaTrans.Find("1002").gameObject.activeSelf);
+    }
 }
