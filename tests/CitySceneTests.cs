@@ -189,4 +189,29 @@ public class CitySceneTests : System.IDisposable
         Assert.Null(CityMgr.GetEntityByPID(1002));
         Assert.True(CityScene.AreaTrans.Find("1002").gameObject.activeSelf);
     }
+
+    // The label of each row that the window's list fills (its template row stays blank).
+    static List<string> Rows<T>(UIBase window, string label) where T : Component
+    {
+        var rows = new List<string>();
+        foreach (T row in window.GetComponentsInChildren<T>())
+            if (Text(row, label) != "") rows.Add(Text(row, label));
+        return rows;
+    }
+
+    // Workers: a building that the server's push puts to upgrading, with its workers, takes its row
+    // in the worker list, which opens on the development tab, with the level it is going to.
+    [Fact]
+    public void WorkerListShowsTheUpgradingBuilding()
+    {
+        City((BuildType.Castle, 1, 1001));
+        var work = new Progress { begin_time = Singleton<TimeMgr>.Instance.GetCurrentServerTime(), total_time = 3600 };
+        Play.Deliver(new UpdateBuildPush { buildinfo = new BuildInfo { id = 1001, config_id = 101, build_position = 1001,
+            build_state = BuildInfo.BuildState.BUILDING, building_progress = work, worker_num = 2 } });
+        AppFacade.Instance.SendNotification("SHOW_WORKER");
+        EngineLoop.RunFrame();
+
+        Assert.Equal(WorkerShowType.Development, Singleton<WorkerDataMgr>.Instance.TabType);
+        Assert.Equal(new[] { "[b][F5F0B7]Castle[-] [30D78B]Lv:2[-][-]" }, Rows<WorkerLoopItem>(Play.Window<WorkerWindow>(), "Content/BuildLabel"));
+    }
 }
