@@ -214,4 +214,27 @@ public class CitySceneTests : System.IDisposable
         Assert.Equal(WorkerShowType.Development, Singleton<WorkerDataMgr>.Instance.TabType);
         Assert.Equal(new[] { "[b][F5F0B7]Castle[-] [30D78B]Lv:2[-][-]" }, Rows<WorkerLoopItem>(Play.Window<WorkerWindow>(), "Content/BuildLabel"));
     }
+
+    // Overview: the worker queue lists the building being upgraded and the troop queue the
+    // barracks that the city has, idle (its go button shown).
+    [Fact]
+    public void OverviewQueuesListTheUpgradingBuildingAndTheBarracks()
+    {
+        City((BuildType.Castle, 1, 1001), (BuildType.Infantry, 1, 1002));
+        var rows = new OverviewData();
+        rows.overviewPB.Add(new OverviewPB { ID = 0, NameKey = "workers", Type = 1 });
+        rows.overviewPB.Add(new OverviewPB { ID = 1, NameKey = "troops", Type = 1 });
+        rows.overviewPB.Add(new OverviewPB { ID = 11, NameKey = "barracks", Type = 2, Parameter = (int)BuildType.Infantry });
+        Use<OverviewTable>().LoadTable(rows);
+        var work = new Progress { begin_time = Singleton<TimeMgr>.Instance.GetCurrentServerTime(), total_time = 3600 };
+        Play.Deliver(new UpdateBuildPush { buildinfo = new BuildInfo { id = 1001, config_id = 101, build_position = 1001,
+            build_state = BuildInfo.BuildState.BUILDING, building_progress = work } });
+
+        AppFacade.Instance.SendNotification("show_overview_window");
+        EngineLoop.RunFrame();
+        var sections = Play.Window<OverviewWindow>().GetComponentsInChildren<OverviewItem>();
+        Assert.Equal(new[] { "Castle" }, Rows<OverviewQueueItem>(sections[0], "NameLabel"));
+        Assert.Equal(new[] { "Infantry" }, Rows<OverviewQueueItem>(sections[1], "NameLabel"));
+        Assert.True(sections[1].GetComponentInChildren<OverviewQueueItem>().transform.Find("GoButton").gameObject.activeSelf);
+    }
 }
