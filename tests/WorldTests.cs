@@ -474,6 +474,7 @@ public class WorldWindowTests
         AppFacade.Instance.InitPVEStageMediator();
         Play.Deliver(new SoltaTo.PB.Proto.SoldiersPush());   // no soldiers at home, whichever test ran before
         var pve = SingletonMB<PVEStageDataMgr>.Instance;
+        Singleton<ServerDataMgr>.Instance.UpdateSoliderInfoLst(new System.Collections.Generic.List<SoltaTo.PB.Proto.SoldierInfo>());   // none left by a city test
         try
         {
             pve.ResetStarData(new System.Collections.Generic.List<SoltaTo.PB.Proto.PVEStageInfo> { new SoltaTo.PB.Proto.PVEStageInfo { id = 3, star = 1 } });

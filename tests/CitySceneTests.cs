@@ -1,0 +1,240 @@
+using System.Collections.Generic;
+using SoltaTo.PB.Proto;
+using SoltaTo.PB.Table;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// The city as the program enters it: the enter-game reply sends the player to the City scene, whose
+// objects (the camera rig, the city root with its plots and the seeker) the engine would load
+// from the scene; the test creates them when the scene is loaded, as the host creates the start scene.
+public class CitySceneTests : System.IDisposable
+{
+    static readonly List<System.Action> dropTables = new List<System.Action>();
+
+    static T Use<T>() where T : class, ITable, new()
+    {
+        dropTables.Add(Play.DropTable<T>);
+        return Play.UseTable<T>();
+    }
+
+    public void Dispose()
+    {
+        // The city's entities go (the city mediators, registered at the start, stay).
+        if (Singleton<SceneMgr>.Instance.CurrSceneType == SceneType.City) CitySceneController.Instance.Destroy();
+        Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Login;
+        Singleton<UIMgr>.Instance.CloseAll();
+        foreach (System.Action drop in dropTables) drop();
+        dropTables.Clear();
+        Quiet();        // no answer or reconnect of this test's server reaches the next test
+    }
+
+    // What the City scene holds: the camera rig, the city root (plots under Area, fog groups under
+    // AreaGroup, buildings under Build) and the navigation seeker.
+    static void CitySceneObjects(Scene scene, LoadSceneMode mode)
+    {
+        if (scene.name != "City") return;
+        var rig = new GameObject("Camera");
+        foreach (string name in new[] { "SceneCamera", "ModelCamera" })
+            new GameObject(name).AddComponent<Camera>().transform.SetParent(rig.transform, false);
+        rig.AddComponent<GameCamera>();
+        var city = new GameObject("City");
+        foreach (string name in new[] { "Area", "AreaGroup", "Build" })
+            new GameObject(name).transform.SetParent(city.transform, false);
+        foreach (int plot in new[] { 1001, 1002 })
+        {
+            var area = new GameObject(plot.ToString());
+            area.AddComponent<SpriteRenderer>();
+            area.transform.SetParent(city.transform.Find("Area"), false);
+            area.transform.position = new Vector3(plot - 1000, 0, 0);
+        }
+        city.AddComponent<CityScene>();
+        new GameObject("Seeker").tag = "Seeker";
+    }
+
+    // The build, level and plot rows of buildings of the given type at level one on the given plots.
+    static void Buildings(params (BuildType type, int plot)[] buildings)
+    {
+        var builds = new BuildData();
+        var levels = new BuildLvData();
+        var plots = new BuildPositionData();
+        foreach (var b in buildings)
+        {
+            builds.buildPB.Add(new BuildPB { ID = (int)b.type, Name = b.type.ToString() });
+            levels.buildLvPB.Add(new BuildLvPB { ID = (int)b.type * 100 + 1, BuildType = (int)b.type, lv = 1, NextID = (int)b.type * 100 + 2, AddAttribute = new AddAttributeList() });
+            levels.buildLvPB.Add(new BuildLvPB { ID = (int)b.type * 100 + 2, BuildType = (int)b.type, lv = 2, AddAttribute = new AddAttributeList() });
+            plots.buildPositionPB.Add(new BuildPositionPB { ID = b.plot });
+        }
+        Use<BuildTable>().LoadTable(builds);
+        Use<BuildLvTable>().LoadTable(levels);
+        Use<BuildPositionTable>().LoadTable(plots);
+    }
+
+    // Frames, with the server's answers handed to the main thread, until the main window is open.
+    static void UntilTheMainWindow()
+    {
+        SceneManager.sceneLoaded += CitySceneObjects;
+        var watch = System.Diagnostics.Stopwatch.StartNew();
+        while (Play.Window<MainWindow>() == null && watch.ElapsedMilliseconds < 15000)
+        {
+            ThreadHelper.Instance.Update();
+            EngineLoop.RunFrame();
+        }
+        SceneManager.sceneLoaded -= CitySceneObjects;
+    }
+
+    static void Quiet()
+    {
+        for (int i = 0; i < 20; i++) { ThreadHelper.Instance.Update(); System.Threading.Thread.Sleep(5); }
+        Singleton<NetController>.Instance.CloseAllSocket();
+        EngineLoop.Reset();
+    }
+
+    static void Fresh()
+    {
+        Quiet();        // what an earlier test left queued
+        Singleton<ResourceMgr>.Instance.Init();
+    }
+
+    // Entering the city: after the login, a player with a role is sent to the City scene, whose main
+    // window opens and whose buildings stand on the plots that the server's building list names.
+    [Fact]
+    public void EnteringTheCityOpensTheMainWindowAndLaysOutTheBuildings()
+    {
+        Fresh();
+        Buildings((BuildType.Castle, 1001));
+        var online = new OnLineGiftData();                // the online gift the server names
+        online.onLineGiftPB.Add(new OnLineGiftPB { ID = 1, Time = 60 });
+        Use<OnLineGiftTable>().LoadTable(online);
+        var grades = new GiftGradeData();
+        grades.giftGradePB.Add(new GiftGradePB { ID = (int)GiftBagType.OnLineGift, Importance = 1 });
+        Use<GiftGradeTable>().LoadTable(grades);
+        string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "EnterGameServerResp.json"), "{\"is_create_role\": true, \"castle_pos\": {}, " +
+            "\"info\": {\"id\": 9, \"name\": \"p\", \"level\": 1}, \"build_info\": [{\"id\": 1, \"config_id\": 101, \"build_position\": 1001}], " +
+            "\"system_set\": {}, \"role_vip_info\": {}}");
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "OnLineGiftResp.json"), "{\"gift_id\": 1}");
+        var server = new GameServerStandIn.Server(folder, 0);
+        server.Start();
+        try
+        {
+            var login = new LoginResp { userid = 9, session = 3 };
+            login.servers.Add(new GameServer { id = 1, name = "S1", ip = "127.0.0.1", port = server.Port });
+            Play.Deliver(login);
+            UntilTheMainWindow();
+        }
+        finally
+        {
+            Singleton<NetController>.Instance.CloseAllSocket();
+            server.Stop();
+        }
+
+        Assert.Equal(SceneType.City, Singleton<SceneMgr>.Instance.CurrSceneType);
+        Assert.NotNull(Play.Window<MainWindow>());
+        Transform castle = CityMgr.GetEntityByPID(1001).EntityVO.EntityTrans;
+        Assert.Same(CityScene.BuildTrans, castle.parent);
+        Assert.Equal(new Vector3(1, 0, 0), castle.position);
+    }
+
+    // The city entered from the scene change (GoToCityCommand) with the server's buildings, given
+    // as (type, level, plot), already in ServerDataMgr.
+    static void City(params (BuildType type, int lv, int plot)[] buildings)
+    {
+        Fresh();
+        var infos = new List<BuildInfo>();
+        var rows = new List<(BuildType, int)>();
+        foreach (var b in buildings)
+        {
+            infos.Add(new BuildInfo { id = b.plot, config_id = (int)b.type * 100 + b.lv, build_position = b.plot });
+            rows.Add((b.type, b.plot));
+        }
+        Buildings(rows.ToArray());
+        Singleton<ServerDataMgr>.Instance.UpdateBuildInfoDic(infos);
+        Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.None;
+        AppFacade.Instance.SendNotification("BackToCity");
+        UntilTheMainWindow();
+    }
+
+    static string Text(Component window, string path)
+    {
+        return window.transform.Find(path).GetComponent<UILabel>().text;
+    }
+
+    // Upgrade: the upgrade window of a building in the city offers its next level, and the
+    // server's push of the upgraded building brings the building's entity to that level.
+    [Fact]
+    public void UpgradeOffersTheNextLevelAndThePushRaisesTheBuilding()
+    {
+        City((BuildType.Castle, 1, 1001));
+        AppFacade.Instance.SendNotification("ShowBuildUpgrade", new BuildingVO { positionID = 1001, state = BuildOperationType.Upgrade });
+        EngineLoop.RunFrame();
+        Assert.Equal("NextLevel 2", Text(Play.Window<UpgradeWindow>(), "Level/Label"));      // the key NextLevel (no language rows) and the level
+
+        Play.Deliver(new UpdateBuildPush { buildinfo = new BuildInfo { id = 1001, config_id = 102, build_position = 1001 } });
+        Assert.Equal(2, CityMgr.GetEntityByPID(1001).EntityVO.Level);
+    }
+
+    // Dismantle: the push of a building whose dismantling has run its time takes the building out
+    // of the city (a frame later) and shows its empty plot again.
+    [Fact]
+    public void DismantledBuildingLeavesItsPlotEmpty()
+    {
+        City((BuildType.Castle, 1, 1001), (BuildType.Farm, 1, 1002));
+        Assert.False(CityScene.AreaTrans.Find("1002").gameObject.activeSelf);
+
+        var done = new Progress { begin_time = Singleton<TimeMgr>.Instance.GetCurrentServerTime() - 60, total_time = 60, pass_time = 60 };
+        Play.Deliver(new UpdateBuildPush { buildinfo = new BuildInfo { id = 1002, config_id = 801, build_position = 1002,
+            build_state = BuildInfo.BuildState.DISMANTLING, building_progress = done } });
+        for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+        Assert.Null(CityMgr.GetEntityByPID(1002));
+        Assert.True(CityScene.AreaTrans.Find("1002").gameObject.activeSelf);
+    }
+
+    // The label of each row that the window's list fills (its template row stays blank).
+    static List<string> Rows<T>(UIBase window, string label) where T : Component
+    {
+        var rows = new List<string>();
+        foreach (T row in window.GetComponentsInChildren<T>())
+            if (Text(row, label) != "") rows.Add(Text(row, label));
+        return rows;
+    }
+
+    // Workers: a building that the server's push puts to upgrading, with its workers, takes its row
+    // in the worker list, which opens on the development tab, with the level it is going to.
+    [Fact]
+    public void WorkerListShowsTheUpgradingBuilding()
+    {
+        City((BuildType.Castle, 1, 1001));
+        var work = new Progress { begin_time = Singleton<TimeMgr>.Instance.GetCurrentServerTime(), total_time = 3600 };
+        Play.Deliver(new UpdateBuildPush { buildinfo = new BuildInfo { id = 1001, config_id = 101, build_position = 1001,
+            build_state = BuildInfo.BuildState.BUILDING, building_progress = work, worker_num = 2 } });
+        AppFacade.Instance.SendNotification("SHOW_WORKER");
+        EngineLoop.RunFrame();
+
+        Assert.Equal(WorkerShowType.Development, Singleton<WorkerDataMgr>.Instance.TabType);
+        Assert.Equal(new[] { "[b][F5F0B7]Castle[-] [30D78B]Lv:2[-][-]" }, Rows<WorkerLoopItem>(Play.Window<WorkerWindow>(), "Content/BuildLabel"));
+    }
+
+    // Overview: the worker queue lists the building being upgraded and the troop queue the
+    // barracks that the city has, idle (its go button shown).
+    [Fact]
+    public void OverviewQueuesListTheUpgradingBuildingAndTheBarracks()
+    {
+        City((BuildType.Castle, 1, 1001), (BuildType.Infantry, 1, 1002));
+        var rows = new OverviewData();
+        rows.overviewPB.Add(new OverviewPB { ID = 0, NameKey = "workers", Type = 1 });
+        rows.overviewPB.Add(new OverviewPB { ID = 1, NameKey = "troops", Type = 1 });
+        rows.overviewPB.Add(new OverviewPB { ID = 11, NameKey = "barracks", Type = 2, Parameter = (int)BuildType.Infantry });
+        Use<OverviewTable>().LoadTable(rows);
+        var work = new Progress { begin_time = Singleton<TimeMgr>.Instance.GetCurrentServerTime(), total_time = 3600 };
+        Play.Deliver(new UpdateBuildPush { buildinfo = new BuildInfo { id = 1001, config_id = 101, build_position = 1001,
+            build_state = BuildInfo.BuildState.BUILDING, building_progress = work } });
+
+        AppFacade.Instance.SendNotification("show_overview_window");
+        EngineLoop.RunFrame();
+        var sections = Play.Window<OverviewWindow>().GetComponentsInChildren<OverviewItem>();
+        Assert.Equal(new[] { "Castle" }, Rows<OverviewQueueItem>(sections[0], "NameLabel"));
+        Assert.Equal(new[] { "Infantry" }, Rows<OverviewQueueItem>(sections[1], "NameLabel"));
+        Assert.True(sections[1].GetComponentInChildren<OverviewQueueItem>().transform.Find("GoButton").gameObject.activeSelf);
+    }
+}
