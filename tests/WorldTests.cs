@@ -474,7 +474,6 @@ public class WorldWindowTests
         AppFacade.Instance.InitPVEStageMediator();
         Play.Deliver(new SoltaTo.PB.Proto.SoldiersPush());   // no soldiers at home, whichever test ran before
         var pve = SingletonMB<PVEStageDataMgr>.Instance;
-        Singleton<ServerDataMgr>.Instance.UpdateSoliderInfoLst(new System.Collections.Generic.List<SoltaTo.PB.Proto.SoldierInfo>());   // none left by a city test
         try
         {
             pve.ResetStarData(new System.Collections.Generic.List<SoltaTo.PB.Proto.PVEStageInfo> { new SoltaTo.PB.Proto.PVEStageInfo { id = 3, star = 1 } });
@@ -533,7 +532,7 @@ public class WorldWindowTests
             Assert.Equal(UIUtil.XLAT("Defense"), Text(item, "titleBgSpr/lbl"));
             Assert.Equal(new[] { "(AL)Me", "10:20", "head1" }, new[] { Text(item, "CNTRL/nameLbl"), Text(item, "CNTRL/posLbl"), item.Find("CNTRL/CNTRPer/avatarSpr").GetComponent<UISprite>().spriteName });
             Assert.Equal(new[] { "(EN)Foe", "30:40", "head2" }, new[] { Text(item, "CNTRR/nameLbl"), Text(item, "CNTRR/posLbl"), item.Find("CNTRR/CNTRPer/avatarSpr").GetComponent<UISprite>().spriteName });
-            Assert.Equal(DataUtil.SecondsFormat(600), Text(item, "timeLbl"));
+            Assert.Contains(Text(item, "timeLbl"), new[] { DataUtil.SecondsFormat(600), DataUtil.SecondsFormat(599) });   // a second may tick over
             Singleton<UIMgr>.Instance.PopUI(Play.Window<MassWnd>());
         }
         finally { Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.PlayerImageTable>(); }
@@ -731,7 +730,7 @@ public class WorldWindowTests
             var invest = Play.Window<MagicMineInvestWindow>();
             Assert.Equal(string.Format(UIUtil.XLAT("RobFormat"), 1, 3), Text(invest, "top/basicInfoSpr/containerPlundered/valLbl"));
             Assert.Equal(DataUtil.NumberFormatShort(700), Text(invest, "top/basicInfoSpr/containerRemainIncome/valLbl"));
-            Assert.Equal(DataUtil.SecondsFormat(3600), Text(invest, "top/basicInfoSpr/containerRemainPower/valLbl"));
+            Assert.Contains(Text(invest, "top/basicInfoSpr/containerRemainPower/valLbl"), new[] { DataUtil.SecondsFormat(3600), DataUtil.SecondsFormat(3599) });   // a second may tick over
 
             var list = new SoltaTo.PB.Proto.InvestorListResp();
             list.investors.Add(new SoltaTo.PB.Proto.InvestorInfo { owner = new SoltaTo.PB.Proto.BitPlayer { id = -5, name = "Ann", icon = 4 }, total_num = 2000 });
