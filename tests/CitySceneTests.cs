@@ -224,6 +224,7 @@ public class CitySceneTests : System.IDisposable
         var rows = new OverviewData();
         rows.overviewPB.Add(new OverviewPB { ID = 0, NameKey = "workers", Type = 1 });
         rows.overviewPB.Add(new OverviewPB { ID = 1, NameKey = "troops", Type = 1 });
+        rows.overviewPB.Add(new OverviewPB { ID = 2, NameKey = "research", Type = 1 });     // the rows OverviewDataMgr keeps once read, as the city tests give them
         rows.overviewPB.Add(new OverviewPB { ID = 11, NameKey = "barracks", Type = 2, Parameter = (int)BuildType.Infantry });
         Use<OverviewTable>().LoadTable(rows);
         var work = new Progress { begin_time = Singleton<TimeMgr>.Instance.GetCurrentServerTime(), total_time = 3600 };
