@@ -48,6 +48,10 @@ public class CitySceneTests : System.IDisposable
             area.transform.SetParent(city.transform.Find("Area"), false);
             area.transform.position = new Vector3(plot - 1000, 0, 0);
         }
+        var forest = new GameObject("9");               // a locked land group, over plot 1002
+        foreach (System.Type type in new[] { typeof(SpriteRenderer), typeof(PolygonCollider2D), typeof(Animator) }) forest.AddComponent(type);
+        new GameObject("EF_newspark").transform.SetParent(forest.transform, false);
+        forest.transform.SetParent(city.transform.Find("AreaGroup"), false);
         city.AddComponent<CityScene>();
         new GameObject("Seeker").tag = "Seeker";
     }
@@ -237,5 +241,32 @@ public class CitySceneTests : System.IDisposable
         Assert.Equal(new[] { "Castle" }, Rows<OverviewQueueItem>(sections[0], "NameLabel"));
         Assert.Equal(new[] { "Infantry" }, Rows<OverviewQueueItem>(sections[1], "NameLabel"));
         Assert.True(sections[1].GetComponentInChildren<OverviewQueueItem>().transform.Find("GoButton").gameObject.activeSelf);
+    }
+
+    // Unlock land: a locked land group that the castle's level allows opens its unlock window, and
+    // the server's answer fades the group out (no longer clickable) and frees its plots.
+    [Fact]
+    public void UnlockedLandGroupFadesOutAndFreesItsPlots()
+    {
+        City((BuildType.Castle, 1, 1001));
+        var plots = new BuildPositionData();
+        plots.buildPositionPB.Add(new BuildPositionPB { ID = 1001 });
+        plots.buildPositionPB.Add(new BuildPositionPB { ID = 1002, Group = 9 });
+        Use<BuildPositionTable>().LoadTable(plots);
+        var groups = new BuildPositionGroupData();
+        groups.buildPositionGroupPB.Add(new BuildPositionGroupPB { ID = 9, OpenLv = 1 });
+        Use<BuildPositionGroupTable>().LoadTable(groups);
+        Singleton<ServerDataMgr>.Instance.InitLandGroup();          // as the enter-game reply does
+        AppFacade.Instance.SendNotification("update_land_group");
+        Assert.False(CityScene.AreaTrans.Find("1002").gameObject.activeSelf);
+
+        AppFacade.Instance.SendNotification("on_click_forest", "9");
+        EngineLoop.RunFrame();
+        Assert.NotNull(Play.Window<UnlockLandGroupWindow>());
+        Play.Deliver(new OpenPosGroupResp { new_group_id = 9 });
+        EngineLoop.RunFrame();
+        Assert.Null(Play.Window<UnlockLandGroupWindow>());
+        Assert.False(CityScene.AreaGroupTrans.Find("9").GetComponent<PolygonCollider2D>().enabled);
+        Assert.True(CityScene.AreaTrans.Find("1002").gameObject.activeSelf);
     }
 }
