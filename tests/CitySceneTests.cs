@@ -56,7 +56,7 @@ public class CitySceneTests : System.IDisposable
         new GameObject("Seeker").tag = "Seeker";
     }
 
-    // The build, level and plot rows of buildings of the given type at level one on the given plots.
+    // The build, level and plot rows of buildings of the given type at levels one and two, on the given plots.
     static void Buildings(params (BuildType type, int plot)[] buildings)
     {
         var builds = new BuildData();
@@ -64,7 +64,7 @@ public class CitySceneTests : System.IDisposable
         var plots = new BuildPositionData();
         foreach (var b in buildings)
         {
-            builds.buildPB.Add(new BuildPB { ID = (int)b.type, Name = b.type.ToString() });
+            builds.buildPB.Add(new BuildPB { ID = (int)b.type, Name = b.type.ToString(), About = CityMgr.IsResField(b.type) ? 2 : 0 });   // 2: a type of many buildings
             levels.buildLvPB.Add(new BuildLvPB { ID = (int)b.type * 100 + 1, BuildType = (int)b.type, lv = 1, NextID = (int)b.type * 100 + 2, AddAttribute = new AddAttributeList() });
             levels.buildLvPB.Add(new BuildLvPB { ID = (int)b.type * 100 + 2, BuildType = (int)b.type, lv = 2, AddAttribute = new AddAttributeList() });
             plots.buildPositionPB.Add(new BuildPositionPB { ID = b.plot });
@@ -269,4 +269,31 @@ public class CitySceneTests : System.IDisposable
         Assert.False(CityScene.AreaGroupTrans.Find("9").GetComponent<PolygonCollider2D>().enabled);
         Assert.True(CityScene.AreaTrans.Find("1002").gameObject.activeSelf);
     }
+
+    // Resource-field harvest: a producing field that fills up turns to its harvest look; a tap on
+    // it asks to collect, and the server's answer sets it producing again.
+    [Fact]
+    public void TappedFullFieldIsHarvestedAndProducesAgain()
+    {
+        City((BuildType.Castle, 1, 1001), (BuildType.Farm, 1, 1002));
+        var work = new Progress { begin_time = Singleton<TimeMgr>.Instance.GetCurrentServerTime(), total_time = 3600 };
+        Play.Deliver(new UpdateBuildPush { buildinfo = new BuildInfo { id = 1002, config_id = 801, build_position = 1002,
+            build_state = BuildInfo.BuildState.PRODUCING, working_progress = work } });
+        AppFacade.Instance.SendNotification("notify_res_field_harvest", 1002);       // as ResFieldProxy does when the field is full
+        CityEntity farm = CityMgr.GetEntityByPID(1002);
+        Assert.True(farm.Model.Find("Harvest").gameObject.activeSelf);
+
+        var heard = Play.Listen("res_field_harvest_state");
+        farm.Model.tag = "CityBuild";                   // as the building model is tagged in its prefab
+        Singleton<GameCameraMgr>.Instance.OnTapEvent(new TapGesture { Raycast = new ScreenRaycastData { GameObject = farm.Model.gameObject } });
+        Play.Forget(heard);
+        Assert.Same(farm.EntityVO, heard.Body);         // ResFieldMediator sends the collect request for it
+
+        var collected = new CollectResourceResp();
+        collected.ids.Add(1002);
+        Play.Deliver(collected);
+        Assert.Equal(CityState.Product, farm.EntityVO.State);
+        Assert.True(farm.Model.Find("Normal").gameObject.activeSelf);
+    }
 }
+
