@@ -284,8 +284,7 @@ public class CitySceneTests : System.IDisposable
         Assert.True(farm.Model.Find("Harvest").gameObject.activeSelf);
 
         var heard = Play.Listen("res_field_harvest_state");
-        farm.Model.tag = "CityBuild";                   // as the building model is tagged in its prefab
-        Singleton<GameCameraMgr>.Instance.OnTapEvent(new TapGesture { Raycast = new ScreenRaycastData { GameObject = farm.Model.gameObject } });
+        Tap(farm);
         Play.Forget(heard);
         Assert.Same(farm.EntityVO, heard.Body);         // ResFieldMediator sends the collect request for it
 
@@ -295,5 +294,12 @@ public class CitySceneTests : System.IDisposable
         Assert.Equal(CityState.Product, farm.EntityVO.State);
         Assert.True(farm.Model.Find("Normal").gameObject.activeSelf);
     }
-}
 
+    // A tap on the building's model, as the scene camera's tap gesture hands it on (the model is
+    // tagged as a building in its prefab).
+    static void Tap(CityEntity building)
+    {
+        building.Model.tag = "CityBuild";
+        Singleton<GameCameraMgr>.Instance.OnTapEvent(new TapGesture { Raycast = new ScreenRaycastData { GameObject = building.Model.gameObject } });
+    }
+}
