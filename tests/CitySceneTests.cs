@@ -53,7 +53,8 @@ public class CitySceneTests : System.IDisposable
         new GameObject("EF_newspark").transform.SetParent(forest.transform, false);
         forest.transform.SetParent(city.transform.Find("AreaGroup"), false);
         city.AddComponent<CityScene>();
-        new GameObject("Seeker").tag = "Seeker";
+        var seeker = new GameObject("Seeker");
+        seeker.AddComponent<Pathfinding.Seeker>().tag = "Seeker";
     }
 
     // The build, level and plot rows of buildings of the given type at levels one and two, on the given plots.
