@@ -303,4 +303,35 @@ public class CitySceneTests : System.IDisposable
         building.Model.tag = "CityBuild";
         Singleton<GameCameraMgr>.Instance.OnTapEvent(new TapGesture { Raycast = new ScreenRaycastData { GameObject = building.Model.gameObject } });
     }
+
+    // To-research popup: a tech that needs the academy at a level above the city's own lists that
+    // level as a requirement not met, and cannot be researched.
+    [Fact]
+    public void ToResearchPopupListsTheAcademyLevelTheTechNeeds()
+    {
+        City((BuildType.Castle, 1, 1001), (BuildType.University, 1, 1002));
+        var types = new TechTypeData();
+        types.techTypePB.Add(new TechTypePB { TechID = 302, Tree = 3, NameKey = "tech302", MaxLv = 3, Pos = new PosField() });   // as the city tests give it (TechMgr keeps the first it reads)
+        Use<TechTypeTable>().LoadTable(types);
+        var levels = new TechLevelData();
+        foreach (int id in new[] { 30200, 30201 })
+            levels.techLevelPB.Add(new TechLevelPB { ID = id, NeedOtherConditions = 1402, Attr = new AddAttributeField { Name = "FoodSpeed", Value = 100 }, Power = new AddAttributeField(), NeedResources = new ItemList() });
+        Use<TechLevelTable>().LoadTable(levels);
+        // The login's Init may have read the tables before, in another test; the rows given here are read anew.
+        typeof(TechMgr).GetField("bInit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(Singleton<TechMgr>.Instance, false);
+        Singleton<TechMgr>.Instance.Init();
+        var list = new TechListResp();
+        list.teches.Add(new TechInfo { tech_id = 302, cur_level = 0, state = (int)TechState.Normal });
+        Play.Deliver(list);
+        var args = new ArgsData();                      // the workers' speed-up of the research time
+        args.argsPB.Add(new ArgsPB { ID = 1, Name = "speed_train", Value = "100" });
+        Use<ArgsTable>().LoadTable(args);
+
+        AppFacade.Instance.SendNotification(TechNotifyPublic.ShowToResearchPopup, 302);
+        for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+        var popup = Play.Window<TechToResearchPopup>();
+        Assert.Equal(new[] { "[FF0024]University Lv 2[-]" }, Rows<TechDemandItem>(popup, "DemandLabel"));       // red: not met
+        Assert.False(popup.transform.Find("popBg/researchBtn").GetComponent<BoxCollider>().enabled);
+    }
 }
+
