@@ -48,11 +48,16 @@ public class CitySceneTests : System.IDisposable
             area.transform.SetParent(city.transform.Find("Area"), false);
             area.transform.position = new Vector3(plot - 1000, 0, 0);
         }
+        var forest = new GameObject("9");               // a locked land group, over plot 1002
+        foreach (System.Type type in new[] { typeof(SpriteRenderer), typeof(PolygonCollider2D), typeof(Animator) }) forest.AddComponent(type);
+        new GameObject("EF_newspark").transform.SetParent(forest.transform, false);
+        forest.transform.SetParent(city.transform.Find("AreaGroup"), false);
         city.AddComponent<CityScene>();
-        new GameObject("Seeker").tag = "Seeker";
+        var seeker = new GameObject("Seeker");
+        seeker.AddComponent<Pathfinding.Seeker>().tag = "Seeker";
     }
 
-    // The build, level and plot rows of buildings of the given type at level one on the given plots.
+    // The build, level and plot rows of buildings of the given type at levels one and two, on the given plots.
     static void Buildings(params (BuildType type, int plot)[] buildings)
     {
         var builds = new BuildData();
@@ -60,7 +65,7 @@ public class CitySceneTests : System.IDisposable
         var plots = new BuildPositionData();
         foreach (var b in buildings)
         {
-            builds.buildPB.Add(new BuildPB { ID = (int)b.type, Name = b.type.ToString() });
+            builds.buildPB.Add(new BuildPB { ID = (int)b.type, Name = b.type.ToString(), About = CityMgr.IsResField(b.type) ? 2 : 0 });   // 2: a type of many buildings
             levels.buildLvPB.Add(new BuildLvPB { ID = (int)b.type * 100 + 1, BuildType = (int)b.type, lv = 1, NextID = (int)b.type * 100 + 2, AddAttribute = new AddAttributeList() });
             levels.buildLvPB.Add(new BuildLvPB { ID = (int)b.type * 100 + 2, BuildType = (int)b.type, lv = 2, AddAttribute = new AddAttributeList() });
             plots.buildPositionPB.Add(new BuildPositionPB { ID = b.plot });
@@ -224,7 +229,7 @@ public class CitySceneTests : System.IDisposable
         var rows = new OverviewData();
         rows.overviewPB.Add(new OverviewPB { ID = 0, NameKey = "workers", Type = 1 });
         rows.overviewPB.Add(new OverviewPB { ID = 1, NameKey = "troops", Type = 1 });
-        rows.overviewPB.Add(new OverviewPB { ID = 2, NameKey = "research", Type = 1 });   // OverviewDataMgr keeps the first rows it reads: CityTests' rows
+        rows.overviewPB.Add(new OverviewPB { ID = 2, NameKey = "research", Type = 1 });     // the rows OverviewDataMgr keeps once read, as the city tests give them
         rows.overviewPB.Add(new OverviewPB { ID = 11, NameKey = "barracks", Type = 2, Parameter = (int)BuildType.Infantry });
         Use<OverviewTable>().LoadTable(rows);
         var work = new Progress { begin_time = Singleton<TimeMgr>.Instance.GetCurrentServerTime(), total_time = 3600 };
@@ -238,4 +243,95 @@ public class CitySceneTests : System.IDisposable
         Assert.Equal(new[] { "Infantry" }, Rows<OverviewQueueItem>(sections[1], "NameLabel"));
         Assert.True(sections[1].GetComponentInChildren<OverviewQueueItem>().transform.Find("GoButton").gameObject.activeSelf);
     }
+
+    // Unlock land: a locked land group that the castle's level allows opens its unlock window, and
+    // the server's answer fades the group out (no longer clickable) and frees its plots.
+    [Fact]
+    public void UnlockedLandGroupFadesOutAndFreesItsPlots()
+    {
+        City((BuildType.Castle, 1, 1001));
+        var plots = new BuildPositionData();
+        plots.buildPositionPB.Add(new BuildPositionPB { ID = 1001 });
+        plots.buildPositionPB.Add(new BuildPositionPB { ID = 1002, Group = 9 });
+        Use<BuildPositionTable>().LoadTable(plots);
+        var groups = new BuildPositionGroupData();
+        groups.buildPositionGroupPB.Add(new BuildPositionGroupPB { ID = 9, OpenLv = 1 });
+        Use<BuildPositionGroupTable>().LoadTable(groups);
+        Singleton<ServerDataMgr>.Instance.InitLandGroup();          // as the enter-game reply does
+        AppFacade.Instance.SendNotification("update_land_group");
+        Assert.False(CityScene.AreaTrans.Find("1002").gameObject.activeSelf);
+
+        AppFacade.Instance.SendNotification("on_click_forest", "9");
+        EngineLoop.RunFrame();
+        Assert.NotNull(Play.Window<UnlockLandGroupWindow>());
+        Play.Deliver(new OpenPosGroupResp { new_group_id = 9 });
+        EngineLoop.RunFrame();
+        Assert.Null(Play.Window<UnlockLandGroupWindow>());
+        Assert.False(CityScene.AreaGroupTrans.Find("9").GetComponent<PolygonCollider2D>().enabled);
+        Assert.True(CityScene.AreaTrans.Find("1002").gameObject.activeSelf);
+    }
+
+    // Resource-field harvest: a producing field that fills up turns to its harvest look; a tap on
+    // it asks to collect, and the server's answer sets it producing again.
+    [Fact]
+    public void TappedFullFieldIsHarvestedAndProducesAgain()
+    {
+        City((BuildType.Castle, 1, 1001), (BuildType.Farm, 1, 1002));
+        var work = new Progress { begin_time = Singleton<TimeMgr>.Instance.GetCurrentServerTime(), total_time = 3600 };
+        Play.Deliver(new UpdateBuildPush { buildinfo = new BuildInfo { id = 1002, config_id = 801, build_position = 1002,
+            build_state = BuildInfo.BuildState.PRODUCING, working_progress = work } });
+        AppFacade.Instance.SendNotification("notify_res_field_harvest", 1002);       // as ResFieldProxy does when the field is full
+        CityEntity farm = CityMgr.GetEntityByPID(1002);
+        Assert.True(farm.Model.Find("Harvest").gameObject.activeSelf);
+
+        var heard = Play.Listen("res_field_harvest_state");
+        Tap(farm);
+        Play.Forget(heard);
+        Assert.Same(farm.EntityVO, heard.Body);         // ResFieldMediator sends the collect request for it
+
+        var collected = new CollectResourceResp();
+        collected.ids.Add(1002);
+        Play.Deliver(collected);
+        Assert.Equal(CityState.Product, farm.EntityVO.State);
+        Assert.True(farm.Model.Find("Normal").gameObject.activeSelf);
+    }
+
+    // A tap on the building's model, as the scene camera's tap gesture hands it on (the model is
+    // tagged as a building in its prefab).
+    static void Tap(CityEntity building)
+    {
+        building.Model.tag = "CityBuild";
+        Singleton<GameCameraMgr>.Instance.OnTapEvent(new TapGesture { Raycast = new ScreenRaycastData { GameObject = building.Model.gameObject } });
+    }
+
+    // To-research popup: a tech that needs the academy at a level above the city's own lists that
+    // level as a requirement not met, and cannot be researched.
+    [Fact]
+    public void ToResearchPopupListsTheAcademyLevelTheTechNeeds()
+    {
+        City((BuildType.Castle, 1, 1001), (BuildType.University, 1, 1002));
+        var types = new TechTypeData();
+        types.techTypePB.Add(new TechTypePB { TechID = 302, Tree = 3, NameKey = "tech302", MaxLv = 3, Pos = new PosField() });   // as the city tests give it (TechMgr keeps the first it reads)
+        Use<TechTypeTable>().LoadTable(types);
+        var levels = new TechLevelData();
+        foreach (int id in new[] { 30200, 30201 })
+            levels.techLevelPB.Add(new TechLevelPB { ID = id, NeedOtherConditions = 1402, Attr = new AddAttributeField { Name = "FoodSpeed", Value = 100 }, Power = new AddAttributeField(), NeedResources = new ItemList() });
+        Use<TechLevelTable>().LoadTable(levels);
+        // The login's Init may have read the tables before, in another test; the rows given here are read anew.
+        typeof(TechMgr).GetField("bInit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(Singleton<TechMgr>.Instance, false);
+        Singleton<TechMgr>.Instance.Init();
+        var list = new TechListResp();
+        list.teches.Add(new TechInfo { tech_id = 302, cur_level = 0, state = (int)TechState.Normal });
+        Play.Deliver(list);
+        var args = new ArgsData();                      // the workers' speed-up of the research time
+        args.argsPB.Add(new ArgsPB { ID = 1, Name = "speed_train", Value = "100" });
+        Use<ArgsTable>().LoadTable(args);
+
+        AppFacade.Instance.SendNotification(TechNotifyPublic.ShowToResearchPopup, 302);
+        for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+        var popup = Play.Window<TechToResearchPopup>();
+        Assert.Equal(new[] { "[FF0024]University Lv 2[-]" }, Rows<TechDemandItem>(popup, "DemandLabel"));       // red: not met
+        Assert.False(popup.transform.Find("popBg/researchBtn").GetComponent<BoxCollider>().enabled);
+    }
 }
+
