@@ -870,6 +870,141 @@ public class WorldWindowTests
         finally { Singleton<MapMarchDataCenter>.Instance.Clear(); home.UpdateSoliderInfoLst(soldiers); }
     }
 
+    // The game server stand-in answering from the given files, and the client's game connection to it.
+    static GameServerStandIn.Server Serve(params (string name, string json)[] files)
+    {
+        string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
+        foreach (var (name, json) in files) System.IO.File.WriteAllText(System.IO.Path.Combine(folder, name + ".json"), json);
+        var server = new GameServerStandIn.Server(folder, 0);
+        server.Start();
+        new GameObject("_Theard").AddComponent<ThreadHelperLoop>();
+        // Ends the reconnecting that an earlier test's request, sent with no server, may have
+        // started (its failed attempts close every socket), and lets its last attempt fail first.
+        NetController.Instance.CloseAllSocket();
+        for (int i = 0; i < 10; i++) { EngineLoop.RunFrame(); System.Threading.Thread.Sleep(10); }
+        bool? connected = null;
+        NetController.Instance.InitSocket(ConnectType.Game, System.Net.IPAddress.Loopback.ToString(), server.Port, ok => connected = ok);
+        Until(() => connected != null);
+        Assert.True(connected);
+        return server;
+    }
+
+    static void Until(System.Func<bool> done)
+    {
+        var watch = System.Diagnostics.Stopwatch.StartNew();
+        while (!done() && watch.ElapsedMilliseconds < 10000) { EngineLoop.RunFrame(); System.Threading.Thread.Sleep(5); }
+    }
+
+    // March with troops: the city's soldiers (the server's push) are all chosen for a march to an
+    // empty tile, with the time there by the slowest; Start sends the camp request and the
+    // server's queue push then lists the march.
+    [Fact]
+    public void MarchWithTroopsShowsItsTimeAndTheQueueListsItOnceSent()
+    {
+        EngineLoop.Reset();
+        var server = Serve(("pushes", "{\"CampReq\": [\"PushMarchQueueInfo\"]}"), ("PushMarchQueueInfo",
+            "{\"queue\": [{\"id\": 3, \"client_action\": 1, \"pos\": {\"x\": 110, \"y\": 101}, \"progress\": {\"total_time\": 18, \"pass_time\": 0}}]}"));
+        Singleton<MapTileDataJsonLoader>.Instance.LoadMapData(null);   // as the start's loading leaves it
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Name = "Pikeman", Type = 1, Lv = 1, SpeedSer = 2 });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        Vector2 castle = tiles.SelfCastlePos;
+        tiles.SelfCastlePos = new Vector2(100, 100);
+        tiles.CurrentClickTile = new Vector2(110, 101);
+        var before = Singleton<ServerDataMgr>.Instance.GetSoldierInfoLst();
+        var home = new SoltaTo.PB.Proto.SoldiersPush();
+        home.city_soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { id = 5, cfg_id = 101, num = 40, soldier_state = SoltaTo.PB.Proto.SoldierInfo.Soldier_State.FLAG });
+        Play.Deliver(home);
+        var queue = Singleton<SoltaTo.Map.MapMarchQueueMgr>.Instance;
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowMarchWindow", MarchWindowType.None);
+            EngineLoop.RunFrame();
+            EngineLoop.RunFrame();
+            var march = Play.Window<SoltaTo.Map.UI.MarchWindow>();
+            Assert.Equal("40/40", Text(march, "SpriteAtrrBg/LabelMarchValue1"));
+            // From the tile beside the castle (101, 101), nine straight steps at 2 s each.
+            Assert.Equal(DataUtil.SecondsFormat(18), Text(march, "SpriteAtrrBg/LabelMarchValue4"));
+
+            Play.Click(march, "ButtonContainer/SpriteConResBG/ButtonStartMarch");
+            Assert.Null(Play.Window<SoltaTo.Map.UI.MarchWindow>());
+            Until(() => queue.GetMarchQueueAll().Count > 0);
+            Assert.Equal(new Vector2(110, 101), queue.GetMarchQueueAll()[0].TargetTilePos);
+        }
+        finally
+        {
+            NetController.Instance.CloseAllSocket();
+            server.Stop();
+            queue.ClearMarchQueue();
+            Singleton<ServerDataMgr>.Instance.UpdateSoliderInfoLst(before);
+            Singleton<MapMarchDataCenter>.Instance.Clear();
+            tiles.SelfCastlePos = castle;
+            Play.DropTable<SoltaTo.PB.Table.SoldierTable>();
+        }
+    }
+
+    // Moving the city: the place window follows the map's centre; a spot another entity stands on
+    // is refused and the window stays; on a free spot the move is sent and the server's answer
+    // puts the castle there.
+    [Fact]
+    public void MoveCityRefusesATakenSpotAndSendsTheMoveOnAFreeOne()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 20005, Type = 2, Model = "Castle", Range = 2 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var ground = new SoltaTo.PB.Table.WorldIndividaulFuncData();
+        ground.worldIndividaulFuncPB.Add(new SoltaTo.PB.Table.WorldIndividaulFuncPB { ID = 1, canClick = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldIndividaulFuncTable>().LoadTable(ground);
+        Singleton<MapTileDataJsonLoader>.Instance.LoadMapData(null);
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        int cfg = tiles.SelfCastleCfgID;
+        Vector2 castle = tiles.SelfCastlePos;
+        tiles.SelfCastleCfgID = 20005;
+        var bag = new SoltaTo.PB.Proto.QueryBagResp { pos_type = 2 };
+        bag.items.Add(new SoltaTo.PB.Proto.ItemsField { item_id = (int)ItemBaseType.Gold_Move_City, count = 1 });
+        Play.Deliver(bag);
+        var server = Serve(("MoveCityResp", "{\"pos\": {\"x\": 299, \"y\": 299}}"));
+        Vector2 taken = Vector2.zero;
+        try
+        {
+            Singleton<MapScenceController>.Instance.InitControlObj();
+            Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(300, 300));
+            Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
+            for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+            AppFacade.Instance.SendNotification("MessageMoveCity");
+            taken = tiles.CurrentCenterTopPos + Vector2.one;
+            tiles[taken] = new TileData(31, 0, 5, new Coordinate(0, (int)taken.x, (int)taken.y));
+            EngineLoop.RunFrame();
+            var place = Play.Window<SoltaTo.Map.UI.PlaceWindow>();
+            Assert.False(place.transform.Find("ButtonMoveCity").GetComponent<BoxCollider>().enabled);
+            Play.Click(place, "ButtonMoveCity");
+            Assert.NotNull(Play.Window<SoltaTo.Map.UI.PlaceWindow>());
+
+            tiles[taken] = null;
+            EngineLoop.RunFrame();
+            System.Threading.Thread.Sleep(500);   // a second press on the button within 0.5 s is dropped
+            Play.Click(place, "ButtonMoveCity");
+            Assert.Null(Play.Window<SoltaTo.Map.UI.PlaceWindow>());
+            Until(() => tiles.SelfCastlePos == new Vector2(299, 299));
+            Assert.Equal(new Vector2(299, 299), tiles.SelfCastlePos);
+        }
+        finally
+        {
+            tiles[taken] = null;
+            NetController.Instance.CloseAllSocket();
+            server.Stop();
+            bag.items[0].count = 0;
+            Play.Deliver(bag);
+            tiles.SelfCastleCfgID = cfg;
+            tiles.SelfCastlePos = castle;
+            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldIndividaulFuncTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
+
     // Select resource (magic mine investment): the invest limit answer opens the resource choice
     // with what is left to invest and the times used; used up, confirming is off; a resource the
     // city holds less of than the minimum investment is not enough.

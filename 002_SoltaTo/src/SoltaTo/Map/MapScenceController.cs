@@ -161,6 +161,7 @@ namespace SoltaTo.Map
         /// </summary>
         public void OnUpdate()
         {
+            Singleton<TileGridDataMgr>.Instance.CurrentCenterPos = CoordinateTransformationUtil.ScreenCenterToTilePos();
             // Re-resolves the follow target every frame because the march object may be swapped
             // for LastTransform while marching.
             if (CurrentCameraLookAtMarch != null && CurrentCameraLookAtMarch.MarchRoot != null)
