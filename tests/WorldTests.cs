@@ -1005,6 +1005,93 @@ public class WorldWindowTests
         }
     }
 
+    // City troop detail: the soldier list answer opens the troop detail with the totals, the
+    // troops in the city and a row for each kind of soldier at home (the server's soldier push).
+    [Fact]
+    public void SoldierListAnswerOpensTheCityTroopDetail()
+    {
+        EngineLoop.Reset();
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Name = "Pikeman", Icon = "pike", Type = 1, Lv = 2 });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        var before = Singleton<ServerDataMgr>.Instance.GetSoldierInfoLst();
+        var home = new SoltaTo.PB.Proto.SoldiersPush();
+        home.city_soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { id = 5, cfg_id = 101, num = 180, soldier_state = SoltaTo.PB.Proto.SoldierInfo.Soldier_State.FLAG });
+        Play.Deliver(home);
+        try
+        {
+            Play.Deliver(new SoltaTo.PB.Proto.SoldierListResp { totalNum = 200, foodConsumption = 36, outUnit = 1, totalUnit = 3, hospitalNum = 5,
+                hospitalMaxNum = 50, city_soldiers_num = 180, pvt_prop = new SoltaTo.PB.Proto.Proportion { num = 0, max = 100 } });
+            EngineLoop.RunFrame();
+            EngineLoop.RunFrame();
+            var detail = Play.Window<TroopDetailWnd>();
+            var statics = detail.GetComponentInChildren<TDStaticItem>();
+            Assert.Equal(new[] { "200", "36/h", "1/3", "5/50" }, new[] { Text(statics, "soldierValLbl"), Text(statics, "conValLbl"), Text(statics, "marchValLbl"), Text(statics, "woundedValLbl") });
+            Assert.Equal(UIUtil.XLAT("CityTroops") + " : [F5F0B7FF]180[-]", Text(detail.GetComponentInChildren<TDTipItem>(), "lbl"));
+            var row = detail.GetComponentsInChildren<TDSoldierItem>().Single();
+            Assert.Equal(new[] { "Pikeman", "2", "180" }, new[] { Text(row, "nameLbl"), Text(row, "lvLbl"), Text(row, "amtLbl") });
+            Singleton<UIMgr>.Instance.PopUI(detail);
+        }
+        finally { Singleton<ServerDataMgr>.Instance.UpdateSoliderInfoLst(before); Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); }
+    }
+
+    // Occupying a resource field: the field's read answer (its yield and the troops gathering)
+    // reaches the field on the map, and the occupy description shows what is left, the speed and
+    // the troops.
+    [Fact]
+    public void FieldReadAnswerFillsTheOccupyDescription()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        new GameObject("MapEntityRoot");
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 10103, Name = "Farm", Model = "Farm", Icon = "farm", Type = 1, Child = 1, lv = 3, Range = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var res = new SoltaTo.PB.Table.WorldResData();
+        res.worldResPB.Add(new SoltaTo.PB.Table.WorldResPB { ID = 10103, Type = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldResTable>().LoadTable(res);
+        var items = new SoltaTo.PB.Table.ItemData();
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1, Icon = "food" });
+        Play.UseTable<SoltaTo.PB.Table.ItemTable>().LoadTable(items);
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Name = "Pikeman", Icon = "pike", Type = 1, Lv = 2 });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        var attrs = new SoltaTo.PB.Table.AttributeData();
+        attrs.attributePB.Add(new SoltaTo.PB.Table.AttributePB { ID = (int)AttrID.FoodGatherSpeed, Index = "FoodGatherSpeed", DefaultNum = 1500 });
+        Play.UseTable<SoltaTo.PB.Table.AttributeTable>().LoadTable(attrs);
+        try
+        {
+            Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(50, 60));
+            Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
+            var view = new SoltaTo.PB.Proto.UpdateViewResp();
+            view.entitys.Add(new SoltaTo.PB.Proto.MapEntity { id = 11, type = 1, cfg_id = 10103, pos = new SoltaTo.PB.Proto.Position { x = 50, y = 60 } });
+            Play.Deliver(view);
+            EngineLoop.RunFrame();
+            EngineLoop.RunFrame();
+            var read = new SoltaTo.PB.Proto.ReadFieldResp { id = 11, produce_value = 1000, produce_speed = 0.5f, time = Singleton<TimeDataMgr>.Instance.ServerTime };
+            read.soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { cfg_id = 101, num = 30 });
+            Play.Deliver(read);
+
+            Singleton<TileGridDataMgr>.Instance.CurrentClickTile = new Vector2(50, 60);
+            AppFacade.Instance.SendNotification(NotiConst.ShowResourceFieldOccupyDescriptionWindow);
+            var occupy = Play.Window<GatherDetailWnd>();
+            Assert.Equal(UIUtil.XLAT("Farm") + " Level3 (50,60)", Text(occupy, "resBar/center"));
+            Assert.Equal("1000", Text(occupy, "basicInfo/totalRes/totalResNum"));
+            Assert.Equal("food", occupy.transform.Find("basicInfo/totalRes/totalResNum/resIcon").GetComponent<UISprite>().spriteName);
+            Assert.Equal(DataUtil.SecondsFormat(2000), Text(occupy, "basicInfo/remainTimeT/remainTimeV"));
+            Transform row = occupy.transform.Find("scrollViewBg/scrollView/soldierDetail/table/grid").GetChild(1);
+            Assert.Equal(new[] { "Pikeman", "30" }, new[] { Text(row, "nameLbl"), Text(row, "amtLbl") });
+            Singleton<UIMgr>.Instance.PopUI(occupy);
+        }
+        finally
+        {
+            Singleton<MapEntityMgr>.Instance.OnDestroy();
+            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldResTable>();
+            Play.DropTable<SoltaTo.PB.Table.ItemTable>(); Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); Play.DropTable<SoltaTo.PB.Table.AttributeTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
+
     // Select resource (magic mine investment): the invest limit answer opens the resource choice
     // with what is left to invest and the times used; used up, confirming is off; a resource the
     // city holds less of than the minimum investment is not enough.
