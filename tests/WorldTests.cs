@@ -1092,6 +1092,48 @@ public class WorldWindowTests
         }
     }
 
+    // The tile menu: on an empty tile it offers the empty tile's functions round the tile with its
+    // coordinates; pressing Occupy opens the march there and closes the menu.
+    [Fact]
+    public void EmptyTileMenuOffersItsFunctionsAndOccupyOpensTheMarch()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        Singleton<MapTileDataJsonLoader>.Instance.LoadMapData(null);
+        var funcs = new SoltaTo.PB.Table.WorldFuncData();
+        var empty = new SoltaTo.PB.Table.WorldFuncPB { ID = 1 };
+        empty.Button.AddRange(new[] { 1, 13 });
+        funcs.worldFuncPB.Add(empty);
+        Play.UseTable<SoltaTo.PB.Table.WorldFuncTable>().LoadTable(funcs);
+        var buttons = new SoltaTo.PB.Table.WorldButtonData();
+        buttons.worldButtonPB.Add(new SoltaTo.PB.Table.WorldButtonPB { ID = 1, Name = "OccupyArea", Icon = "occupy" });
+        buttons.worldButtonPB.Add(new SoltaTo.PB.Table.WorldButtonPB { ID = 13, Name = "MoveCity", Icon = "move" });
+        Play.UseTable<SoltaTo.PB.Table.WorldButtonTable>().LoadTable(buttons);
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        tiles.CurrentClickTile = new Vector2(110, 101);
+        try
+        {
+            Singleton<SoltaTo.Map.UI.PopUpMenuMgr>.Instance.OpenPopUpMenu(new Vector2(110, 101), FloorAreaType.OneGrid, false);
+            var menu = Play.Window<SoltaTo.Map.UI.WorldMapPopUpMenuWindow>();
+            Assert.Equal("X:110 Y:101", Text(menu, "SpriteMarchAndGoBack/MarchCoordinateLabel"));
+            var items = menu.GetComponentsInChildren<SoltaTo.Map.UI.MapPopUpItemView>();
+            Assert.Equal(new[] { LocalizationMgr.GetLanguage("OccupyArea"), LocalizationMgr.GetLanguage("MoveCity") }, items.Select(i => Text(i, "Label")));
+
+            Play.Click(items[0], "");
+            EngineLoop.RunFrame();
+            Assert.NotNull(Play.Window<SoltaTo.Map.UI.MarchWindow>());
+            Assert.Null(Play.Window<SoltaTo.Map.UI.WorldMapPopUpMenuWindow>());
+            Singleton<UIMgr>.Instance.PopUI(Play.Window<SoltaTo.Map.UI.MarchWindow>(), UIMgr.Layer.UI);
+        }
+        finally
+        {
+            Singleton<SoltaTo.Map.UI.PopUpMenuMgr>.Instance.HidePopUpMenu();
+            Singleton<MapMarchDataCenter>.Instance.Clear();
+            Play.DropTable<SoltaTo.PB.Table.WorldFuncTable>(); Play.DropTable<SoltaTo.PB.Table.WorldButtonTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
+
     // Select resource (magic mine investment): the invest limit answer opens the resource choice
     // with what is left to invest and the times used; used up, confirming is off; a resource the
     // city holds less of than the minimum investment is not enough.
