@@ -870,6 +870,270 @@ public class WorldWindowTests
         finally { Singleton<MapMarchDataCenter>.Instance.Clear(); home.UpdateSoliderInfoLst(soldiers); }
     }
 
+    // The game server stand-in answering from the given files, and the client's game connection to it.
+    static GameServerStandIn.Server Serve(params (string name, string json)[] files)
+    {
+        string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
+        foreach (var (name, json) in files) System.IO.File.WriteAllText(System.IO.Path.Combine(folder, name + ".json"), json);
+        var server = new GameServerStandIn.Server(folder, 0);
+        server.Start();
+        new GameObject("_Theard").AddComponent<ThreadHelperLoop>();
+        // Ends the reconnecting that an earlier test's request, sent with no server, may have
+        // started (its failed attempts close every socket), and lets its last attempt fail first.
+        NetController.Instance.CloseAllSocket();
+        for (int i = 0; i < 10; i++) { EngineLoop.RunFrame(); System.Threading.Thread.Sleep(10); }
+        bool? connected = null;
+        NetController.Instance.InitSocket(ConnectType.Game, System.Net.IPAddress.Loopback.ToString(), server.Port, ok => connected = ok);
+        Until(() => connected != null);
+        Assert.True(connected);
+        return server;
+    }
+
+    static void Until(System.Func<bool> done)
+    {
+        var watch = System.Diagnostics.Stopwatch.StartNew();
+        while (!done() && watch.ElapsedMilliseconds < 10000) { EngineLoop.RunFrame(); System.Threading.Thread.Sleep(5); }
+    }
+
+    // March with troops: the city's soldiers (the server's push) are all chosen for a march to an
+    // empty tile, with the time there by the slowest; Start sends the camp request and the
+    // server's queue push then lists the march.
+    [Fact]
+    public void MarchWithTroopsShowsItsTimeAndTheQueueListsItOnceSent()
+    {
+        EngineLoop.Reset();
+        var server = Serve(("pushes", "{\"CampReq\": [\"PushMarchQueueInfo\"]}"), ("PushMarchQueueInfo",
+            "{\"queue\": [{\"id\": 3, \"client_action\": 1, \"pos\": {\"x\": 110, \"y\": 101}, \"progress\": {\"total_time\": 18, \"pass_time\": 0}}]}"));
+        Singleton<MapTileDataJsonLoader>.Instance.LoadMapData(null);   // as the start's loading leaves it
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Name = "Pikeman", Type = 1, Lv = 1, SpeedSer = 2 });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        Vector2 castle = tiles.SelfCastlePos;
+        tiles.SelfCastlePos = new Vector2(100, 100);
+        tiles.CurrentClickTile = new Vector2(110, 101);
+        var before = Singleton<ServerDataMgr>.Instance.GetSoldierInfoLst();
+        var home = new SoltaTo.PB.Proto.SoldiersPush();
+        home.city_soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { id = 5, cfg_id = 101, num = 40, soldier_state = SoltaTo.PB.Proto.SoldierInfo.Soldier_State.FLAG });
+        Play.Deliver(home);
+        var queue = Singleton<SoltaTo.Map.MapMarchQueueMgr>.Instance;
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowMarchWindow", MarchWindowType.None);
+            EngineLoop.RunFrame();
+            EngineLoop.RunFrame();
+            var march = Play.Window<SoltaTo.Map.UI.MarchWindow>();
+            Assert.Equal("40/40", Text(march, "SpriteAtrrBg/LabelMarchValue1"));
+            // From the tile beside the castle (101, 101), nine straight steps at 2 s each.
+            Assert.Equal(DataUtil.SecondsFormat(18), Text(march, "SpriteAtrrBg/LabelMarchValue4"));
+
+            Play.Click(march, "ButtonContainer/SpriteConResBG/ButtonStartMarch");
+            Assert.Null(Play.Window<SoltaTo.Map.UI.MarchWindow>());
+            Until(() => queue.GetMarchQueueAll().Count > 0);
+            Assert.Equal(new Vector2(110, 101), queue.GetMarchQueueAll()[0].TargetTilePos);
+        }
+        finally
+        {
+            NetController.Instance.CloseAllSocket();
+            server.Stop();
+            queue.ClearMarchQueue();
+            Singleton<ServerDataMgr>.Instance.UpdateSoliderInfoLst(before);
+            Singleton<MapMarchDataCenter>.Instance.Clear();
+            tiles.SelfCastlePos = castle;
+            Play.DropTable<SoltaTo.PB.Table.SoldierTable>();
+        }
+    }
+
+    // Moving the city: the place window follows the map's centre; a spot another entity stands on
+    // is refused and the window stays; on a free spot the move is sent and the server's answer
+    // puts the castle there.
+    [Fact]
+    public void MoveCityRefusesATakenSpotAndSendsTheMoveOnAFreeOne()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 20005, Type = 2, Model = "Castle", Range = 2 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var ground = new SoltaTo.PB.Table.WorldIndividaulFuncData();
+        ground.worldIndividaulFuncPB.Add(new SoltaTo.PB.Table.WorldIndividaulFuncPB { ID = 1, canClick = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldIndividaulFuncTable>().LoadTable(ground);
+        Singleton<MapTileDataJsonLoader>.Instance.LoadMapData(null);
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        int cfg = tiles.SelfCastleCfgID;
+        Vector2 castle = tiles.SelfCastlePos;
+        tiles.SelfCastleCfgID = 20005;
+        var bag = new SoltaTo.PB.Proto.QueryBagResp { pos_type = 2 };
+        bag.items.Add(new SoltaTo.PB.Proto.ItemsField { item_id = (int)ItemBaseType.Gold_Move_City, count = 1 });
+        Play.Deliver(bag);
+        var server = Serve(("MoveCityResp", "{\"pos\": {\"x\": 299, \"y\": 299}}"));
+        Vector2 taken = Vector2.zero;
+        try
+        {
+            Singleton<MapScenceController>.Instance.InitControlObj();
+            Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(300, 300));
+            Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
+            for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+            AppFacade.Instance.SendNotification("MessageMoveCity");
+            taken = tiles.CurrentCenterTopPos + Vector2.one;
+            tiles[taken] = new TileData(31, 0, 5, new Coordinate(0, (int)taken.x, (int)taken.y));
+            EngineLoop.RunFrame();
+            var place = Play.Window<SoltaTo.Map.UI.PlaceWindow>();
+            Assert.False(place.transform.Find("ButtonMoveCity").GetComponent<BoxCollider>().enabled);
+            Play.Click(place, "ButtonMoveCity");
+            Assert.NotNull(Play.Window<SoltaTo.Map.UI.PlaceWindow>());
+
+            tiles[taken] = null;
+            EngineLoop.RunFrame();
+            System.Threading.Thread.Sleep(500);   // a second press on the button within 0.5 s is dropped
+            Play.Click(place, "ButtonMoveCity");
+            Assert.Null(Play.Window<SoltaTo.Map.UI.PlaceWindow>());
+            Until(() => tiles.SelfCastlePos == new Vector2(299, 299));
+            Assert.Equal(new Vector2(299, 299), tiles.SelfCastlePos);
+        }
+        finally
+        {
+            tiles[taken] = null;
+            NetController.Instance.CloseAllSocket();
+            server.Stop();
+            bag.items[0].count = 0;
+            Play.Deliver(bag);
+            tiles.SelfCastleCfgID = cfg;
+            tiles.SelfCastlePos = castle;
+            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldIndividaulFuncTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
+
+    // City troop detail: the soldier list answer opens the troop detail with the totals, the
+    // troops in the city and a row for each kind of soldier at home (the server's soldier push).
+    [Fact]
+    public void SoldierListAnswerOpensTheCityTroopDetail()
+    {
+        EngineLoop.Reset();
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Name = "Pikeman", Icon = "pike", Type = 1, Lv = 2 });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        var before = Singleton<ServerDataMgr>.Instance.GetSoldierInfoLst();
+        var home = new SoltaTo.PB.Proto.SoldiersPush();
+        home.city_soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { id = 5, cfg_id = 101, num = 180, soldier_state = SoltaTo.PB.Proto.SoldierInfo.Soldier_State.FLAG });
+        Play.Deliver(home);
+        try
+        {
+            Play.Deliver(new SoltaTo.PB.Proto.SoldierListResp { totalNum = 200, foodConsumption = 36, outUnit = 1, totalUnit = 3, hospitalNum = 5,
+                hospitalMaxNum = 50, city_soldiers_num = 180, pvt_prop = new SoltaTo.PB.Proto.Proportion { num = 0, max = 100 } });
+            EngineLoop.RunFrame();
+            EngineLoop.RunFrame();
+            var detail = Play.Window<TroopDetailWnd>();
+            var statics = detail.GetComponentInChildren<TDStaticItem>();
+            Assert.Equal(new[] { "200", "36/h", "1/3", "5/50" }, new[] { Text(statics, "soldierValLbl"), Text(statics, "conValLbl"), Text(statics, "marchValLbl"), Text(statics, "woundedValLbl") });
+            Assert.Equal(UIUtil.XLAT("CityTroops") + " : [F5F0B7FF]180[-]", Text(detail.GetComponentInChildren<TDTipItem>(), "lbl"));
+            var row = detail.GetComponentsInChildren<TDSoldierItem>().Single();
+            Assert.Equal(new[] { "Pikeman", "2", "180" }, new[] { Text(row, "nameLbl"), Text(row, "lvLbl"), Text(row, "amtLbl") });
+            Singleton<UIMgr>.Instance.PopUI(detail);
+        }
+        finally { Singleton<ServerDataMgr>.Instance.UpdateSoliderInfoLst(before); Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); }
+    }
+
+    // Occupying a resource field: the field's read answer (its yield and the troops gathering)
+    // reaches the field on the map, and the occupy description shows what is left, the speed and
+    // the troops.
+    [Fact]
+    public void FieldReadAnswerFillsTheOccupyDescription()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        new GameObject("MapEntityRoot");
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 10103, Name = "Farm", Model = "Farm", Icon = "farm", Type = 1, Child = 1, lv = 3, Range = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var res = new SoltaTo.PB.Table.WorldResData();
+        res.worldResPB.Add(new SoltaTo.PB.Table.WorldResPB { ID = 10103, Type = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldResTable>().LoadTable(res);
+        var items = new SoltaTo.PB.Table.ItemData();
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1, Icon = "food" });
+        Play.UseTable<SoltaTo.PB.Table.ItemTable>().LoadTable(items);
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Name = "Pikeman", Icon = "pike", Type = 1, Lv = 2 });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        var attrs = new SoltaTo.PB.Table.AttributeData();
+        attrs.attributePB.Add(new SoltaTo.PB.Table.AttributePB { ID = (int)AttrID.FoodGatherSpeed, Index = "FoodGatherSpeed", DefaultNum = 1500 });
+        Play.UseTable<SoltaTo.PB.Table.AttributeTable>().LoadTable(attrs);
+        try
+        {
+            Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(50, 60));
+            Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
+            var view = new SoltaTo.PB.Proto.UpdateViewResp();
+            view.entitys.Add(new SoltaTo.PB.Proto.MapEntity { id = 11, type = 1, cfg_id = 10103, pos = new SoltaTo.PB.Proto.Position { x = 50, y = 60 } });
+            Play.Deliver(view);
+            EngineLoop.RunFrame();
+            EngineLoop.RunFrame();
+            var read = new SoltaTo.PB.Proto.ReadFieldResp { id = 11, produce_value = 1000, produce_speed = 0.5f, time = Singleton<TimeDataMgr>.Instance.ServerTime };
+            read.soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { cfg_id = 101, num = 30 });
+            Play.Deliver(read);
+
+            Singleton<TileGridDataMgr>.Instance.CurrentClickTile = new Vector2(50, 60);
+            AppFacade.Instance.SendNotification(NotiConst.ShowResourceFieldOccupyDescriptionWindow);
+            var occupy = Play.Window<GatherDetailWnd>();
+            Assert.Equal(UIUtil.XLAT("Farm") + " Level3 (50,60)", Text(occupy, "resBar/center"));
+            Assert.Equal("1000", Text(occupy, "basicInfo/totalRes/totalResNum"));
+            Assert.Equal("food", occupy.transform.Find("basicInfo/totalRes/totalResNum/resIcon").GetComponent<UISprite>().spriteName);
+            Assert.Equal(DataUtil.SecondsFormat(2000), Text(occupy, "basicInfo/remainTimeT/remainTimeV"));
+            Transform row = occupy.transform.Find("scrollViewBg/scrollView/soldierDetail/table/grid").GetChild(1);
+            Assert.Equal(new[] { "Pikeman", "30" }, new[] { Text(row, "nameLbl"), Text(row, "amtLbl") });
+            Singleton<UIMgr>.Instance.PopUI(occupy);
+        }
+        finally
+        {
+            Singleton<MapEntityMgr>.Instance.OnDestroy();
+            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldResTable>();
+            Play.DropTable<SoltaTo.PB.Table.ItemTable>(); Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); Play.DropTable<SoltaTo.PB.Table.AttributeTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
+
+    // The tile menu: on an empty tile it offers the empty tile's functions round the tile with its
+    // coordinates; pressing Occupy opens the march there and closes the menu.
+    [Fact]
+    public void EmptyTileMenuOffersItsFunctionsAndOccupyOpensTheMarch()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        Singleton<MapTileDataJsonLoader>.Instance.LoadMapData(null);
+        var funcs = new SoltaTo.PB.Table.WorldFuncData();
+        var empty = new SoltaTo.PB.Table.WorldFuncPB { ID = 1 };
+        empty.Button.AddRange(new[] { 1, 13 });
+        funcs.worldFuncPB.Add(empty);
+        Play.UseTable<SoltaTo.PB.Table.WorldFuncTable>().LoadTable(funcs);
+        var buttons = new SoltaTo.PB.Table.WorldButtonData();
+        buttons.worldButtonPB.Add(new SoltaTo.PB.Table.WorldButtonPB { ID = 1, Name = "OccupyArea", Icon = "occupy" });
+        buttons.worldButtonPB.Add(new SoltaTo.PB.Table.WorldButtonPB { ID = 13, Name = "MoveCity", Icon = "move" });
+        Play.UseTable<SoltaTo.PB.Table.WorldButtonTable>().LoadTable(buttons);
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        tiles.CurrentClickTile = new Vector2(110, 101);
+        try
+        {
+            Singleton<SoltaTo.Map.UI.PopUpMenuMgr>.Instance.OpenPopUpMenu(new Vector2(110, 101), FloorAreaType.OneGrid, false);
+            var menu = Play.Window<SoltaTo.Map.UI.WorldMapPopUpMenuWindow>();
+            Assert.Equal("X:110 Y:101", Text(menu, "SpriteMarchAndGoBack/MarchCoordinateLabel"));
+            var items = menu.GetComponentsInChildren<SoltaTo.Map.UI.MapPopUpItemView>();
+            Assert.Equal(new[] { LocalizationMgr.GetLanguage("OccupyArea"), LocalizationMgr.GetLanguage("MoveCity") }, items.Select(i => Text(i, "Label")));
+
+            Play.Click(items[0], "");
+            EngineLoop.RunFrame();
+            Assert.NotNull(Play.Window<SoltaTo.Map.UI.MarchWindow>());
+            Assert.Null(Play.Window<SoltaTo.Map.UI.WorldMapPopUpMenuWindow>());
+            Singleton<UIMgr>.Instance.PopUI(Play.Window<SoltaTo.Map.UI.MarchWindow>(), UIMgr.Layer.UI);
+        }
+        finally
+        {
+            Singleton<SoltaTo.Map.UI.PopUpMenuMgr>.Instance.HidePopUpMenu();
+            Singleton<MapMarchDataCenter>.Instance.Clear();
+            Play.DropTable<SoltaTo.PB.Table.WorldFuncTable>(); Play.DropTable<SoltaTo.PB.Table.WorldButtonTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
+
     // Select resource (magic mine investment): the invest limit answer opens the resource choice
     // with what is left to invest and the times used; used up, confirming is off; a resource the
     // city holds less of than the minimum investment is not enough.
