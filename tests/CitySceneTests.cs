@@ -26,7 +26,7 @@ public class CitySceneTests : System.IDisposable
         Singleton<UIMgr>.Instance.CloseAll();
         foreach (System.Action drop in dropTables) drop();
         dropTables.Clear();
-        Quiet();        // no answer or reconnect of this test's server reaches the next test
+        Play.NoReconnect();        // no answer or reconnect of this test's server reaches the next test
     }
 
     // What the City scene holds: the camera rig, the city root (plots under Area, fog groups under
@@ -88,16 +88,10 @@ public class CitySceneTests : System.IDisposable
         SceneManager.sceneLoaded -= CitySceneObjects;
     }
 
-    static void Quiet()
-    {
-        for (int i = 0; i < 20; i++) { ThreadHelper.Instance.Update(); System.Threading.Thread.Sleep(5); }
-        Singleton<NetController>.Instance.CloseAllSocket();
-        EngineLoop.Reset();
-    }
 
     static void Fresh()
     {
-        Quiet();        // what an earlier test left queued
+        Play.NoReconnect();        // what an earlier test left queued
         Singleton<ResourceMgr>.Instance.Init();
     }
 

@@ -94,7 +94,7 @@ public class FrameTests
     [Fact]
     public void LoginResponseReachesUserDataThroughNetWorkMediator()
     {
-        NoReconnect();
+        Play.NoReconnect();
         var resp = new LoginResp { userid = 77, session = 4242, is_first = true, last_server = 1 };
         resp.servers.Add(new GameServer { ip = "127.0.0.1", port = 1 });
         Play.Deliver(resp);
@@ -105,7 +105,7 @@ public class FrameTests
         Assert.True(user.IsFirst);
         Assert.Equal("127.0.0.1", user.Servers[0].ip);
         // Nothing listens on the game server's port: the player is told and the sockets close.
-        Pump(() => Play.Window<MsgBoxBase>() != null);
+        Play.Until(() => Play.Window<MsgBoxBase>() != null);
         Assert.Contains("LoginTimeout", Labels(Play.Window<MsgBoxBase>()));
     }
 
@@ -561,7 +561,7 @@ public class FrameTests
         Play.DropTable<SoltaTo.PB.Table.NewbieGuideTable>();
         Play.DropTable<SoltaTo.PB.Table.NewbieGuideSubTable>();
         Singleton<NewbieGuideDataMgr>.Instance.Init(new List<int>());
-        NoReconnect();
+        Play.NoReconnect();
     }
 
     // The opening story for a first-time player (GoToCG, which the enter-game answer sends then):
@@ -571,11 +571,11 @@ public class FrameTests
     {
         EngineLoop.Reset();
         AppFacade.Instance.SendNotification("GoToCG");
-        Pump(() => Play.Window<BeginCGWindow>() != null);
+        Play.Until(() => Play.Window<BeginCGWindow>() != null);
         Assert.Equal(SceneType.BeginCG, Singleton<SceneMgr>.Instance.CurrSceneType);
 
         Play.Click(Play.Window<BeginCGWindow>(), "skipBtn");
-        Pump(() => Play.Window<RoleCreateWnd>() != null);
+        Play.Until(() => Play.Window<RoleCreateWnd>() != null);
         Assert.Equal(SceneType.RoleCreate, Singleton<SceneMgr>.Instance.CurrSceneType);
         Assert.Null(Play.Window<BeginCGWindow>());
     }
@@ -610,13 +610,13 @@ public class FrameTests
         System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "OnLineGiftResp.json"), "{\"gift_id\": 1}");
         var server = new GameServerStandIn.Server(folder, 0);
         server.Start();
-        NoReconnect();
+        Play.NoReconnect();
         try
         {
             var login = new LoginResp { userid = 9, session = 3 };
             login.servers.Add(new GameServer { id = 1, name = "S1", ip = "127.0.0.1", port = server.Port });
             Play.Deliver(login);
-            Pump(() => Play.Window<RoleCreateWnd>() != null);
+            Play.Until(() => Play.Window<RoleCreateWnd>() != null);
             EngineLoop.RunFrame();
             var role = Play.Window<RoleCreateWnd>();
             Assert.Equal(SceneType.RoleCreate, Singleton<SceneMgr>.Instance.CurrSceneType);
@@ -645,13 +645,13 @@ public class FrameTests
     [Fact]
     public void KickedOutPlayerIsToldWhyAndSentBackToLogin()
     {
-        NoReconnect();
+        Play.NoReconnect();
         Play.Deliver(new KickOutPush { result = 2 });
         MsgBoxBase box = Play.Window<MsgBoxBase>();
         Assert.Equal("AccountLoginInOtherEquipment", Text(box, "LabelMsg"));
 
         Play.Click(box, "BtnConfirm");
-        Pump(() => Play.Window<LoginWindow>() != null);
+        Play.Until(() => Play.Window<LoginWindow>() != null);
         Assert.Equal(SceneType.Login, Singleton<SceneMgr>.Instance.CurrSceneType);
         Assert.Null(Play.Window<MsgBoxBase>());
     }
@@ -757,28 +757,7 @@ public class FrameTests
     // Other tests send game requests with no game socket, which starts NetController's reconnect
     // (process-wide); its connect answers still on their way are let in and run, then the
     // reconnect ends and the windows they opened go.
-    static void NoReconnect()
-    {
-        for (int i = 0; i < 20; i++)
-        {
-            ThreadHelper.Instance.Update();
-            System.Threading.Thread.Sleep(5);
-        }
-        Singleton<NetController>.Instance.CloseReconnect(true);
-        EngineLoop.Reset();
-    }
 
-    // Frames, with the server's answers handed to the main thread, until the condition holds.
-    static void Pump(System.Func<bool> done)
-    {
-        var watch = System.Diagnostics.Stopwatch.StartNew();
-        while (!done() && watch.ElapsedMilliseconds < 15000)
-        {
-            ThreadHelper.Instance.Update();
-            EngineLoop.RunFrame();
-            System.Threading.Thread.Sleep(2);
-        }
-    }
 
     static string Text(Component window, string path)
     {

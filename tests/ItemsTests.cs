@@ -518,14 +518,11 @@ public class ItemsTests
     [Fact]
     public void RechargeGiftDetailShowsTheGiftAndTheServerAnswersItsPurchaseUnpaid()
     {
-        Play.NoReconnect();
+        var server = Play.Serve();
         UseItems();
         var gifts = new RechargeGiftData();
         gifts.rechargeGiftPB.Add(new RechargeGiftPB { ID = 3, Num = 2, GetGold = 600, CurrentPrice = 30, OriginalPrice = 60, Discount = 50, GiftReward = "1100001,500" });
         Play.UseTable<RechargeGiftTable>().LoadTable(gifts);
-        var server = new GameServerStandIn.Server(System.IO.Directory.CreateTempSubdirectory().FullName, 0);
-        server.Start();
-        new GameObject("_Theard").AddComponent<ThreadHelperLoop>();
         var heard = Play.Listen("NET_ERROR_CODE", "ShowBagRewardItemWindow");
         try
         {
@@ -538,13 +535,8 @@ public class ItemsTests
             Assert.Equal("[b]￥30[-]", Play.Text(detail, "purchaseBtn/currentPrice"));
             Assert.Equal("X500", Play.Text(detail.transform.Find("ScrollView/uigrid").GetChild(0), "countLbl"));
 
-            bool? connected = null;
-            NetController.Instance.InitSocket(ConnectType.Game, System.Net.IPAddress.Loopback.ToString(), server.Port, ok => connected = ok);
-            var watch = System.Diagnostics.Stopwatch.StartNew();
-            while (connected == null && watch.ElapsedMilliseconds < 10000) { EngineLoop.RunFrame(); System.Threading.Thread.Sleep(5); }
-            Assert.True(connected);
             Play.Click(detail, "purchaseBtn");
-            while (heard.Got.Count == 0 && watch.ElapsedMilliseconds < 10000) { EngineLoop.RunFrame(); System.Threading.Thread.Sleep(5); }
+            Play.Until(() => heard.Got.Count > 0);
             // No payment is made: an error code comes back, no reward, the purchases left stay.
             Assert.Equal(new[] { "NET_ERROR_CODE" }, heard.Got);
             Assert.Equal(2, Singleton<RechargeGiftDataCenter>.Instance.GetCurBuyNum(3));

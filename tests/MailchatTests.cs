@@ -811,31 +811,23 @@ public class MailchatWindowTests : System.IDisposable
     [Fact]
     public void MailAndChatSendsReachTheGameServer()
     {
-        string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
-        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "pushes.json"), "{\"SendChatReq\": [\"ChatMessagePush\"]}");
-        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "ChatMessagePush.json"), "{\"packs\": [{\"id\": 0, \"pid\": 5, \"type\": 101, \"message\": \"heard you\"}]}");
-        var server = new GameServerStandIn.Server(folder, 0);
-        server.Start();
-        Play.NoReconnect();
-        Fresh();
-        new GameObject("_Theard").AddComponent<ThreadHelperLoop>();
-        bool? connected = null;
-        NetController.Instance.InitSocket(ConnectType.Game, "127.0.0.1", server.Port, ok => connected = ok);
+        var server = Play.Serve(("pushes", "{\"SendChatReq\": [\"ChatMessagePush\"]}"),
+            ("ChatMessagePush", "{\"packs\": [{\"id\": 0, \"pid\": 5, \"type\": 101, \"message\": \"heard you\"}]}"));
+        Singleton<ResourceMgr>.Instance.Init();
         try
         {
-            Pump(() => connected != null);
             AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailWriteWindow, new[] { "ann" });
             EngineLoop.RunFrame();
             Child(Play.Window<MailWriteWindow>(), "contentInput").GetComponent<UIInput>().value = "hello";
             Play.Click(Play.Window<MailWriteWindow>(), "CtrlNode/sendBtn");
-            Pump(() => !Play.Windows().Contains("MailWrite Panel"));
+            Play.Until(() => !Play.Windows().Contains("MailWrite Panel"));
 
             AppFacade.Instance.SendNotification(NotifyConst.OpenChatMainWindow);
             EngineLoop.RunFrame();
             var chat = Play.Window<ChatMainWindow>();
             Child(chat, "InputPanel/InputNode/input").GetComponent<UIInput>().value = "anyone?";
             Play.Click(chat, "InputPanel/InputNode/sendBtn");
-            Pump(() => ChatDataCenter.Instance.GetChatQueue(0).GetLength() > 0);
+            Play.Until(() => ChatDataCenter.Instance.GetChatQueue(0).GetLength() > 0);
             Assert.Equal("heard you", ChatDataCenter.Instance.GetChatQueue(0).GetLast().packData.message);
         }
         finally
@@ -845,14 +837,4 @@ public class MailchatWindowTests : System.IDisposable
         }
     }
 
-    static void Pump(System.Func<bool> done)
-    {
-        var watch = System.Diagnostics.Stopwatch.StartNew();
-        while (!done() && watch.ElapsedMilliseconds < 10000)
-        {
-            EngineLoop.RunFrame();
-            System.Threading.Thread.Sleep(5);
-        }
-        Assert.True(done());
-    }
 }

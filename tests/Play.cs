@@ -43,10 +43,11 @@ static class Play
     }
 
     // Tests that send game requests with no game socket start NetController's reconnect, which is
-    // process-wide and runs on timers; its answers still on their way run, then it ends, so that a
-    // test with a socket of its own keeps it.
+    // process-wide and runs on timers (its failed attempts close every socket). Sockets, reconnect and
+    // heartbeat end; the answers and closes still queued run; a reconnect that those start ends too.
     public static void NoReconnect()
     {
+        Singleton<NetController>.Instance.CloseAllSocket();
         for (int i = 0; i < 20; i++)
         {
             ThreadHelper.Instance.Update();
@@ -54,6 +55,34 @@ static class Play
         }
         Singleton<NetController>.Instance.CloseReconnect(true);
         EngineLoop.Reset();
+    }
+
+    // Frames, with the server's answers handed to the main thread, until the condition holds.
+    public static void Until(System.Func<bool> done)
+    {
+        var watch = System.Diagnostics.Stopwatch.StartNew();
+        while (!done() && watch.ElapsedMilliseconds < 15000)
+        {
+            ThreadHelper.Instance.Update();
+            EngineLoop.RunFrame();
+            System.Threading.Thread.Sleep(2);
+        }
+    }
+
+    // The game server stand-in on a free loopback port, answering from the given files (name, JSON),
+    // with the game socket connected to it on a fresh engine.
+    public static GameServerStandIn.Server Serve(params (string name, string json)[] files)
+    {
+        string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
+        foreach (var (name, json) in files) System.IO.File.WriteAllText(System.IO.Path.Combine(folder, name + ".json"), json);
+        var server = new GameServerStandIn.Server(folder, 0);
+        server.Start();
+        NoReconnect();
+        bool? connected = null;
+        Singleton<NetController>.Instance.InitSocket(ConnectType.Game, System.Net.IPAddress.Loopback.ToString(), server.Port, ok => connected = ok);
+        Until(() => connected != null);
+        Assert.True(connected);
+        return server;
     }
 
     // Records the notifications sent under the given names, with their first argument.

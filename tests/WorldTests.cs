@@ -870,39 +870,13 @@ public class WorldWindowTests
         finally { Singleton<MapMarchDataCenter>.Instance.Clear(); home.UpdateSoliderInfoLst(soldiers); }
     }
 
-    // The game server stand-in answering from the given files, and the client's game connection to it.
-    static GameServerStandIn.Server Serve(params (string name, string json)[] files)
-    {
-        string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
-        foreach (var (name, json) in files) System.IO.File.WriteAllText(System.IO.Path.Combine(folder, name + ".json"), json);
-        var server = new GameServerStandIn.Server(folder, 0);
-        server.Start();
-        new GameObject("_Theard").AddComponent<ThreadHelperLoop>();
-        // Ends the reconnecting that an earlier test's request, sent with no server, may have
-        // started (its failed attempts close every socket), and lets its last attempt fail first.
-        NetController.Instance.CloseAllSocket();
-        for (int i = 0; i < 10; i++) { EngineLoop.RunFrame(); System.Threading.Thread.Sleep(10); }
-        bool? connected = null;
-        NetController.Instance.InitSocket(ConnectType.Game, System.Net.IPAddress.Loopback.ToString(), server.Port, ok => connected = ok);
-        Until(() => connected != null);
-        Assert.True(connected);
-        return server;
-    }
-
-    static void Until(System.Func<bool> done)
-    {
-        var watch = System.Diagnostics.Stopwatch.StartNew();
-        while (!done() && watch.ElapsedMilliseconds < 10000) { EngineLoop.RunFrame(); System.Threading.Thread.Sleep(5); }
-    }
-
     // March with troops: the city's soldiers (the server's push) are all chosen for a march to an
     // empty tile, with the time there by the slowest; Start sends the camp request and the
     // server's queue push then lists the march.
     [Fact]
     public void MarchWithTroopsShowsItsTimeAndTheQueueListsItOnceSent()
     {
-        EngineLoop.Reset();
-        var server = Serve(("pushes", "{\"CampReq\": [\"PushMarchQueueInfo\"]}"), ("PushMarchQueueInfo",
+        var server = Play.Serve(("pushes", "{\"CampReq\": [\"PushMarchQueueInfo\"]}"), ("PushMarchQueueInfo",
             "{\"queue\": [{\"id\": 3, \"client_action\": 1, \"pos\": {\"x\": 110, \"y\": 101}, \"progress\": {\"total_time\": 18, \"pass_time\": 0}}]}"));
         Singleton<MapTileDataJsonLoader>.Instance.LoadMapData(null);   // as the start's loading leaves it
         var soldiers = new SoltaTo.PB.Table.SoldierData();
@@ -929,7 +903,7 @@ public class WorldWindowTests
 
             Play.Click(march, "ButtonContainer/SpriteConResBG/ButtonStartMarch");
             Assert.Null(Play.Window<SoltaTo.Map.UI.MarchWindow>());
-            Until(() => queue.GetMarchQueueAll().Count > 0);
+            Play.Until(() => queue.GetMarchQueueAll().Count > 0);
             Assert.Equal(new Vector2(110, 101), queue.GetMarchQueueAll()[0].TargetTilePos);
         }
         finally
@@ -950,7 +924,7 @@ public class WorldWindowTests
     [Fact]
     public void MoveCityRefusesATakenSpotAndSendsTheMoveOnAFreeOne()
     {
-        EngineLoop.Reset();
+        var server = Play.Serve(("MoveCityResp", "{\"pos\": {\"x\": 299, \"y\": 299}}"));
         SceneType was = OnMap();
         var world = new SoltaTo.PB.Table.WorldData();
         world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 20005, Type = 2, Model = "Castle", Range = 2 });
@@ -966,7 +940,6 @@ public class WorldWindowTests
         var bag = new SoltaTo.PB.Proto.QueryBagResp { pos_type = 2 };
         bag.items.Add(new SoltaTo.PB.Proto.ItemsField { item_id = (int)ItemBaseType.Gold_Move_City, count = 1 });
         Play.Deliver(bag);
-        var server = Serve(("MoveCityResp", "{\"pos\": {\"x\": 299, \"y\": 299}}"));
         Vector2 taken = Vector2.zero;
         try
         {
@@ -988,7 +961,7 @@ public class WorldWindowTests
             System.Threading.Thread.Sleep(500);   // a second press on the button within 0.5 s is dropped
             Play.Click(place, "ButtonMoveCity");
             Assert.Null(Play.Window<SoltaTo.Map.UI.PlaceWindow>());
-            Until(() => tiles.SelfCastlePos == new Vector2(299, 299));
+            Play.Until(() => tiles.SelfCastlePos == new Vector2(299, 299));
             Assert.Equal(new Vector2(299, 299), tiles.SelfCastlePos);
         }
         finally
