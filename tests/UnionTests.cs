@@ -1181,6 +1181,89 @@ public class UnionTests : System.IDisposable
         Assert.DoesNotContain("UnionResAssist Panel", Play.Windows());
     }
 
+    // With a market, the window for the ally's castle clicked on the map (its entity from the view
+    // answer) offers what the ally's castle level takes, at the player's tax; sending asks the
+    // server, whose answer closes the window.
+    [Fact]
+    public void ResourceAssistOffersWhatTheAllysCastleTakesAndSendingAsksTheServer()
+    {
+        var server = Play.Serve();
+        Singleton<SystemTipsDataMgr>.Instance.ToastQueue.Clear();
+        SceneType was = Singleton<SceneMgr>.Instance.CurrSceneType;
+        Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Map;
+        var rig = new GameObject("Camera");
+        new GameObject("SceneCamera") { tag = "MainCamera" }.AddComponent<Camera>().transform.SetParent(rig.transform);
+        new GameObject("ModelCamera").AddComponent<Camera>().transform.SetParent(rig.transform);
+        rig.AddComponent<GameCamera>();
+        Singleton<GameCameraMgr>.Instance.Init();
+        new GameObject("MapEntityRoot");
+        Singleton<MapTileDataJsonLoader>.Instance.LoadMapData(null);   // as the start's loading leaves it
+        var tiles = Singleton<SoltaTo.Map.TileGridDataMgr>.Instance;
+        (int id, Vector2 pos) self = (tiles.SelfCastleID, tiles.SelfCastlePos);
+        var data = Singleton<ServerDataMgr>.Instance;
+        data.ClearAll();   // the city's buildings, whose level rows this test leaves out, as a new login finds them
+        try
+        {
+            Play.UseTable<SoltaTo.PB.Table.BuildLvTable>().LoadTable(new SoltaTo.PB.Table.BuildLvData { buildLvPB = { new SoltaTo.PB.Table.BuildLvPB { ID = 2101, BuildType = (int)BuildType.Market, lv = 1 } } });
+            data.UpdateBuildInfoDic(new List<BuildInfo> { new BuildInfo { id = 9001, config_id = 2101, build_position = 9001 } });
+            Play.UseTable<SoltaTo.PB.Table.TradeTable>().LoadTable(new SoltaTo.PB.Table.TradeData { tradePB = {
+                new SoltaTo.PB.Table.TradePB { ID = (int)ItemBaseType.Food, Type = 1, LevelLimit = 1, Icon = "food" },
+                new SoltaTo.PB.Table.TradePB { ID = (int)ItemBaseType.Wood, Type = 1, LevelLimit = 8, Icon = "wood" } } });
+            Play.UseTable<SoltaTo.PB.Table.AttributeTable>().LoadTable(new SoltaTo.PB.Table.AttributeData { attributePB = { new SoltaTo.PB.Table.AttributePB { ID = 20018, Index = "TradeTax", IsPercent = 1 } } });
+            Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(new SoltaTo.PB.Table.SoldierData { soldierPB = { new SoltaTo.PB.Table.SoldierPB { ID = 2070001, SpeedSer = 1 } } });
+            Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(new SoltaTo.PB.Table.WorldData { worldPB = {
+                new SoltaTo.PB.Table.WorldPB { ID = 20010, Type = 2, lv = 10, Model = "Castle", Range = 2 },
+                new SoltaTo.PB.Table.WorldPB { ID = 20005, Type = 2, lv = 5, Model = "Castle", Range = 2 } } });
+            data.UpdateItemInfoDic(new List<ItemsField> { new ItemsField { item_id = (int)ItemBaseType.Food, count = 5000 }, new ItemsField { item_id = (int)ItemBaseType.Wood, count = 3000 } });
+            var attrs = new PushAttributes();
+            attrs.attrs.Add(new AttrKV { id = 20052, value = 1000 });
+            attrs.attrs.Add(new AttrKV { id = 20018, value = 1500 });
+            Play.Deliver(attrs);
+            tiles.SelfCastleID = 41;
+            tiles.SelfCastlePos = new Vector2(20, 20);
+            Vector3 seen = SoltaTo.Map.CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(22, 20));
+            Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
+            var view = new UpdateViewResp();
+            view.entitys.Add(new MapEntity { id = 41, type = SoltaTo.PB.Table.WorldType.WorldCastle, cfg_id = 20010, pos = new Position { x = 20, y = 20 },
+                owner = new BitPlayer { id = Singleton<UserDataMgr>.Instance.UserID, name = "Me" } });
+            view.entitys.Add(new MapEntity { id = 42, type = SoltaTo.PB.Table.WorldType.WorldCastle, cfg_id = 20005, pos = new Position { x = 24, y = 20 },
+                owner = new BitPlayer { id = 77, name = "Ally" } });
+            Play.Deliver(view);
+            EngineLoop.RunFrame();
+            tiles.CurrentClickTile = new Vector2(24, 20);
+
+            Show("AllianceResourcesAssist");
+            Frames(3);
+            UnionResAssistWnd wnd = Play.Window<UnionResAssistWnd>();
+            Assert.Equal("TaxRate: 15.00%", Play.Text(wnd, "Rate/LabelRight"));
+            Assert.Equal("CaraVanWeight: 0/1000", Play.Text(wnd, "Rate/LabelLeft"));
+            Assert.Equal("5.0K", Play.Text(wnd.transform.Find("OwnResources/scrollView/table/" + (int)ItemBaseType.Food), "Num"));
+            Assert.True(wnd.transform.Find("SlidersScrollView/table/" + (int)ItemBaseType.Wood + "/DisableMask").gameObject.activeSelf);
+            Transform gets = wnd.transform.Find("ReceiverGets/scrollView/table");
+            Assert.Equal(1, gets.childCount);
+            Assert.Equal("4.2K", Play.Text(gets.GetChild(0), "Num"));
+
+            Play.Click(wnd, "SlidersScrollView/table/" + (int)ItemBaseType.Food + "/SliderContainer/IncreaseBtn");
+            Assert.Equal("CaraVanWeight: 1000/1000", Play.Text(wnd, "Rate/LabelLeft"));
+            Assert.Equal("850", Play.Text(gets.GetChild(0), "Num"));
+            Play.Click(wnd, "BtnAssist");
+            Play.Until(() => !Play.Windows().Contains("UnionResAssist Panel"));
+            Assert.DoesNotContain("UnionResAssist Panel", Play.Windows());
+            Assert.True(Toasted("ResAssistSuccess"));
+        }
+        finally
+        {
+            NetController.Instance.CloseAllSocket();
+            server.Stop();
+            data.ClearAll();
+            Singleton<SoltaTo.Map.MapEntityMgr>.Instance.OnDestroy();
+            (tiles.SelfCastleID, tiles.SelfCastlePos) = self;
+            Play.DropTable<SoltaTo.PB.Table.BuildLvTable>(); Play.DropTable<SoltaTo.PB.Table.TradeTable>(); Play.DropTable<SoltaTo.PB.Table.AttributeTable>();
+            Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); Play.DropTable<SoltaTo.PB.Table.WorldTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
+
     [Fact]
     public void JoiningByInvitationOrApplicationFetchesTheNewUnion()
     {
