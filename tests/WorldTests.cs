@@ -1195,4 +1195,55 @@ public class WorldWindowTests
             Singleton<SceneMgr>.Instance.CurrSceneType = was;
         }
     }
+
+    // Union buildings: a garrisoned union building in the map's view answer stands on its tile with
+    // its union, name and state over it; looking at it asks for the building, and the answer opens
+    // the look window with its state, durability and troops.
+    [Fact]
+    public void UnionBuildingOnTheMapOpensItsLookWindowWithItsState()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        new GameObject("MapEntityRoot");
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 40002, Name = "Tower", Model = "Tower", Icon = "tower", Type = 4, Child = 2, lv = 1, Range = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var builds = new SoltaTo.PB.Table.WorldBuildData();
+        builds.worldbuilds.Add(new SoltaTo.PB.Table.WorldBuildPB { ID = 40002 });
+        Play.UseTable<SoltaTo.PB.Table.WorldBuildTable>().LoadTable(builds);
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        try
+        {
+            Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(40, 50));
+            Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
+            var entity = new SoltaTo.PB.Proto.MapEntity { id = 21, type = SoltaTo.PB.Table.WorldType.WorldUnion, cfg_id = 40002,
+                pos = new SoltaTo.PB.Proto.Position { x = 40, y = 50 }, owner = new SoltaTo.PB.Proto.BitPlayer { id = 8, union_id = 77, union_name = "AL" } };
+            entity.state_pairs.Add(new SoltaTo.PB.Proto.AttrKV { id = 3, value = 1 });
+            var view = new SoltaTo.PB.Proto.UpdateViewResp();
+            view.entitys.Add(entity);
+            Play.Deliver(view);
+            EngineLoop.RunFrame();
+            EngineLoop.RunFrame();
+            var tower = Singleton<MapEntityMgr>.Instance.GetUnionBuildingEntity(21);
+            Assert.Equal(21, tiles[40, 50].ServerID);
+            Assert.Equal(new[] { "(AL)" + UIUtil.XLAT("Tower"), "(" + UIUtil.XLAT("Defensively") + ")" }, tower.EntityObj.transform.Find("hud").GetComponentsInChildren<TextMesh>().Select(t => t.text));
+
+            tiles.CurrentClickTile = new Vector2(40, 50);
+            AppFacade.Instance.SendNotification("MessageLookUnionBuilding");
+            Play.Deliver(new SoltaTo.PB.Proto.ReadBuildingResp { id = 21, cfg_id = 40002, state = SoltaTo.PB.Proto.ReadBuildingResp.MBSTATE.STATE_GARRISON,
+                durable = new SoltaTo.PB.Proto.Proportion { num = 800, max = 1000 }, soldier = new SoltaTo.PB.Proto.Proportion { num = 50, max = 300 } });
+            EngineLoop.RunFrame();
+            var look = Play.Window<UnionBuildLookWindow>();
+            Assert.Equal(UIUtil.XLAT("Zhufangzhong"), Text(look, "top/basicInfoSpr/stateLbl"));
+            Assert.Equal(new[] { "800/1000", "50/300", UIUtil.XLAT("Tower") }, new[] { Text(look, "top/basicInfoSpr/defendValLbl"), Text(look, "top/basicInfoSpr/troopsValLbl"), Text(look, "top/basicInfoSpr/buildFrameSpr/lbl") });
+            Assert.False(look.transform.Find("top/basicInfoSpr/timeValLbl").gameObject.activeSelf);
+            Singleton<UIMgr>.Instance.PopUI(look, UIMgr.Layer.UI);
+        }
+        finally
+        {
+            Singleton<MapEntityMgr>.Instance.OnDestroy();
+            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldBuildTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
 }
