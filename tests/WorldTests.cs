@@ -1246,4 +1246,69 @@ public class WorldWindowTests
             Singleton<SceneMgr>.Instance.CurrSceneType = was;
         }
     }
+
+    // Super mine: looking at a union food mine from the map opens its window with the troop panel
+    // inside; the mine's answer shows what is left, what was gathered and the gathering rate above
+    // the base, and the troops answer lists who gathers there.
+    [Fact]
+    public void SuperMineWindowShowsTheMineAndItsGatherers()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        new GameObject("MapEntityRoot");
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 40004, Name = "FoodMine", Model = "FoodMine", Type = 4, Child = 4, lv = 1, Range = 2 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var builds = new SoltaTo.PB.Table.WorldBuildData();
+        builds.worldbuilds.Add(new SoltaTo.PB.Table.WorldBuildPB { ID = 40004 });
+        Play.UseTable<SoltaTo.PB.Table.WorldBuildTable>().LoadTable(builds);
+        var res = new SoltaTo.PB.Table.WorldResData();
+        res.worldResPB.Add(new SoltaTo.PB.Table.WorldResPB { ID = 40004, Type = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldResTable>().LoadTable(res);
+        var attrs = new SoltaTo.PB.Table.AttributeData();
+        attrs.attributePB.Add(new SoltaTo.PB.Table.AttributePB { ID = 10048, Index = "FoodMineSpeed", DefaultNum = 1500 });
+        Play.UseTable<SoltaTo.PB.Table.AttributeTable>().LoadTable(attrs);
+        var heads = new SoltaTo.PB.Table.PlayerImageData();
+        heads.playerImagePB.Add(new SoltaTo.PB.Table.PlayerImagePB { ID = 2, Icon = "head2" });
+        Play.UseTable<SoltaTo.PB.Table.PlayerImageTable>().LoadTable(heads);
+        try
+        {
+            Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(60, 70));
+            Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
+            var view = new SoltaTo.PB.Proto.UpdateViewResp();
+            view.entitys.Add(new SoltaTo.PB.Proto.MapEntity { id = 31, type = SoltaTo.PB.Table.WorldType.WorldUnion, cfg_id = 40004,
+                pos = new SoltaTo.PB.Proto.Position { x = 60, y = 70 }, owner = new SoltaTo.PB.Proto.BitPlayer { id = 8, union_id = 77, union_name = "AL" } });
+            Play.Deliver(view);
+            EngineLoop.RunFrame();
+            EngineLoop.RunFrame();
+
+            Singleton<TileGridDataMgr>.Instance.CurrentClickTile = new Vector2(60, 70);
+            AppFacade.Instance.SendNotification("MessageCheckSuperMine");
+            EngineLoop.RunFrame();
+            var mine = Play.Window<SuperMineWnd>();
+            Assert.Equal("[B][AL]" + UIUtil.XLAT("UnionSuperMine") + "[-]", Text(mine, "containerInfo/containerTitle/lbl"));
+            Assert.Equal("item_food", mine.transform.Find("containerInfo/containerBasic/containerRemain/remainResSpr").GetComponent<UISprite>().spriteName);
+            Play.Deliver(new SoltaTo.PB.Proto.ReadSuperMineResp { produce_value = 5000, produce_speed = 0.5f, total_produce_speed = 2f, time = Singleton<TimeDataMgr>.Instance.ServerTime });
+            Assert.Equal(new[] { "5000", "0" }, new[] { Text(mine, "containerInfo/containerBasic/containerRemain/remainValLbl"), Text(mine, "containerInfo/containerBasic/containerObtain/obtainValLbl") });
+            Assert.Equal(UIUtil.XLAT("PickingRate") + ": 1500/h[30D78BFF] + 300/h[-]", Text(mine, "containerInfo/containerBasic/gatherDescLbl"));
+
+            var troops = new SoltaTo.PB.Proto.ReadBuildSoldierResp();
+            var troop = Troop("Bo", "AL", 77, 2);
+            troop.soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { cfg_id = 101, num = 120 });
+            troops.troops.Add(troop);
+            Play.Deliver(troops);
+            Transform row = mine.GetComponentInChildren<SoldierWnd>().transform.Find("table/itemTroop(Clone)");
+            Assert.Equal(new[] { "[B]Bo[/B]", "head2" }, new[] { Text(row, "nameLbl"), row.Find("avatarSpr").GetComponent<UISprite>().spriteName });
+            Assert.EndsWith("[FFFFFF]120[-]", Text(row, "troopsLbl"));
+            Singleton<UIMgr>.Instance.PopUI(mine, UIMgr.Layer.UI);
+        }
+        finally
+        {
+            Singleton<MapEntityMgr>.Instance.OnDestroy();
+            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldBuildTable>(); Play.DropTable<SoltaTo.PB.Table.WorldResTable>();
+            Play.DropTable<SoltaTo.PB.Table.AttributeTable>(); Play.DropTable<SoltaTo.PB.Table.PlayerImageTable>();
+            Singleton<SoldierDataMgr>.Instance.UpdateDict(new System.Collections.Generic.List<SoltaTo.PB.Proto.TroopInfo>());
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
 }
