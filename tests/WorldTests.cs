@@ -1196,6 +1196,29 @@ public class WorldWindowTests
         }
     }
 
+    // A union building of the alliance "AL" in the map's view answer, around the camera: its World
+    // and WorldBuild rows, then the entity on its tile.
+    static void UnionBuildingOnMap(SoltaTo.PB.Table.WorldPB row, int id, int x, int y, params SoltaTo.PB.Proto.AttrKV[] state)
+    {
+        new GameObject("MapEntityRoot");
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(row);
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var builds = new SoltaTo.PB.Table.WorldBuildData();
+        builds.worldbuilds.Add(new SoltaTo.PB.Table.WorldBuildPB { ID = row.ID });
+        Play.UseTable<SoltaTo.PB.Table.WorldBuildTable>().LoadTable(builds);
+        Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(x, y));
+        Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
+        var entity = new SoltaTo.PB.Proto.MapEntity { id = id, type = SoltaTo.PB.Table.WorldType.WorldUnion, cfg_id = row.ID,
+            pos = new SoltaTo.PB.Proto.Position { x = x, y = y }, owner = new SoltaTo.PB.Proto.BitPlayer { id = 8, union_id = 77, union_name = "AL" } };
+        entity.state_pairs.AddRange(state);
+        var view = new SoltaTo.PB.Proto.UpdateViewResp();
+        view.entitys.Add(entity);
+        Play.Deliver(view);
+        EngineLoop.RunFrame();
+        EngineLoop.RunFrame();
+    }
+
     // Union buildings: a garrisoned union building in the map's view answer stands on its tile with
     // its union, name and state over it; looking at it asks for the building, and the answer opens
     // the look window with its state, durability and troops.
@@ -1204,26 +1227,11 @@ public class WorldWindowTests
     {
         EngineLoop.Reset();
         SceneType was = OnMap();
-        new GameObject("MapEntityRoot");
-        var world = new SoltaTo.PB.Table.WorldData();
-        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 40002, Name = "Tower", Model = "Tower", Icon = "tower", Type = 4, Child = 2, lv = 1, Range = 1 });
-        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
-        var builds = new SoltaTo.PB.Table.WorldBuildData();
-        builds.worldbuilds.Add(new SoltaTo.PB.Table.WorldBuildPB { ID = 40002 });
-        Play.UseTable<SoltaTo.PB.Table.WorldBuildTable>().LoadTable(builds);
         var tiles = Singleton<TileGridDataMgr>.Instance;
         try
         {
-            Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(40, 50));
-            Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
-            var entity = new SoltaTo.PB.Proto.MapEntity { id = 21, type = SoltaTo.PB.Table.WorldType.WorldUnion, cfg_id = 40002,
-                pos = new SoltaTo.PB.Proto.Position { x = 40, y = 50 }, owner = new SoltaTo.PB.Proto.BitPlayer { id = 8, union_id = 77, union_name = "AL" } };
-            entity.state_pairs.Add(new SoltaTo.PB.Proto.AttrKV { id = 3, value = 1 });
-            var view = new SoltaTo.PB.Proto.UpdateViewResp();
-            view.entitys.Add(entity);
-            Play.Deliver(view);
-            EngineLoop.RunFrame();
-            EngineLoop.RunFrame();
+            UnionBuildingOnMap(new SoltaTo.PB.Table.WorldPB { ID = 40002, Name = "Tower", Model = "Tower", Icon = "tower", Type = 4, Child = 2, lv = 1, Range = 1 },
+                21, 40, 50, new SoltaTo.PB.Proto.AttrKV { id = 3, value = 1 });   // state 3: garrisoned
             var tower = Singleton<MapEntityMgr>.Instance.GetUnionBuildingEntity(21);
             Assert.Equal(21, tiles[40, 50].ServerID);
             Assert.Equal(new[] { "(AL)" + UIUtil.XLAT("Tower"), "(" + UIUtil.XLAT("Defensively") + ")" }, tower.EntityObj.transform.Find("hud").GetComponentsInChildren<TextMesh>().Select(t => t.text));
@@ -1255,13 +1263,6 @@ public class WorldWindowTests
     {
         EngineLoop.Reset();
         SceneType was = OnMap();
-        new GameObject("MapEntityRoot");
-        var world = new SoltaTo.PB.Table.WorldData();
-        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 40004, Name = "FoodMine", Model = "FoodMine", Type = 4, Child = 4, lv = 1, Range = 2 });
-        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
-        var builds = new SoltaTo.PB.Table.WorldBuildData();
-        builds.worldbuilds.Add(new SoltaTo.PB.Table.WorldBuildPB { ID = 40004 });
-        Play.UseTable<SoltaTo.PB.Table.WorldBuildTable>().LoadTable(builds);
         var res = new SoltaTo.PB.Table.WorldResData();
         res.worldResPB.Add(new SoltaTo.PB.Table.WorldResPB { ID = 40004, Type = 1 });
         Play.UseTable<SoltaTo.PB.Table.WorldResTable>().LoadTable(res);
@@ -1273,14 +1274,7 @@ public class WorldWindowTests
         Play.UseTable<SoltaTo.PB.Table.PlayerImageTable>().LoadTable(heads);
         try
         {
-            Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(60, 70));
-            Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
-            var view = new SoltaTo.PB.Proto.UpdateViewResp();
-            view.entitys.Add(new SoltaTo.PB.Proto.MapEntity { id = 31, type = SoltaTo.PB.Table.WorldType.WorldUnion, cfg_id = 40004,
-                pos = new SoltaTo.PB.Proto.Position { x = 60, y = 70 }, owner = new SoltaTo.PB.Proto.BitPlayer { id = 8, union_id = 77, union_name = "AL" } });
-            Play.Deliver(view);
-            EngineLoop.RunFrame();
-            EngineLoop.RunFrame();
+            UnionBuildingOnMap(new SoltaTo.PB.Table.WorldPB { ID = 40004, Name = "FoodMine", Model = "FoodMine", Type = 4, Child = 4, lv = 1, Range = 2 }, 31, 60, 70);
 
             Singleton<TileGridDataMgr>.Instance.CurrentClickTile = new Vector2(60, 70);
             AppFacade.Instance.SendNotification("MessageCheckSuperMine");
