@@ -1195,4 +1195,114 @@ public class WorldWindowTests
             Singleton<SceneMgr>.Instance.CurrSceneType = was;
         }
     }
+
+    // A union building of the alliance "AL" in the map's view answer, around the camera: its World
+    // and WorldBuild rows, then the entity on its tile.
+    static void UnionBuildingOnMap(SoltaTo.PB.Table.WorldPB row, int id, int x, int y, params SoltaTo.PB.Proto.AttrKV[] state)
+    {
+        new GameObject("MapEntityRoot");
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(row);
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var builds = new SoltaTo.PB.Table.WorldBuildData();
+        builds.worldbuilds.Add(new SoltaTo.PB.Table.WorldBuildPB { ID = row.ID });
+        Play.UseTable<SoltaTo.PB.Table.WorldBuildTable>().LoadTable(builds);
+        Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(x, y));
+        Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
+        var entity = new SoltaTo.PB.Proto.MapEntity { id = id, type = SoltaTo.PB.Table.WorldType.WorldUnion, cfg_id = row.ID,
+            pos = new SoltaTo.PB.Proto.Position { x = x, y = y }, owner = new SoltaTo.PB.Proto.BitPlayer { id = 8, union_id = 77, union_name = "AL" } };
+        entity.state_pairs.AddRange(state);
+        var view = new SoltaTo.PB.Proto.UpdateViewResp();
+        view.entitys.Add(entity);
+        Play.Deliver(view);
+        EngineLoop.RunFrame();
+        EngineLoop.RunFrame();
+    }
+
+    // Union buildings: a garrisoned union building in the map's view answer stands on its tile with
+    // its union, name and state over it; looking at it asks for the building, and the answer opens
+    // the look window with its state, durability and troops.
+    [Fact]
+    public void UnionBuildingOnTheMapOpensItsLookWindowWithItsState()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        try
+        {
+            UnionBuildingOnMap(new SoltaTo.PB.Table.WorldPB { ID = 40002, Name = "Tower", Model = "Tower", Icon = "tower", Type = 4, Child = 2, lv = 1, Range = 1 },
+                21, 40, 50, new SoltaTo.PB.Proto.AttrKV { id = 3, value = 1 });   // state 3: garrisoned
+            var tower = Singleton<MapEntityMgr>.Instance.GetUnionBuildingEntity(21);
+            Assert.Equal(21, tiles[40, 50].ServerID);
+            Assert.Equal(new[] { "(AL)" + UIUtil.XLAT("Tower"), "(" + UIUtil.XLAT("Defensively") + ")" }, tower.EntityObj.transform.Find("hud").GetComponentsInChildren<TextMesh>().Select(t => t.text));
+
+            tiles.CurrentClickTile = new Vector2(40, 50);
+            AppFacade.Instance.SendNotification("MessageLookUnionBuilding");
+            Play.Deliver(new SoltaTo.PB.Proto.ReadBuildingResp { id = 21, cfg_id = 40002, state = SoltaTo.PB.Proto.ReadBuildingResp.MBSTATE.STATE_GARRISON,
+                durable = new SoltaTo.PB.Proto.Proportion { num = 800, max = 1000 }, soldier = new SoltaTo.PB.Proto.Proportion { num = 50, max = 300 } });
+            EngineLoop.RunFrame();
+            var look = Play.Window<UnionBuildLookWindow>();
+            Assert.Equal(UIUtil.XLAT("Zhufangzhong"), Text(look, "top/basicInfoSpr/stateLbl"));
+            Assert.Equal(new[] { "800/1000", "50/300", UIUtil.XLAT("Tower") }, new[] { Text(look, "top/basicInfoSpr/defendValLbl"), Text(look, "top/basicInfoSpr/troopsValLbl"), Text(look, "top/basicInfoSpr/buildFrameSpr/lbl") });
+            Assert.False(look.transform.Find("top/basicInfoSpr/timeValLbl").gameObject.activeSelf);
+            Singleton<UIMgr>.Instance.PopUI(look, UIMgr.Layer.UI);
+        }
+        finally
+        {
+            Singleton<MapEntityMgr>.Instance.OnDestroy();
+            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldBuildTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
+
+    // Super mine: looking at a union food mine from the map opens its window with the troop panel
+    // inside; the mine's answer shows what is left, what was gathered and the gathering rate above
+    // the base, and the troops answer lists who gathers there.
+    [Fact]
+    public void SuperMineWindowShowsTheMineAndItsGatherers()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        var res = new SoltaTo.PB.Table.WorldResData();
+        res.worldResPB.Add(new SoltaTo.PB.Table.WorldResPB { ID = 40004, Type = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldResTable>().LoadTable(res);
+        var attrs = new SoltaTo.PB.Table.AttributeData();
+        attrs.attributePB.Add(new SoltaTo.PB.Table.AttributePB { ID = 10048, Index = "FoodMineSpeed", DefaultNum = 1500 });
+        Play.UseTable<SoltaTo.PB.Table.AttributeTable>().LoadTable(attrs);
+        var heads = new SoltaTo.PB.Table.PlayerImageData();
+        heads.playerImagePB.Add(new SoltaTo.PB.Table.PlayerImagePB { ID = 2, Icon = "head2" });
+        Play.UseTable<SoltaTo.PB.Table.PlayerImageTable>().LoadTable(heads);
+        try
+        {
+            UnionBuildingOnMap(new SoltaTo.PB.Table.WorldPB { ID = 40004, Name = "FoodMine", Model = "FoodMine", Type = 4, Child = 4, lv = 1, Range = 2 }, 31, 60, 70);
+
+            Singleton<TileGridDataMgr>.Instance.CurrentClickTile = new Vector2(60, 70);
+            AppFacade.Instance.SendNotification("MessageCheckSuperMine");
+            EngineLoop.RunFrame();
+            var mine = Play.Window<SuperMineWnd>();
+            Assert.Equal("[B][AL]" + UIUtil.XLAT("UnionSuperMine") + "[-]", Text(mine, "containerInfo/containerTitle/lbl"));
+            Assert.Equal("item_food", mine.transform.Find("containerInfo/containerBasic/containerRemain/remainResSpr").GetComponent<UISprite>().spriteName);
+            Play.Deliver(new SoltaTo.PB.Proto.ReadSuperMineResp { produce_value = 5000, produce_speed = 0.5f, total_produce_speed = 2f, time = Singleton<TimeDataMgr>.Instance.ServerTime });
+            Assert.Equal(new[] { "5000", "0" }, new[] { Text(mine, "containerInfo/containerBasic/containerRemain/remainValLbl"), Text(mine, "containerInfo/containerBasic/containerObtain/obtainValLbl") });
+            Assert.Equal(UIUtil.XLAT("PickingRate") + ": 1500/h[30D78BFF] + 300/h[-]", Text(mine, "containerInfo/containerBasic/gatherDescLbl"));
+
+            var troops = new SoltaTo.PB.Proto.ReadBuildSoldierResp();
+            var troop = Troop("Bo", "AL", 77, 2);
+            troop.soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { cfg_id = 101, num = 120 });
+            troops.troops.Add(troop);
+            Play.Deliver(troops);
+            Transform row = mine.GetComponentInChildren<SoldierWnd>().transform.Find("table/itemTroop(Clone)");
+            Assert.Equal(new[] { "[B]Bo[/B]", "head2" }, new[] { Text(row, "nameLbl"), row.Find("avatarSpr").GetComponent<UISprite>().spriteName });
+            Assert.EndsWith("[FFFFFF]120[-]", Text(row, "troopsLbl"));
+            Singleton<UIMgr>.Instance.PopUI(mine, UIMgr.Layer.UI);
+        }
+        finally
+        {
+            Singleton<MapEntityMgr>.Instance.OnDestroy();
+            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldBuildTable>(); Play.DropTable<SoltaTo.PB.Table.WorldResTable>();
+            Play.DropTable<SoltaTo.PB.Table.AttributeTable>(); Play.DropTable<SoltaTo.PB.Table.PlayerImageTable>();
+            Singleton<SoldierDataMgr>.Instance.UpdateDict(new System.Collections.Generic.List<SoltaTo.PB.Proto.TroopInfo>());
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
 }
