@@ -1305,4 +1305,54 @@ public class WorldWindowTests
             Singleton<SceneMgr>.Instance.CurrSceneType = was;
         }
     }
+
+    // World mini-map: the main window's map button lays the mini-map under the scene's WorldMap
+    // object, marks the current spot and the castle, and shows its window alone; the resource
+    // button shows the resource belts, and Back sends the camera to the spot it was opened from.
+    [Fact]
+    public void MiniWorldMapOpensFromTheMainWindowAndBackReturnsToTheSpot()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        var set = Singleton<SetDataMgr>.Instance;
+        var server = set.Servers;
+        set.Servers = new SoltaTo.PB.Proto.GameServer { name = "K7" };
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        Vector2 castle = tiles.SelfCastlePos, centre = tiles.CurrentCenterPos;
+        tiles.SelfCastlePos = new Vector2(600, 500);
+        tiles.CurrentCenterPos = new Vector2(30, 40);
+        Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(tiles.CurrentCenterPos);
+        Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
+        var scene = new GameObject("WorldMap") { tag = "WorldMapTag" };
+        var got = Transmitted(out var hear);
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowMainWindow");
+            EngineLoop.RunFrame();
+            Vector2 spot = tiles.CurrentCenterPos;   // the map's own update keeps it at the camera's centre tile
+            Play.Click(Play.Window<MainWindow>(), "ContainerBottom/WorldMapBtn");
+            EngineLoop.RunFrame();
+            Assert.Contains("WorldMap Panel", Play.Windows());
+            Assert.DoesNotContain("MainUI Panel", Play.Windows());
+            var window = Play.Window<WorldMapWindow>();
+            Assert.Equal(UIUtil.XLAT("KingDom") + ":K7", Text(window, "Top/Title/Label"));
+            Transform map = scene.transform.GetChild(0);
+            Assert.Equal(new[] { "CurPos(Clone)", "MyCastle(Clone)" }, map.Find("Icon").GetComponentsInChildren<SpriteRenderer>().Select(r => r.name));
+            Assert.Equal(UIUtil.XLAT("ResourceBelt01"), map.Find("Resource/Text1/Text").GetComponent<TextMesh>().text);
+
+            Play.Click(window, "Bottom/ResourceButton");
+            Assert.True(map.Find("Resource").gameObject.activeSelf);
+            Assert.False(window.transform.Find("Bottom/ResourceButton/Stop").gameObject.activeSelf);
+            Play.Click(window, "Top/BackButton");
+            Assert.Equal(new[] { spot }, got);
+            Assert.False(map);
+            Assert.Contains("MainUI Panel", Play.Windows());
+        }
+        finally
+        {
+            Singleton<GlobalEventMgr>.Instance.RemoveListener("GlobalTransmitCoordinate", hear);
+            tiles.SelfCastlePos = castle; tiles.CurrentCenterPos = centre; set.Servers = server;
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
 }
