@@ -1355,4 +1355,62 @@ public class WorldWindowTests
             Singleton<SceneMgr>.Instance.CurrSceneType = was;
         }
     }
+
+    // Attacking a monster: with less stamina than the monster costs, Start in the march window
+    // says so in a toast and the window closes.
+    [Fact]
+    public void MonsterAttackWithoutEnoughStaminaIsRefusedWithAToast()
+    {
+        EngineLoop.Reset();
+        Singleton<SystemTipsDataMgr>.Instance.ToastQueue.Clear();
+        SceneType was = OnMap();
+        new GameObject("MapEntityRoot");
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 30003, Name = "Wolf", Model = "Wolf", Type = 3, lv = 1, Range = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var monsters = new SoltaTo.PB.Table.MonsterData();
+        monsters.monsterPB.Add(new SoltaTo.PB.Table.MonsterPB { ID = 30003, Type = 3, Enargy = 5 });
+        Play.UseTable<SoltaTo.PB.Table.MonsterTable>().LoadTable(monsters);
+        int stamina = Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.LordPhysical);
+        SoltaTo.PB.Proto.QueryBagResp Stamina(int count) => new SoltaTo.PB.Proto.QueryBagResp { pos_type = 2,
+            items = { new SoltaTo.PB.Proto.ItemsField { item_id = (int)ItemBaseType.LordPhysical, count = count } } };
+        Play.Deliver(Stamina(4));
+        Singleton<MapTileDataJsonLoader>.Instance.LoadMapData(null);   // as the start's loading leaves it
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Name = "Pikeman", Type = 1, Lv = 1, SpeedSer = 2 });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        var before = Singleton<ServerDataMgr>.Instance.GetSoldierInfoLst();
+        var home = new SoltaTo.PB.Proto.SoldiersPush();
+        home.city_soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { id = 5, cfg_id = 101, num = 40, soldier_state = SoltaTo.PB.Proto.SoldierInfo.Soldier_State.FLAG });
+        Play.Deliver(home);
+        try
+        {
+            Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(40, 50));
+            Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
+            var view = new SoltaTo.PB.Proto.UpdateViewResp();
+            view.entitys.Add(new SoltaTo.PB.Proto.MapEntity { id = 9, type = SoltaTo.PB.Table.WorldType.WorldMonster, cfg_id = 30003, pos = new SoltaTo.PB.Proto.Position { x = 40, y = 50 } });
+            Play.Deliver(view);
+            EngineLoop.RunFrame();
+            EngineLoop.RunFrame();
+            Singleton<TileGridDataMgr>.Instance.CurrentClickTile = new Vector2(40, 50);
+            Assert.Equal(3, Singleton<TileGridDataMgr>.Instance.CurrentClickTileData.Type);
+
+            AppFacade.Instance.SendNotification("ShowMarchWindow", MarchWindowType.None);
+            EngineLoop.RunFrame();
+            EngineLoop.RunFrame();
+            Play.Click(Play.Window<SoltaTo.Map.UI.MarchWindow>(), "ButtonContainer/SpriteConResBG/ButtonStartMarch");
+            Assert.Null(Play.Window<SoltaTo.Map.UI.MarchWindow>());
+            for (int i = 0; i < 10; i++) EngineLoop.RunFrame();
+            Assert.Contains(UIUtil.XLAT("NotEnoughStamina"), GameObject.Find("UI Root").GetComponentsInChildren<UILabel>().Select(l => l.text));
+        }
+        finally
+        {
+            Play.Deliver(Stamina(stamina));
+            Singleton<ServerDataMgr>.Instance.UpdateSoliderInfoLst(before);
+            Singleton<MapEntityMgr>.Instance.OnDestroy();
+            Singleton<MapMarchDataCenter>.Instance.Clear();
+            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.MonsterTable>(); Play.DropTable<SoltaTo.PB.Table.SoldierTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
 }
