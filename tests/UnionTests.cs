@@ -1189,13 +1189,7 @@ public class UnionTests : System.IDisposable
     {
         var server = Play.Serve();
         Singleton<SystemTipsDataMgr>.Instance.ToastQueue.Clear();
-        SceneType was = Singleton<SceneMgr>.Instance.CurrSceneType;
-        Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Map;
-        var rig = new GameObject("Camera");
-        new GameObject("SceneCamera") { tag = "MainCamera" }.AddComponent<Camera>().transform.SetParent(rig.transform);
-        new GameObject("ModelCamera").AddComponent<Camera>().transform.SetParent(rig.transform);
-        rig.AddComponent<GameCamera>();
-        Singleton<GameCameraMgr>.Instance.Init();
+        SceneType was = WorldWindowTests.OnMap();
         new GameObject("MapEntityRoot");
         Singleton<MapTileDataJsonLoader>.Instance.LoadMapData(null);   // as the start's loading leaves it
         var tiles = Singleton<SoltaTo.Map.TileGridDataMgr>.Instance;

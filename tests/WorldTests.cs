@@ -155,7 +155,7 @@ public class WorldWindowTests
 {
     // On the world map, as entering it leaves it: the scene type and the map's camera rig (its
     // scene camera tagged MainCamera, which a view file cannot say), set up by GameCameraMgr.
-    static SceneType OnMap()
+    internal static SceneType OnMap()
     {
         SceneType was = Singleton<SceneMgr>.Instance.CurrSceneType;
         Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Map;
@@ -1051,7 +1051,7 @@ public class WorldWindowTests
             Assert.Equal(UIUtil.XLAT("Farm") + " Level3 (50,60)", Text(occupy, "resBar/center"));
             Assert.Equal("1000", Text(occupy, "basicInfo/totalRes/totalResNum"));
             Assert.Equal("food", occupy.transform.Find("basicInfo/totalRes/totalResNum/resIcon").GetComponent<UISprite>().spriteName);
-            Assert.Equal(DataUtil.SecondsFormat(2000), Text(occupy, "basicInfo/remainTimeT/remainTimeV"));
+            Assert.Contains(Text(occupy, "basicInfo/remainTimeT/remainTimeV"), new[] { DataUtil.SecondsFormat(2000), DataUtil.SecondsFormat(1999) });   // a second may tick over
             Transform row = occupy.transform.Find("scrollViewBg/scrollView/soldierDetail/table/grid").GetChild(1);
             Assert.Equal(new[] { "Pikeman", "30" }, new[] { Text(row, "nameLbl"), Text(row, "amtLbl") });
             Singleton<UIMgr>.Instance.PopUI(occupy);
