@@ -62,18 +62,6 @@ public class MailPlayerDialogMediator : MailSubMediatorBase<MailPlayerDialogMedi
     /// </summary>
     protected override void OpenSubWindow(MailBase vo)
     {
-        if (vo == null)
-            return;
-        Singleton<UIMgr>.Instance.PushUIAsync<MailPlayerDialogWindow>(
-            "Prefabs/UI/Panel/MailSystem/MailPlayerDialog Panel", a =>
-            {
-                if (a != null)
-                {
-                    View = a;
-                    AddEvent();
-                    curVO = vo;
-                    a.ReFreshView(curVO);
-                }
-            }, UIMgr.Layer.UI);
+        PushSubWindow("Prefabs/UI/Panel/MailSystem/MailPlayerDialog Panel", vo);
     }
 }

@@ -35,18 +35,6 @@ public class MailSeeSuccessMediator : MailSubMediatorBase<MailSeeSuccessMediator
     /// </summary>
     protected override void OpenSubWindow(MailBase vo)
     {
-        if (vo == null)
-            return;
-        Singleton<UIMgr>.Instance.PushUIAsync<MailSeeSuccessWindow>(
-            "Prefabs/UI/Panel/MailSystem/MailSeeSuccess Panel", a =>
-            {
-                if (a != null)
-                {
-                    View = a;
-                    AddEvent();
-                    curVO = vo;
-                    a.ReFreshView(curVO);
-                }
-            }, UIMgr.Layer.UI);
+        PushSubWindow("Prefabs/UI/Panel/MailSystem/MailSeeSuccess Panel", vo);
     }
 }
