@@ -108,13 +108,9 @@ public class CitySceneTests : System.IDisposable
         var grades = new GiftGradeData();
         grades.giftGradePB.Add(new GiftGradePB { ID = (int)GiftBagType.OnLineGift, Importance = 1 });
         Use<GiftGradeTable>().LoadTable(grades);
-        string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
-        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "EnterGameServerResp.json"), "{\"is_create_role\": true, \"castle_pos\": {}, " +
+        var server = Play.Server(("EnterGameServerResp", "{\"is_create_role\": true, \"castle_pos\": {}, " +
             "\"info\": {\"id\": 9, \"name\": \"p\", \"level\": 1}, \"build_info\": [{\"id\": 1, \"config_id\": 101, \"build_position\": 1001}], " +
-            "\"system_set\": {}, \"role_vip_info\": {}}");
-        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "OnLineGiftResp.json"), "{\"gift_id\": 1}");
-        var server = new GameServerStandIn.Server(folder, 0);
-        server.Start();
+            "\"system_set\": {}, \"role_vip_info\": {}}"), ("OnLineGiftResp", "{\"gift_id\": 1}"));
         try
         {
             var login = new LoginResp { userid = 9, session = 3 };

@@ -603,13 +603,10 @@ public class FrameTests
         var grades = new SoltaTo.PB.Table.GiftGradeData();
         grades.giftGradePB.Add(new SoltaTo.PB.Table.GiftGradePB { ID = (int)GiftBagType.OnLineGift, Importance = 1 });
         Play.UseTable<SoltaTo.PB.Table.GiftGradeTable>().LoadTable(grades);
-        string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
-        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "EnterGameServerResp.json"), "{\"is_create_role\": false, " +
+        var server = Play.Server(("EnterGameServerResp", "{\"is_create_role\": false, " +
             "\"castle_pos\": {\"x\": 1, \"y\": 1}, \"info\": {\"id\": 9, \"name\": \"p\", \"level\": 1}, " +
-            "\"build_info\": [{\"id\": 1, \"config_id\": 1, \"build_position\": 1}], \"system_set\": {\"using_language\": 100}, \"role_vip_info\": {}}");
-        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "OnLineGiftResp.json"), "{\"gift_id\": 1}");
-        var server = new GameServerStandIn.Server(folder, 0);
-        server.Start();
+            "\"build_info\": [{\"id\": 1, \"config_id\": 1, \"build_position\": 1}], \"system_set\": {\"using_language\": 100}, \"role_vip_info\": {}}"),
+            ("OnLineGiftResp", "{\"gift_id\": 1}"));
         Play.NoReconnect();
         try
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -38,12 +37,8 @@ public class NetTests
     [Fact]
     public void RequestGetsTheResponseAndPushesTheServerReadFromItsFolder()
     {
-        string folder = Directory.CreateTempSubdirectory().FullName;
-        File.WriteAllText(Path.Combine(folder, "GetRoleNameResp.json"), "{\"name\": \"Lord Ash\"}");
-        File.WriteAllText(Path.Combine(folder, "pushes.json"), "{\"GetRoleNameReq\": [\"CheckUpgradeResp\"]}");
-        File.WriteAllText(Path.Combine(folder, "CheckUpgradeResp.json"), "{\"version\": 7, \"files\": [{\"url\": \"a\"}, {\"url\": \"b\"}]}");
-        var server = new Server(folder, 0);
-        server.Start();
+        Server server = Play.Server(("GetRoleNameResp", "{\"name\": \"Lord Ash\"}"), ("pushes", "{\"GetRoleNameReq\": [\"CheckUpgradeResp\"]}"),
+            ("CheckUpgradeResp", "{\"version\": 7, \"files\": [{\"url\": \"a\"}, {\"url\": \"b\"}]}"));
         var net = new NetMgr();
         GetRoleNameResp resp = null;
         CheckUpgradeResp push = null;
@@ -104,10 +99,7 @@ public class NetTests
     [Fact]
     public void LoginRequestOfConnectProxyGetsTheServersLoginResp()
     {
-        string folder = Directory.CreateTempSubdirectory().FullName;
-        File.WriteAllText(Path.Combine(folder, "LoginResp.json"), "{\"userid\": 4321, \"session\": 987, \"is_first\": true, \"last_server\": 3}");
-        var server = new Server(folder, 0);
-        server.Start();
+        Server server = Play.Server(("LoginResp", "{\"userid\": 4321, \"session\": 987, \"is_first\": true, \"last_server\": 3}"));
         EngineLoop.Reset();
         // Reset destroyed the host that ThreadHelper made on first use (in the game it outlives scene loads).
         new GameObject("_Theard").AddComponent<ThreadHelperLoop>();
@@ -147,8 +139,7 @@ public class NetTests
     [Fact]
     public void MonthCardPurchaseIsAnsweredUnpaid()
     {
-        var server = new Server(Directory.CreateTempSubdirectory().FullName, 0);
-        server.Start();
+        Server server = Play.Server();
         EngineLoop.Reset();
         new GameObject("_Theard").AddComponent<ThreadHelperLoop>();
         var catcher = new ErrorCodeCatcher();

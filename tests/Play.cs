@@ -69,14 +69,20 @@ static class Play
         }
     }
 
-    // The game server stand-in on a free loopback port, answering from the given files (name, JSON),
-    // with the game socket connected to it on a fresh engine.
-    public static GameServerStandIn.Server Serve(params (string name, string json)[] files)
+    // The game server stand-in on a free loopback port, answering from the given files (name, JSON).
+    public static GameServerStandIn.Server Server(params (string name, string json)[] files)
     {
         string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
         foreach (var (name, json) in files) System.IO.File.WriteAllText(System.IO.Path.Combine(folder, name + ".json"), json);
         var server = new GameServerStandIn.Server(folder, 0);
         server.Start();
+        return server;
+    }
+
+    // The server stand-in with the game socket connected to it on a fresh engine.
+    public static GameServerStandIn.Server Serve(params (string name, string json)[] files)
+    {
+        var server = Server(files);
         NoReconnect();
         bool? connected = null;
         Singleton<NetController>.Instance.InitSocket(ConnectType.Game, System.Net.IPAddress.Loopback.ToString(), server.Port, ok => connected = ok);
