@@ -682,7 +682,7 @@ public class WorldWindowTests
         Assert.Null(Play.Window<ActiveInvestWindow>());
         Assert.Equal("300/[30D78B]1000[-]", Text(mine, "containerTop/containerInfo/containerPowerInto/valLbl"));
         Assert.Equal(string.Format(UIUtil.XLAT("ReturnTip"), string.Format("[30D78B]{0:P}[-]", 0.2f)), Text(mine, "containerTop/containerInfo/containerReturnRate/valLbl"));
-        Singleton<UIMgr>.Instance.PopUI(mine);
+        Play.Click(mine, "containerTop/backBtn");
         Assert.False(Singleton<MagicMineDataMgr>.Instance.IsShowNoActive);
     }
 
