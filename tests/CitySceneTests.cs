@@ -169,6 +169,19 @@ public class CitySceneTests : System.IDisposable
         Assert.Equal(2, CityMgr.GetEntityByPID(1001).EntityVO.Level);
     }
 
+    // City to map: the main window's world button draws the clouds over the city, loads the Map
+    // scene behind them and draws them apart on the map, whose main window opens.
+    [Fact]
+    public void WorldButtonTakesTheCityToTheMapBehindTheClouds()
+    {
+        City((BuildType.Castle, 1, 1001));
+        Play.Click(Play.Window<MainWindow>(), "ContainerBottom/Function/WorldBtn");
+        Assert.NotNull(Play.Window<Clouding>());
+        Play.Until(() => Play.Window<Clouding>() == null);
+        Assert.Equal(SceneType.Map, Singleton<SceneMgr>.Instance.CurrSceneType);
+        Assert.NotNull(Play.Window<MainWindow>());
+    }
+
     // Dismantle: the push of a building whose dismantling has run its time takes the building out
     // of the city (a frame later) and shows its empty plot again.
     [Fact]
