@@ -1255,6 +1255,46 @@ public class WorldWindowTests
         }
     }
 
+    // Union building troops: the building's soldier answer lists its garrison; a row's detail
+    // button opens the detail row under it with the troop's lion and soldiers.
+    [Fact]
+    public void UnionBuildingTroopRowOpensItsLionAndSoldiers()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 201, Name = "s201", Lv = 2 });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        try
+        {
+            UnionBuildingOnMap(new SoltaTo.PB.Table.WorldPB { ID = 40002, Name = "Tower", Model = "Tower", Icon = "tower", Type = 4, Child = 2, lv = 1, Range = 1 },
+                21, 40, 50, new SoltaTo.PB.Proto.AttrKV { id = 3, value = 1 });
+            Singleton<TileGridDataMgr>.Instance.CurrentClickTile = new Vector2(40, 50);
+            Play.Deliver(new SoltaTo.PB.Proto.ReadBuildingResp { id = 21, cfg_id = 40002, state = SoltaTo.PB.Proto.ReadBuildingResp.MBSTATE.STATE_GARRISON,
+                durable = new SoltaTo.PB.Proto.Proportion { num = 800, max = 1000 }, soldier = new SoltaTo.PB.Proto.Proportion { num = 50, max = 300 } });
+            EngineLoop.RunFrame();
+            var troop = new SoltaTo.PB.Proto.TroopInfo { pinfo = new SoltaTo.PB.Proto.BitPlayer { id = 8, name = "Ash" },
+                petinfo = new SoltaTo.PB.Proto.PetInfo { character_cfg_id = 1, lv = 3, name = "Leo", power = 40 } };
+            troop.soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { cfg_id = 201, num = 50 });
+            var answer = new SoltaTo.PB.Proto.ReadBuildSoldierResp();
+            answer.troops.Add(troop);
+            Play.Deliver(answer);
+            EngineLoop.RunFrame();
+            var look = Play.Window<UnionBuildLookWindow>();
+            Play.Click(look, "scrollview/table/itemTroopsDetail(Clone)/detailBtn");
+            var detail = look.GetComponentInChildren<DetailItem>();
+            Assert.Equal("Leo(" + UIUtil.XLAT("Grade") + ":3)", Text(detail, "table/itemLion/nameLbl"));
+            Assert.Equal(new[] { "50" }, detail.GetComponentsInChildren<SoldierItem>().Select(s => Text(s, "amtLbl")));
+            Singleton<UIMgr>.Instance.PopUI(look, UIMgr.Layer.UI);
+        }
+        finally
+        {
+            Singleton<MapEntityMgr>.Instance.OnDestroy();
+            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldBuildTable>(); Play.DropTable<SoltaTo.PB.Table.SoldierTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
+
     // Super mine: looking at a union food mine from the map opens its window with the troop panel
     // inside; the mine's answer shows what is left, what was gathered and the gathering rate above
     // the base, and the troops answer lists who gathers there.
