@@ -286,11 +286,10 @@ public class CitySceneTests : System.IDisposable
         Assert.True(farm.Model.Find("Normal").gameObject.activeSelf);
     }
 
-    // A tap on the building's model, as the scene camera's tap gesture hands it on (the model is
-    // tagged as a building in its prefab).
+    // A tap on the building's model, as the scene camera's tap gesture hands it on (the model's view
+    // tags it as a building).
     static void Tap(CityEntity building)
     {
-        building.Model.tag = "CityBuild";
         Singleton<GameCameraMgr>.Instance.OnTapEvent(new TapGesture { Raycast = new ScreenRaycastData { GameObject = building.Model.gameObject } });
     }
 

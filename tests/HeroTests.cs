@@ -936,6 +936,25 @@ public class HeroJobTests
         }
     }
 
+    // The forge's rows: the weapon row of the forge offers to check the sword's recipe, and its
+    // button opens that recipe (not the equip row's wear).
+    [Fact]
+    public void ForgeRowOpensItsRecipe()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UseSwordRows();
+        try
+        {
+            AppFacade.Instance.SendNotification("OPEN_EQUIP_WINDOW", 4);
+            Play.Click(Shown<EquipWindow>(), "BtnToMakeNew");
+            UnityEngine.Transform row = Shown<ForgeWindow>().transform.Find("EquipScrollWindow_WuQi/scrollView/table/upper_3000401");
+            Assert.Equal(UIUtil.XLAT("Check"), Play.Text(row, "ItemUpper/BtnWear/Label"));
+            Play.Click(row, "ItemUpper/BtnWear");
+            Assert.Contains("Sword", Play.Text(Shown<ForgeDependencyWindow>(), "Top/Title"));
+        }
+        finally { DropSwordRows(); }
+    }
+
     // The forge recipe job: the recipe notification opens the recipe of a helmet that needs two
     // swords, with the sword's stock against the need and the forge button shut while short.
     [Fact]

@@ -608,15 +608,7 @@ public class WorldWindowTests
     [Fact]
     public void QueuedMarchShowsItsTimeAndOpensItsSpeedUp()
     {
-        EngineLoop.Reset();
-        var queues = new SoltaTo.PB.Table.WorldQueueData();
-        var marching = new SoltaTo.PB.Table.WorldQueuePB { ID = 1, Action = 1, Step = (int)MarchStepType.Forward, Button = 1000, Icon = "flag", Text = "Marching" };
-        marching.Request.AddRange(new[] { 3, 1 });
-        queues.worldQueuePB.Add(marching);
-        Play.UseTable<SoltaTo.PB.Table.WorldQueueTable>().LoadTable(queues);
-        var buttons = new SoltaTo.PB.Table.WorldButtonData();
-        buttons.worldButtonPB.Add(new SoltaTo.PB.Table.WorldButtonPB { ID = 1000, Name = "SpeedUp" });
-        Play.UseTable<SoltaTo.PB.Table.WorldButtonTable>().LoadTable(buttons);
+        MarchingRows();
         try
         {
             var push = new SoltaTo.PB.Proto.PushMarchQueueInfo();
@@ -636,6 +628,50 @@ public class WorldWindowTests
         }
         finally
         {
+            Singleton<SoltaTo.Map.MapMarchQueueMgr>.Instance.ClearMarchQueue();
+            Play.DropTable<SoltaTo.PB.Table.WorldQueueTable>(); Play.DropTable<SoltaTo.PB.Table.WorldButtonTable>();
+        }
+    }
+
+    // The queue and button rows of a running march (action 1) with its speed-up button.
+    static void MarchingRows()
+    {
+        EngineLoop.Reset();
+        var queues = new SoltaTo.PB.Table.WorldQueueData();
+        var marching = new SoltaTo.PB.Table.WorldQueuePB { ID = 1, Action = 1, Step = (int)MarchStepType.Forward, Button = 1000, Icon = "flag", Text = "Marching" };
+        marching.Request.AddRange(new[] { 3, 1 });
+        queues.worldQueuePB.Add(marching);
+        Play.UseTable<SoltaTo.PB.Table.WorldQueueTable>().LoadTable(queues);
+        var buttons = new SoltaTo.PB.Table.WorldButtonData();
+        buttons.worldButtonPB.Add(new SoltaTo.PB.Table.WorldButtonPB { ID = 1000, Name = "SpeedUp" });
+        Play.UseTable<SoltaTo.PB.Table.WorldButtonTable>().LoadTable(buttons);
+    }
+
+    // March queue fold: with three marches the queue window lists all three and offers to shrink;
+    // its fold button folds the list to two rows and tells how many are hidden.
+    [Fact]
+    public void MarchQueueListsItsRowsAndFolds()
+    {
+        MarchingRows();
+        try
+        {
+            var push = new SoltaTo.PB.Proto.PushMarchQueueInfo();
+            for (int id = 7; id < 10; id++) push.queue.Add(WorldJobTests.Queue(id, 1, 600, 150));
+            Play.Deliver(push);
+            AppFacade.Instance.SendNotification("ShowMarchQueueWindow");
+            var window = Play.Window<SoltaTo.Map.UI.MarchQueueWindow>();
+            Play.Until(() => window.transform.Find("SpriteExtra").gameObject.activeSelf);
+            int Rows() => window.GetComponentsInChildren<SoltaTo.Map.UI.MarchQueueItemView>().Count(i => i.name.EndsWith("(Clone)"));
+            Assert.Equal(3, Rows());
+            Assert.Equal(UIUtil.XLAT("ShrinkTips"), Text(window, "SpriteExtra/LabelExtra"));
+
+            Play.Click(window, "SpriteExtra");
+            Assert.Equal(2, Rows());
+            Assert.Equal(UIUtil.XLAT("UnfoldTips") + 1, Text(window, "SpriteExtra/LabelExtra"));
+        }
+        finally
+        {
+            Singleton<UIMgr>.Instance.CloseAll();
             Singleton<SoltaTo.Map.MapMarchQueueMgr>.Instance.ClearMarchQueue();
             Play.DropTable<SoltaTo.PB.Table.WorldQueueTable>(); Play.DropTable<SoltaTo.PB.Table.WorldButtonTable>();
         }

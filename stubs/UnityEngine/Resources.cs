@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine: Resources (view files under Assets/Resources give GameObjects, art gives blank placeholders) and TextAsset.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Text;
 
 namespace UnityEngine
@@ -78,17 +80,26 @@ namespace UnityEngine
         // A view file: the first line lists the root's components; each further line is
         // "child/path Component Component ...". A name may hold spaces: the components are the
         // longest run of known component type names at the end of the line. A child saved inactive
-        // in the prefab (a list item's template) ends its line with "(inactive)".
+        // in the prefab (a list item's template) ends its line with "(inactive)". Before that, what
+        // the prefab saves of the object: "tag=Name" its tag, "Component.field=value" a field of one
+        // of its components: a number or word, an enum's name, or the path of an object in the same
+        // view (the field gets that object, or its component of the field's type). The fields are set
+        // once all lines are read, on the asset, so a copy has them before its Awake, as in Unity.
         static GameObject ReadView(string file, string name)
         {
             string[] lines = File.ReadAllLines(file);
             var root = new GameObject(name, true);
+            var saved = new List<(GameObject go, string key, string value)>();
             for (int i = 0; i < lines.Length; i++)
             {
                 string[] tokens = lines[i].Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 if (i > 0 && tokens.Length == 0) continue;
                 bool inactive = i > 0 && tokens.Length > 1 && tokens[tokens.Length - 1] == "(inactive)";
                 if (inactive) tokens = tokens[..^1];
+                int s = tokens.Length;
+                while (s > (i == 0 ? 0 : 1) && tokens[s - 1].Contains('=')) s--;
+                string[] sets = tokens[s..];
+                tokens = tokens[..s];
                 int k = i == 0 ? 0 : 1;
                 while (k < tokens.Length && !Array.TrueForAll(tokens[k..], t => ComponentType(t) != null)) k++;
                 GameObject go = i == 0 ? root : Child(root.transform, string.Join(" ", tokens, 0, k));
@@ -99,6 +110,18 @@ namespace UnityEngine
                     else go.AddComponent(t);
                 }
                 if (inactive) go.SetActiveSilently(false);
+                foreach (string set in sets) saved.Add((go, set.Substring(0, set.IndexOf('=')), set.Substring(set.IndexOf('=') + 1)));
+            }
+            foreach (var (go, key, value) in saved)
+            {
+                if (key == "tag") { go.tag = value; continue; }
+                int dot = key.LastIndexOf('.');
+                Component c = go.GetComponent(ComponentType(key.Substring(0, dot)));
+                FieldInfo f = c.GetType().GetField(key.Substring(dot + 1), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                Type t = f.FieldType;
+                if (t == typeof(GameObject)) f.SetValue(c, root.transform.Find(value).gameObject);
+                else if (typeof(Component).IsAssignableFrom(t)) f.SetValue(c, root.transform.Find(value).GetComponent(t));
+                else f.SetValue(c, t.IsEnum ? Enum.Parse(t, value) : Convert.ChangeType(value, t, CultureInfo.InvariantCulture));
             }
             return root;
         }
