@@ -286,6 +286,20 @@ public class CitySceneTests : System.IDisposable
         Assert.True(farm.Model.Find("Normal").gameObject.activeSelf);
     }
 
+    // A building of another type than the first five models (the hospital) keeps its model from
+    // its view on entry, and a tap on it opens its function window.
+    [Fact]
+    public void HospitalStaysOnEntryAndOffersItsFunctions()
+    {
+        City((BuildType.Castle, 1, 1001), (BuildType.Hospital, 1, 1002));
+        CityEntity hospital = CityMgr.GetEntityByPID(1002);
+        Assert.NotNull(hospital.Model);
+
+        Tap(hospital);
+        EngineLoop.RunFrame();
+        Assert.Same(hospital.EntityVO, Play.Window<FunctionWindow>().GetBuildingEntityVO());
+    }
+
     // A tap on the building's model, as the scene camera's tap gesture hands it on (the model's view
     // tags it as a building).
     static void Tap(CityEntity building)

@@ -45,7 +45,7 @@ public class CityTests : System.IDisposable
     {
         int id = (int)type * 100 + lv;
         var builds = new BuildData();
-        builds.buildPB.Add(new BuildPB { ID = (int)type, Name = "build" + (int)type });
+        builds.buildPB.Add(new BuildPB { ID = (int)type, Name = type.ToString() });
         Use<BuildTable>().LoadTable(builds);
         var levels = new BuildLvData();
         levels.buildLvPB.Add(new BuildLvPB { ID = id, BuildType = (int)type, lv = lv, NextID = id + 1, Workder = 2, AddAttribute = new AddAttributeList() });
@@ -713,7 +713,7 @@ public class CityTests : System.IDisposable
         Frames();
 
         var window = Play.Window<UpgradeWindow>();
-        Assert.Equal("build8 Lv1", Text(window, "Level/Label"));
+        Assert.Equal("Farm Lv1", Text(window, "Level/Label"));
         Assert.True(window.transform.Find("Worker/UnEnough").gameObject.activeSelf);
         Assert.Contains("[D25555]2[-]/3", Text(window, "Worker/UnEnough/Label"));
 
