@@ -648,6 +648,9 @@ public class CityTests : System.IDisposable
     public void WatchTowerListsTheIncomingMarches()
     {
         Fresh();
+        var levels = new WarningItemData();
+        levels.warningItemPB.Add(new WarningItemPB { ID = 0, Countdown = 1 });
+        Use<WarningItemTable>().LoadTable(levels);
         AppFacade.Instance.SendNotification("jianshi");
         Frames();
         var resp = new WarnResp();
@@ -659,6 +662,7 @@ public class CityTests : System.IDisposable
         var window = Play.Window<TowerSpyWindow>();
         TowerSpyItem[] rows = window.GetComponentsInChildren<TowerSpyItem>();
         Assert.Equal(2, rows.Length);
+        Assert.Equal(new[] { "m1", "m2" }, System.Array.ConvertAll(rows, row => Text(row, "nameLabel")));
         Assert.False(window.transform.Find("noInfoLabel").gameObject.activeSelf);
     }
 

@@ -206,6 +206,7 @@ public class MailchatWindowTests : System.IDisposable
         EngineLoop.RunFrame();
         var write = Play.Window<MailWriteWindow>();
         Assert.Equal("ann ben...", Child(write, "nameInput").GetComponent<UIInput>().value);
+        Assert.Equal("XieMail".XLAT(), Play.Text(write, "Top/NameLabel"));
         Child(write, "contentInput").GetComponent<UIInput>().value = "hello";
         Play.Click(write, "CtrlNode/sendBtn");
 
