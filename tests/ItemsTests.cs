@@ -369,8 +369,8 @@ public class ItemsTests
             bought.reward.items.Add(new ItemsField { item_id = 1100002, count = 1 });
             Play.Deliver(bought);
             Assert.Same(bought.reward.items, heard.Body);
-            // Closed as UIMgr closes it, so the bag mediator is back on the bag tab.
-            Singleton<UIMgr>.Instance.PopUI(main);
+            // Closed by its button, so the bag mediator is back on the bag tab.
+            Play.Click(main, "Top/CloseButton");
         }
         finally
         {
