@@ -224,7 +224,8 @@ public class FrameTests
         AppFacade.Instance.SendNotification(SetNotifyPublic.SHOW_BIND_ACCOUNT_WND);
         EngineLoop.RunFrame();
         Play.Click(Play.Window<BindAccountWindow>(), "bgTex/faceBookBtn");
-        Assert.Contains("DangerousTips", Labels(Play.Window<MsgBoxBase>()));
+        Assert.Equal("DangerousTips", Text(Play.Window<MsgBoxBase>(), "LabelMsg"));
+        Assert.Equal("Caveat", Text(Play.Window<MsgBoxBase>(), "LabelTitle"));
 
         AppFacade.Instance.SendNotification(SetNotifyPublic.SHOW_SWITCH_ACCOUNT_WND);
         EngineLoop.RunFrame();
