@@ -271,23 +271,23 @@ public class MailchatWindowTests : System.IDisposable
         return table;
     }
 
-    // The resource support and attachment jobs: an alliance mail with items opens the support window
+    // The resource support and attachment jobs: a system mail with items opens the support window
     // from its row, which shows the prop items; the claim answer marks it received and shows the
     // rewards.
     [Fact]
-    public void AllianceMailWithItemsOpensSupportWindowAndItsClaimMarksItReceived()
+    public void SystemMailWithItemsOpensSupportWindowAndItsClaimMarksItReceived()
     {
         Fresh();
         Items(1100001, (int)PropPosType.EMZBC_Prop);
         var heard = Play.Listen("ShowBagRewardItemWindow");
         try
         {
-            var page = new FetchMailResp { type = 2, total = 1 };
-            var mail = new Mail { id = 61, type = 2, from_user = "lead", has_read = 1, content = new MailContent { type = 1 } };
+            var page = new FetchMailResp { type = 4, total = 1 };
+            var mail = new Mail { id = 61, type = 4, from_user = "lead", has_read = 1, content = new MailContent { type = 1 } };
             mail.items.Add(new ItemsField { item_id = 1100001, count = 5 });
             page.mails.Add(mail);
             Singleton<MailDataCenter>.Instance.NetInitMails(page);
-            AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailEntry, 2);
+            AppFacade.Instance.SendNotification(MailNotifyPublic.OpenMailEntry, 4);
             EngineLoop.RunFrame();
             Play.Click(Play.Window<MailEntryWindow>().loopTool.GetItemList<MailLoopItem>()[0], "");
 
@@ -301,7 +301,7 @@ public class MailchatWindowTests : System.IDisposable
             claim.mail_ids.Add(61);
             claim.reward.items.Add(new ItemsField { item_id = 1100001, count = 5 });
             Play.Deliver(claim);
-            Assert.True(Singleton<MailDataCenter>.Instance.GetGroupData(2).Mails[0].GetRecieved());
+            Assert.True(Singleton<MailDataCenter>.Instance.GetGroupData(4).Mails[0].GetRecieved());
             Assert.Same(claim.reward.items, heard.Body);
         }
         finally { Play.Forget(heard); }

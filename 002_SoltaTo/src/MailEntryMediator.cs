@@ -104,10 +104,8 @@ public class MailEntryMediator : BaseMediator<MailEntryMediator, MailEntryWindow
                 return MailNotifyPublic.ShowMonsterReport;
             case MailInbox.parasReport:
                 return MailNotifyPublic.ShowMailParasReportWindow;
-            case MailInbox.alliance:
-                return vo.mail.items.Count > 0 ? MailNotifyPublic.ShowMailResSupportWindow : MailNotifyPublic.ShowMailPlayerDialogWindow;
             default:
-                return MailNotifyPublic.ShowMailPlayerDialogWindow;
+                return vo.mail.items.Count > 0 ? MailNotifyPublic.ShowMailResSupportWindow : MailNotifyPublic.ShowMailPlayerDialogWindow;
         }
     }
 
