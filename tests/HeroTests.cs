@@ -600,8 +600,9 @@ public class HeroJobTests
         finally { DropLionSkillRows(); }
     }
 
-    // The skill upgrade job: a click on a learned skill opens its upgrade popup with this level's
-    // and the next level's gain, and the server's upgrade reply raises the level it shows.
+    // The skill upgrade job: the lion window's skill button opens the skills over it, a click on a
+    // learned skill opens its upgrade popup with this level's and the next level's gain, and the
+    // server's upgrade reply raises the level that the popup and the skill list show.
     [Fact]
     public void LionSkillUpgradeShowsGainsAndTakesTheReply()
     {
@@ -610,9 +611,10 @@ public class HeroJobTests
         UseLionSkillRows();
         try
         {
-            AppFacade.Instance.SendNotification("ShowLionSkill");
+            Play.Click(OpenLionMain(), "skillBtn");
             LionSkillWnd skills = Shown<LionSkillWnd>();
-            Play.Click(skills.transform.Find("scrollViewBg/scrollView/grid").GetChild(0), "");
+            UnityEngine.Transform grid = skills.transform.Find("scrollViewBg/scrollView/grid");
+            Play.Click(grid.GetChild(0), "");
             LionSkillUpgradePopup window = Shown<LionSkillUpgradePopup>();
             Assert.EndsWith(":40", Play.Text(window, "popBg/curAttr"));
             Assert.EndsWith(":50", Play.Text(window, "popBg/nextAttr"));
@@ -620,8 +622,19 @@ public class HeroJobTests
             Play.Deliver(new LionUpgradeSkillRsp { lion_id = 5, skill_id = 901, level = 5 });
             Assert.StartsWith("Lv:5", Play.Text(window, "popBg/level"));
             Assert.EndsWith(":50", Play.Text(window, "popBg/curAttr"));
+            Assert.StartsWith("Lv:5", Play.Text(grid.GetChild(grid.childCount - 1), "lvLab"));
+
+            // The lion's new power pushed while the skills cover its window shows once they close.
+            Play.Deliver(new LionInfoChangePush { lion_id = 5, level = 12, name = "Rex", character_id = 202, power = 777 });
+            Play.Click(window, "UIMask(Clone)");
+            Play.Click(skills, "Top/BackButton");
+            Assert.Equal("777", Play.Text(Play.Window<LionMainWnd>(), "power/powerLab"));
         }
-        finally { DropLionSkillRows(); }
+        finally
+        {
+            DropLionSkillRows();
+            Play.DropTable<LionCharacterTable>();
+        }
     }
 
     // The lion rename job: the name button of the lion window opens the rename popup with the

@@ -6,7 +6,8 @@ using PureMVC.Interfaces;
 
 /// <summary>
 /// Opens the main lion window on the "shizi" notification. Proxy callbacks refresh it through
-/// RefreshView, which does nothing while the window is closed.
+/// RefreshView, which does nothing while the window is closed or covered (hidden, so its lookups
+/// in children find nothing); the window refreshes itself when shown again.
 /// </summary>
 public class LionMainMediator : BaseMediator<LionMainMediator, LionMainWnd>
 {
@@ -77,7 +78,7 @@ public class LionMainMediator : BaseMediator<LionMainMediator, LionMainWnd>
 
     internal void RefreshView()
     {
-        if (View)
+        if (View && View.gameObject.activeSelf)
         {
             View.Refresh();
         }

@@ -80,6 +80,7 @@ public class LionMainWnd : UIFullScreen
     protected override void OnShow()
     {
         NGUITools.SetChildLayer(LionModel.transform, LayerMask.NameToLayer("Model"));
+        Refresh();
     }
 
     public override void OnCreate()
