@@ -523,10 +523,14 @@ public class UnionTests : System.IDisposable
         Assert.DoesNotContain("UnionSpecialGrade Panel", Play.Windows());
     }
 
+    // Grade 102 holds no right, as a new union's lower grades do: the game server stand-in lists
+    // none for it, and the save still reaches the server, whose answer confirms it.
     [Fact]
-    public void PermissionTableShowsEachGradesRightsAndAnEditIsSentAndConfirmed()
+    public void PermissionTableShowsEachGradesRightsAndAnEditIsSentAndConfirmedWhenAGradeHoldsNone()
     {
         Reset();
+        var server = Play.Serve(("PermissionDistributeResp", "{\"normal_permission\": [{\"id\": 101, \"valueLst\": [113]}, " +
+            "{\"id\": 103, \"valueLst\": [113]}, {\"id\": 104, \"valueLst\": [111]}]}"));
         var rights = new SoltaTo.PB.Table.UnionPermissionData();
         rights.unionPermissionPB.Add(new SoltaTo.PB.Table.UnionPermissionPB { ID = 111, Desc = "PermTech", State = 1 });
         rights.unionPermissionPB.Add(new SoltaTo.PB.Table.UnionPermissionPB { ID = 113, Desc = "PermGrade", State = 1 });
@@ -536,17 +540,8 @@ public class UnionTests : System.IDisposable
             ListMembers(new UnionMembersResp(), 125);
             Show("shoe_union_permisssion_wnd");
             UnionPermissionWindow window = Play.Window<UnionPermissionWindow>();
-            var resp = new PermissionDistributeResp();
-            for (int grade = 101; grade <= 104; grade++)
-            {
-                var held = new AttrKVLst { id = grade };
-                held.valueLst.Add(grade == 104 ? 111 : 113);
-                resp.normal_permission.Add(held);
-            }
-            Play.Deliver(resp);
-            EngineLoop.RunFrame();
             const string list = "bgTex/commonTitlesSpr/scrollView/loopTool";
-            Assert.Equal(2, Rows(window, list));
+            Play.Until(() => Rows(window, list) == 2);
             LoopItem tech = Row(window, list, 1);
             Assert.Equal("PermTech", Play.Text(tech, "titlesNameLbl"));
             Assert.True(tech.transform.Find("r4Btn/signR4Spr").gameObject.activeSelf);
@@ -558,12 +553,17 @@ public class UnionTests : System.IDisposable
             System.Threading.Thread.Sleep(550); // a button takes one click each half second
             Play.Click(window, "bgTex/fenGeSpr/modificationBtn");
             Assert.False(UnionPermisssionMeditor.modificationOrAffirm);
-            Play.Deliver(new PermissionModifyResp());
-            EngineLoop.RunFrame();
+            Play.Until(() => Texts().Contains("SuccessfullyChanged"));
             Assert.Contains("SuccessfullyChanged", Texts());
+            EngineLoop.RunFrame();
             Assert.DoesNotContain("UnionPermission Panel", Play.Windows());
         }
-        finally { Play.DropTable<SoltaTo.PB.Table.PermissionTable>(); }
+        finally
+        {
+            NetController.Instance.CloseAllSocket();
+            server.Stop();
+            Play.DropTable<SoltaTo.PB.Table.PermissionTable>();
+        }
     }
 
     // The home screen is another part's window: while away, a listener hears the calls for it.

@@ -238,12 +238,11 @@ public class UnionPermisssionDataCenter : Singleton<UnionPermisssionDataCenter>
 
     private void AttCommonDic(Dictionary<int, Dictionary<int, int>> dic)
     {
-        // Assumes role ids run consecutively from 101 without gaps; with keys 101 and 103 the
-        // second pass looks up 102 and throws KeyNotFoundException.
-        for (int i = 0; i < dic.Count; i++) {
+        // One entry for each grade in the table; a grade that holds no right has none.
+        foreach (KeyValuePair<int, Dictionary<int, int>> grade in dic) {
             AttrKVLst aKVLst = new AttrKVLst();
-            aKVLst.id = i + 101;  
-            List<int> _userList = new List<int>(dic[aKVLst.id].Values);
+            aKVLst.id = grade.Key;
+            List<int> _userList = new List<int>(grade.Value.Values);
             for (int j = 0; j < _userList.Count; j++) {
                 aKVLst.valueLst.Add(_userList[j]);
             }
@@ -253,11 +252,11 @@ public class UnionPermisssionDataCenter : Singleton<UnionPermisssionDataCenter>
 
     private void AttSpecialDic(Dictionary<int, Dictionary<int, int>> dic)
     {
-        // Same rule as the common table, with ids running from 201.
-        for (int i = 0; i < dic.Count; i++) {
+        // Same rule as the common table.
+        foreach (KeyValuePair<int, Dictionary<int, int>> grade in dic) {
             AttrKVLst aKVLst = new AttrKVLst();
-            aKVLst.id = i + 201; 
-            List<int> _userList = new List<int>(dic[aKVLst.id].Values);
+            aKVLst.id = grade.Key;
+            List<int> _userList = new List<int>(grade.Value.Values);
             for (int j = 0; j < _userList.Count; j++) {
                 aKVLst.valueLst.Add(_userList[j]);
             }
