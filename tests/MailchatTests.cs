@@ -219,6 +219,26 @@ public class MailchatWindowTests : System.IDisposable
         Assert.DoesNotContain("MailWrite Panel", Play.Windows());
     }
 
+    // The contacts job: the write window's contacts button opens the contacts window, and the names
+    // picked there come back to the write window's recipients.
+    [Fact]
+    public void ContactsButtonOpensTheContactsAndThePickedNamesComeBack()
+    {
+        Fresh();
+        AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailWriteWindow, (string[])null);
+        EngineLoop.RunFrame();
+        var write = Play.Window<MailWriteWindow>();
+        ContactsMediator.Instance.Ldh.SetData(new List<ContactsVO> { new ContactsVO { name = "ann" }, new ContactsVO { name = "ben" } });
+        Play.Click(write, "contactBtn");
+        var contacts = Play.Window<ContactsWindow>();
+        Assert.Equal(2, contacts.GetComponentsInChildren<ContactsItem>().Length - 1); // the template aside
+
+        Play.Click(contacts, "CtrlNode/grid/allSelect");
+        Play.Click(contacts, "CtrlNode/grid/ensureBtn");
+        Assert.DoesNotContain("Contacts Panel", Play.Windows());
+        Assert.Equal("ann ben", Child(write, "nameInput").GetComponent<UIInput>().value);
+    }
+
     // The alliance mail job: the write window names every grade from the chosen one up, and the
     // server's count of members reached closes it.
     [Fact]

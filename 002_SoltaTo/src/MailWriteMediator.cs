@@ -68,7 +68,7 @@ public class MailWriteMediator : BaseMediator<MailWriteMediator, MailWriteWindow
 
     private void OnContact()
     {
-        
+        AppFacade.Instance.SendNotification(NotifyConst.ShowContactsWindow);
     }
 
     public override IList<string> ListNotificationInterests()
