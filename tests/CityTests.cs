@@ -893,6 +893,46 @@ public class CityTests : System.IDisposable
         finally { Singleton<SceneMgr>.Instance.CurrSceneType = scene; }
     }
 
+    // Recharge gifts: the gift from the list answer shows on the main window's gift button with its
+    // time left; when that ends the button asks for the list once, and an answer with no gift hides it.
+    [Fact]
+    public void RechargeGiftButtonCountsDownItsGiftAndAsksForTheListOnceWhenItEnds()
+    {
+        Fresh();
+        var gifts = new RechargeGiftData();
+        gifts.rechargeGiftPB.Add(new RechargeGiftPB { ID = 5 });
+        Use<RechargeGiftTable>().LoadTable(gifts);
+        Singleton<TimeDataMgr>.Instance.Init();
+        int now = Singleton<TimeDataMgr>.Instance.ServerTime;
+        var list = new PayGiftListResp();
+        list.gift_items.Add(new GiftItem { id = 5, open_time = now - 60, end_time = now + 2 });
+        Play.Deliver(list);
+
+        SceneType scene = Singleton<SceneMgr>.Instance.CurrSceneType;
+        Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.City;
+        var asked = Play.Listen("show_child_gift");
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowMainWindow");
+            Frames(6);
+            var window = Play.Window<MainWindow>();
+            Assert.True(window.transform.Find("ContainerTop/RechargeGiftBtn").gameObject.activeSelf);
+            Assert.Contains(Text(window, "ContainerTop/RechargeGiftBtn/RechargeGiftTime/Label"),
+                new[] { UIUtil.GetBoldBBCodeString(DataUtil.SecondsFormat(2)), UIUtil.GetBoldBBCodeString(DataUtil.SecondsFormat(1)) });
+
+            Play.Until(() => asked.Got.Count > 0);
+            Play.Deliver(new PayGiftListResp());
+            Frames(9);
+            Assert.Single(asked.Got);
+            Assert.False(window.transform.Find("ContainerTop/RechargeGiftBtn").gameObject.activeSelf);
+        }
+        finally
+        {
+            Play.Forget(asked);
+            Singleton<SceneMgr>.Instance.CurrSceneType = scene;
+        }
+    }
+
     // A building's state follows the server's build state: building at level 0 is a first
     // construction, building above it an upgrade; producing, harvest and dismantling keep theirs.
     [Fact]

@@ -463,7 +463,7 @@ public class MainMediator : BaseMediator<MainMediator, MainWindow>
             {
                 commendGiftID = crGiftId;
             }
-            if (!View.IsCommendGiftBtnActive())
+            if (!View.IsCommendGiftBtnActive() && crGiftId != -1)
             {
                 View.ShowCommendGiftBtn(crGiftId);
             }

@@ -546,10 +546,17 @@ public class MainWindow : UIBase
 
     public void UpdateRechargeGiftRemainTime(int id)
     {
+        RechargeGiftItemData giftItem = Singleton<RechargeGiftDataCenter>.Instance.GetGiftItemDataByID(id);
+        _rechargeGiftID = id;
+        _rechargeTimeInfo.StartTime = giftItem.giftItem.open_time;
+        _rechargeTimeInfo.TotalTime = giftItem.giftItem.end_time - giftItem.giftItem.open_time;
+        Singleton<TimeDataMgr>.Instance.GetProgress(ref _rechargeTimeInfo);
     }
 
     public void ShowCommendGiftBtn(int id)
     {
+        UpdateRechargeGiftRemainTime(id);
+        Trans[RechargeGiftBtn].activeSelf = true;
     }
 
     public bool IsCommendGiftBtnActive()
