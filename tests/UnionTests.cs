@@ -56,9 +56,9 @@ public class UnionTests : System.IDisposable
         Assert.Equal(3, gifts.GetUnionGiftNum());
     }
 
-    static UnionHelpPack Help(int user, int build, int time)
+    static UnionHelpPack Help(int user, int build, int time, string name = null)
     {
-        return new UnionHelpPack { user_id = user, build_id = build, timestamp = time };
+        return new UnionHelpPack { user_id = user, build_id = build, timestamp = time, player_name = name };
     }
 
     [Fact]
@@ -237,7 +237,7 @@ public class UnionTests : System.IDisposable
     }
 
     [Fact]
-    public void SearchListsTheFoundUnionsAndAWaitingApplicationMarksItsRow()
+    public void SearchListsTheFoundUnionsByNameAndARowAppliesOrShowsItsApplicationWaiting()
     {
         Reset();
         Show("show_union_search_wnd");
@@ -251,19 +251,26 @@ public class UnionTests : System.IDisposable
         EngineLoop.RunFrame();
         UnionSearchMediator mediator = BaseMediator<UnionSearchMediator, UnionSearchWindow>.Instance;
         Assert.Equal(2, mediator.curPage);
-        Assert.Equal(2, Rows(search, "scrollViewBg/scrollView/loopTool"));
+        const string list = "scrollViewBg/scrollView/loopTool";
+        Assert.Equal(2, Rows(search, list));
         Assert.False(search.transform.Find("noCanJoinUnion").gameObject.activeSelf);
+        LoopItem knights = Row(search, list, 1);
+        Assert.Equal("[B]()Knights[-]", Play.Text(knights, "nameLbl"));
+        Assert.Equal("Join", Play.Text(knights, "applyBtn/applyLbl"));
 
         Play.Deliver(new ApplyResp { union_id = 8, apply_state = ApplyResp.APPLY_STATE.WAIT_CHECK });
-        Assert.True(mediator.GetDataByIndex(2).bWaite);
+        Assert.Equal("WaitApproval", Play.Text(Row(search, list, 2), "applyBtn/applyLbl"));
         Assert.False(mediator.GetDataByIndex(1).bWaite);
 
         var heard = Play.Listen("SHOW_WAITING");
         try
         {
+            Play.Click(knights, "applyBtn");
+            Assert.Single(heard.Got);
+            Assert.Equal("WaitApproval", Play.Text(knights, "applyBtn/applyLbl"));
             search.transform.Find("SearchNode/input").GetComponent<UIInput>().value = "Kni";
             Play.Click(search, "SearchNode/searchBtn");
-            Assert.Single(heard.Got);
+            Assert.Equal(2, heard.Got.Count);
         }
         finally { Play.Forget(heard); }
         Play.Click(search, "CreateNode/CreateBtn");
@@ -271,7 +278,7 @@ public class UnionTests : System.IDisposable
     }
 
     [Fact]
-    public void InvitationPushCountsTheInvitesAndTheInviteWindowListsThem()
+    public void InvitationPushCountsTheInvitesAndTheInviteWindowListsThemToAcceptOrRefuse()
     {
         Reset();
         Show("show_union_search_wnd");
@@ -289,6 +296,17 @@ public class UnionTests : System.IDisposable
         Assert.NotNull(invites);
         Assert.Equal(3, Rows(invites, "scrollViewBg/scrollView/loopTool"));
         Assert.Equal(2, BaseMediator<UnionInviteMediator, UnionInviteWindow>.Instance.GetDataByIndex(1).showType);
+        LoopItem bishops = Row(invites, "scrollViewBg/scrollView/loopTool", 2);
+        Assert.Equal("[B]()Bishops[-]", Play.Text(bishops, "nameLbl"));
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            // Accept and refuse each answer the invitation.
+            Play.Click(bishops, "receiveBtn");
+            Play.Click(bishops, "refuseBtn");
+            Assert.Equal(2, heard.Got.Count);
+        }
+        finally { Play.Forget(heard); }
     }
 
     static LoopItem Row(Component window, string list, int index)
@@ -980,7 +998,7 @@ public class UnionTests : System.IDisposable
     }
 
     [Fact]
-    public void HelpWindowListsTheMembersRequestsAndHelpAllClearsThem()
+    public void HelpWindowListsTheMembersRequestsToHelpOneOrAll()
     {
         Reset();
         UnionMemberDataCenter center = Singleton<UnionMemberDataCenter>.Instance;
@@ -989,12 +1007,22 @@ public class UnionTests : System.IDisposable
         Show(SysNotifyMsg.SHOW_UNION_HELP_WND);
         UnionHelpWindow window = Play.Window<UnionHelpWindow>();
         var push = new UpdateMemberHelpPush();
-        push.member_help_lst.Add(Help(7, 5, 10));
-        push.member_help_lst.Add(Help(8, 6, 20));
+        push.member_help_lst.Add(Help(7, 5, 10, "Ann"));
+        push.member_help_lst.Add(Help(8, 6, 20, "Ben"));
+        push.member_help_lst.Add(Help(9, 4, 30, "Cy"));
         Play.Deliver(push);
         EngineLoop.RunFrame();
         const string list = "scrollViewBg/scrollView/loopTool";
+        Assert.Equal(3, Rows(window, list));
+
+        // Helping one member: the newest request first, and the answer takes it off the list.
+        LoopItem cy = Row(window, list, 1);
+        Assert.Equal("[B]Cy[-]", Play.Text(cy, "nameLbl"));
+        Play.Click(cy, "helpBtn");
+        Play.Deliver(new HelpMemberResp());
+        EngineLoop.RunFrame();
         Assert.Equal(2, Rows(window, list));
+        Assert.Equal("[B]Ben[-]", Play.Text(Row(window, list, 1), "nameLbl"));
 
         Play.Click(window, "allHelpBtn");
         Play.Deliver(new HelpAllMemberResp());
