@@ -1009,7 +1009,7 @@ public class UnionTests : System.IDisposable
         var push = new UpdateMemberHelpPush();
         push.member_help_lst.Add(Help(7, 5, 10, "Ann"));
         push.member_help_lst.Add(Help(8, 6, 20, "Ben"));
-        push.member_help_lst.Add(Help(9, 4, 30, "Cy"));
+        push.member_help_lst.Add(Help(17, 4, 30, "Cy"));
         Play.Deliver(push);
         EngineLoop.RunFrame();
         const string list = "scrollViewBg/scrollView/loopTool";
