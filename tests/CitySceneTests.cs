@@ -210,6 +210,26 @@ public class CitySceneTests : System.IDisposable
         Assert.Equal(new[] { "[b][F5F0B7]Castle[-] [30D78B]Lv:2[-][-]" }, Rows<WorkerLoopItem>(Play.Window<WorkerWindow>(), "Content/BuildLabel"));
     }
 
+    // Progress bar: a building that the server's push puts to upgrading shows, over the model, the
+    // bar with the upgrade icon, the time left and the part of the time gone.
+    [Fact]
+    public void UpgradingBuildingShowsItsProgressBar()
+    {
+        City((BuildType.Castle, 1, 1001));
+        int now = Singleton<TimeMgr>.Instance.GetCurrentServerTime();
+        Singleton<TimeDataMgr>.Instance.SetServerTime(now);              // the clock the bar reads, as the city tests set it
+        var work = new Progress { begin_time = now - 1800, total_time = 3600 };
+        Play.Deliver(new UpdateBuildPush { buildinfo = new BuildInfo { id = 1001, config_id = 101, build_position = 1001,
+            build_state = BuildInfo.BuildState.BUILDING, building_progress = work } });
+        for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
+
+        Transform bar = CityMgr.GetEntityByPID(1001).Model.Find("ProgressPos").GetChild(0);
+        Assert.True(bar.gameObject.activeSelf);
+        Assert.Equal("Upgrade", bar.Find("Icon").GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Matches("^00:(30:00|29:5[89])$", bar.Find("Time").GetComponent<TextMesh>().text);     // the two clocks may stand a second apart
+        Assert.InRange(bar.Find("Progress").localScale.x, 0.49f, 0.51f);
+    }
+
     // Overview: the worker queue lists the building being upgraded and the troop queue the
     // barracks that the city has, idle (its go button shown).
     [Fact]

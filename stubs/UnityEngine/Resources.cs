@@ -58,6 +58,9 @@ namespace UnityEngine
         {
             var list = new List<T>();
             string dir = Path.Combine(Root, path);
+            // A sliced sprite sheet (art) gives its sprites, blank, in the order its .sprites file names them.
+            if (File.Exists(dir + ".sprites") && typeof(T).IsAssignableFrom(typeof(Sprite)))
+                return Array.ConvertAll(File.ReadAllLines(dir + ".sprites"), n => (T)(Object)new Sprite { name = n });
             if (!Directory.Exists(dir)) return list.ToArray();
             foreach (string file in Directory.GetFiles(dir))
             {
