@@ -637,6 +637,43 @@ public class MailchatWindowTests : System.IDisposable
         }
     }
 
+    // A scout of a higher level reports more than the lord: the wall's strength and the troops,
+    // each soldier kind with its number.
+    [Fact]
+    public void HigherScoutReportShowsTheWallAndTheTroops()
+    {
+        Fresh();
+        var groups = new SoltaTo.PB.Table.MessageGroupData();
+        groups.messageGroupPB.Add(new SoltaTo.PB.Table.MessageGroupPB { ContentType = (int)MailContentType.SeeSuccess, Title = "SeeSuccess" });
+        Play.UseTable<SoltaTo.PB.Table.MessageGroupTable>().LoadTable(groups);
+        var recon = new SoltaTo.PB.Table.ReconItemData();
+        recon.reconItemPB.Add(new SoltaTo.PB.Table.ReconItemPB { ID = 3, WallHp = 1, SoldierNum = 2, SoldierInfo = 2 });
+        Play.UseTable<SoltaTo.PB.Table.ReconItemTable>().LoadTable(recon);
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 10101, Name = "archer" });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        try
+        {
+            MailBase vo = Held(99, 5, (int)MailContentType.SeeSuccess);
+            var spy = new MailSpyInfo { lv = 3, soldier_num = 40, player_info = new MailSpyPlayerInfo { name = "target", pos = new Position(), wall_hp = 1200, wall_hp_max = 3000 } };
+            spy.soldiers.Add(new SoldierInfo { cfg_id = 10101, num = 40 });
+            vo.mail.content.spy_report = spy;
+            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailSeeSuccessWindow, vo);
+            EngineLoop.RunFrame();
+            var parts = Child(Play.Window<MailSeeSuccessWindow>(), "scrollViewBg/scrollView/content").GetComponentsInChildren<MailDisplayAttr>();
+            Assert.Equal(new[] { "DefCityVal 1200/3000", "TotalTroops 40" }, System.Array.ConvertAll(parts, p => p.headBar.left.text));
+            var row = parts[1].grid.GetComponentInChildren<DetailMiniItem>().transform;
+            Assert.Equal("archer", row.Find("leftLab").GetComponent<UILabel>().text);
+            Assert.Equal("40", row.Find("rightLab").GetComponent<UILabel>().text);
+        }
+        finally
+        {
+            Play.DropTable<SoltaTo.PB.Table.MessageGroupTable>();
+            Play.DropTable<SoltaTo.PB.Table.ReconItemTable>();
+            Play.DropTable<SoltaTo.PB.Table.SoldierTable>();
+        }
+    }
+
     // How a message is laid out: <x:y> becomes a clickable place, <nnn> a face, other bracketed text
     // stays as it was written.
     [Fact]
