@@ -416,6 +416,62 @@ public class WorldWindowTests
         finally { DropStages(); Play.DropTable<SoltaTo.PB.Table.ArgsTable>(); Play.DropTable<SoltaTo.PB.Table.PlayerImageTable>(); }
     }
 
+    // What the PVE stage scene holds: the camera under its rig and the mission list with its road.
+    static void PveSceneObjects(UnityEngine.SceneManagement.Scene scene, UnityEngine.SceneManagement.LoadSceneMode mode)
+    {
+        if (scene.name != "PVEStage") return;
+        var rig = new GameObject("Camera");
+        new GameObject("SceneCamera") { tag = "MainCamera" }.AddComponent<Camera>().transform.SetParent(rig.transform);
+        var missions = new GameObject("MissionList");
+        new GameObject("RoadLine").transform.SetParent(missions.transform);
+        missions.AddComponent<MissionList>();
+    }
+
+    // PVE stage scene: entering a chapter takes the player to the PVE scene, whose mission
+    // list lays out the chapter's stages at their places, named chapter-stage, the newest one with
+    // its arrow.
+    [Fact]
+    public void EnteredChapterLaysOutItsStages()
+    {
+        EngineLoop.Reset();
+        Stages((1, 1), (2, 1), (3, 2));
+        foreach (int id in new[] { 1, 2, 3 })
+        {
+            var stage = SoltaTo.PB.Table.TableDataMgr.GetTable<SoltaTo.PB.Table.PveStageTable>().GetData(id);
+            stage.Mode = "101";
+            stage.Postion = id + ",5";
+        }
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Icon = "pike" });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        SceneType was = Singleton<SceneMgr>.Instance.CurrSceneType;
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += PveSceneObjects;
+        try
+        {
+            // The stars the stage list answer left (see the select test), and the first chapter's enter button.
+            SingletonMB<PVEStageDataMgr>.Instance.ResetStarData(new System.Collections.Generic.List<SoltaTo.PB.Proto.PVEStageInfo> {
+                new SoltaTo.PB.Proto.PVEStageInfo { id = 1, star = 3 }, new SoltaTo.PB.Proto.PVEStageInfo { id = 2, star = 0 }, new SoltaTo.PB.Proto.PVEStageInfo { id = 3, star = 0 } });
+            SingletonMB<PVEStageDataMgr>.Instance.CurSectionID = 1;
+            AppFacade.Instance.SendNotification("GoToPVEStage");
+            for (int i = 0; i < 20 && Singleton<SceneMgr>.Instance.CurrSceneType != SceneType.PVEStage; i++) EngineLoop.RunFrame();
+            EngineLoop.RunFrame();
+
+            var stages = GameObject.Find("MissionList").GetComponentsInChildren<PVEMissionItem>();
+            Assert.Equal(new[] { "1-1", "1-2" }, stages.Select(s => s.transform.Find("Item/LevelName/TextLevelName").GetComponent<TextMesh>().text));
+            Assert.Equal(new Vector3(2, 5, 0), stages[1].transform.localPosition);
+            Assert.Equal(new[] { false, true }, stages.Select(s => s.transform.Find("Item/Arrow").gameObject.activeSelf));
+        }
+        finally
+        {
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded -= PveSceneObjects;
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+            Singleton<UIMgr>.Instance.CloseAll();
+            AppFacade.Instance.RemovePVEStageMediator();
+            DropStages();
+            Play.DropTable<SoltaTo.PB.Table.SoldierTable>();
+        }
+    }
+
     // PVE stage detail: the stage's name in its chapter, star drops, the enemy troops (counts hidden
     // below the recommended watchtower level) and the energy; too little energy refuses the fight.
     [Fact]
