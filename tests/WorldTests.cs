@@ -453,8 +453,9 @@ public class WorldWindowTests
                 new SoltaTo.PB.Proto.PVEStageInfo { id = 1, star = 3 }, new SoltaTo.PB.Proto.PVEStageInfo { id = 2, star = 0 }, new SoltaTo.PB.Proto.PVEStageInfo { id = 3, star = 0 } });
             SingletonMB<PVEStageDataMgr>.Instance.CurSectionID = 1;
             AppFacade.Instance.SendNotification("GoToPVEStage");
-            for (int i = 0; i < 20 && Singleton<SceneMgr>.Instance.CurrSceneType != SceneType.PVEStage; i++) EngineLoop.RunFrame();
-            EngineLoop.RunFrame();
+            var watch = System.Diagnostics.Stopwatch.StartNew();     // the loading bar runs up to its end
+            while (Singleton<SceneMgr>.Instance.CurrSceneType != SceneType.PVEStage && watch.ElapsedMilliseconds < 15000) EngineLoop.RunFrame();
+            Assert.Equal(SceneType.PVEStage, Singleton<SceneMgr>.Instance.CurrSceneType);
 
             var stages = GameObject.Find("MissionList").GetComponentsInChildren<PVEMissionItem>();
             Assert.Equal(new[] { "1-1", "1-2" }, stages.Select(s => s.transform.Find("Item/LevelName/TextLevelName").GetComponent<TextMesh>().text));
