@@ -539,7 +539,7 @@ public class WorldWindowTests
     }
 
     // Mass timing: without an alliance and a war lobby a mass is refused; the timing dialog lists the gathering
-    // times with the first chosen, and Mass hands that time, in seconds, to the troop selection.
+    // times with the first chosen, a pressed time is chosen instead, and Mass hands it, in seconds, to the troop selection.
     [Fact]
     public void MassTimingOffersTheGatheringTimesAndLaunchesWithTheChosenOne()
     {
@@ -555,8 +555,10 @@ public class WorldWindowTests
         var times = dialog.GetComponentsInChildren<MassSetTimeItem>().Where(i => i.name.EndsWith("(Clone)")).ToList();
         Assert.Equal(new[] { "1", "3", "5", "10" }, times.Select(i => Text(i, "lbl").Split(' ')[0]));
         Assert.True(times[0].transform.Find("beSelectedSpr").gameObject.activeSelf);
+        Play.Click(times[1], "");
+        Assert.Equal(new[] { false, true, false, false }, times.Select(i => i.transform.Find("beSelectedSpr").gameObject.activeSelf));
         Play.Click(dialog, "dialogSpr/btn");
-        Assert.Equal(60, Singleton<MapMarchDataCenter>.Instance.MassingAttackConveneTime);
+        Assert.Equal(180, Singleton<MapMarchDataCenter>.Instance.MassingAttackConveneTime);
     }
 
     // Map entities: a resource field in the map's view answer becomes an entity on its tile with
