@@ -159,13 +159,21 @@ public class WorldWindowTests
     {
         SceneType was = Singleton<SceneMgr>.Instance.CurrSceneType;
         Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Map;
+        MapCameraRig();
+        Singleton<GameCameraMgr>.Instance.Init();
+        return was;
+    }
+
+    static void MapCameraRig()
+    {
         var rig = new GameObject("Camera");
         new GameObject("SceneCamera") { tag = "MainCamera" }.AddComponent<Camera>().transform.SetParent(rig.transform);
         new GameObject("ModelCamera").AddComponent<Camera>().transform.SetParent(rig.transform);
         rig.AddComponent<GameCamera>();
-        Singleton<GameCameraMgr>.Instance.Init();
-        return was;
     }
+
+    // The tile at the centre of the map camera's view.
+    static Vector2 Centre() => CoordinateTransformationUtil.WorldPointToTiledPosition(Camera.main.ViewportToWorldPoint(new Vector3(0.5f, 0.5f)));
 
     // The tile that the map's camera is asked to move to (GlobalTransmitCoordinate).
     static System.Collections.Generic.List<Vector2> Transmitted(out Callback<int, int, System.Action> hear)
@@ -233,6 +241,33 @@ public class WorldWindowTests
             Assert.DoesNotContain("Location Panel", Play.Windows());
         }
         finally { Singleton<GlobalEventMgr>.Instance.RemoveListener("GlobalTransmitCoordinate", hear); Singleton<SceneMgr>.Instance.CurrSceneType = was; }
+    }
+
+    // Going to a coordinate: Go in the location window moves the map's camera onto the typed tile,
+    // and the coordinate bar shows it.
+    [Fact]
+    public void GoingToACoordinateMovesTheCameraThereAndTheBarShowsIt()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        var set = Singleton<SetDataMgr>.Instance;
+        var server = set.Servers;
+        set.Servers = new SoltaTo.PB.Proto.GameServer { name = "K7" };
+        try
+        {
+            Singleton<MapScenceController>.Instance.InitControlObj();
+            AppFacade.Instance.SendNotification("ShowCoordinateWindow");
+            AppFacade.Instance.SendNotification("ShowLocationWindow");
+            EngineLoop.RunFrame();
+            var location = Play.Window<SoltaTo.Map.UI.LocationWindow>();
+            location.transform.Find("XInputField").GetComponent<UIInput>().value = "250";
+            location.transform.Find("YInputField").GetComponent<UIInput>().value = "480";
+            location.transform.Find("KingdomInputField").GetComponent<UIInput>().value = "1";
+            Play.Click(location, "GoToButton");
+            Assert.Equal(new Vector2(250, 480), Centre());
+            Assert.Equal(UIUtil.XLAT("KingDom") + ": K7   X: 250   Y: 480", Text(Play.Window<SoltaTo.Map.UI.CoordinateWindow>(), "CoordinateBg/CoordinateLabel"));
+        }
+        finally { Play.NoReconnect(); set.Servers = server; Singleton<SceneMgr>.Instance.CurrSceneType = was; }
     }
 
     // Compass: with the castle out of view it shows the distance to it, and pressing it sends the
@@ -1105,6 +1140,57 @@ public class WorldWindowTests
             Singleton<SoltaTo.Map.UI.PopUpMenuMgr>.Instance.HidePopUpMenu();
             Singleton<MapMarchDataCenter>.Instance.Clear();
             Play.DropTable<SoltaTo.PB.Table.WorldFuncTable>(); Play.DropTable<SoltaTo.PB.Table.WorldButtonTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
+
+    // A second visit: after leaving the map, the city's world button enters it again with the camera
+    // on the own castle and its coordinate in the bar, and a tap on empty ground opens the tile menu.
+    [Fact]
+    public void SecondVisitStandsOnTheCastleAndATapOnEmptyGroundOpensTheTileMenu()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        Vector2 castle = tiles.SelfCastlePos;
+        tiles.SelfCastlePos = new Vector2(300, 400);
+        var set = Singleton<SetDataMgr>.Instance;
+        var server = set.Servers;
+        set.Servers = new SoltaTo.PB.Proto.GameServer { name = "K7" };
+        var ground = new SoltaTo.PB.Table.WorldIndividaulFuncData();
+        ground.worldIndividaulFuncPB.Add(new SoltaTo.PB.Table.WorldIndividaulFuncPB { ID = 1, canClick = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldIndividaulFuncTable>().LoadTable(ground);
+        var funcs = new SoltaTo.PB.Table.WorldFuncData();
+        funcs.worldFuncPB.Add(new SoltaTo.PB.Table.WorldFuncPB { ID = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldFuncTable>().LoadTable(funcs);
+        UnityEngine.Events.UnityAction<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode> scene = (s, m) => MapCameraRig();
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += scene;
+        try
+        {
+            Singleton<MapScenceController>.Instance.InitControlObj();
+            SceneController.DestroyMapScene();   // leaving, as the way back to the city does
+            Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.City;
+            AppFacade.Instance.SendNotification("ShowMainWindow");
+            EngineLoop.RunFrame();
+            Play.Click(Play.Window<MainWindow>(), "ContainerBottom/Function/WorldBtn");
+            Play.Until(() => Play.Window<SoltaTo.Map.UI.CoordinateWindow>() != null);
+            EngineLoop.RunFrame();
+            Assert.Equal(new Vector2(300, 400), Centre());
+            Assert.Equal(UIUtil.XLAT("KingDom") + ": K7   X: 300   Y: 400", Text(Play.Window<SoltaTo.Map.UI.CoordinateWindow>(), "CoordinateBg/CoordinateLabel"));
+
+            Vector3 empty = Camera.main.WorldToScreenPoint(CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(302, 400)));
+            Singleton<GameCameraMgr>.Instance.OnTapEvent(new TapGesture { Position = empty });
+            EngineLoop.RunFrame();
+            Assert.NotNull(Play.Window<SoltaTo.Map.UI.WorldMapPopUpMenuWindow>());
+        }
+        finally
+        {
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded -= scene;
+            Singleton<SoltaTo.Map.UI.PopUpMenuMgr>.Instance.HidePopUpMenu();
+            AppFacade.Instance.InitCityMediator();
+            tiles.SelfCastlePos = castle; set.Servers = server;
+            Play.DropTable<SoltaTo.PB.Table.WorldIndividaulFuncTable>(); Play.DropTable<SoltaTo.PB.Table.WorldFuncTable>();
+            Play.NoReconnect();
             Singleton<SceneMgr>.Instance.CurrSceneType = was;
         }
     }

@@ -38,6 +38,7 @@ public class GoToMapCommand : SimpleCommand
     {
         SingletonMB<AudioManager>.Instance.PlaySound(GameSoundEnum.MUSIC_WORLDMAP);
         Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Map;
+        Singleton<MapTileDataJsonLoader>.Instance.LoadMapData(null);
         Singleton<MapScenceController>.Instance.InitControlObj();
         Singleton<GameCameraMgr>.Instance.Init();
         AppFacade.Instance.SendNotification("ShowMainWindow");
@@ -52,6 +53,7 @@ public class GoToMapCommand : SimpleCommand
         else
         {
             Vector2 selfCastlePos = Singleton<TileGridDataMgr>.Instance.SelfCastlePos;
+            Singleton<GameCameraMgr>.Instance.JumpToPosition(CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(selfCastlePos));
             BaseProxy<MapProxy>.Instance.SendUpdateViewReq(selfCastlePos);
         }
         Debuger.Log("Map场景加载完成");

@@ -79,22 +79,26 @@ namespace SoltaTo.Map
         }
 
         /// <summary>
-        /// 初始化
+        /// 初始化: wired on each entry into the map, since leaving it (OnDestroy) takes them off; those
+        /// of an earlier entry go first, so each is heard once
         /// </summary>
-        public MapScenceController()
+        private void InitEvent()
         {
+            OnDestroy();
             //相机操作事件
             Singleton<GameCameraMgr>.Instance.OnClickEvent += this.OnClickEvent;
             Singleton<GameCameraMgr>.Instance.OnSlideBgnEvent += this.CameraSlideBegin;
             Singleton<GameCameraMgr>.Instance.OnSlideIngEvent += this.CameraSlideIng;
             Singleton<GameCameraMgr>.Instance.OnSlideEndEvent += this.CammeraSlideEnd;
             Singleton<GameCameraMgr>.Instance.OnUpdateEvent += this.OnUpdate;
+            Singleton<GlobalEventMgr>.Instance.AddListener<int, int, System.Action>("GlobalTransmitCoordinate", this.TransmitCoordinate);
         }
         /// <summary>
         /// 初始化地图控制对象
         /// </summary>
         public void InitControlObj()
         {
+            InitEvent();
             //摄像机
             string cameraResPath = "GameMaps/Prefabs/Camera";
             // The three loads are asynchronous, so MapObj and MeshMap stay null until the map
@@ -161,7 +165,8 @@ namespace SoltaTo.Map
         /// </summary>
         public void OnUpdate()
         {
-            Singleton<TileGridDataMgr>.Instance.CurrentCenterPos = CoordinateTransformationUtil.ScreenCenterToTilePos();
+            Vector2 centerPos = Singleton<TileGridDataMgr>.Instance.CurrentCenterPos = CoordinateTransformationUtil.ScreenCenterToTilePos();
+            AppFacade.Instance.SendNotification<CurrentCoordinateVO>("UpdateCoordinateLabel", new CurrentCoordinateVO { X = (int)centerPos.x, Y = (int)centerPos.y });
             // Re-resolves the follow target every frame because the march object may be swapped
             // for LastTransform while marching.
             if (CurrentCameraLookAtMarch != null && CurrentCameraLookAtMarch.MarchRoot != null)
@@ -227,6 +232,15 @@ namespace SoltaTo.Map
                 // threshold.
                 LastUpdateViewTile = screenCenterTiled;
             }
+        }
+        /// <summary>
+        /// 传送: 摄像机移到地图坐标, 更新视野, 然后回调
+        /// </summary>
+        private void TransmitCoordinate(int x, int y, System.Action callback)
+        {
+            Singleton<GameCameraMgr>.Instance.JumpToPosition(CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(x, y)));
+            SendUpdateView();
+            callback();
         }
         /// <summary>
         /// 清除视野外的实体
@@ -426,6 +440,7 @@ namespace SoltaTo.Map
             Singleton<GameCameraMgr>.Instance.OnSlideIngEvent -= this.CameraSlideIng;
             Singleton<GameCameraMgr>.Instance.OnSlideEndEvent -= this.CammeraSlideEnd;
             Singleton<GameCameraMgr>.Instance.OnUpdateEvent -= this.OnUpdate;
+            Singleton<GlobalEventMgr>.Instance.RemoveListener<int, int, System.Action>("GlobalTransmitCoordinate", this.TransmitCoordinate);
             base.OnDestroy();
         }
     }
