@@ -164,6 +164,8 @@ public class WorldWindowTests
         return was;
     }
 
+    // The map scene's camera rig; a test that enters the map (InitControlObj) leaves it with the
+    // controller's OnDestroy, as the way out does, so no later test's camera hears the map.
     static void MapCameraRig()
     {
         var rig = new GameObject("Camera");
@@ -267,7 +269,7 @@ public class WorldWindowTests
             Assert.Equal(new Vector2(250, 480), Centre());
             Assert.Equal(UIUtil.XLAT("KingDom") + ": K7   X: 250   Y: 480", Text(Play.Window<SoltaTo.Map.UI.CoordinateWindow>(), "CoordinateBg/CoordinateLabel"));
         }
-        finally { Play.NoReconnect(); set.Servers = server; Singleton<SceneMgr>.Instance.CurrSceneType = was; }
+        finally { Singleton<MapScenceController>.Instance.OnDestroy(); Play.NoReconnect(); set.Servers = server; Singleton<SceneMgr>.Instance.CurrSceneType = was; }
     }
 
     // Compass: with the castle out of view it shows the distance to it, and pressing it sends the
@@ -883,7 +885,7 @@ public class WorldWindowTests
             // The four corners, then the first corner and a step along the first edge to close it.
             Assert.Equal(6, border.GetComponent<LineRenderer>().positionCount);
         }
-        finally { Singleton<SceneMgr>.Instance.CurrSceneType = was; }
+        finally { Singleton<MapScenceController>.Instance.OnDestroy(); Singleton<SceneMgr>.Instance.CurrSceneType = was; }
     }
 
     // March: attacking a monster opens the march window; with no troops at home it says so.
@@ -1011,6 +1013,7 @@ public class WorldWindowTests
             tiles.SelfCastleCfgID = cfg;
             tiles.SelfCastlePos = castle;
             Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldIndividaulFuncTable>();
+            Singleton<MapScenceController>.Instance.OnDestroy();
             Singleton<SceneMgr>.Instance.CurrSceneType = was;
         }
     }
@@ -1187,6 +1190,7 @@ public class WorldWindowTests
         {
             UnityEngine.SceneManagement.SceneManager.sceneLoaded -= scene;
             Singleton<SoltaTo.Map.UI.PopUpMenuMgr>.Instance.HidePopUpMenu();
+            Singleton<MapScenceController>.Instance.OnDestroy();
             AppFacade.Instance.InitCityMediator();
             tiles.SelfCastlePos = castle; set.Servers = server;
             Play.DropTable<SoltaTo.PB.Table.WorldIndividaulFuncTable>(); Play.DropTable<SoltaTo.PB.Table.WorldFuncTable>();
