@@ -159,13 +159,23 @@ public class WorldWindowTests
     {
         SceneType was = Singleton<SceneMgr>.Instance.CurrSceneType;
         Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Map;
+        MapCameraRig();
+        Singleton<GameCameraMgr>.Instance.Init();
+        return was;
+    }
+
+    // The map scene's camera rig; a test that enters the map (InitControlObj) leaves it with the
+    // controller's OnDestroy, as the way out does, so no later test's camera hears the map.
+    static void MapCameraRig()
+    {
         var rig = new GameObject("Camera");
         new GameObject("SceneCamera") { tag = "MainCamera" }.AddComponent<Camera>().transform.SetParent(rig.transform);
         new GameObject("ModelCamera").AddComponent<Camera>().transform.SetParent(rig.transform);
         rig.AddComponent<GameCamera>();
-        Singleton<GameCameraMgr>.Instance.Init();
-        return was;
     }
+
+    // The tile at the centre of the map camera's view.
+    static Vector2 Centre() => CoordinateTransformationUtil.WorldPointToTiledPosition(Camera.main.ViewportToWorldPoint(new Vector3(0.5f, 0.5f)));
 
     // The tile that the map's camera is asked to move to (GlobalTransmitCoordinate).
     static System.Collections.Generic.List<Vector2> Transmitted(out Callback<int, int, System.Action> hear)
@@ -233,6 +243,33 @@ public class WorldWindowTests
             Assert.DoesNotContain("Location Panel", Play.Windows());
         }
         finally { Singleton<GlobalEventMgr>.Instance.RemoveListener("GlobalTransmitCoordinate", hear); Singleton<SceneMgr>.Instance.CurrSceneType = was; }
+    }
+
+    // Going to a coordinate: Go in the location window moves the map's camera onto the typed tile,
+    // and the coordinate bar shows it.
+    [Fact]
+    public void GoingToACoordinateMovesTheCameraThereAndTheBarShowsIt()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        var set = Singleton<SetDataMgr>.Instance;
+        var server = set.Servers;
+        set.Servers = new SoltaTo.PB.Proto.GameServer { name = "K7" };
+        try
+        {
+            Singleton<MapScenceController>.Instance.InitControlObj();
+            AppFacade.Instance.SendNotification("ShowCoordinateWindow");
+            AppFacade.Instance.SendNotification("ShowLocationWindow");
+            EngineLoop.RunFrame();
+            var location = Play.Window<SoltaTo.Map.UI.LocationWindow>();
+            location.transform.Find("XInputField").GetComponent<UIInput>().value = "250";
+            location.transform.Find("YInputField").GetComponent<UIInput>().value = "480";
+            location.transform.Find("KingdomInputField").GetComponent<UIInput>().value = "1";
+            Play.Click(location, "GoToButton");
+            Assert.Equal(new Vector2(250, 480), Centre());
+            Assert.Equal(UIUtil.XLAT("KingDom") + ": K7   X: 250   Y: 480", Text(Play.Window<SoltaTo.Map.UI.CoordinateWindow>(), "CoordinateBg/CoordinateLabel"));
+        }
+        finally { Singleton<MapScenceController>.Instance.OnDestroy(); Play.NoReconnect(); set.Servers = server; Singleton<SceneMgr>.Instance.CurrSceneType = was; }
     }
 
     // Compass: with the castle out of view it shows the distance to it, and pressing it sends the
@@ -596,7 +633,7 @@ public class WorldWindowTests
     }
 
     // Mass timing: without an alliance and a war lobby a mass is refused; the timing dialog lists the gathering
-    // times with the first chosen, and Mass hands that time, in seconds, to the troop selection.
+    // times with the first chosen, a pressed time is chosen instead, and Mass hands it, in seconds, to the troop selection.
     [Fact]
     public void MassTimingOffersTheGatheringTimesAndLaunchesWithTheChosenOne()
     {
@@ -612,8 +649,10 @@ public class WorldWindowTests
         var times = dialog.GetComponentsInChildren<MassSetTimeItem>().Where(i => i.name.EndsWith("(Clone)")).ToList();
         Assert.Equal(new[] { "1", "3", "5", "10" }, times.Select(i => Text(i, "lbl").Split(' ')[0]));
         Assert.True(times[0].transform.Find("beSelectedSpr").gameObject.activeSelf);
+        Play.Click(times[1], "");
+        Assert.Equal(new[] { false, true, false, false }, times.Select(i => i.transform.Find("beSelectedSpr").gameObject.activeSelf));
         Play.Click(dialog, "dialogSpr/btn");
-        Assert.Equal(60, Singleton<MapMarchDataCenter>.Instance.MassingAttackConveneTime);
+        Assert.Equal(180, Singleton<MapMarchDataCenter>.Instance.MassingAttackConveneTime);
     }
 
     // Map entities: a resource field in the map's view answer becomes an entity on its tile with
@@ -939,7 +978,7 @@ public class WorldWindowTests
             // The four corners, then the first corner and a step along the first edge to close it.
             Assert.Equal(6, border.GetComponent<LineRenderer>().positionCount);
         }
-        finally { Singleton<SceneMgr>.Instance.CurrSceneType = was; }
+        finally { Singleton<MapScenceController>.Instance.OnDestroy(); Singleton<SceneMgr>.Instance.CurrSceneType = was; }
     }
 
     // March: attacking a monster opens the march window; with no troops at home it says so.
@@ -1067,6 +1106,7 @@ public class WorldWindowTests
             tiles.SelfCastleCfgID = cfg;
             tiles.SelfCastlePos = castle;
             Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldIndividaulFuncTable>();
+            Singleton<MapScenceController>.Instance.OnDestroy();
             Singleton<SceneMgr>.Instance.CurrSceneType = was;
         }
     }
@@ -1196,6 +1236,58 @@ public class WorldWindowTests
             Singleton<SoltaTo.Map.UI.PopUpMenuMgr>.Instance.HidePopUpMenu();
             Singleton<MapMarchDataCenter>.Instance.Clear();
             Play.DropTable<SoltaTo.PB.Table.WorldFuncTable>(); Play.DropTable<SoltaTo.PB.Table.WorldButtonTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
+
+    // A second visit: after leaving the map, the city's world button enters it again with the camera
+    // on the own castle and its coordinate in the bar, and a tap on empty ground opens the tile menu.
+    [Fact]
+    public void SecondVisitStandsOnTheCastleAndATapOnEmptyGroundOpensTheTileMenu()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        var tiles = Singleton<TileGridDataMgr>.Instance;
+        Vector2 castle = tiles.SelfCastlePos;
+        tiles.SelfCastlePos = new Vector2(300, 400);
+        var set = Singleton<SetDataMgr>.Instance;
+        var server = set.Servers;
+        set.Servers = new SoltaTo.PB.Proto.GameServer { name = "K7" };
+        var ground = new SoltaTo.PB.Table.WorldIndividaulFuncData();
+        ground.worldIndividaulFuncPB.Add(new SoltaTo.PB.Table.WorldIndividaulFuncPB { ID = 1, canClick = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldIndividaulFuncTable>().LoadTable(ground);
+        var funcs = new SoltaTo.PB.Table.WorldFuncData();
+        funcs.worldFuncPB.Add(new SoltaTo.PB.Table.WorldFuncPB { ID = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldFuncTable>().LoadTable(funcs);
+        UnityEngine.Events.UnityAction<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode> scene = (s, m) => MapCameraRig();
+        UnityEngine.SceneManagement.SceneManager.sceneLoaded += scene;
+        try
+        {
+            Singleton<MapScenceController>.Instance.InitControlObj();
+            SceneController.DestroyMapScene();   // leaving, as the way back to the city does
+            Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.City;
+            AppFacade.Instance.SendNotification("ShowMainWindow");
+            EngineLoop.RunFrame();
+            Play.Click(Play.Window<MainWindow>(), "ContainerBottom/Function/WorldBtn");
+            Play.Until(() => Play.Window<SoltaTo.Map.UI.CoordinateWindow>() != null);
+            EngineLoop.RunFrame();
+            Assert.Equal(new Vector2(300, 400), Centre());
+            Assert.Equal(UIUtil.XLAT("KingDom") + ": K7   X: 300   Y: 400", Text(Play.Window<SoltaTo.Map.UI.CoordinateWindow>(), "CoordinateBg/CoordinateLabel"));
+
+            Vector3 empty = Camera.main.WorldToScreenPoint(CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(302, 400)));
+            Singleton<GameCameraMgr>.Instance.OnTapEvent(new TapGesture { Position = empty });
+            EngineLoop.RunFrame();
+            Assert.NotNull(Play.Window<SoltaTo.Map.UI.WorldMapPopUpMenuWindow>());
+        }
+        finally
+        {
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded -= scene;
+            Singleton<SoltaTo.Map.UI.PopUpMenuMgr>.Instance.HidePopUpMenu();
+            Singleton<MapScenceController>.Instance.OnDestroy();
+            AppFacade.Instance.InitCityMediator();
+            tiles.SelfCastlePos = castle; set.Servers = server;
+            Play.DropTable<SoltaTo.PB.Table.WorldIndividaulFuncTable>(); Play.DropTable<SoltaTo.PB.Table.WorldFuncTable>();
+            Play.NoReconnect();
             Singleton<SceneMgr>.Instance.CurrSceneType = was;
         }
     }
