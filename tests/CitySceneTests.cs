@@ -22,6 +22,8 @@ public class CitySceneTests : System.IDisposable
     {
         // The city's entities go (the city mediators, registered at the start, stay).
         if (Singleton<SceneMgr>.Instance.CurrSceneType == SceneType.City) CitySceneController.Instance.Destroy();
+        // The map's camera and transmit listeners, wired on entering it, go as the way out takes them.
+        else if (Singleton<SceneMgr>.Instance.CurrSceneType == SceneType.Map) Singleton<SoltaTo.Map.MapScenceController>.Instance.OnDestroy();
         Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Login;
         Singleton<UIMgr>.Instance.CloseAll();
         foreach (System.Action drop in dropTables) drop();

@@ -153,25 +153,27 @@ public class WorldJobTests
 
 public class WorldWindowTests
 {
-    // On the world map, as entering it leaves it: the scene type and the map's camera rig (its
-    // scene camera tagged MainCamera, which a view file cannot say), set up by GameCameraMgr.
+    // On the world map, as entering it leaves it: the scene type and the map's camera rig (the one
+    // MapScenceController loads, its scene camera tagged MainCamera), set up by GameCameraMgr.
     internal static SceneType OnMap()
     {
         SceneType was = Singleton<SceneMgr>.Instance.CurrSceneType;
         Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Map;
-        MapCameraRig();
+        Object.Instantiate(Resources.Load<GameObject>("GameMaps/Prefabs/Camera"));
         Singleton<GameCameraMgr>.Instance.Init();
         return was;
     }
 
-    // The map scene's camera rig; a test that enters the map (InitControlObj) leaves it with the
-    // controller's OnDestroy, as the way out does, so no later test's camera hears the map.
-    static void MapCameraRig()
+    // Entering the map as GoToMapCommand does: MapScenceController loads the map and its camera rig.
+    // A test that enters it leaves it with the controller's OnDestroy, as the way out does, so no
+    // later test's camera hears the map.
+    static SceneType EnterMap()
     {
-        var rig = new GameObject("Camera");
-        new GameObject("SceneCamera") { tag = "MainCamera" }.AddComponent<Camera>().transform.SetParent(rig.transform);
-        new GameObject("ModelCamera").AddComponent<Camera>().transform.SetParent(rig.transform);
-        rig.AddComponent<GameCamera>();
+        SceneType was = Singleton<SceneMgr>.Instance.CurrSceneType;
+        Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Map;
+        Singleton<MapScenceController>.Instance.InitControlObj();
+        Singleton<GameCameraMgr>.Instance.Init();
+        return was;
     }
 
     // The tile at the centre of the map camera's view.
@@ -251,13 +253,12 @@ public class WorldWindowTests
     public void GoingToACoordinateMovesTheCameraThereAndTheBarShowsIt()
     {
         EngineLoop.Reset();
-        SceneType was = OnMap();
+        SceneType was = EnterMap();
         var set = Singleton<SetDataMgr>.Instance;
         var server = set.Servers;
         set.Servers = new SoltaTo.PB.Proto.GameServer { name = "K7" };
         try
         {
-            Singleton<MapScenceController>.Instance.InitControlObj();
             AppFacade.Instance.SendNotification("ShowCoordinateWindow");
             AppFacade.Instance.SendNotification("ShowLocationWindow");
             EngineLoop.RunFrame();
@@ -968,10 +969,9 @@ public class WorldWindowTests
     public void EnteringTheMapLoadsItWithTheKingdomBorderAlongItsCorners()
     {
         EngineLoop.Reset();
-        SceneType was = OnMap();
+        SceneType was = EnterMap();
         try
         {
-            Singleton<MapScenceController>.Instance.InitControlObj();
             for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
             Assert.NotNull(Singleton<MapScenceController>.Instance.MapObj);
             var border = Singleton<MapEntityMgr>.Instance.MapEntityRoot.GetComponentInChildren<KingdomBorder>();
@@ -1057,7 +1057,7 @@ public class WorldWindowTests
     public void MoveCityRefusesATakenSpotAndSendsTheMoveOnAFreeOne()
     {
         var server = Play.Serve(("MoveCityResp", "{\"pos\": {\"x\": 299, \"y\": 299}}"));
-        SceneType was = OnMap();
+        SceneType was = EnterMap();
         var world = new SoltaTo.PB.Table.WorldData();
         world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 20005, Type = 2, Model = "Castle", Range = 2 });
         Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
@@ -1075,7 +1075,6 @@ public class WorldWindowTests
         Vector2 taken = Vector2.zero;
         try
         {
-            Singleton<MapScenceController>.Instance.InitControlObj();
             Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(300, 300));
             Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
             for (int i = 0; i < 3; i++) EngineLoop.RunFrame();
@@ -1246,7 +1245,7 @@ public class WorldWindowTests
     public void SecondVisitStandsOnTheCastleAndATapOnEmptyGroundOpensTheTileMenu()
     {
         EngineLoop.Reset();
-        SceneType was = OnMap();
+        SceneType was = EnterMap();
         var tiles = Singleton<TileGridDataMgr>.Instance;
         Vector2 castle = tiles.SelfCastlePos;
         tiles.SelfCastlePos = new Vector2(300, 400);
@@ -1259,11 +1258,8 @@ public class WorldWindowTests
         var funcs = new SoltaTo.PB.Table.WorldFuncData();
         funcs.worldFuncPB.Add(new SoltaTo.PB.Table.WorldFuncPB { ID = 1 });
         Play.UseTable<SoltaTo.PB.Table.WorldFuncTable>().LoadTable(funcs);
-        UnityEngine.Events.UnityAction<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode> scene = (s, m) => MapCameraRig();
-        UnityEngine.SceneManagement.SceneManager.sceneLoaded += scene;
         try
         {
-            Singleton<MapScenceController>.Instance.InitControlObj();
             SceneController.DestroyMapScene();   // leaving, as the way back to the city does
             Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.City;
             AppFacade.Instance.SendNotification("ShowMainWindow");
@@ -1281,7 +1277,6 @@ public class WorldWindowTests
         }
         finally
         {
-            UnityEngine.SceneManagement.SceneManager.sceneLoaded -= scene;
             Singleton<SoltaTo.Map.UI.PopUpMenuMgr>.Instance.HidePopUpMenu();
             Singleton<MapScenceController>.Instance.OnDestroy();
             AppFacade.Instance.InitCityMediator();
