@@ -461,6 +461,12 @@ public class WorldWindowTests
             Assert.Equal(new[] { "1-1", "1-2" }, stages.Select(s => s.transform.Find("Item/LevelName/TextLevelName").GetComponent<TextMesh>().text));
             Assert.Equal(new Vector3(2, 5, 0), stages[1].transform.localPosition);
             Assert.Equal(new[] { false, true }, stages.Select(s => s.transform.Find("Item/Arrow").gameObject.activeSelf));
+
+            // A tap on a stage (its view tags it as a stage) opens its detail window.
+            Singleton<GameCameraMgr>.Instance.OnTapEvent(new TapGesture { Raycast = new ScreenRaycastData { GameObject = stages[1].gameObject } });
+            EngineLoop.RunFrame();
+            Assert.NotNull(Play.Window<SoltaTo.PVEStage.PVEStageDetailWindow>());
+            Assert.Equal(2, SingletonMB<PVEStageDataMgr>.Instance.stageID);
         }
         finally
         {
