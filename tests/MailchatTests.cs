@@ -658,8 +658,8 @@ public class MailchatWindowTests : System.IDisposable
         }
     }
 
-    // A scout of a higher level reports more than the lord: the wall's strength and the troops,
-    // each soldier kind with its number.
+    // A scout of a higher level reports more than the lord: the resources, the wall's strength and
+    // the troops, each soldier kind with its number.
     [Fact]
     public void HigherScoutReportShowsTheWallAndTheTroops()
     {
@@ -668,16 +668,20 @@ public class MailchatWindowTests : System.IDisposable
         groups.messageGroupPB.Add(new SoltaTo.PB.Table.MessageGroupPB { ContentType = (int)MailContentType.SeeSuccess, Title = "SeeSuccess" });
         Play.UseTable<SoltaTo.PB.Table.MessageGroupTable>().LoadTable(groups);
         var recon = new SoltaTo.PB.Table.ReconItemData();
-        recon.reconItemPB.Add(new SoltaTo.PB.Table.ReconItemPB { ID = 3, WallHp = 1, SoldierNum = 2, SoldierInfo = 2 });
+        recon.reconItemPB.Add(new SoltaTo.PB.Table.ReconItemPB { ID = 3, ResourceNum = 2, WallHp = 1, SoldierNum = 2, SoldierInfo = 2 });
         Play.UseTable<SoltaTo.PB.Table.ReconItemTable>().LoadTable(recon);
         var soldiers = new SoltaTo.PB.Table.SoldierData();
         soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 10101, Name = "archer" });
         Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        var items = new SoltaTo.PB.Table.ItemData();
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1, Name = "Food", Icon = "food" });
+        Play.UseTable<SoltaTo.PB.Table.ItemTable>().LoadTable(items);
         try
         {
             MailBase vo = Held(99, 5, (int)MailContentType.SeeSuccess);
             var spy = new MailSpyInfo { lv = 3, soldier_num = 40, player_info = new MailSpyPlayerInfo { name = "target", pos = new Position(), wall_hp = 1200, wall_hp_max = 3000 } };
             spy.soldiers.Add(new SoldierInfo { cfg_id = 10101, num = 40 });
+            spy.base_res.Add(new ItemsField { item_id = 1, count = 500 });
             vo.mail.content.spy_report = spy;
             AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailSeeSuccessWindow, vo);
             EngineLoop.RunFrame();
@@ -686,6 +690,8 @@ public class MailchatWindowTests : System.IDisposable
             var row = parts[1].grid.GetComponentInChildren<DetailMiniItem>().transform;
             Assert.Equal("archer", row.Find("leftLab").GetComponent<UILabel>().text);
             Assert.Equal("40", row.Find("rightLab").GetComponent<UILabel>().text);
+            var res = Child(Play.Window<MailSeeSuccessWindow>(), "scrollViewBg/scrollView/content").GetComponentInChildren<MailResDetailItem>();
+            Assert.Equal(new[] { "food", "Food", "500" }, new[] { res.Icon.spriteName, res.left.text, res.right.text });
         }
         finally
         {
