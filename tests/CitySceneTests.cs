@@ -155,6 +155,18 @@ public class CitySceneTests : System.IDisposable
         return window.transform.Find(path).GetComponent<UILabel>().text;
     }
 
+    // Over each building in the city stand its level (the HUD's level sprite) and its name (the
+    // label shown while the camera slides), hung on the model's HudPos and InfoPos.
+    [Fact]
+    public void EnteredCityShowsABuildingsLevelAndNameOverIt()
+    {
+        City((BuildType.Castle, 2, 1001));
+        EngineLoop.RunFrame();
+        Transform model = CityMgr.GetEntityByPID(1001).Model;
+        Assert.Equal("Lv2", model.Find("HudPos").GetComponentInChildren<SpriteRenderer>().sprite.name);
+        Assert.Equal("CASTLE", model.Find("InfoPos").GetChild(0).Find("Name").GetComponent<TextMesh>().text);
+    }
+
     // Upgrade: the upgrade window of a building in the city offers its next level, and the
     // server's push of the upgraded building brings the building's entity to that level.
     [Fact]
