@@ -517,7 +517,7 @@ public class CityTests : System.IDisposable
     }
 
     // Storehouse: the materials page lays out the storehouse items held (not the bag's) five to
-    // a row, with the number held on each block.
+    // a row, with the number held on each block; the equipment page lays out the equipment held.
     [Fact]
     public void StorehouseLaysMaterialsFiveToARow()
     {
@@ -531,12 +531,18 @@ public class CityTests : System.IDisposable
         }
         Use<ItemTable>().LoadTable(items);
         Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(held);
-
-        AppFacade.Instance.SendNotification("OPEN_STOREHOUSE_WINDOW");
-        Frames();
-        Transform table = Play.Window<StoreHouseMainWindow>().transform.Find("InventoryWnd/scrollViewBg/scrollView/table");
-        Assert.Equal(2, table.childCount);
-        Assert.Equal("12", Text(table.GetChild(0), "grid/BlockItem0/CountBg/CountLab"));
+        var sword = new EquipVO { ser_id = 81, cfg_id = 908 };
+        Singleton<EquipDataMgr>.Instance.AddToEquipBag(sword);
+        try
+        {
+            AppFacade.Instance.SendNotification("OPEN_STOREHOUSE_WINDOW");
+            Frames();
+            Transform table = Play.Window<StoreHouseMainWindow>().transform.Find("InventoryWnd/scrollViewBg/scrollView/table");
+            Assert.Equal(2, table.childCount);
+            Assert.Equal("12", Text(table.GetChild(0), "grid/BlockItem0/CountBg/CountLab"));
+            Assert.Equal(1, Play.Window<StoreHouseMainWindow>().transform.Find("EquipWnd/scrollViewBg/scrollView/table").childCount);
+        }
+        finally { Singleton<EquipDataMgr>.Instance.RemoveFromEquipBag(sword); }
     }
 
     // Tech main: the idle academy shows its five trees and no research; the last tree is locked
