@@ -440,6 +440,7 @@ public class WorldWindowTests
             var stage = SoltaTo.PB.Table.TableDataMgr.GetTable<SoltaTo.PB.Table.PveStageTable>().GetData(id);
             stage.Mode = "101";
             stage.Postion = id + ",5";
+            stage.Monster = "101,5";
         }
         var soldiers = new SoltaTo.PB.Table.SoldierData();
         soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Icon = "pike" });
