@@ -478,6 +478,7 @@ public class WorldWindowTests
             var stage = SoltaTo.PB.Table.TableDataMgr.GetTable<SoltaTo.PB.Table.PveStageTable>().GetData(id);
             stage.Mode = "101";
             stage.Postion = id + ",5";
+            stage.Monster = "101,5";
         }
         var soldiers = new SoltaTo.PB.Table.SoldierData();
         soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Icon = "pike" });
@@ -499,6 +500,12 @@ public class WorldWindowTests
             Assert.Equal(new[] { "1-1", "1-2" }, stages.Select(s => s.transform.Find("Item/LevelName/TextLevelName").GetComponent<TextMesh>().text));
             Assert.Equal(new Vector3(2, 5, 0), stages[1].transform.localPosition);
             Assert.Equal(new[] { false, true }, stages.Select(s => s.transform.Find("Item/Arrow").gameObject.activeSelf));
+
+            // A tap on a stage (its view tags it as a stage) opens its detail window.
+            Singleton<GameCameraMgr>.Instance.OnTapEvent(new TapGesture { Raycast = new ScreenRaycastData { GameObject = stages[1].gameObject } });
+            EngineLoop.RunFrame();
+            Assert.NotNull(Play.Window<SoltaTo.PVEStage.PVEStageDetailWindow>());
+            Assert.Equal(2, SingletonMB<PVEStageDataMgr>.Instance.stageID);
         }
         finally
         {
