@@ -232,7 +232,7 @@ public class MailchatWindowTests : System.IDisposable
         ContactsMediator.Instance.Ldh.SetData(new List<ContactsVO> { new ContactsVO { name = "ann" }, new ContactsVO { name = "ben" } });
         Play.Click(write, "contactBtn");
         var contacts = Play.Window<ContactsWindow>();
-        Assert.Equal(2, contacts.GetComponentsInChildren<ContactsItem>().Length - 1); // the template aside
+        Assert.Equal(2, contacts.GetComponentsInChildren<ContactsItem>().Length);
 
         Play.Click(contacts, "CtrlNode/grid/allSelect");
         Play.Click(contacts, "CtrlNode/grid/ensureBtn");

@@ -1273,6 +1273,7 @@ public class WorldWindowTests
             EngineLoop.RunFrame();
             Play.Click(Play.Window<MainWindow>(), "ContainerBottom/Function/WorldBtn");
             Play.Until(() => Play.Window<SoltaTo.Map.UI.CoordinateWindow>() != null);
+            Play.Until(() => Play.Window<Clouding>() == null);    // the clouds part before the test ends, so their tween reaches no later test's clouds
             EngineLoop.RunFrame();
             Assert.Equal(new Vector2(300, 400), Centre());
             Assert.Equal(UIUtil.XLAT("KingDom") + ": K7   X: 300   Y: 400", Text(Play.Window<SoltaTo.Map.UI.CoordinateWindow>(), "CoordinateBg/CoordinateLabel"));
@@ -1468,6 +1469,7 @@ public class WorldWindowTests
             Play.Deliver(answer);
             EngineLoop.RunFrame();
             var look = Play.Window<UnionBuildLookWindow>();
+            Assert.Single(look.GetComponentsInChildren<UnionLookItem>());
             Play.Click(look, "scrollview/table/itemTroopsDetail(Clone)/detailBtn");
             var detail = look.GetComponentInChildren<DetailItem>();
             Assert.Equal("Leo(" + UIUtil.XLAT("Grade") + ":3)", Text(detail, "table/itemLion/nameLbl"));
