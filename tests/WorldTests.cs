@@ -1567,6 +1567,11 @@ public class WorldWindowTests
             Assert.Equal(UIUtil.XLAT("KingDom") + ":K7", Text(window, "Top/Title/Label"));
             Transform map = scene.transform.GetChild(0);
             Assert.Equal(new[] { "CurPos(Clone)", "MyCastle(Clone)" }, map.Find("Icon").GetComponentsInChildren<SpriteRenderer>().Select(r => r.name));
+            // A player in a union: the answer marks the union's leader and each member; no union castle.
+            var union = new SoltaTo.PB.Proto.WorldMapInfoResp { unionLeader = new SoltaTo.PB.Proto.Position { x = 10, y = 20 }, unionCastle = new SoltaTo.PB.Proto.Position { x = -1, y = -1 } };
+            union.unionMember.Add(new SoltaTo.PB.Proto.Position { x = 5, y = 6 });
+            Play.Deliver(union);
+            Assert.Equal(new[] { "CurPos(Clone)", "MyCastle(Clone)", "UnionLeader(Clone)", "UnionMember(Clone)" }, map.Find("Icon").GetComponentsInChildren<SpriteRenderer>().Select(r => r.name));
             Assert.Equal(UIUtil.XLAT("ResourceBelt01"), map.Find("Resource/Text1/Text").GetComponent<TextMesh>().text);
 
             Play.Click(window, "Bottom/ResourceButton");
