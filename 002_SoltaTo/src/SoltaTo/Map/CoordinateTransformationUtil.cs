@@ -211,7 +211,7 @@ namespace SoltaTo.Map
           
             int cnt = (int)tilePos.x + (int)tilePos.y * 1200;
 
-            if (cnt < 0 || cnt > Singleton<MapTileDataJsonLoader>.Instance.datas.Datas.Length)
+            if (cnt < 0 || cnt >= Singleton<MapTileDataJsonLoader>.Instance.datas.Datas.Length)
             {
                 return -1;
             }
