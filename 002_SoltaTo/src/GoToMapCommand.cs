@@ -38,7 +38,9 @@ public class GoToMapCommand : SimpleCommand
     {
         SingletonMB<AudioManager>.Instance.PlaySound(GameSoundEnum.MUSIC_WORLDMAP);
         Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Map;
-        Singleton<MapTileDataJsonLoader>.Instance.LoadMapData(null);
+        // Leaving the map clears the tile data that the start loaded; it is read again only then.
+        if (Singleton<MapTileDataJsonLoader>.Instance.datas.Datas.Length == 0)
+            Singleton<MapTileDataJsonLoader>.Instance.LoadMapData(null);
         Singleton<MapScenceController>.Instance.InitControlObj();
         Singleton<GameCameraMgr>.Instance.Init();
         AppFacade.Instance.SendNotification("ShowMainWindow");
