@@ -36,7 +36,6 @@ public class UnionInviteItem : UnionItem
 
 	protected override void InitView(int index)
 	{
-		UnionItemVo vo = LDH.GetDataByIndex(index);
-		Trans[nameLbl].text = string.Format("[B]({0}){1}[-]", vo.unionInfo.short_name, vo.unionInfo.name);
+		ShowName(index);
 	}
 }

@@ -39,9 +39,16 @@ public class UnionItem : LoopItem
 
 	protected override void InitView(int index)
 	{
-		UnionItemVo vo = LDH.GetDataByIndex(index);
-		Trans[nameLbl].text = string.Format("[B]({0}){1}[-]", vo.unionInfo.short_name, vo.unionInfo.name);
+		UnionItemVo vo = ShowName(index);
 		Trans[applyLbl].text = UIUtil.XLAT(vo.bWaite ? "WaitApproval" : vo.hasCondition ? "Apply" : "Join");
 		UIUtil.SetBtnGray(Trans[applyBtn], vo.bWaite);
+	}
+
+	// The union's short name and name; the row's data for the rest.
+	protected UnionItemVo ShowName(int index)
+	{
+		UnionItemVo vo = LDH.GetDataByIndex(index);
+		Trans[nameLbl].text = string.Format("[B]({0}){1}[-]", vo.unionInfo.short_name, vo.unionInfo.name);
+		return vo;
 	}
 }
