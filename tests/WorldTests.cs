@@ -1407,6 +1407,20 @@ public class WorldWindowTests
         EngineLoop.RunFrame();
     }
 
+    // The alliance's garrisoned tower (state 3), building 21 on tile (40, 50).
+    static void GarrisonedTowerOnMap()
+    {
+        UnionBuildingOnMap(new SoltaTo.PB.Table.WorldPB { ID = 40002, Name = "Tower", Model = "Tower", Icon = "tower", Type = 4, Child = 2, lv = 1, Range = 1 },
+            21, 40, 50, new SoltaTo.PB.Proto.AttrKV { id = 3, value = 1 });
+    }
+
+    // The answer to looking at that tower: garrisoned, its durability and troops.
+    static void DeliverTowerLook()
+    {
+        Play.Deliver(new SoltaTo.PB.Proto.ReadBuildingResp { id = 21, cfg_id = 40002, state = SoltaTo.PB.Proto.ReadBuildingResp.MBSTATE.STATE_GARRISON,
+            durable = new SoltaTo.PB.Proto.Proportion { num = 800, max = 1000 }, soldier = new SoltaTo.PB.Proto.Proportion { num = 50, max = 300 } });
+    }
+
     // Union buildings: a garrisoned union building in the map's view answer stands on its tile with
     // its union, name and state over it; looking at it asks for the building, and the answer opens
     // the look window with its state, durability and troops.
@@ -1418,16 +1432,14 @@ public class WorldWindowTests
         var tiles = Singleton<TileGridDataMgr>.Instance;
         try
         {
-            UnionBuildingOnMap(new SoltaTo.PB.Table.WorldPB { ID = 40002, Name = "Tower", Model = "Tower", Icon = "tower", Type = 4, Child = 2, lv = 1, Range = 1 },
-                21, 40, 50, new SoltaTo.PB.Proto.AttrKV { id = 3, value = 1 });   // state 3: garrisoned
+            GarrisonedTowerOnMap();
             var tower = Singleton<MapEntityMgr>.Instance.GetUnionBuildingEntity(21);
             Assert.Equal(21, tiles[40, 50].ServerID);
             Assert.Equal(new[] { "(AL)" + UIUtil.XLAT("Tower"), "(" + UIUtil.XLAT("Defensively") + ")" }, tower.EntityObj.transform.Find("hud").GetComponentsInChildren<TextMesh>().Select(t => t.text));
 
             tiles.CurrentClickTile = new Vector2(40, 50);
             AppFacade.Instance.SendNotification("MessageLookUnionBuilding");
-            Play.Deliver(new SoltaTo.PB.Proto.ReadBuildingResp { id = 21, cfg_id = 40002, state = SoltaTo.PB.Proto.ReadBuildingResp.MBSTATE.STATE_GARRISON,
-                durable = new SoltaTo.PB.Proto.Proportion { num = 800, max = 1000 }, soldier = new SoltaTo.PB.Proto.Proportion { num = 50, max = 300 } });
+            DeliverTowerLook();
             EngineLoop.RunFrame();
             var look = Play.Window<UnionBuildLookWindow>();
             Assert.Equal(UIUtil.XLAT("Zhufangzhong"), Text(look, "top/basicInfoSpr/stateLbl"));
@@ -1455,11 +1467,9 @@ public class WorldWindowTests
         Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
         try
         {
-            UnionBuildingOnMap(new SoltaTo.PB.Table.WorldPB { ID = 40002, Name = "Tower", Model = "Tower", Icon = "tower", Type = 4, Child = 2, lv = 1, Range = 1 },
-                21, 40, 50, new SoltaTo.PB.Proto.AttrKV { id = 3, value = 1 });
+            GarrisonedTowerOnMap();
             Singleton<TileGridDataMgr>.Instance.CurrentClickTile = new Vector2(40, 50);
-            Play.Deliver(new SoltaTo.PB.Proto.ReadBuildingResp { id = 21, cfg_id = 40002, state = SoltaTo.PB.Proto.ReadBuildingResp.MBSTATE.STATE_GARRISON,
-                durable = new SoltaTo.PB.Proto.Proportion { num = 800, max = 1000 }, soldier = new SoltaTo.PB.Proto.Proportion { num = 50, max = 300 } });
+            DeliverTowerLook();
             EngineLoop.RunFrame();
             var troop = new SoltaTo.PB.Proto.TroopInfo { pinfo = new SoltaTo.PB.Proto.BitPlayer { id = 8, name = "Ash" },
                 petinfo = new SoltaTo.PB.Proto.PetInfo { character_cfg_id = 1, lv = 3, name = "Leo", power = 40 } };
