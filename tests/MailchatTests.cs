@@ -220,24 +220,46 @@ public class MailchatWindowTests : System.IDisposable
         Assert.DoesNotContain("MailWrite Panel", Play.Windows());
     }
 
-    // The contacts job: the write window's contacts button opens the contacts window, and the names
-    // picked there come back to the write window's recipients.
+    // The contacts job: the write window's contacts button opens the contacts window; its alliance
+    // tab asks the game server for the union's members (the answer opens the member window, as it
+    // does), lists them when shown again, and the one picked there comes back to the recipients.
     [Fact]
-    public void ContactsButtonOpensTheContactsAndThePickedNamesComeBack()
+    public void ContactsButtonOpensTheContactsAndAPickedAllianceMemberComesBack()
     {
-        Fresh();
-        AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailWriteWindow, (string[])null);
-        EngineLoop.RunFrame();
-        var write = Play.Window<MailWriteWindow>();
-        ContactsMediator.Instance.Ldh.SetData(new List<ContactsVO> { new ContactsVO { name = "ann" }, new ContactsVO { name = "ben" } });
-        Play.Click(write, "contactBtn");
-        var contacts = Play.Window<ContactsWindow>();
-        Assert.Equal(2, contacts.GetComponentsInChildren<ContactsItem>().Length);
+        var server = Play.Serve(("UnionMembersResp", "{\"normal_member\": [{\"id\": 41, \"name\": \"ann\", \"normal_grade\": 105}, " +
+            "{\"id\": 42, \"name\": \"ben\", \"normal_grade\": 104}]}"));
+        Singleton<ResourceMgr>.Instance.Init();
+        Singleton<UnionMemberDataCenter>.Instance.ClearData();
+        Singleton<UserDataMgr>.Instance.UpdateUnionID(7);
+        var grades = new UnionNormalGradePush();
+        for (int id = 101; id <= 105; id++) grades.kvstring_lst.Add(new AttrKVString { id = id, str = "" });
+        Play.Deliver(grades);
+        Play.Deliver(new PermissionPush { normal_grade = 105 });
+        try
+        {
+            AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailWriteWindow, (string[])null);
+            EngineLoop.RunFrame();
+            var write = Play.Window<MailWriteWindow>();
+            Play.Click(write, "contactBtn");
+            var contacts = Play.Window<ContactsWindow>();
+            Play.Click(contacts, "Toggle/rightTab");
+            Play.Until(() => Play.Window<UnionMemberWindow>() != null);
+            Play.Click(Play.Window<UnionMemberWindow>(), "bgTex/Top/BackButton");
+            Assert.Equal(2, contacts.GetComponentsInChildren<ContactsItem>().Length);
+            ContactsItem ben = contacts.GetComponentsInChildren<ContactsItem>()[1];
+            Assert.Equal("ben", Play.Text(ben, "nameLabel"));
 
-        Play.Click(contacts, "CtrlNode/grid/allSelect");
-        Play.Click(contacts, "CtrlNode/grid/ensureBtn");
-        Assert.DoesNotContain("Contacts Panel", Play.Windows());
-        Assert.Equal("ann ben", Child(write, "nameInput").GetComponent<UIInput>().value);
+            Play.Click(ben, "selectBox");
+            Play.Click(contacts, "CtrlNode/grid/ensureBtn");
+            Assert.DoesNotContain("Contacts Panel", Play.Windows());
+            Assert.Equal("ben", Child(write, "nameInput").GetComponent<UIInput>().value);
+        }
+        finally
+        {
+            Singleton<UserDataMgr>.Instance.UpdateUnionID(0);
+            NetController.Instance.CloseAllSocket();
+            server.Stop();
+        }
     }
 
     // The alliance mail job: the write window names every grade from the chosen one up, and the

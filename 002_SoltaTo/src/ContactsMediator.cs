@@ -1,6 +1,7 @@
 using PureMVC.Interfaces;
 using System.Collections.Generic;
 using System.Linq;
+using SoltaTo.PB.Proto;
 
 /// <summary>
 /// Opens the contacts picker and holds its rows; confirming hands the picked names to the mail
@@ -9,10 +10,11 @@ using System.Linq;
 public class ContactsMediator : BaseMediator<ContactsMediator, ContactsWindow>
 {
     public LoopDataHolder<ContactsVO> Ldh = new LoopDataHolder<ContactsVO>();
+    int curTab;
 
     public override IList<string> ListNotificationInterests()
     {
-        return new List<string> { NotifyConst.ShowContactsWindow };
+        return new List<string> { NotifyConst.ShowContactsWindow, UnionNotifyPublic.SHOW_UNION_MENMBER_WND };
     }
 
     public override void HandleNotification(INotification notification)
@@ -21,6 +23,9 @@ public class ContactsMediator : BaseMediator<ContactsMediator, ContactsWindow>
         {
             case NotifyConst.ShowContactsWindow:
                 notification.Receive(OpenWindow);
+                break;
+            case UnionNotifyPublic.SHOW_UNION_MENMBER_WND:
+                if (View != null && curTab == 2) SetTabData();
                 break;
         }
     }
@@ -42,12 +47,36 @@ public class ContactsMediator : BaseMediator<ContactsMediator, ContactsWindow>
     }
 
     /// <summary>
-    /// The program keeps no friend or member list to show, so both tabs start empty.
+    /// The program keeps no friend list, so that tab stays empty; the alliance tab lists the union's
+    /// members, asking a player in a union for them when none are held.
     /// </summary>
     private void OnSwitchTab(int tab)
     {
-        Ldh.SetData(new List<ContactsVO>());
+        curTab = tab;
+        if (tab == 2 && Singleton<UserDataMgr>.Instance.UnionID != 0 && Singleton<UnionMemberDataCenter>.Instance.DicCount() == 0)
+        {
+            BaseProxy<UnionProxy>.Instance.SendUnionMemberReq();
+        }
+        SetTabData();
         View.RefreshView();
+    }
+
+    /// <summary>
+    /// The member list answer also opens the union member window over the contacts, which list the
+    /// rows when they show again.
+    /// </summary>
+    private void SetTabData()
+    {
+        var list = new List<ContactsVO>();
+        if (curTab == 2)
+        {
+            for (int i = 1; i <= Singleton<UnionMemberDataCenter>.Instance.DicCount(); i++)
+            {
+                UnionMemberInfo member = Singleton<UnionMemberDataCenter>.Instance.GetMemberData(i);
+                list.Add(new ContactsVO { name = member.name, id = member.id.ToString() });
+            }
+        }
+        Ldh.SetData(list);
     }
 
     private void OnEnsure()

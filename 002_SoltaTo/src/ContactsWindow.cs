@@ -67,6 +67,11 @@ public class ContactsWindow : UIBase
         t[rightTab].text = "联盟";
     }
 
+    protected override void OnShow()
+    {
+        RefreshView();
+    }
+
     public override void OnPreClose()
     {
         Broadcast(PreClose);
