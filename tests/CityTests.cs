@@ -370,8 +370,9 @@ public class CityTests : System.IDisposable
 
     // Private soldiers: the camp asks the server for the hidden troops; the reply opens the window
     // with the amount against the cap, and its hide button lists the city's marching troops up to
-    // the allowed level, counting the picks against the cap until they are sent; the hide reply
-    // lists the hidden troops and offers to withdraw them.
+    // the allowed level, a kind also out on a march by its number at home, counting the picks
+    // against the cap until they are sent; the hide reply lists the hidden troops and offers to
+    // withdraw them.
     [Fact]
     public void PrivateCampShowsTheReserveAndListsTroopsToHide()
     {
@@ -383,6 +384,7 @@ public class CityTests : System.IDisposable
         PvtSoldierMgr.Instance.ST = Use<SoldierTable>();
         PvtSoldierMgr.Instance.ST.LoadTable(soldiers);
         var push = new SoldiersPush();
+        push.city_soldiers.Add(new SoldierInfo { cfg_id = 202, num = 5, soldier_state = SoldierInfo.Soldier_State.BATTLE });
         foreach (int id in new[] { 201, 202, 203 }) push.city_soldiers.Add(new SoldierInfo { cfg_id = id, num = 10 });
         Play.Deliver(push);
 
@@ -399,7 +401,7 @@ public class CityTests : System.IDisposable
         Transform grid = select.transform.Find("scrollview/grid");
         Assert.Equal(3, grid.childCount); // the row template and the two troops up to level 3
 
-        grid.GetChild(1).Find("slider").GetComponent<UISlider>().value = 0.3f; // dragged to 3 of 10
+        grid.GetChild(1).Find("slider").GetComponent<UISlider>().value = 0.3f; // dragged to 3 of the 10 at home
         grid.GetChild(2).Find("slider").GetComponent<UISlider>().value = 0f;
         Play.Click(grid.GetChild(1), "incBtn");
         Assert.Equal("4/100", Text(select, "containerTop/containerInfo/containerProp/propLbl"));

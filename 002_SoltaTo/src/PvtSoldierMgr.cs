@@ -142,8 +142,8 @@ public class PvtSoldierMgr : Singleton<PvtSoldierMgr>
     }
 
     /// <summary>
-    /// Only troops the player owns (num not 0), that can march, and whose level is at most MaxGrade
-    /// are offered. All picks reset to 0. Needs VO to be set first.
+    /// Only troops the player has in the city (num not 0), that can march, and whose level is at most
+    /// MaxGrade are offered. All picks reset to 0. Needs VO to be set first.
     /// </summary>
     public void UpdateDict()
     {
@@ -152,7 +152,7 @@ public class PvtSoldierMgr : Singleton<PvtSoldierMgr>
         for (int i = 0; i < lst.Count; ++i)
         {
             SoldierPB pb = ST.GetData(lst[i].cfg_id);
-            if (pb.Lv <= VO.MaxGrade && lst[i].num != 0 && pb.CanMarch == 1)
+            if (lst[i].soldier_state == SoldierInfo.Soldier_State.FLAG && pb.Lv <= VO.MaxGrade && lst[i].num != 0 && pb.CanMarch == 1)
             {
                 PvtSelVO vo = new PvtSelVO();
                 vo.ID = lst[i].cfg_id;
@@ -160,7 +160,6 @@ public class PvtSoldierMgr : Singleton<PvtSoldierMgr>
                 vo.SelAmt = 0;
                 vo.SortType = pb.SortType;
                 vo.Lv = pb.Lv;
-                // Add throws if the server list holds the same cfg_id twice.
                 selDict.Add(pb.ID, vo);
             }
         }
