@@ -1247,12 +1247,26 @@ public class WorldWindowTests
     }
 
     // A second visit: after leaving the map, the city's world button enters it again with the camera
-    // on the own castle and its coordinate in the bar, and a tap on empty ground opens the tile menu.
+    // on the own castle and its coordinate in the bar, the view answer shows the castle and a
+    // monster again, and a tap on empty ground opens the tile menu.
     [Fact]
     public void SecondVisitStandsOnTheCastleAndATapOnEmptyGroundOpensTheTileMenu()
     {
         EngineLoop.Reset();
         SceneType was = EnterMap();
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 20005, Type = 2, lv = 5, Model = "Castle", Range = 2 });
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 30003, Name = "Wolf", Model = "Wolf", Type = 3, lv = 1, Range = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var monsters = new SoltaTo.PB.Table.MonsterData();
+        monsters.monsterPB.Add(new SoltaTo.PB.Table.MonsterPB { ID = 30003, Type = 3 });
+        Play.UseTable<SoltaTo.PB.Table.MonsterTable>().LoadTable(monsters);
+        var view = new SoltaTo.PB.Proto.UpdateViewResp();
+        view.entitys.Add(new SoltaTo.PB.Proto.MapEntity { id = 1, type = SoltaTo.PB.Table.WorldType.WorldCastle, cfg_id = 20005,
+            pos = new SoltaTo.PB.Proto.Position { x = 300, y = 400 }, owner = new SoltaTo.PB.Proto.BitPlayer { id = Singleton<UserDataMgr>.Instance.UserID, name = "Me" } });
+        view.entitys.Add(new SoltaTo.PB.Proto.MapEntity { id = 9, type = SoltaTo.PB.Table.WorldType.WorldMonster, cfg_id = 30003, pos = new SoltaTo.PB.Proto.Position { x = 299, y = 398 } });
+        Play.Deliver(view);
+        EngineLoop.RunFrame();
         var tiles = Singleton<TileGridDataMgr>.Instance;
         Vector2 castle = tiles.SelfCastlePos;
         tiles.SelfCastlePos = new Vector2(300, 400);
@@ -1277,6 +1291,11 @@ public class WorldWindowTests
             EngineLoop.RunFrame();
             Assert.Equal(new Vector2(300, 400), Centre());
             Assert.Equal(UIUtil.XLAT("KingDom") + ": K7   X: 300   Y: 400", Text(Play.Window<SoltaTo.Map.UI.CoordinateWindow>(), "CoordinateBg/CoordinateLabel"));
+            Play.Deliver(view);
+            EngineLoop.RunFrame();
+            Assert.True(Singleton<MapEntityMgr>.Instance.GetMapBuildingEntity(1).EntityObj.activeInHierarchy);
+            Assert.True(Singleton<MapEntityMgr>.Instance.GetMapMonsterEntity(9).EntityObj.activeInHierarchy);
+            Assert.Equal(9, tiles[299, 398].ServerID);
 
             Vector3 empty = Camera.main.WorldToScreenPoint(CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(302, 400)));
             Singleton<GameCameraMgr>.Instance.OnTapEvent(new TapGesture { Position = empty });
@@ -1286,10 +1305,12 @@ public class WorldWindowTests
         finally
         {
             Singleton<SoltaTo.Map.UI.PopUpMenuMgr>.Instance.HidePopUpMenu();
+            Singleton<MapEntityMgr>.Instance.OnDestroy();
             Singleton<MapScenceController>.Instance.OnDestroy();
             AppFacade.Instance.InitCityMediator();
             tiles.SelfCastlePos = castle; set.Servers = server;
             Play.DropTable<SoltaTo.PB.Table.WorldIndividaulFuncTable>(); Play.DropTable<SoltaTo.PB.Table.WorldFuncTable>();
+            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.MonsterTable>();
             Play.NoReconnect();
             Singleton<SceneMgr>.Instance.CurrSceneType = was;
         }

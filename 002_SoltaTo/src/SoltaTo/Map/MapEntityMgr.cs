@@ -436,8 +436,8 @@ namespace SoltaTo.Map
         public void ClearAllEntitys<T, U>(EntityMgr<T, U> mgr) where T : Entity<U>, new() where U : IEntityVO
         {
             var dic = mgr.EntityDict;
-            // Copies the entity list first, since Destroy may remove entries from the dictionary
-            // during the loop.
+            // Destroy leaves each entity in the dictionary with its data gone, so the dictionary is
+            // emptied after the loop and the next visit creates the entities again.
             List<T> poolList = LinqExtensions.ToList<int, T>(dic);
 
             for (int i = 0; i < poolList.Count; i++)
@@ -445,6 +445,7 @@ namespace SoltaTo.Map
                 poolList[i].Destroy();
             }
             poolList.Clear();
+            dic.Clear();
         }
 
         public void ClearInVisableEntity()
