@@ -455,6 +455,30 @@ public class MailchatWindowTests : System.IDisposable
         Assert.Equal("hello", Shown(list.GetItemList<ChatItem>()[0]));
     }
 
+    // The translate press: the message goes to the translation service (its stand-in, reached through
+    // the run's HTTPS_PROXY and trusted through its SSL_CERT_FILE), the row shows the reply, and a
+    // second press shows the message again.
+    [Fact]
+    public void TranslateButtonShowsTheServiceReplyAndASecondPressTheMessage()
+    {
+        var service = new TranslateStandIn.Server(System.Environment.GetEnvironmentVariable("SSL_CERT_FILE"), new System.Uri(System.Environment.GetEnvironmentVariable("HTTPS_PROXY")).Port);
+        service.Start();
+        try
+        {
+            ChatMainWindow chat = OpenChatWith("bonjour");
+            var list = Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>();
+            Play.Click(list.GetItemList<ChatItem>()[0], "translateBtn");
+            // Main.Update runs ChatMgr.OnUpdate each frame: it sends the request and hands back the reply.
+            Play.Until(() => { ChatMgr.Instance.OnUpdate(0); return ChatDataCenter.Instance.GetCurChatQueue().GetLast().translatedInit; });
+            Assert.Equal("bonjour (en)", Shown(list.GetItemList<ChatItem>()[0]));
+
+            System.Threading.Thread.Sleep(510); // the button takes one click each half second
+            Play.Click(list.GetItemList<ChatItem>()[0], "translateBtn");
+            Assert.Equal("bonjour", Shown(list.GetItemList<ChatItem>()[0]));
+        }
+        finally { service.Stop(); }
+    }
+
     static void World(int id, int lv, string name)
     {
         var rows = new SoltaTo.PB.Table.WorldData();
