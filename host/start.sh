@@ -13,7 +13,9 @@ dotnet build stubs/Translate/Translate.csproj
 dotnet stubs/Translate/bin/Debug/net10.0/Translate.dll "$PWD/stubs/Translate/bin/translate-ca.pem" 20443 &
 translate=$!
 trap 'kill $server $translate' EXIT
-# The client reaches the translation service through this proxy and trusts the stand-in's authority.
+dotnet build host/Host.csproj
+# The client reaches the translation service through this proxy and trusts the stand-in's authority
+# (set after the builds, so a restore keeps the machine's).
 export HTTPS_PROXY=http://127.0.0.1:20443 SSL_CERT_FILE="$PWD/stubs/Translate/bin/translate-ca.pem"
 export GAME_PERSISTENT_DATA_PATH="${GAME_PERSISTENT_DATA_PATH:-$PWD/.persistent}"
-dotnet run --project host -- "$@"
+dotnet run --no-build --project host -- "$@"
