@@ -423,7 +423,8 @@ public class MailchatWindowTests : System.IDisposable
     }
 
     // The function buttons job: a click on another player's message opens the four buttons, and
-    // "send mail" opens the write window to that player.
+    // "send mail" opens the write window to that player; a press on the sender's head opens that
+    // lord's detail.
     [Fact]
     public void MessageClickOpensFunctionButtonsThatMailTheSender()
     {
@@ -438,6 +439,9 @@ public class MailchatWindowTests : System.IDisposable
         Play.Click(buttons, "grid/btn2");
         Assert.DoesNotContain("ChatFuncBtns Panel", Play.Windows());
         Assert.Equal("zed", Child(Play.Window<MailWriteWindow>(), "nameInput").GetComponent<UIInput>().value);
+
+        Play.Click(row, "headSpr");
+        Assert.NotNull(Play.Window<OtherLordDetailWindow>());
     }
 
     // The translation job: once a message holds its translation, its translate button switches the
