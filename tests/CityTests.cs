@@ -649,7 +649,7 @@ public class CityTests : System.IDisposable
     }
 
     // Watch tower: the tower window asks the server for the marches coming at the city and lists
-    // each one.
+    // each one; a row's see button opens the march's army detail with its time left.
     [Fact]
     public void WatchTowerListsTheIncomingMarches()
     {
@@ -670,14 +670,20 @@ public class CityTests : System.IDisposable
         Assert.Equal(2, rows.Length);
         Assert.Equal(new[] { "m1", "m2" }, System.Array.ConvertAll(rows, row => Text(row, "nameLabel")));
         Assert.False(window.transform.Find("noInfoLabel").gameObject.activeSelf);
+
+        Play.Click(rows[1], "seeBtn");
+        AssertAboutAnHour(Text(Play.Window<TowerArmyDetailWindow>(), "TowerSpyItem/progress/timeLabel"));
     }
 
-    // Resource trade: a trade march's window asks the server for the detail and lists the
-    // resources it carries.
+    // Resource trade: a trade march's window shows the march's time left, asks the server for the
+    // detail and lists the resources it carries.
     [Fact]
     public void ResourceTradeListsTheCarriedResources()
     {
         Fresh();
+        var levels = new WarningItemData();
+        levels.warningItemPB.Add(new WarningItemPB { ID = 0, Countdown = 1 });
+        Use<WarningItemTable>().LoadTable(levels);
         AppFacade.Instance.SendNotification("show_tower_res_trade", March(3, TroopModeType.TROOP_MODE_ATTACK_CITY));
         Frames();
         var detail = new WarnDetailResp { res_info = new TowerDetailResInfo() };
@@ -686,6 +692,7 @@ public class CityTests : System.IDisposable
         Play.Deliver(detail);
 
         var window = Play.Window<TowerResTradeWnd>();
+        AssertAboutAnHour(Text(window, "TowerSpyItem/progress/timeLabel"));
         Transform grid = window.transform.Find("scrollViewBg/scrollView/content/grid");
         Assert.Equal(2, grid.childCount);
         Assert.Equal("5,000", Text(grid.GetChild(0), "num"));
