@@ -273,6 +273,32 @@ public class WorldWindowTests
         finally { Singleton<MapScenceController>.Instance.OnDestroy(); Play.NoReconnect(); set.Servers = server; Singleton<SceneMgr>.Instance.CurrSceneType = was; }
     }
 
+    // Dragging the map: GameCameraMgr moves its camera by the drag, as it measured a screen pixel
+    // on the map's plane, so the tile at the centre changes and the coordinate bar follows it.
+    [Fact]
+    public void DraggingTheMapMovesTheCentreAndTheBarFollows()
+    {
+        EngineLoop.Reset();
+        SceneType was = EnterMap();
+        var set = Singleton<SetDataMgr>.Instance;
+        var server = set.Servers;
+        set.Servers = new SoltaTo.PB.Proto.GameServer { name = "K7" };
+        try
+        {
+            AppFacade.Instance.SendNotification("ShowCoordinateWindow");
+            Singleton<GameCameraMgr>.Instance.JumpToPosition(CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(300, 400)));
+            EngineLoop.RunFrame();
+            Singleton<GameCameraMgr>.Instance.OnDragEvent(new DragGesture { Phase = ContinuousGesturePhase.Started });
+            Singleton<GameCameraMgr>.Instance.OnDragEvent(new DragGesture { Phase = ContinuousGesturePhase.Updated, DeltaMove = new Vector2(-200, 0) });
+            Singleton<GameCameraMgr>.Instance.OnDragEvent(new DragGesture { Phase = ContinuousGesturePhase.Ended });
+            EngineLoop.RunFrame();
+            Vector2 centre = Centre();
+            Assert.NotEqual(new Vector2(300, 400), centre);
+            Assert.Equal(UIUtil.XLAT("KingDom") + ": K7   X: " + (int)centre.x + "   Y: " + (int)centre.y, Text(Play.Window<SoltaTo.Map.UI.CoordinateWindow>(), "CoordinateBg/CoordinateLabel"));
+        }
+        finally { Singleton<MapScenceController>.Instance.OnDestroy(); set.Servers = server; Singleton<SceneMgr>.Instance.CurrSceneType = was; }
+    }
+
     // Compass: with the castle out of view it shows the distance to it, and pressing it sends the
     // camera back to the castle.
     [Fact]

@@ -84,10 +84,11 @@ namespace UnityEngine
         // "child/path Component Component ...". A name may hold spaces: the components are the
         // longest run of known component type names at the end of the line. A child saved inactive
         // in the prefab (a list item's template) ends its line with "(inactive)". Before that, what
-        // the prefab saves of the object: "tag=Name" its tag, "Component.field=value" a field of one
-        // of its components: a number or word, an enum's name, or the path of an object in the same
-        // view (the field gets that object, or its component of the field's type). The fields are set
-        // once all lines are read, on the asset, so a copy has them before its Awake, as in Unity.
+        // the prefab saves of the object: "tag=Name" its tag, "localPosition=x,y,z" its place under
+        // its parent, "Component.field=value" a field of one of its components: a number or word, an
+        // enum's name, or the path of an object in the same view (the field gets that object, or its
+        // component of the field's type). The fields are set once all lines are read, on the asset,
+        // so a copy has them before its Awake, as in Unity.
         static GameObject ReadView(string file, string name)
         {
             string[] lines = File.ReadAllLines(file);
@@ -118,6 +119,12 @@ namespace UnityEngine
             foreach (var (go, key, value) in saved)
             {
                 if (key == "tag") { go.tag = value; continue; }
+                if (key == "localPosition")
+                {
+                    float[] v = Array.ConvertAll(value.Split(','), n => float.Parse(n, CultureInfo.InvariantCulture));
+                    go.transform.localPosition = new Vector3(v[0], v[1], v[2]);
+                    continue;
+                }
                 int dot = key.LastIndexOf('.');
                 Component c = go.GetComponent(ComponentType(key.Substring(0, dot)));
                 FieldInfo f = c.GetType().GetField(key.Substring(dot + 1), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
