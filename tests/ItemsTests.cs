@@ -551,6 +551,36 @@ public class ItemsTests
         }
     }
 
+    // A gift that ends while its detail is open asks for the gift list once, not on every tick after.
+    [Fact]
+    public void RechargeGiftDetailAsksForTheListOnceWhenItsGiftEnds()
+    {
+        EngineLoop.Reset();
+        UseItems();
+        var gifts = new RechargeGiftData();
+        gifts.rechargeGiftPB.Add(new RechargeGiftPB { ID = 4, Num = 1, GiftReward = "1100001,500" });
+        Play.UseTable<RechargeGiftTable>().LoadTable(gifts);
+        Singleton<TimeDataMgr>.Instance.Init();
+        int now = Singleton<TimeDataMgr>.Instance.ServerTime;
+        var asked = Play.Listen("show_child_gift");
+        try
+        {
+            var list = new PayGiftListResp();
+            list.gift_items.Add(new GiftItem { id = 4, open_time = now - 60, end_time = now + 1 });
+            Play.Deliver(list);
+            AppFacade.Instance.SendNotification(GlobalEvent.show_recharge_gift_detail_window, 4);
+            Play.Until(() => asked.Got.Count > 0);
+            for (int i = 0; i < 30; i++) EngineLoop.RunFrame();
+            Assert.Single(asked.Got);
+        }
+        finally
+        {
+            Play.Forget(asked);
+            Play.DropTable<RechargeGiftTable>();
+            Play.DropTable<ItemTable>();
+        }
+    }
+
     static void UseActivityTables()
     {
         UseItems();

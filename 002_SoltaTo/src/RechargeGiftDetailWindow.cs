@@ -143,6 +143,7 @@ class RechargeGiftDetailWindow : UIFullScreen
         }
         else
         {
+            ActiveTimer(false);
             Singleton<RechargeGiftDataCenter>.Instance.RemoveData(giftID);
             AppFacade.Instance.SendNotification("show_child_gift");
         }
