@@ -11,8 +11,15 @@ using Xunit;
 // Items, shop, tasks, events and ranks: each job's window opened as the program opens it, the
 // server's answers handed to the proxies' handlers as NetMgr would, clicks on the window's buttons,
 // and the rules of the data centres those answers fill.
-public class ItemsTests
+public class ItemsTests : System.IDisposable
 {
+    // The windows close as a scene change closes them, so their mediators let them go (and their
+    // timer handlers with them).
+    public void Dispose()
+    {
+        Singleton<UIMgr>.Instance.CloseAll();
+    }
+
     static RankInfoPack Info(int type, int ranking)
     {
         return new RankInfoPack { type = type, ranking = ranking };
@@ -840,6 +847,43 @@ public class ItemsTests
             Play.DropTable<OnLineGiftTable>();
             Play.DropTable<GiftGradeTable>();
             Play.DropTable<ItemTable>();
+        }
+    }
+
+    // The online gift's row in the gift list, with no main window running to mark the gift due (the
+    // list covers it): after a claim the row's claim is greyed while the next gift counts down.
+    [Fact]
+    public void GiftListOnlineClaimIsGreyedWhileTheNextGiftCountsDown()
+    {
+        EngineLoop.Reset();
+        Singleton<ResourceMgr>.Instance.Init();
+        UseGiftGrades();
+        var online = new OnLineGiftData();
+        for (int id = 1; id <= 2; id++)
+            online.onLineGiftPB.Add(new OnLineGiftPB { ID = id, Time = 60 * id, Gift = new KvList() });
+        Play.UseTable<OnLineGiftTable>().LoadTable(online);
+        Singleton<TimeDataMgr>.Instance.Init();
+        var gifts = Singleton<GiftBagDataMgr>.Instance;
+        gifts.giftInfo.Clear();
+        gifts.drawGift.Remove((int)GiftBagType.OnLineGift);
+        try
+        {
+            Play.Deliver(new OnLineGiftResp { open_time = Singleton<TimeDataMgr>.Instance.ServerTime - 100, gift_id = 1 });
+            AppFacade.Instance.SendNotification(GiftBagNotifyPublic.SHOW_GIFT_BAG_MAIN_WND);
+            GiftBagMainItem row = Play.Window<GiftBagMainWindow>().GetComponentInChildren<GiftBagMainItem>();
+            BoxCollider claim = row.transform.Find("getBtn").GetComponent<BoxCollider>();
+            Play.Until(() => claim.enabled);
+
+            Play.Click(row, "getBtn");
+            Play.Deliver(new OnLineGiftDrawResp { gift_id = 2 });
+            for (int i = 0; i < 6; i++) EngineLoop.RunFrame();
+            Assert.Equal(DataUtil.SecondsFormat(gifts.onLineTimeInfo.RemainTime), Play.Text(row, "getBtn/getLbl"));
+            Assert.False(claim.enabled);
+        }
+        finally
+        {
+            Play.DropTable<OnLineGiftTable>();
+            Play.DropTable<GiftGradeTable>();
         }
     }
 

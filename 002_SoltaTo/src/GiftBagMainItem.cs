@@ -132,9 +132,9 @@ public class GiftBagMainItem : LoopItem {
     }
 	
 	/// <summary>
-	/// Called on every timer tick. The two flags make sure the "Receive" text and button state are
-	/// set only once when the countdown ends, while the remaining time is written on every tick
-	/// until then.
+	/// Called on every timer tick. The two flags make sure the button state is set only once when a
+	/// countdown starts (gray) and once when it ends (active, "Receive"), while the remaining time is
+	/// written on every tick until then.
 	/// </summary>
 	void OnLineTime (TimeDataMgr.TimerProgress func)
 	{
@@ -150,6 +150,7 @@ public class GiftBagMainItem : LoopItem {
 			if (!is_time_start) {
 				is_time_start = true;
 				is_time_end = false;
+				UIUtil.SetButtonGray (Trans [getBtn], true);
 			}
 			Trans [getLbl].text = DataUtil.SecondsFormat (onLineTimeInfo.RemainTime);
 		}
