@@ -252,14 +252,8 @@ public class WorldWindowTests
     [Fact]
     public void GoingToACoordinateMovesTheCameraThereAndTheBarShowsIt()
     {
-        EngineLoop.Reset();
-        SceneType was = EnterMap();
-        var set = Singleton<SetDataMgr>.Instance;
-        var server = set.Servers;
-        set.Servers = new SoltaTo.PB.Proto.GameServer { name = "K7" };
-        try
+        OnMapWithTheBar(() =>
         {
-            AppFacade.Instance.SendNotification("ShowCoordinateWindow");
             AppFacade.Instance.SendNotification("ShowLocationWindow");
             EngineLoop.RunFrame();
             var location = Play.Window<SoltaTo.Map.UI.LocationWindow>();
@@ -269,14 +263,11 @@ public class WorldWindowTests
             Play.Click(location, "GoToButton");
             Assert.Equal(new Vector2(250, 480), Centre());
             Assert.Equal(UIUtil.XLAT("KingDom") + ": K7   X: 250   Y: 480", Text(Play.Window<SoltaTo.Map.UI.CoordinateWindow>(), "CoordinateBg/CoordinateLabel"));
-        }
-        finally { Singleton<MapScenceController>.Instance.OnDestroy(); Play.NoReconnect(); set.Servers = server; Singleton<SceneMgr>.Instance.CurrSceneType = was; }
+        });
     }
 
-    // Dragging the map: GameCameraMgr moves its camera by the drag, as it measured a screen pixel
-    // on the map's plane, so the tile at the centre changes and the coordinate bar follows it.
-    [Fact]
-    public void DraggingTheMapMovesTheCentreAndTheBarFollows()
+    // On the entered map of kingdom K7 with the coordinate bar up; left as the way out leaves it.
+    static void OnMapWithTheBar(System.Action play)
     {
         EngineLoop.Reset();
         SceneType was = EnterMap();
@@ -286,6 +277,18 @@ public class WorldWindowTests
         try
         {
             AppFacade.Instance.SendNotification("ShowCoordinateWindow");
+            play();
+        }
+        finally { Singleton<MapScenceController>.Instance.OnDestroy(); Play.NoReconnect(); set.Servers = server; Singleton<SceneMgr>.Instance.CurrSceneType = was; }
+    }
+
+    // Dragging the map: GameCameraMgr moves its camera by the drag, as it measured a screen pixel
+    // on the map's plane, so the tile at the centre changes and the coordinate bar follows it.
+    [Fact]
+    public void DraggingTheMapMovesTheCentreAndTheBarFollows()
+    {
+        OnMapWithTheBar(() =>
+        {
             Singleton<GameCameraMgr>.Instance.JumpToPosition(CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(300, 400)));
             EngineLoop.RunFrame();
             Singleton<GameCameraMgr>.Instance.OnDragEvent(new DragGesture { Phase = ContinuousGesturePhase.Started });
@@ -295,8 +298,7 @@ public class WorldWindowTests
             Vector2 centre = Centre();
             Assert.NotEqual(new Vector2(300, 400), centre);
             Assert.Equal(UIUtil.XLAT("KingDom") + ": K7   X: " + (int)centre.x + "   Y: " + (int)centre.y, Text(Play.Window<SoltaTo.Map.UI.CoordinateWindow>(), "CoordinateBg/CoordinateLabel"));
-        }
-        finally { Singleton<MapScenceController>.Instance.OnDestroy(); set.Servers = server; Singleton<SceneMgr>.Instance.CurrSceneType = was; }
+        });
     }
 
     // Compass: with the castle out of view it shows the distance to it, and pressing it sends the
