@@ -231,10 +231,7 @@ public class MailchatWindowTests : System.IDisposable
         Singleton<ResourceMgr>.Instance.Init();
         Singleton<UnionMemberDataCenter>.Instance.ClearData();
         Singleton<UserDataMgr>.Instance.UpdateUnionID(7);
-        var grades = new UnionNormalGradePush();
-        for (int id = 101; id <= 105; id++) grades.kvstring_lst.Add(new AttrKVString { id = id, str = "" });
-        Play.Deliver(grades);
-        Play.Deliver(new PermissionPush { normal_grade = 105 });
+        UnionTests.PushGrades();
         try
         {
             AppFacade.Instance.SendNotification(MailNotifyPublic.ShowMailWriteWindow, (string[])null);

@@ -427,9 +427,8 @@ public class UnionTests : System.IDisposable
         return new UnionMemberInfo { id = id, name = name, normal_grade = grade, special_grade = special, login_state = true };
     }
 
-    // The grade names and the player's own grade (105, with the given permissions) are pushed at
-    // login; the member list answer opens the member window.
-    static UnionMemberWindow ListMembers(UnionMembersResp resp, params int[] perms)
+    // The grade names and the player's own grade (105, with the given permissions), as pushed at login.
+    internal static void PushGrades(params int[] perms)
     {
         var names = new UnionNormalGradePush();
         for (int id = 101; id <= 105; id++) names.kvstring_lst.Add(new AttrKVString { id = id, str = "" });
@@ -437,6 +436,12 @@ public class UnionTests : System.IDisposable
         var me = new PermissionPush { normal_grade = 105 };
         me.permission.AddRange(perms);
         Play.Deliver(me);
+    }
+
+    // The member list answer opens the member window.
+    static UnionMemberWindow ListMembers(UnionMembersResp resp, params int[] perms)
+    {
+        PushGrades(perms);
         Play.Deliver(resp);
         EngineLoop.RunFrame();
         return Play.Window<UnionMemberWindow>();
