@@ -253,7 +253,7 @@ public class CitySceneTests : System.IDisposable
         Transform bar = CityMgr.GetEntityByPID(1001).Model.Find("ProgressPos").GetChild(0);
         Assert.True(bar.gameObject.activeSelf);
         Assert.Equal("Upgrade", bar.Find("Icon").GetComponent<SpriteRenderer>().sprite.name);
-        Assert.Matches("^00:(30:00|29:5[89])$", bar.Find("Time").GetComponent<TextMesh>().text);     // the two clocks may stand a second apart
+        Assert.Matches("^00:(30:0[01]|29:5[89])$", bar.Find("Time").GetComponent<TextMesh>().text);     // the two clocks may stand a second apart either way, and a second may tick over
         Assert.InRange(bar.Find("Progress").localScale.x, 0.49f, 0.51f);
     }
 
