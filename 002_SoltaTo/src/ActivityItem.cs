@@ -74,8 +74,9 @@ public class ActivityItem : LoopItem
         Trans[iconSpr].sprite.spriteName = pb.Icon;
         Trans[explainLbl].text = UIUtil.XLAT(pb.Desc);
 
-        // The timer is subscribed on each InitView. OnDisable removes only one subscription, so
-        // repeated InitView calls without a disable can stack handlers.
+        // The timer is subscribed on each InitView. Any earlier subscription is removed first, so
+        // repeated InitView calls keep a single handler.
+        Singleton<TimeDataMgr>.Instance.OnTimerEvent -= OnActivityTime;
         Singleton<TimeDataMgr>.Instance.OnTimerEvent += OnActivityTime;
     }
 
@@ -90,6 +91,7 @@ public class ActivityItem : LoopItem
 
     protected override void OnEnable()
     {
+        Singleton<TimeDataMgr>.Instance.OnTimerEvent -= OnActivityTime;
         if(!is_start)
             Singleton<TimeDataMgr>.Instance.OnTimerEvent += OnActivityTime;
     }

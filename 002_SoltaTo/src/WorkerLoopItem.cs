@@ -81,6 +81,7 @@ public class WorkerLoopItem : LoopItem
     }
     private void OnTime()
     {
+        Singleton<TimeDataMgr>.Instance.OnTimerEvent -= OnTimer;
         _timeInfo = _workerVO.WorkProgress;
         if (_workerVO.State == CityState.Construct)
         {
