@@ -386,6 +386,41 @@ public class FrameTests
         finally { AssetsModelMgr.assetModel = model; }
     }
 
+    // Asset bundle mode, with the manifest and the bundle folder set as the start sets them: a
+    // second load from the bundle that the first load left loaded still comes back with its asset.
+    [Fact]
+    public void AssetBundleModeLoadsFromABundleThatIsAlreadyLoaded()
+    {
+        EngineLoop.Reset();
+        AssetsModel model = AssetsModelMgr.assetModel;
+        AssetBundleManifest manifest = AssetBundleManager.AssetBundleManifestObject;
+        string url = AssetBundleManager.BaseDownloadingURL;
+        string file = System.IO.Path.Combine(BaseLoader.GetDevicePath(), "assets/resources/prefabs/ui/common/blockitem.prefab");
+        System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(file));
+        System.IO.File.WriteAllText(file, "Prefabs/UI/Common/BlockItem\n");
+        AssetsModelMgr.SetAssetBundleModel();
+        AssetBundleManager.AssetBundleManifestObject = new AssetBundleManifest();
+        AssetBundleManager.BaseDownloadingURL = BaseLoader.GetDevicePath();
+        try
+        {
+            var loaded = new List<GameObject>();
+            for (int load = 1; load <= 2; load++)
+            {
+                LoadAssets.LoadAsync<GameObject>("Prefabs/UI/Common/BlockItem", loaded.Add);
+                for (int i = 0; i < 100 && loaded.Count < load; i++) EngineLoop.RunFrame();
+            }
+            Assert.Equal(2, loaded.Count);
+            Assert.Equal("BlockItem", loaded[1].name);
+        }
+        finally
+        {
+            AssetsModelMgr.assetModel = model;
+            AssetBundleManager.AssetBundleManifestObject = manifest;
+            AssetBundleManager.BaseDownloadingURL = url;
+            System.IO.File.Delete(file);
+        }
+    }
+
     // The network window: reconnect attempts and waiting show in it; cancelling goes back to the
     // login scene and window.
     [Fact]

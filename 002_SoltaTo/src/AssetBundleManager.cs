@@ -7,8 +7,8 @@ using UnityEngine;
 public class LoadedAssetBundle
 {
 	/// <summary>
-	/// Null when an asynchronous load finished without producing a bundle; the synchronous loaders
-	/// check for this before reusing an entry.
+	/// Set by the loaders when they create the entry; the synchronous loaders still check it for
+	/// null before reusing an entry.
 	/// </summary>
 	public UnityEngine.AssetBundle m_AssetBundle;
 	public int m_ReferencedCount;
@@ -42,6 +42,10 @@ public class AssetBundleManager : SingletonMB<AssetBundleManager>
 	/// m_LoadedAssetBundles; a name in here is not loaded a second time.
 	/// </summary>
 	static Dictionary<string, AssetBundleCreateRequest> m_loadingBundles = new Dictionary<string, AssetBundleCreateRequest>();
+	/// <summary>
+	/// References requested while a bundle is still loading, added to its entry once it is loaded.
+	/// </summary>
+	static Dictionary<string, int> m_PendingReferences = new Dictionary<string, int>();
 
 	static Dictionary<string, string> m_DownloadingErrors = new Dictionary<string, string>();
 	static List<AssetBundleLoadOperation> m_InProgressOperations = new List<AssetBundleLoadOperation>();
@@ -187,7 +191,7 @@ public class AssetBundleManager : SingletonMB<AssetBundleManager>
 			LoadDependencies(assetBundleName, false);
 		}
 		obj = LoadAssetBundleInternalSynch(assetBundleName);
-		return true;
+		return obj != null;
 	}
 
 
@@ -275,9 +279,14 @@ public class AssetBundleManager : SingletonMB<AssetBundleManager>
 			return true;
 		}
 
-		// A request for a bundle that is still loading adds no reference.
+		// A request for a bundle that is still loading adds a reference once the load finishes.
 		if (m_loadingBundles.ContainsKey(assetBundleName))
+		{
+			int pending;
+			m_PendingReferences.TryGetValue(assetBundleName, out pending);
+			m_PendingReferences[assetBundleName] = pending + 1;
 			return true;
+		}
 
 
 		// Returns false only when a new load has just started, which tells LoadAssetBundle to
@@ -390,9 +399,13 @@ public class AssetBundleManager : SingletonMB<AssetBundleManager>
 		for (int i = 0; i < dependencies.Length; ++i)
 			dependencies[i] = RemapVariantName(dependencies[i]);
 
+		// A name already recorded has had its dependencies requested, so they are not requested again.
+		if (m_Dependencies.ContainsKey(assetBundleName))
+			return;
+
 		// Record and load all dependencies.
 		m_Dependencies.Add(assetBundleName, dependencies);
-		// The Add above throws if this name already has an entry.
+		// The check above keeps this Add from meeting an existing entry.
 		for (int i = 0; i < dependencies.Length; i++)
 		{
 			if (bAsynch)
@@ -444,6 +457,14 @@ public class AssetBundleManager : SingletonMB<AssetBundleManager>
 		}
 	}
 
+	void Update()
+	{
+		// Advances operations whose bundle was already loaded, for which no load coroutine calls
+		// UpdateInternal. Only the shared instance does it, as each Initialize adds a manager object.
+		if (this == Instance && m_InProgressOperations.Count > 0)
+			UpdateInternal();
+	}
+
 	void UpdateInternal()
 	{
 		// Finished keys are removed after the loop, because changing a Dictionary while
@@ -456,14 +477,25 @@ public class AssetBundleManager : SingletonMB<AssetBundleManager>
 			if (null == req)
 			{
 				// A recorded error makes GetLoadedAssetBundle return null for that name.
-				m_DownloadingErrors.Add(kvp.Key, "Loading error:" + kvp);
+				m_DownloadingErrors[kvp.Key] = "Loading error:" + kvp;
 				todelete.Add(kvp.Key);
 				continue;
 			}
 
 			if (req.isDone)
 			{
-				m_LoadedAssetBundles.Add(kvp.Key.ToLower(), new LoadedAssetBundle(req.assetBundle));
+				if (null == req.assetBundle)
+				{
+					m_DownloadingErrors[kvp.Key] = "Loading error:" + kvp;
+				}
+				else
+				{
+					LoadedAssetBundle loaded = new LoadedAssetBundle(req.assetBundle);
+					int pending;
+					if (m_PendingReferences.TryGetValue(kvp.Key, out pending))
+						loaded.m_ReferencedCount += pending;
+					m_LoadedAssetBundles.Add(kvp.Key.ToLower(), loaded);
+				}
 				todelete.Add(kvp.Key);
 			}
 		}
@@ -472,6 +504,7 @@ public class AssetBundleManager : SingletonMB<AssetBundleManager>
 		{
 			AssetBundleCreateRequest iter = m_loadingBundles[s];
 			m_loadingBundles.Remove(s);
+			m_PendingReferences.Remove(s);
 		}
 
 		// Update all in progress operations
