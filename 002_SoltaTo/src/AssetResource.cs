@@ -27,6 +27,8 @@ public class AssetResource
 
 	public bool startLoad;
 
+	private Coroutine loadCoroutine;
+
 	/// <summary>
 	/// 加载类型
 	/// </summary>
@@ -42,7 +44,7 @@ public class AssetResource
 			task.Start ();
 		} else {
 			startLoad = true;
-			SingletonMB<CoroutineUtils>.Instance.StartCoroutine (LoadAsyncCoroutine<T> (this));
+			loadCoroutine = SingletonMB<CoroutineUtils>.Instance.StartCoroutine (LoadAsyncCoroutine<T> (this));
 		}
 
         // Dictionary.Add throws if the path is already registered, so only one in-flight request
@@ -60,7 +62,11 @@ public class AssetResource
             }
             else
             {
-                SingletonMB<CoroutineUtils>.Instance.StopCoroutine(LoadAsyncCoroutine<T>(this));
+                if (loadCoroutine != null)
+                {
+                    SingletonMB<CoroutineUtils>.Instance.StopCoroutine(loadCoroutine);
+                    loadCoroutine = null;
+                }
             }
             if (Singleton<ResourceMgr>.Instance.downloadingRes.ContainsKey(path))
             {
