@@ -222,6 +222,7 @@ public class BagItemTips2 : UIBase
         // recipes use it, only the first in table order is opened.
         ItemPB composeItemPB = (allItempPBList.Where(x => ((x != null) && (x.ComNeed != null) && (x.ComNeed.Items != null) && (x.ComNeed.Items.Count > 0)))
             .FirstOrDefault(item => item.ComNeed.Items.Any(needItem => needItem.ItemID == itemPB.ID)));
+        if (composeItemPB == null) return;
         AppFacade.Instance.SendNotification("ShowBagComposeItemWindow", composeItemPB.ID);
     }
 }
