@@ -981,6 +981,23 @@ public class ItemsTests : System.IDisposable
         finally { Play.DropTable<ItemTable>(); }
     }
 
+    // A fragment that no recipe in the table needs: its compound button opens nothing and closes the tips.
+    [Fact]
+    public void ItemTipsOfAFragmentNoRecipeNeedsCloseOnItsButton()
+    {
+        EngineLoop.Reset();
+        UseItems(new ItemPB { ID = 1100003, Name = "Shard", Type = 2, PosType = 1, PkgType = 1 });
+        try
+        {
+            AppFacade.Instance.SendNotification(VIPNotifyPublic.SHOW_USE_VIP_PROP_TIPS, new ItemBase(1100003, ItemType.propItem));
+            Play.Click(Play.Window<BagItemTips>(), "bg/funcBtn_3");
+            EngineLoop.RunFrame();
+            Assert.Null(Play.Window<BagItemTips>());
+            Assert.Null(Play.Window<BagComposeItemWindow>());
+        }
+        finally { Play.DropTable<ItemTable>(); }
+    }
+
     // The wish tree job: entering the city finds the wish tree building, whose menu asks for the
     // wishes; the answer opens the window and stores the wishes left.
     [Fact]

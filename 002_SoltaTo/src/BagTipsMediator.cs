@@ -199,8 +199,11 @@ public class BagTipsMediator : BaseMediator<BagTipsMediator,BagItemTips>
                                     && x.ComNeed.Items != null
                                     && x.ComNeed.Items.Count > 0)
                                      .FirstOrDefault(item => item.ComNeed.Items.Any(needItem => needItem.ItemID == itempb.ID));
-        // targetItem is null when no recipe uses the fragment, and reading ID then throws.
-        AppFacade.Instance.SendNotification<int>("ShowBagComposeItemWindow", targetItem.ID);
+        // targetItem is null when no recipe uses the fragment, and nothing is sent then.
+        if (targetItem != null)
+        {
+            AppFacade.Instance.SendNotification<int>("ShowBagComposeItemWindow", targetItem.ID);
+        }
     }
 
 	
