@@ -32,7 +32,10 @@ public class BatchLoader : Singleton<BatchLoader>
 	public void LoadRes<T>(List<string> pathLst, Callback<List<AssetResource>, LoadResult> callback, LoadType type = LoadType.Resources) where T : UnityEngine.Object
     {
         downloadLst.Clear();
+        errorLst.Clear();
+        downloadedResLst = new List<AssetResource>();
         downloadLst.AddRange(pathLst);
+        downloadLst.RemoveAll(string.IsNullOrEmpty);
         this.callback = callback;
 
         for (int i = 0; i < downloadLst.Count; i++)
