@@ -42,6 +42,7 @@ public class BeginCGWindow : UIBase
     private float ShakeTime = 2.0f;
     private float shakeFps = 45;
     private float timer;
+    private bool loginBroadcasted;
 
     /// <summary>
     /// Caches the start positions of BG1 and BG10 so shaking always offsets from the original spot
@@ -217,10 +218,10 @@ public class BeginCGWindow : UIBase
             // skipped.
             Trans[skipBtn].gameObject.SetActive(false);
         }
-        // From 38 seconds onward LOGININ is broadcast on every frame until the window stops
-        // updating, so listeners may receive it more than once.
-        if (timer > 38)
+        // Once the timer passes 38 seconds, LOGININ is broadcast a single time.
+        if (timer > 38 && !loginBroadcasted)
         {
+            loginBroadcasted = true;
             AudioManager.Instance.StopSound(GameSoundEnum.BEGINCG_02LIGHT);
             AudioManager.Instance.StopSound(GameSoundEnum.BEGINCG_05WAR);
             Broadcast(LOGININ);
