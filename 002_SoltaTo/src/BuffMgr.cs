@@ -78,10 +78,11 @@ public class BuffMgr
             clone.name = buffName;
 
             // Effect children are keyed by name, so a second effect with the same name is rejected
-            // and the new clone is left unattached.
+            // and the new clone is destroyed.
             if (null != owner.EntityObj.transform.Find(clone.name))
             {
                 Debuger.LogError("buffMgr AddBuffEffectObj() obj has owned same buff effect!");
+                UnityEngine.Object.Destroy(clone);
                 return;
             }
             owner.EntityObj.transform.Attach(clone.transform);
