@@ -105,8 +105,8 @@ public class ChatFuncBtns : UIPopup {
 	public void InitView (ChatFuncBtnsMediator.BtnsShowType showType, Vector3 worldPos, bool up) {
         UITransContainer utc = Trans;
         Vector3 orgLocalPos = Vector3.zero;
-		// The arrow moves to the clicked point in its own local space.
-		orgLocalPos = utc [jian].transform.InverseTransformVector (worldPos);
+		// The arrow moves to the clicked point in its parent's local space.
+		orgLocalPos = utc [jian].transform.parent.InverseTransformPoint (worldPos);
 		utc [jian].transform.localPosition = orgLocalPos; 
 		// Flipping Y points the arrow down when the menu opens below.
 		utc [jian].transform.localScale = up ? Vector3.one : new Vector3 (1, -1, 1);
