@@ -502,6 +502,27 @@ public class MailchatWindowTests : System.IDisposable
         finally { service.Stop(); }
     }
 
+    // A translate reply that comes once the row shows another message goes to the message sent
+    // (with no service started here, the reply is empty).
+    [Fact]
+    public void TranslationReplyStaysWithItsMessageWhenTheRowMovesOn()
+    {
+        var unionId = typeof(UserDataMgr).GetProperty("UnionID");
+        unionId.SetValue(Singleton<UserDataMgr>.Instance, 12);
+        try
+        {
+            ChatMainWindow chat = OpenChatWith("bonjour");
+            ChatVO sent = ChatDataCenter.Instance.GetCurChatQueue().GetLast();
+            Play.Deliver(Said(12, "hallo"));
+            Play.Click(Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>().GetItemList<ChatItem>()[0], "translateBtn");
+            Play.Click(chat, "Toggle/tab2");
+            Play.Until(() => { ChatMgr.Instance.OnUpdate(0); return sent.translatedInit; });
+            Assert.True(sent.translatedInit);
+            Assert.False(ChatDataCenter.Instance.GetChatQueue(12).GetLast().translatedInit);
+        }
+        finally { unionId.SetValue(Singleton<UserDataMgr>.Instance, 0); }
+    }
+
     static void World(int id, int lv, string name)
     {
         var rows = new SoltaTo.PB.Table.WorldData();

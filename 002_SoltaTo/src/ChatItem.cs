@@ -128,11 +128,12 @@ public class ChatItem : LoopItem, IPoolRelease
         }
         else
         {
+            ChatVO vo = chatData;
             ChatMgr.Instance.TransAsync(ShowingContent, (string result) =>
             {
-                chatData.translatedContent = result;
-                chatData.showTranslate = !chatData.showTranslate;
-                chatData.translatedInit = true;
+                vo.translatedContent = result;
+                vo.showTranslate = !vo.showTranslate;
+                vo.translatedInit = true;
                 ChatMediator.Instance.OnTranslateSwitch();
             });
         }
