@@ -100,12 +100,12 @@ public class ChatMainMediator : BaseMediator<ChatMainMediator, ChatMainWindow>
         Regex r = new Regex(pattern);
         MatchCollection mc = r.Matches(source);
 
-        for (int i = 0; i < mc.Count; i++)
+        for (int i = mc.Count - 1; i >= 0; i--)
         {
             string value = mc[i].Groups[1].Value;
-            // Each match is located with IndexOf in the text as it stands after earlier
-            // insertions, and each insertion adds two characters.
-            int index = source.IndexOf(value);
+            // Matches are wrapped from last to first at their own positions, so an insertion
+            // never shifts a match that is still to be wrapped.
+            int index = mc[i].Groups[1].Index;
             int len = value.Length;
             source = source.Insert(index, "<").Insert(index + len + 1, ">");
         }
