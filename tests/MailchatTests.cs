@@ -859,6 +859,16 @@ public class MailchatWindowTests : System.IDisposable
         Assert.False(Child(buttons, "grid/btn4").gameObject.activeSelf);
     }
 
+    // The copy button puts the message on the clipboard.
+    [Fact]
+    public void CopyButtonPutsTheMessageOnTheClipboard()
+    {
+        ChatMainWindow chat = OpenChatWith("copy me");
+        Play.Click(Child(chat, "scrollViewBg/scrollView/content").GetComponent<ChatLoopTool>().GetItemList<ChatItem>()[0], "di");
+        Play.Click(Play.Window<ChatFuncBtns>(), "grid/btn1");
+        Assert.Equal("copy me", GUIUtility.systemCopyBuffer);
+    }
+
     // The shared report job on the receiving side: a report in the chat names the foe and opens the
     // fight report.
     [Fact]

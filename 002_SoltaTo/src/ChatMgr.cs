@@ -341,6 +341,7 @@ public class ChatMgr : Singleton<ChatMgr>
     public void SetCopy(string content)
     {
         te.text = content;
+        te.SelectAll();
         te.Copy();
     }
 }

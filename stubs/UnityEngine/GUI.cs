@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: immediate-mode GUI pieces that the code sets (GUIStyle, TextEditor and the copy buffer), Input, Gizmos.
+// Stand-in for the Unity engine: immediate-mode GUI pieces that the code sets (GUIStyle, TextEditor with its selection and the copy buffer), Input, Gizmos.
 namespace UnityEngine
 {
     public class GUIStyleState
@@ -21,9 +21,24 @@ namespace UnityEngine
 
     public class TextEditor
     {
-        public string text { get; set; } = "";
-        public void OnFocus() { }
-        public void Copy() { GUIUtility.systemCopyBuffer = text; }
+        string content = "";
+        int cursorIndex, selectIndex;
+        // As Unity's: setting the text keeps the selection's ends, cut to the new length.
+        public string text
+        {
+            get { return content; }
+            set { content = value ?? ""; cursorIndex = System.Math.Min(cursorIndex, content.Length); selectIndex = System.Math.Min(selectIndex, content.Length); }
+        }
+        // A single-line editor (Unity's default) selects all of its text on focus.
+        public void OnFocus() { SelectAll(); }
+        public void SelectAll() { cursorIndex = 0; selectIndex = content.Length; }
+        // Copies only what is selected; with nothing selected the buffer is left as it was.
+        public void Copy()
+        {
+            if (selectIndex == cursorIndex) return;
+            int from = System.Math.Min(cursorIndex, selectIndex);
+            GUIUtility.systemCopyBuffer = content.Substring(from, System.Math.Abs(selectIndex - cursorIndex));
+        }
     }
 
     // Nothing is pressed or pointed at.
