@@ -33,7 +33,7 @@ public class ChatQueue
     /// </summary>
     public void Push(ChatVO vo)
     {
-        while (queue.Count >= MaxCount)
+        while (queue.Count > 0 && queue.Count >= MaxCount)
         {
             queue.RemoveFirst();
         }
@@ -53,6 +53,7 @@ public class ChatQueue
         queue.Clear();
         this.MaxCount = 0;
         this.channelId = -1;
+        this.historyMaxIndex = 0;
     }
 
     public ChatVO GetLast()
