@@ -107,7 +107,7 @@ public class ChatText : ChatMergeUnitBase {
     protected string GetBBCodeString (string s) {
         int a = s.LastIndexOf ("[-]");
         if (a != -1) {
-            s = s.Substring (a);
+            s = s.Substring (a + 3);
         }
 
         int indOf = s.IndexOf ("[");
