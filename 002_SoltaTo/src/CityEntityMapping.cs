@@ -97,9 +97,8 @@ public class CityEntityMapping : Singleton<CityEntityMapping>
         }
 
         RemoveMappingByPID(vo.PositionID);
-        // Only About 2 is removed from the multi map. About 3 types are added to the multi map but
-        // removed through the single map instead.
-        if (vo.BuildData.About == 2)
+        // About 2 and 3 are removed from the multi map, matching how they are added.
+        if (vo.BuildData.About == 2 || vo.BuildData.About == 3)
         {
             RemoveMultiMappingByType(vo.Type, vo.ServerID);
         }
