@@ -185,7 +185,9 @@ public class CityEntityMgr : Singleton<CityEntityMgr> {
 	/// </summary>
 	public void DestroyCityEntityBySID(int serverID) {
 		CityEntity entity = GetCityEntityBySID(serverID);
-		DestroyCityEntity(entity);
+		if (entity != null) {
+			DestroyCityEntity(entity);
+		}
 	}
 	
 	public void DestroyCityEntityByPID(int positionID) {
