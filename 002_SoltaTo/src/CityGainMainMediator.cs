@@ -169,6 +169,8 @@ public class CityGainMainMediator : BaseMediator<CityGainMainMediator, CityGainM
         if (changedId == -1)
         {
             Clear();
+            GainItemNum = 0;
+            bInit = false;
             return;
         }
 
