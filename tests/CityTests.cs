@@ -196,6 +196,11 @@ public class CityTests : System.IDisposable
         items.itemPB.Add(new ItemPB { ID = 501, Name = "p1", Subtypes = 7, ShopID = 9 });
         items.itemPB.Add(new ItemPB { ID = 502, Name = "p2", Subtypes = 7 });
         Use<ItemTable>().LoadTable(items);
+        var goods = new ShopData();
+        goods.shopPB.Add(new ShopPB { ID = 9, PropID = new ItemField { ItemID = 501, Count = 1 }, NeedItem = new ItemField { ItemID = 1100005, Count = 500 } });
+        Use<ShopTable>().LoadTable(goods);
+        var gold = Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.Gold);
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new List<ItemsField> { new ItemsField { item_id = 1100005, count = 200 } });
 
         AppFacade.Instance.SendNotification("chengshizengyi");
         Frames();
@@ -207,7 +212,12 @@ public class CityTests : System.IDisposable
         Play.Click(rows[0], "seeBtn");
         Frames();
         var props = Play.Window<CityGainUsePropWindow>();
-        Assert.Single(props.GetComponentsInChildren<CityGainUsePropItem>());
+        var row = Assert.Single(props.GetComponentsInChildren<CityGainUsePropItem>());
+        // Not held, it is sold at its shop price: with less gold than that, Buy says so.
+        Assert.Equal("500", Text(row, "BuyButton/GoldLabel"));
+        Play.Click(row, "BuyButton");
+        Assert.Equal("AltarText10", Text(Play.Window<MsgBoxBase>(), "LabelMsg"));
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new List<ItemsField> { new ItemsField { item_id = 1100005, count = gold } });
     }
 
     // City info: the server's city totals fill the troop and production panels.

@@ -168,6 +168,7 @@ public class CityGainUsePropItem : FindNoder
                 }
 
                 // The label shows the count of the shop entry's NeedItem list.
+                targetNeedGold = sTable.NeedItem.Count;
                 Trans[GoldLabel].text = sTable.NeedItem.Count.ToString();
             }
         }
