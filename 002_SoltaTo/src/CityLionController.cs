@@ -22,6 +22,7 @@ public class CityLionController : MonoBehaviour
     void Awake()
     {
         ani = GetComponentInChildren<Animator>();
+        Singleton<LionDataCenter>.Instance.OnLionLocationChange += OnLocationChange;
         // The arguments are clip name, length in seconds, random weight and speed factor. The
         // weights sum to 1160. Idle must stay at index 1, because GetRandomConfig returns list[1]
         // by index.
@@ -42,7 +43,6 @@ public class CityLionController : MonoBehaviour
 
     private void OnEnable()
     {
-        Singleton<LionDataCenter>.Instance.OnLionLocationChange += OnLocationChange;
         Singleton<LionDataCenter>.Instance.OnLionCharacterChange += OnEvilChange;
 
         // Runs on every enable, so a skin change made while the object was hidden is picked up
@@ -51,8 +51,11 @@ public class CityLionController : MonoBehaviour
     }
     private void OnDisable()
     {
-        Singleton<LionDataCenter>.Instance.OnLionLocationChange -= OnLocationChange;
         Singleton<LionDataCenter>.Instance.OnLionCharacterChange -= OnEvilChange;
+    }
+    private void OnDestroy()
+    {
+        Singleton<LionDataCenter>.Instance.OnLionLocationChange -= OnLocationChange;
     }
 
     private void OnEvilChange(int evilId)
