@@ -48,6 +48,8 @@ public class CitySceneController : Singleton<CitySceneController> {
         IsSceneEntityInit = false;
         Dictionary<int, BuildInfo> infoDic = Singleton<ServerDataMgr>.Instance.GetBuildInfoDic();
         if (infoDic == null || infoDic.Count == 0) {
+            CityMgr.ForceRefreshComponent();
+            IsSceneEntityInit = true;
             return;
         }
         foreach (KeyValuePair<int, BuildInfo> pair in infoDic) {
