@@ -179,10 +179,22 @@ public class EquipDataMgr : Singleton<EquipDataMgr>
         {
             int isNewA = ExistingNewArrive(a.ser_id) ? 1 : 0;
             int isNewB = ExistingNewArrive(b.ser_id) ? 1 : 0;
-            // GetData is called without a null check. An item whose cfg_id is missing from
-            // EquipLvTable makes the comparison throw.
+            // An item whose cfg_id is missing from EquipLvTable sorts after items that have a row.
             EquipLvPB equipA = TableDataMgr.GetTable<EquipLvTable>().GetData(a.cfg_id);
             EquipLvPB equipB = TableDataMgr.GetTable<EquipLvTable>().GetData(b.cfg_id);
+            if (equipA == null || equipB == null)
+            {
+                int irNew = isNewB.CompareTo(isNewA);
+                if (irNew != 0)
+                {
+                    return irNew;
+                }
+                if (equipA == null && equipB == null)
+                {
+                    return a.cfg_id.CompareTo(b.cfg_id);
+                }
+                return equipA == null ? 1 : -1;
+            }
 
             //新物品 - 装备等级 - 部位 - 品阶 - ID (优先级从高往低)
             int ir1 = isNewB.CompareTo(isNewA);
