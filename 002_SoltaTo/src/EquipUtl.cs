@@ -163,7 +163,7 @@ public class EquipUtl : Singleton<EquipUtl>
                 return icon;
             }
 
-            icon = FormatIconName(type, i);
+            icon = FormatIconName(type, i - 5);
         }
 
         if (null == sprite)
