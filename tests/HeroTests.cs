@@ -949,6 +949,31 @@ public class HeroJobTests
         }
     }
 
+    // A forging push without progress shows the sword's forge time; the gold speed-up offers to
+    // finish that time with gold.
+    [Fact]
+    public void ForgeGoldSpeedUpWithoutProgressOffersTheForgeTime()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UseSwordRows();
+        try
+        {
+            AppFacade.Instance.SendNotification("OPEN_EQUIP_WINDOW", 4);
+            Play.Click(Shown<EquipWindow>(), "BtnToMakeNew");
+            ForgeWindow window = Shown<ForgeWindow>();
+            Play.Deliver(new MakeEquipChangePush { state = 1, equip = new EquipInfo { cfg_id = 3000401 } });
+
+            Play.Click(window, "ForgeItem/belowScrollView/ForgeInfo/GoldSpeed");
+            GoldCoinAcceWindow gold = Shown<GoldCoinAcceWindow>();
+            Assert.Equal(DataUtil.SecondsFormat(600), Play.Text(gold, "SpriteBottomBG/LabelRemainingTime"));
+        }
+        finally
+        {
+            Singleton<EquipDataMgr>.Instance.ClearSvrPush();
+            DropSwordRows();
+        }
+    }
+
     // The forge's rows: the weapon row of the forge offers to check the sword's recipe, and its
     // button opens that recipe (not the equip row's wear).
     [Fact]

@@ -313,8 +313,10 @@ public class ForgeWindow : UIFullScreen {
         int now = Singleton<TimeDataMgr>.Instance.ServerTime;
 
         // Recomputed from server time at click time instead of using the ticking counter;
-        // workProgress must not be null here.
-        int goldTime = this.workProgress.begin_time + this.workProgress.total_time - now;
+        // without workProgress the configured needTime is used, as the countdown label shows.
+        int goldTime = this.workProgress != null
+            ? this.workProgress.begin_time + this.workProgress.total_time - now
+            : Singleton<EquipDataMgr>.Instance.GetUpperInfoBySvrId(this.forgeCfgID).needTime;
         int[] data = new int[] { goldTime, this.forgeCfgID };
         AppFacade.Instance.SendNotification<int[]> ("GOLD_FINISH_FORGE_EQUIP", data);
     }
