@@ -88,7 +88,8 @@ public class FunctionWindow : UIBase
             timeInfo = vo.WorkTimeInfo;
             _timeXLAT = UIUtil.XLAT("Remain", false, false);
             Trans[TimeSprite].activeSelf = true;
-            // Subscribes on every call with a gold mine; the handler is removed only in OnDisable.
+            // Keeps a single subscription across repeated calls; the handler is finally removed in OnDisable.
+            Singleton<TimeDataMgr>.Instance.OnTimerEvent -= OnTimer;
             Singleton<TimeDataMgr>.Instance.OnTimerEvent += OnTimer;
         }
         else
