@@ -703,9 +703,12 @@ public class GameCameraMgr : Singleton<GameCameraMgr>
         StopSlideMove();
         SetTargetPosition(position, isSmoothTranslation, false);
         _targetZoom = CameraArgs.DefaultZoomSize;
-        // Set after SetTargetPosition; with an instant move the callback waits for the next focus
-        // move to arrive.
+        // Set after SetTargetPosition; with an instant move the callback runs at once.
         OnBuildMoveEndEvent = moveEndEvent;
+        if (!isSmoothTranslation)
+        {
+            OnBuildMoveEnd();
+        }
     }
 
     public void MoveCityCamera(Vector3 position, float size)
