@@ -60,6 +60,7 @@ public class GiftBagMainItem : LoopItem {
 		if (index - 1 >= tempGiftList.Count) {
 			return;
 		}
+		Singleton<TimeDataMgr>.Instance.OnTimerEvent -= OnLineTime;
 		giftBagInfo = tempGiftList [index - 1];
 		
 		GiftGradePB giftGradeInfo = TableDataMgr.GetTable<GiftGradeTable> ().GetDataById (giftBagInfo.GiftId);
@@ -80,8 +81,7 @@ public class GiftBagMainItem : LoopItem {
 			if (giftBagInfo.GiftId == 1) {
 				is_time_start = false;
 				is_time_end = false;
-				// Each InitView for gift 1 adds another subscription; OnDisable removes only one
-				// of them.
+				// InitView for gift 1 adds the single subscription that OnDisable removes.
 				Singleton<TimeDataMgr>.Instance.OnTimerEvent += OnLineTime;
 			    onLineTimeInfo = Singleton<GiftBagDataMgr>.Instance.onLineTimeInfo;
 			} else {
@@ -97,6 +97,7 @@ public class GiftBagMainItem : LoopItem {
 		if (!is_start && giftBagInfo.GiftId == 1) {
 			is_time_end = false;
 			is_time_start = false;
+			Singleton<TimeDataMgr>.Instance.OnTimerEvent -= OnLineTime;
 			Singleton<TimeDataMgr>.Instance.OnTimerEvent += OnLineTime;
 		}
 		Singleton<GlobalEventMgr>.Instance.AddListener ("update_draw_gift_icon", UpdateDrawIcon);
