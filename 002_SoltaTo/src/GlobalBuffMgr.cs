@@ -184,7 +184,8 @@ public class GlobalBuffMgr :Singleton<GlobalBuffMgr>
     public void Clear()
     {
         globalBuffList.Clear();
-        // -1 is sent as the id to mean the whole list changed. buffKeyList is not cleared here.
+        buffKeyList.Clear();
+        // -1 is sent as the id to mean the whole list changed. buffKeyList is cleared together with it.
         AppFacade.Instance.SendNotification("globalBuffChange",-1);
     }
 }
