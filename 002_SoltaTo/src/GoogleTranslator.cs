@@ -131,9 +131,13 @@ public class GoogleTranslator
 					wc.Headers.Add(HttpRequestHeader.ContentType,"UTF-8");
 					wc.Encoding = System.Text.Encoding.UTF8;
 					wc.DownloadStringCompleted += (sender, args) =>{
-						// Reads only the raw reply. Tokens stripped before sending are not
-						// restored here.
-						var result = ParseResultBySydevik(args.Result);
+						// Parses the raw reply and restores the tokens stripped before sending.
+						var result = string.Empty;
+						if (args.Error != null){
+							Error = args.Error;
+						}else{
+							result = ReplaceTokensForGoogleTranslate(ParseResultBySydevik(args.Result), tokens);
+						}
 						TranslationTime = DateTime.Now - timeStarted;
 						
 						if (callback != null){
