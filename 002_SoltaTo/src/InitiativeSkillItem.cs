@@ -52,6 +52,8 @@ internal class InitiativeSkillItem : UIBase
             return;
         }
 
+        state = InitiativeSkillState.Locked;
+        Singleton<TimeDataMgr>.Instance.OnTimerEvent -= OnTimer;
         if (Singleton<LordTalentDataCenter>.Instance.IsSkillActive(data.TalentTechID))
         {
             state = InitiativeSkillState.CanUse;
@@ -215,6 +217,7 @@ internal class InitiativeSkillItem : UIBase
             timeInfo.StartTime = info.start_time;
             timeInfo.TotalTime = info.total_time;
             Singleton<TimeDataMgr>.Instance.GetProgress(ref timeInfo);
+            Singleton<TimeDataMgr>.Instance.OnTimerEvent -= OnTimer;
             Singleton<TimeDataMgr>.Instance.OnTimerEvent += OnTimer;
             if (state == InitiativeSkillState.Continually)
             {
