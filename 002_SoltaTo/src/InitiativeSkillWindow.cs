@@ -50,14 +50,17 @@ internal class InitiativeSkillWindow : UIPopup
         List<ClickableSkillPB> skillItemList = TableDataMgr.GetTable<ClickableSkillTable>().GetAllData();
         for (int i = 0; i < skillItemList.Count; i++)
         {
-            GameObject obj = Singleton<ResourceMgr>.Instance.LoadObject("Prefabs/UI/Panel/LordTalent/InitiativeSkillItem",
+            GameObject obj = i < OBJList.Count ? OBJList[i] : Singleton<ResourceMgr>.Instance.LoadObject("Prefabs/UI/Panel/LordTalent/InitiativeSkillItem",
                 ResourceMgr.PoolType.ui, LoadType.Resources);
 
             // Tiles join the scroll view so dragging on them scrolls the list.
             ComUtil.AttachIdentity(Trans[grid].transform, obj.transform);
             obj.GetComponent<UIDragScrollView>().scrollView = Trans[scrollview].scrollView;
             obj.GetComponent<InitiativeSkillItem>().InitItem(i, skillItemList[i]);
-            OBJList.Add(obj);
+            if (i >= OBJList.Count)
+            {
+                OBJList.Add(obj);
+            }
         }
         // Reposition lays out the new tiles before the scroll view resets to the top.
         Trans[grid].grid.Reposition();
