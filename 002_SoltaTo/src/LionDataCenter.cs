@@ -25,8 +25,8 @@ public class LionDataCenter:Singleton<LionDataCenter>
     public event System.Action<int> OnLionCharacterChange;
 
     /// <summary>
-    /// The textures load only on the first call. Clear() empties textureDic but leaves bInit set,
-    /// so a later Init() won't reload them.
+    /// The textures load only on the first call. Clear() empties textureDic and resets bInit,
+    /// so a later Init() reloads them.
     /// </summary>
     public void Init()
     {
@@ -232,14 +232,15 @@ public class LionDataCenter:Singleton<LionDataCenter>
 
 
     /// <summary>
-    /// Resets the data so the next server list is accepted again. bInit is left set, so the
-    /// textures are not reloaded.
+    /// Resets the data so the next server list is accepted again. bInit is reset too, so the
+    /// next Init() reloads the textures.
     /// </summary>
     public void Clear()
     {
         lionMap.Clear();
         textureDic.Clear();
         netInit = false;
+        bInit = false;
     }
 
     /// <summary>
