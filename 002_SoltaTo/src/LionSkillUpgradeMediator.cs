@@ -119,11 +119,12 @@ public class LionSkillUpgradeMediator : BaseMediator<LionSkillUpgradeMediator, L
         {
             return;
         }
-        // The callback reads the data field when it runs, not when it is built. If the popup
-        // closed before confirming, data is null by then.
+        // The callback uses the skill id taken when the confirmation was requested, so it does
+        // not depend on the data field still being set when it runs.
+        var skillId = data.SkillId;
         AppFacade.Instance.SendNotification("use_item_sub_ensure", resetPropId, new System.Action(() =>
         {
-            BaseProxy<LionProxy>.Instance.SendLionResetSkillReq(data.SkillId);
+            BaseProxy<LionProxy>.Instance.SendLionResetSkillReq(skillId);
         }));
   
     }
