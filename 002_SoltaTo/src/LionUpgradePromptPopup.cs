@@ -100,14 +100,14 @@ public class LionUpgradePromptPopup : UIPopup
     LionLvPB cfg;
     private void UpdateAwards()
     {
-        // i runs 1 to 6 and reward entry i goes to slot i-1, so entry 0 is never shown; with 4
-        // entries slots 0 to 2 are shown and 3 to 5 are hidden.
+        // i runs 1 to 6 and reward entry i-1 goes to slot i-1; with 4 entries slots 0 to 3 are
+        // shown and 4 to 5 are hidden.
         for (int i = 1; i < 7; i++)
         {
-            if (i < cfg.Reward.Kv.Count)
+            if (i - 1 < cfg.Reward.Kv.Count)
             {
                 Trans[items[i - 1]].activeSelf = true;
-                Trans[items[i - 1]].transform.GetComponent<OnLineAwardItem>().UpdateView(cfg.Reward.Kv[i]);
+                Trans[items[i - 1]].transform.GetComponent<OnLineAwardItem>().UpdateView(cfg.Reward.Kv[i - 1]);
             }
             else
             {
