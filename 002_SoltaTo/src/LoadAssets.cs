@@ -23,7 +23,7 @@ public static class LoadAssets
         {
             if (lowercasePath.StartsWith(lowerCaseStreamingPath))
             {
-                path = string.Format("{0}/{1}", "StreamingAssets", lowercasePath.Replace(lowerCaseStreamingPath, string.Empty));
+                path = string.Format("{0}/{1}", "StreamingAssets", path.Substring(lowerCaseStreamingPath.Length));
                 string url = BaseLoader.GetDevicePathAsUrl();
                 return string.Format("{0}/{1}", url, path);
             }
