@@ -207,6 +207,6 @@ public class LoginWindow : UIBase
 
     public void SetClick(bool isClick)
     {
-        _isClick = false;
+        _isClick = isClick;
     }
 }
