@@ -159,10 +159,16 @@ public class LoopTool : MonoBehaviour
 
         // Trims the tail when the list shrinks. Items below the new maximum keep their slots and
         // are re-initialised in place below.
-        while (dList.Last.Value.Index > maxCount)
+        while (dList.Count > 0 && dList.Last.Value.Index > maxCount)
         {
             HideItem(dList.Last.Value);
             dList.RemoveLast();
+        }
+
+        if (dList.Count == 0)
+        {
+            InitCreate(Mathf.Min(createNum, maxCount));
+            return;
         }
 
         int index = dList.First.Value.Index;
@@ -179,9 +185,9 @@ public class LoopTool : MonoBehaviour
     /// <param name="index">Index.</param>
     public void GoToIndex(int index)
     {
-        // Rebuilds the window starting at the given index, using the count set by the last Init.
+        // Rebuilds the window starting at the given index, using at most the count set by the last Init.
         // Check then adds neighbours around it as they become visible.
-        InitCreate(createNum, index);
+        InitCreate(Mathf.Min(createNum, maxCount - index + 1), index);
     }
 
     /// <summary>
