@@ -70,11 +70,11 @@ public class AccountSettingWindow : UIFullScreen
     private void Start()
     {
         SetTitleName(NameLabel, "Account");
-        // Icon ids are put after "lingzhu0", so id 3 gives "lingzhu03"; id 0 falls back to
-        // "lingzhu01". Ids of 10 or more give names like "lingzhu010".
+        // Icon ids are padded to two digits after "lingzhu", so id 3 gives "lingzhu03" and id 10
+        // "lingzhu10"; id 0 falls back to "lingzhu01".
         Trans[iconSpr].spriteName =
             Singleton<UserDataMgr>.Instance.IconID == 0 ?
-            "lingzhu01" : string.Format("lingzhu0{0}", Singleton<UserDataMgr>.Instance.IconID);
+            "lingzhu01" : string.Format("lingzhu{0:00}", Singleton<UserDataMgr>.Instance.IconID);
         Trans[nameLbl].text = string.Format("[B]{0}[-]", Singleton<UserDataMgr>.Instance.UserName);
         // The castle level line is filled only when the castle entity exists, otherwise it keeps
         // its prefab text.

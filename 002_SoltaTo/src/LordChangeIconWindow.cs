@@ -159,7 +159,7 @@ class LordChangeIconWindow : UIPopup
         while (index < 0) {
             index += headIconNum;
         }
-        uiSprite.spriteName = "lingzhu0" + (index + 1);
+        uiSprite.spriteName = "lingzhu" + (index + 1).ToString("00");
     }
 
     /// <summary>

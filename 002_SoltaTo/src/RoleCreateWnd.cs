@@ -200,9 +200,9 @@ public class RoleCreateWnd : UIFullScreen
         {
             Index += mItemCount;
         }
-        // The sprite name is built from the index and assumes single-digit numbering, so index 9
-        // would produce "lingzhu010".
-        Sprite.spriteName = "lingzhu0" + (Index + 1);
+        // The sprite number is padded to two digits, so index 2 gives "lingzhu03" and index 9
+        // "lingzhu10".
+        Sprite.spriteName = "lingzhu" + (Index + 1).ToString("00");
     }
 
     private void DisableAllHighLight()
