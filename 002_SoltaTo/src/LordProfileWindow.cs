@@ -266,7 +266,7 @@ class LordProfileWindow : UIFullScreen, IPoolRelease
 
     public override void OnPreClose()
     {
-        // Rows go back to the pool before PreClose is broadcast; itemList is not cleared
+        // Rows go back to the pool before PreClose is broadcast; itemList is cleared
         // afterwards.
         ReleaseToPool();
 
@@ -281,5 +281,6 @@ class LordProfileWindow : UIFullScreen, IPoolRelease
         {
             UIUtil.ReleaseUIObj(itemList[i].transform);
         }
+        itemList.Clear();
     }
 }
