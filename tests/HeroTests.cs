@@ -468,6 +468,40 @@ public class HeroJobTests
         finally { Play.DropTable<TalentTechTypeTable>(); }
     }
 
+    // The talent detail shown again in the same window: a locked talent lists each prerequisite
+    // once, and a learnable talent shown after one at its top level offers the study buttons again.
+    [Fact]
+    public void TalentDetailShownAgainListsPrerequisitesOnceAndOffersStudyAgain()
+    {
+        UnityEngine.EngineLoop.Reset();
+        // The object pools live for the whole run (DontDestroyOnLoad); Reset has destroyed them.
+        Singleton<ResourceMgr>.Instance.Init();
+        UseTalentRows();
+        try
+        {
+            OpenTalents();
+            AppFacade.Instance.SendNotification("show_lord_talent_detail_window", 102);
+            AppFacade.Instance.SendNotification("show_lord_talent_detail_window", 102);
+            LordTalentDetailWindow window = Shown<LordTalentDetailWindow>();
+            Assert.Equal(1, window.transform.Find("Middle/UnlockConditionContainer/Grid").childCount);
+
+            var resp = new TalentListResp { active_group_id = 1 };
+            var group = new TalentGroupInfo { group_id = 1, is_open = true, remain_tech_point = 3 };
+            group.active_tech_list.Add(new TalentTechInfo { tech_id = 101, level = 5 });
+            group.active_tech_list.Add(new TalentTechInfo { tech_id = 102, level = 1 });
+            resp.tree_list.Add(group);
+            Play.Deliver(resp);
+            AppFacade.Instance.SendNotification("show_lord_talent_detail_window", 101);
+            UnityEngine.GameObject study = window.transform.Find("Middle/TalentStudyContainer/StudyButton").gameObject;
+            Assert.False(study.activeSelf);
+
+            AppFacade.Instance.SendNotification("show_lord_talent_detail_window", 102);
+            Assert.True(study.activeSelf);
+            Assert.Equal("Lv:2", Play.Text(window, "Middle/TalentStudyContainer/NextLevelLabel"));
+        }
+        finally { Play.DropTable<TalentTechTypeTable>(); }
+    }
+
     // The initiative skills job: the show notification asks for the skill bar, whose reply opens
     // the window with one tile per clickable skill, the first one described; its use button asks
     // to use it and the reply shuts the button while the skill runs; a click on another tile

@@ -63,6 +63,11 @@ class LordTalentDetailWindow : UIPopup
             // switches to the max-level layout.
             if (serverData.level < data.MaxLv)
             {
+                Trans[studyButton].gameObject.SetActive(true);
+                Trans[allAddButton].gameObject.SetActive(true);
+                Trans[curLevelLabel].gameObject.SetActive(true);
+                Trans[nextLevelLabel].gameObject.SetActive(true);
+                Trans[arrowSpr].gameObject.SetActive(true);
                 Trans[curLevelLabel].text = "Lv:" + serverData.level;
                 Trans[nextLevelLabel].text = "Lv:" + (serverData.level + 1);
                 Trans[progressBar].progressBar.value = (float)serverData.level / data.MaxLv;
@@ -95,6 +100,7 @@ class LordTalentDetailWindow : UIPopup
             // FatherNode lists prerequisite talent ids separated by '|'; each must parse as an
             // int.
             string[] fatherList = data.FatherNode.Split('|');
+            UIUtil.ReleaseUIObj(Trans[unlockConditionGrid].transform);
             for (int i = 0; i < fatherList.Length; i++)
             {
                 GameObject fatherItemObj = Singleton<ResourceMgr>.Instance.LoadObject("Prefabs/UI/Panel/LordTalent/LordTalentItem", ResourceMgr.PoolType.ui, LoadType.Resources);
