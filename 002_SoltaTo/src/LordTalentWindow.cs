@@ -476,11 +476,11 @@ internal class LordTalentWindow : UIFullScreen
 
     private void OnActiveButtonClick()
     {
-        // Affordability is measured once, when the button is clicked, against this fixed amount.
-        // The price in the message comes from activation_price.
-        int activeTalentNeedGoldNum = 200;
-        bool isActiveEnough = activeTalentNeedGoldNum <= ServerDataMgr.Instance.GetItemInfoBaseNum(ItemBaseType.Gold);
+        // Affordability is measured once, when the button is clicked, against the activation_price
+        // amount. The price in the message comes from activation_price.
         SoltaTo.PB.Table.ArgsPB activeDataCost = SoltaTo.PB.Table.TableDataMgr.GetTable<SoltaTo.PB.Table.ArgsTable>().GetDataByName("activation_price");
+        int activeTalentNeedGoldNum = int.Parse(activeDataCost.Value.Split(new char[]{','})[1]);
+        bool isActiveEnough = activeTalentNeedGoldNum <= ServerDataMgr.Instance.GetItemInfoBaseNum(ItemBaseType.Gold);
         string msgTips = string.Format(UIUtil.XLAT("Talent_Txt7"), activeDataCost.Value.Split(new char[]{','})[1]);
         UIMgr.Instance.MsgBox(msgTips, (byte)42, string.Empty, string.Empty).OnConfirm(delegate(){
             if(isActiveEnough)
