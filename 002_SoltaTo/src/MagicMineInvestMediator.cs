@@ -9,6 +9,10 @@ using SoltaTo.Map;
 /// </summary>
 public class MagicMineInvestMediator : BaseMediator<MagicMineInvestMediator, MagicMineInvestWindow> {
 
+    bool isPushing;
+    ReadInvestSurveyResp pendingInfo;
+    InvestorListResp pendingList;
+
     public MagicMineInvestMediator() : base(null) {
 
     }
@@ -83,13 +87,20 @@ public class MagicMineInvestMediator : BaseMediator<MagicMineInvestMediator, Mag
 
     void HandleInvestorListResp(InvestorListResp Data) {
 
-        // Both replies can arrive before the async push finishes. Each one that finds View null
-        // starts its own push.
+        // Both replies can arrive before the async push finishes. Only the first starts a push;
+        // a later one is kept and applied once the window exists.
         if (null == View) {
+            if (isPushing) {
+                pendingList = Data;
+                return;
+            }
+            isPushing = true;
             Singleton<UIMgr>.Instance.PushUIAsync<MagicMineInvestWindow>("Prefabs/UI/Panel/WorldMap/MagicMine/MagicMineInvest Panel", (MagicMineInvestWindow p) => {
+                isPushing = false;
                 View = p;
                 AddEvent();
                 View.RefreshListView(Data);
+                ApplyPending();
             }, UIMgr.Layer.UI); 
             return;
         }
@@ -100,10 +111,17 @@ public class MagicMineInvestMediator : BaseMediator<MagicMineInvestMediator, Mag
     void HandleReadInvestInfoResp(ReadInvestSurveyResp Data) {
 
         if (null == View) {
+            if (isPushing) {
+                pendingInfo = Data;
+                return;
+            }
+            isPushing = true;
             Singleton<UIMgr>.Instance.PushUIAsync<MagicMineInvestWindow>("Prefabs/UI/Panel/WorldMap/MagicMine/MagicMineInvest Panel", (MagicMineInvestWindow p) => {
+                isPushing = false;
                 View = p;
                 AddEvent();
                 RefreshBase(Data);
+                ApplyPending();
             }, UIMgr.Layer.UI); 
             return;
         }
@@ -124,6 +142,19 @@ public class MagicMineInvestMediator : BaseMediator<MagicMineInvestMediator, Mag
         View.EndTimer();
         View.StartTimer(Data.magic_time);
         View.UpdateInfoView(Data);
+    }
+
+    void ApplyPending() {
+        ReadInvestSurveyResp info = pendingInfo;
+        InvestorListResp list = pendingList;
+        pendingInfo = null;
+        pendingList = null;
+        if (info != null) {
+            RefreshBase(info);
+        }
+        if (list != null) {
+            View.RefreshListView(list);
+        }
     }
 
     void HandleShowMagicMineInvestWin() {
