@@ -63,8 +63,8 @@ public class MailFightDetailTeamPart : FindNoder
         // Sorts info.units in place. The unit whose pid equals info.id is moved to the front, and
         // the rest are ordered by how many soldier types they have, fewest first.
         sortedUnits.Sort(delegate(FightUnit a, FightUnit b){
-            if(a.pid == info.id) return -1;
-            if(b.pid == info.id) return 1;
+            if(a.pid == info.id && b.pid != info.id) return -1;
+            if(b.pid == info.id && a.pid != info.id) return 1;
             return a.soldier_record.Count - b.soldier_record.Count;
         });
 
