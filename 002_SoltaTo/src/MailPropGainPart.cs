@@ -15,6 +15,7 @@ public class MailPropGainPart : FindNoder
 	private const string grid = "grid";
 
 	private UIWidget wrap;
+	private List<Transform> rows = new List<Transform>();
 
 	protected override void OnInit()
 	{
@@ -36,6 +37,16 @@ public class MailPropGainPart : FindNoder
 	/// </summary>
 	public void DrawPart(List<ItemsField> items , int firstNum =0)
 	{
+		for (int r = 0; r < rows.Count; r++)
+		{
+			if (rows[r] == null)
+			{
+				continue;
+			}
+			rows[r].parent = null;
+			GameObject.Destroy(rows[r].gameObject);
+		}
+		rows.Clear();
 		int displayNum = 0;
 		for (int i = 0; i < items.Count; i++)
 		{
@@ -53,9 +64,9 @@ public class MailPropGainPart : FindNoder
 				continue; 
 			}
 
-			// New copies are appended on every call, so drawing twice on one instance leaves the
-			// old icons in the grid.
+			// Icons from the previous call are removed above before new copies are added.
 			Transform go = GameObject.Instantiate(Trans[itemPrefab].gameObject).transform;
+			rows.Add(go);
 			ComUtil.AttachIdentity(Trans[grid].transform, go);
 			go.gameObject.SetActive(true);
 

@@ -15,6 +15,7 @@ public class MailResGainPart : FindNoder
 	private const string grid = "grid";
 
 	private UIWidget wrap;
+	private List<Transform> rows = new List<Transform>();
 
 	protected override void OnInit()
 	{
@@ -31,6 +32,16 @@ public class MailResGainPart : FindNoder
 
 	public void DrawPart(List<ItemsField> items)
 	{
+		for (int r = 0; r < rows.Count; r++)
+		{
+			if (rows[r] == null)
+			{
+				continue;
+			}
+			rows[r].parent = null;
+			GameObject.Destroy(rows[r].gameObject);
+		}
+		rows.Clear();
 		int displayNum = 0;
 		for (int i = 0; i < items.Count; i++)
 		{
@@ -49,8 +60,9 @@ public class MailResGainPart : FindNoder
 				continue; 
 			}
 
-			// Copies are appended on each call; the grid is not cleared beforehand.
+			// Rows from the previous call are removed above before new copies are added.
 			Transform go = GameObject.Instantiate(Trans[itemPrefab].gameObject).transform;
+			rows.Add(go);
 			ComUtil.AttachIdentity(Trans[grid].transform, go);
 			go.gameObject.SetActive(true);
 
