@@ -16,7 +16,7 @@ public class MailResSupportWnd : MailSecondaryWindowBase
 	private const string from = "tiao/from";
 
 	/// <summary>
-	/// Ids pile up with each refresh, and OnRec sends every id shown so far.
+	/// Holds the id of the mail currently shown, which OnRec sends.
 	/// </summary>
 	List<int> idList = new List<int>();
 
@@ -44,6 +44,7 @@ public class MailResSupportWnd : MailSecondaryWindowBase
 
 		SetTitleName(titleLabel, "Mail_system");
 
+		idList.Clear();
 		idList.Add(vo.mail.id);
 
 		Trans[from].label.text = vo.mail.from_user;
