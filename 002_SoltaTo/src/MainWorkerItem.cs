@@ -79,6 +79,7 @@ public class MainWorkerItem : UIBase
         }
 
         _vo = vo;
+        Trans.Root.activeSelf = true;
         if (vo.Type == WorkerMainType.Build)
         {
             // 建造中
