@@ -266,7 +266,7 @@ public class MainWorkerWindow : UIBase
         int cnt = _workerList.Count;
         if (cnt > 0)
         {
-            for (int i = 0; i < cnt; i++)
+            for (int i = 1; i < cnt; i++)
             {
                 PoolMgr.Instance.ReleasePool(_workerList[i], PoolType.UI);
             }
