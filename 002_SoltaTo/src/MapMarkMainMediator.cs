@@ -217,6 +217,10 @@ public class MapMarkMainMediator : BaseMediator<MapMarkMainMediator, MapMarkMain
             // Loads the current tab from the data center again, so added and deleted marks show
             // up.
             List<MapMarkItemVO> list = Singleton<MapMarkDataCenter>.Instance.GetDataList(_curTab);
+            if (list == null)
+            {
+                return;
+            }
             Singleton<MapMarkMgr>.Instance.SetData(list);
             View.Refresh(list);
         }
