@@ -25,7 +25,7 @@ public class MarchTroopDetailItem : FindNoder
 
 
     /// <summary>
-    /// Counts draws made by OnArrow, so only the first expansion draws. Later redraws come through
+    /// Counts draws made by OnArrow, so only the first expansion after new data draws. Later redraws come through
     /// UpdateSoldiersDetailInfo while the display is open.
     /// </summary>
     private int index = 0;
@@ -113,6 +113,10 @@ public class MarchTroopDetailItem : FindNoder
         if (soldierCmp.gameObject.activeSelf)
         {
             soldierCmp.Draw(lionPetInfo, _list, _pid, true);
+        }
+        else
+        {
+            index = 0;
         }
         UpdateWrapWidget();
     }
