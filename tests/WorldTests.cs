@@ -654,11 +654,21 @@ public class WorldWindowTests
                 progress = new SoltaTo.PB.Proto.Progress { begin_time = Singleton<TimeDataMgr>.Instance.ServerTime, total_time = 600 } };
             report.atk_info.Add(Troop("Foe", "EN", 9, 2));
             report.def_info.Add(Troop("Me", "AL", Singleton<UserDataMgr>.Instance.UnionID, 1));
+            // A fight between places the world table does not know still gets its row, with both positions.
+            var unknown = new SoltaTo.PB.Proto.FightingReport { id = 5, action_type = 1001,
+                atk_entity = new SoltaTo.PB.Proto.MapEntity { id = 9, cfg_id = 99, pos = new SoltaTo.PB.Proto.Position { x = 50, y = 60 } },
+                def_entity = new SoltaTo.PB.Proto.MapEntity { id = 7, cfg_id = 99, pos = new SoltaTo.PB.Proto.Position { x = 10, y = 20 } },
+                progress = report.progress };
+            unknown.atk_info.Add(Troop("Foe", "EN", 9, 2));
+            unknown.def_info.Add(Troop("Me", "AL", Singleton<UserDataMgr>.Instance.UnionID, 1));
             var list = new SoltaTo.PB.Proto.UnionMemberFightingListResp();
             list.reports.Add(report);
+            list.reports.Add(unknown);
             Play.Deliver(list);
 
             Transform item = Play.Window<MassWnd>().transform.Find("scrollview/table/itemCom(Clone)");
+            Transform other = item.parent.GetChild(item.parent.childCount - 1);
+            Assert.Equal(new[] { "10:20", "50:60" }, new[] { Text(other, "CNTRL/posLbl"), Text(other, "CNTRR/posLbl") });
             Assert.Equal(UIUtil.XLAT("Defense"), Text(item, "titleBgSpr/lbl"));
             Assert.Equal(new[] { "(AL)Me", "10:20", "head1" }, new[] { Text(item, "CNTRL/nameLbl"), Text(item, "CNTRL/posLbl"), item.Find("CNTRL/CNTRPer/avatarSpr").GetComponent<UISprite>().spriteName });
             Assert.Equal(new[] { "(EN)Foe", "30:40", "head2" }, new[] { Text(item, "CNTRR/nameLbl"), Text(item, "CNTRR/posLbl"), item.Find("CNTRR/CNTRPer/avatarSpr").GetComponent<UISprite>().spriteName });

@@ -104,6 +104,8 @@ public class MassComItem : FindNoder
             // ResetState first, or a side that changes type shows nothing.
             Trans[cntr_build].activeSelf = false;
 
+            // No first player when the world table has no entry for this side.
+            if (OwnVO.FirstPlayer == null) { return; }
             PlayerImagePB iconData = TableDataMgr.GetTable<PlayerImageTable>().GetData(OwnVO.FirstPlayer.icon);
 
             if (iconData == null)
@@ -135,6 +137,8 @@ public class MassComItem : FindNoder
         {
             Trans[opp_cntr_build].activeSelf = false;
 
+            // No first player when the world table has no entry for this side.
+            if (EnemyVO.FirstPlayer == null) { return; }
             PlayerImagePB iconData = TableDataMgr.GetTable<PlayerImageTable>().GetData(EnemyVO.FirstPlayer.icon);
 
             if (iconData == null)

@@ -333,7 +333,7 @@ public class MassDataMgr : Singleton<MassDataMgr>
         result.EnemyName                    = EnemyVO.Name;
         result.Pos                          = EnemyVO.Pos;
         // PBData is null when the world table lookup in CreateEnemyVO failed.
-        result.CfgID                        = EnemyVO.PBData.ID;
+        result.CfgID                        = EnemyVO.PBData != null ? EnemyVO.PBData.ID : 0;
         result.TroopLst                     = Data.atk_info;
         // The launcher is taken as the first attacker troop, so atk_info must not be empty.
         result.LauncherID                   = Data.atk_info[0].pinfo.id;
@@ -625,8 +625,8 @@ public class MassDataMgr : Singleton<MassDataMgr>
             {
                 result.StateType = MassStateEnum.Dismantled;
             }
-            // Dismantle results return before Time is set. Time stays 0, so a card given this
-            // state expires on its first tick.
+            // Dismantle results take the end time of the progress as well.
+            result.Time = Data.progress.begin_time + Data.progress.total_time;
             return result;
         }
 
