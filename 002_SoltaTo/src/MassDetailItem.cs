@@ -135,6 +135,7 @@ public class MassDetailItem : FindNoder {
         Trans[cntr_sendback].activeSelf = true;
         Trans[state_lbl].activeSelf = true;
         Trans[arrow_btn].transform.localRotation = Quaternion.Euler(0, 0, 0);
+        EndTimer();
     }
 
 
