@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 using SoltaTo.PB.Proto;
 using SoltaTo.PB.Table;
 using PureMVC.Patterns;
@@ -25,6 +26,9 @@ public class MassWnd : UIFullScreen
 
     // Item Game Object
     private GameObject GO;
+
+    // Ids of the rows already built that are not kept in the dictionary
+    private readonly HashSet<int> comIds = new HashSet<int>();
 
     protected override void OnInit()
     {
@@ -77,10 +81,10 @@ public class MassWnd : UIFullScreen
     private void HandlePush( FightingReport Data)
     {
         var dict = MassDataMgr.Instance.Dict;
-        // A report with an unknown id builds a new row; only rally-type rows enter the dictionary,
-        // so other ids build again on every push.
+        // A report with an unknown id builds a new row unless it is a removal or a row already built.
         if (dict.ContainsKey(Data.id) == false)
         {
+            if (MassDataMgr.Instance.IsRemove(Data) || comIds.Contains(Data.id)) return;
             GameObject item = CreateItem(Data);
             ComUtil.AttachIdentity(Trans[table].transform, item.transform);
             Trans[table].table.Reposition();
@@ -148,6 +152,10 @@ public class MassWnd : UIFullScreen
                     instance.Dict[Data.id] = GO;
                 }
             }
+            else
+            {
+                comIds.Add(Data.id);
+            }
         }
         else // Com/Union
         {
@@ -156,6 +164,7 @@ public class MassWnd : UIFullScreen
             GO.SetActive(true);
             MassComItem item = ComUtil.GetSafeComponent<MassComItem>(GO);
             item.RefreshView(Data);
+            comIds.Add(Data.id);
         }
 
         return GO;
