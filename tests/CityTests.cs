@@ -378,6 +378,30 @@ public class CityTests : System.IDisposable
         finally { Play.Forget(heard); }
     }
 
+    // A show while the dismiss window is still open starts it again at all the wounded of the new
+    // soldier, so the reply reports none left of it.
+    [Fact]
+    public void FireWoundedShownAgainStartsAtTheNewCount()
+    {
+        Fresh();
+        AppFacade.Instance.SendNotification("show_medical_tent_fire_hurt", new MedicalTentFireVO { SoliderID = 101, Num = 20 });
+        Frames();
+        var window = Play.Window<MedicalTentFireHurtWindow>();
+        Play.Click(window, "TrainBGSprite/DecreaseBtn");
+        AppFacade.Instance.SendNotification("show_medical_tent_fire_hurt", new MedicalTentFireVO { SoliderID = 102, Num = 5 });
+        Frames();
+        Assert.Equal("5", Text(window, "TrainBGSprite/NumSprite/Label"));
+
+        Play.Heard heard = Play.Listen("fire_hurt_soldier_resp");
+        try
+        {
+            Play.Deliver(new DemobilizedSoldiersResp());
+            Frames();
+            Assert.Equal(0, ((MedicalTentFireVO)heard.Body).Num);
+        }
+        finally { Play.Forget(heard); }
+    }
+
     // Private soldiers: the camp asks the server for the hidden troops; the reply opens the window
     // with the amount against the cap, and its hide button lists the city's marching troops up to
     // the allowed level, a kind also out on a march by its number at home, counting the picks

@@ -102,7 +102,7 @@ public class MedicalTentFireHurtMediator : BaseMediator<MedicalTentFireHurtMedia
             AddEvent();
         }
 
-        // Init does not reset curSelectNum, so a reused window keeps the previous selection.
+        // Init resets curSelectNum, so each show starts from the whole count, as a new window does.
         Init(vo);
     }
     void OnSliderChange(float sliderValue)
@@ -157,5 +157,12 @@ public class MedicalTentFireHurtMediator : BaseMediator<MedicalTentFireHurtMedia
     {
         soldierID = vo.SoliderID;
         topLimit = vo.Num;
+        curSelectNum = topLimit;
+        if (View)
+        {
+            View.SetSliderValue(1f);
+            View.UpdateNumLabel(curSelectNum.ToString());
+            DetectToSetBtnState();
+        }
     }
 }
