@@ -368,13 +368,6 @@ public class MedicalTentHealMediator : BaseMediator<MedicalTentHealMediator, Med
                 GlobalEventMgr.Instance.Broadcast<int, int>("medical_tent_update_num", kvp.Key, kvp.Value.SelectNum);
                 GlobalEventMgr.Instance.Broadcast<int, float>("medical_tent_update_slider", kvp.Key, (float)kvp.Value.SelectNum / (float)kvp.Value.TotolNum);
             }
-
-            // The loop stops once all four running totals are at or below zero. Entries not yet
-            // visited keep whatever SelectNum they already had.
-            if (restFood <= 0 && restWood <= 0 && restIron <= 0 && restSilver <= 0)
-            {
-                break;
-            }
         }
 
         View.UpdateView();
