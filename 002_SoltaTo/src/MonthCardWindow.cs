@@ -160,6 +160,7 @@ public class MonthCardWindow : UIFullScreen {
 			if(monthCardInfo.isDraw != 1){
 				DrawInputBtn(1);
 			}else{
+				Singleton<TimeDataMgr>.Instance.OnTimerEvent -= OnTimer;
 				Singleton<TimeDataMgr>.Instance.OnTimerEvent += OnTimer;
 			}
 		}
