@@ -65,6 +65,17 @@ public class MoreInfoWindow : UIFullScreen
     /// </summary>
     public void InitWindow()
     {
+        mBaseLoaded = false;
+        mChildLoaded = false;
+        for (int i = 0; i < GOLst.Count; i++)
+        {
+            GameObject o = GOLst[i];
+            if (o != null)
+            {
+                o.transform.GetChild(0).gameObject.SetActive(false);
+            }
+        }
+        GOLst.Clear();
         Singleton<ResourceMgr>.Instance.LoadAsync("Prefabs/UI/Common/itemMoreInfo", LoadBaseResComplete, LoadType.Resources);
         Singleton<ResourceMgr>.Instance.LoadAsync("Prefabs/UI/Common/itemMoreInfoChild", LoadChildResComplete, LoadType.Resources);
     }
@@ -125,8 +136,10 @@ public class MoreInfoWindow : UIFullScreen
             o.transform.GetChild(0).gameObject.SetActive(false);
 
         }
-        PoolMgr.Instance.ReleasePool(mChildObj.GetInstanceID(), PoolType.UI);
-        PoolMgr.Instance.ReleasePool(mBaseObj.GetInstanceID(), PoolType.UI);
+        if (mChildObj != null)
+            PoolMgr.Instance.ReleasePool(mChildObj.GetInstanceID(), PoolType.UI);
+        if (mBaseObj != null)
+            PoolMgr.Instance.ReleasePool(mBaseObj.GetInstanceID(), PoolType.UI);
         this.Broadcast<bool>(PreClose, mIsClose);
     }
 
@@ -160,11 +173,10 @@ public class MoreInfoWindow : UIFullScreen
             obj.transform.GetChild(0).gameObject.SetActive(true);
             ComUtil.AttachIdentity(Trans[table].transform, obj.transform);
             obj.transform.Find("container/LabelLv").GetComponent<UILabel>().text = temp[0];
-            // Number of stat cells; a row with only a level string makes this zero and the
-            // division below throws.
+            // Number of stat cells; a row with only a level string makes this zero.
             int jiange = temp.Count - 1 ;
             // Cells share 495 units of width; with 3 cells each is 165 wide, starting at x 240.
-            int childwidth = (625 - 130) / jiange;
+            int childwidth = jiange > 0 ? (625 - 130) / jiange : 0;
             int childposx = 240;
             int maxheight = 0;
 
