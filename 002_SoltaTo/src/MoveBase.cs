@@ -65,8 +65,8 @@ public class MoveBase : MonoBehaviour
 
     public virtual void Update()
     {
-        // Arrival needs an exact float match. Lerp only lands exactly on the next node when
-        // translateCount * proportion reaches 1.
+        // Arrival is an exact position match, or the last step having used a Lerp factor of at
+        // least 1.
         if (IsArriveDestination())
         {
             // Reaching the last node ends the walk by destroying the object.
@@ -163,12 +163,13 @@ public class MoveBase : MonoBehaviour
     }
 
     /// <summary>
-    /// Compares the next node with transform.position. Since SyncHeight may change z, this only
-    /// matches if nodes were synced the same way.
+    /// Compares the next node with transform.position, or checks whether the last step already
+    /// used a Lerp factor of at least 1.
     /// </summary>
     protected bool IsArriveDestination()
     {
-        if ((nodes[nextPointCount] - transform.position).sqrMagnitude == 0)
+        if ((nodes[nextPointCount] - transform.position).sqrMagnitude == 0
+            || (translateCount > 0 && (translateCount - 1) * proportion >= 1f))
         {
             return true;
         }
