@@ -102,9 +102,8 @@ public class NewbieGuideWindow : UIFullScreen
 	/// </summary>
 	protected override void OnEnable()
 	{
-        // This calls the base OnDisable rather than OnEnable, so any base enable logic does not
-        // run here.
-        base.OnDisable();
+        // This calls the base OnEnable, so the base enable logic runs here.
+        base.OnEnable();
         Singleton<NewbieGuideDataMgr>.Instance.IsNewbieGuideView = true;
 	}
 
