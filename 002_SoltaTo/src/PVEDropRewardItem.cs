@@ -30,10 +30,11 @@ internal class PVEDropRewardItem : UIBase {
     /// <param name="id"></param>
     /// <param name="count"></param>
     public void InitItem(int id, int count) {
-        // When the item ID is unknown the method returns early, so data stays null and a later
-        // press would fail on data.Name.
-        data = TableDataMgr.GetTable<ItemTable>().GetData(id);
-        if (data == null) { return; }
+        // When the item ID is unknown the method returns early, so data keeps its previous value
+        // and a later press still has a name to show.
+        var cfg = TableDataMgr.GetTable<ItemTable>().GetData(id);
+        if (cfg == null) { return; }
+        data = cfg;
         Trans[itemIcon].spriteName = data.Icon;
         Trans[itemNumLabel].text = count.ToString();
         ItemBase ib = new ItemBase(id, ItemType.propItem);
