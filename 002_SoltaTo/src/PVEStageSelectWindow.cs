@@ -59,6 +59,8 @@ public class PVEStageSelectWindow : UIFullScreen
 
         Trans[headIconSpr].spriteName = playerImagePB.Icon;
 
+        ReleaseToPool();
+
         // Section numbers are 1-based, one item for each entry in sectionNum.
         for (int i = 1; i <= SingletonMB<PVEStageDataMgr>.Instance.sectionNum.Count; i++)
         {
