@@ -39,7 +39,7 @@ public class PrivacyServiceTermsMediator : BaseMediator<PrivacyServiceTermsMedia
         {
             View = Singleton<UIMgr>.Instance.PushUI<PrivacyServiceTermsWnd>("Prefabs/UI/Panel/Set/PrivacyServiceTerms Panel", UIMgr.Layer.UI);
             View.UpdateView(i);
-          
+            AddEvent();
         }
     }
 
