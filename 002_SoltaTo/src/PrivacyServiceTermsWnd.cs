@@ -101,9 +101,9 @@ public class PrivacyServiceTermsWnd : UIFullScreen
                     path = "StreamingAssets/Data/TermsPrivacyEnglish.txt";
                 }
             }
-            // The path is built under Application.dataPath; if the file is missing, text stays
+            // The path is built under Application.streamingAssetsPath; if the file is missing, text stays
             // null and no paragraphs are added.
-            string txt_path = System.IO.Path.Combine(Application.dataPath, path);
+            string txt_path = System.IO.Path.Combine(Application.streamingAssetsPath, path.Substring("StreamingAssets/".Length));
             FileInfo fileInfo = new FileInfo(txt_path);
 
             string read_str = string.Empty;
