@@ -101,6 +101,14 @@ public class PvtSoldierWnd : UIFullScreen
     {
         if (PvtSoldierMgr.Instance.VO.State == PSState.Has)
         {
+            // Grids from an earlier refresh are detached first so they are left out of this
+            // layout, then destroyed.
+            List<Transform> oldLst = Trans[table].table.GetChildList();
+            for (int i = 0; i < oldLst.Count; ++i)
+            {
+                oldLst[i].parent = null;
+                GameObject.Destroy(oldLst[i].gameObject);
+            }
             // Each type becomes its own grid, in the fixed order 2, 1, 3, 4. Types with no
             // soldiers add nothing.
             RefreshItemsByType(2);
