@@ -174,7 +174,7 @@ public class QuickBuyUseMediator : BaseMediator<QuickBuyUseMediator, QuickBuyAnd
 		}
 		QuickBuyMsgBody msgInCurWnd = Singleton<QuickBuyUseDataMgr>.Instance.msg;
 		// Updates for a different subtype are ignored.
-		if (msg.subType != msgInCurWnd.subType)
+		if (msgInCurWnd == null || msg.subType != msgInCurWnd.subType)
 		{
 			return;
 		}
