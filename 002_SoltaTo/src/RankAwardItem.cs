@@ -62,12 +62,19 @@ public class RankAwardItem : LoopItem
                 this.Trans[RankAwardItem.No1Lbl].text = string.Format("No.{0}-{1}", num, num2);
             }
             int count = dataByState[index - 1].Reward.Items.Count;
-            // Only five slots exist; unused slots are not hidden again when a recycled row has
+            // Only five slots exist; unused slots are hidden when a recycled row has
             // fewer items.
-            for (int i = 0; i < count; i++)
+            for (int i = 0; i < boxShowItems.Length; i++)
             {
-                this.Trans[boxShowItems[i]].activeSelf = true;
-                this.Trans[boxShowItems[i]].GetComponent<BoxShowItem>().UpdateView(items[i]);
+                if (i < count)
+                {
+                    this.Trans[boxShowItems[i]].activeSelf = true;
+                    this.Trans[boxShowItems[i]].GetComponent<BoxShowItem>().UpdateView(items[i]);
+                }
+                else
+                {
+                    this.Trans[boxShowItems[i]].activeSelf = false;
+                }
             }
         }
     }
