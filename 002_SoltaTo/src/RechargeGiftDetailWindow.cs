@@ -96,7 +96,8 @@ class RechargeGiftDetailWindow : UIFullScreen
         timeInfo.TotalTime = (data.giftItem.end_time - data.giftItem.open_time);
         Singleton<TimeDataMgr>.Instance.GetProgress(ref timeInfo);
 
-        // InitWindow can run again on an open window, which subscribes OnTimer again each time.
+        // InitWindow can run again on an open window, so any earlier OnTimer subscription is removed first.
+        ActiveTimer(false);
         ActiveTimer(true);
         isTimeEvent = true;
     }

@@ -146,6 +146,7 @@ public class RechargeGiftItem : UIBase
         // state.
         Singleton<TimeDataMgr>.Instance.GetProgress(ref this.timeInfo);
 
+        ActiveTimer(false);
         ActiveTimer(true);
 
         isTimeEvent = true;
