@@ -67,7 +67,7 @@ public class ReinForceDetailItem : UIBase
         Trans[soldierBg].gameObject.SetActive(openFlag);
         SetDetailSprState(openFlag);
         // index stops the troops being drawn again on every expand. Later data changes are redrawn
-        // by InitTroopsItems, and only while the list is visible.
+        // by InitTroopsItems while the list is visible, and on the next expand otherwise.
         if(openFlag && index == 0)
         {
             soldierCmp.Draw(petInfo, list, pid, true);
@@ -142,6 +142,10 @@ public class ReinForceDetailItem : UIBase
         if(soldierCmp.gameObject.activeSelf)
         {
             soldierCmp.Draw(petInfo, list, pid, true);
+        }
+        else
+        {
+            index = 0;
         }
 
         UpdateWrapWidget();
