@@ -970,12 +970,14 @@ public class WorldWindowTests
             ally.pinfo.id = 21;
             ally.soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { cfg_id = 101, num = 180 });
             list.arrived_info.Add(ally);
+            list.arrived_info.Add(new SoltaTo.PB.Proto.TroopInfo());   // a troop without player info gets its row too
             Play.Deliver(list);
             var window = Play.Window<ReinforceInfoWindow>();
             Assert.Equal(UIUtil.XLAT("dashiguan01") + ":180/500", Text(window, "SpriteForceNum/LabelForceNum"));
             Transform row = window.transform.Find("ScrollView/UITable/ReinForceDetailItem(Clone)");
             Assert.Equal("Bo", Text(row, "nameLabel"));
             Assert.Equal(UIUtil.XLAT("ForcesQuanity") + ":[30d78b]180[-]", Text(row, "LabelTroopsNum"));
+            Assert.Equal(2, window.GetComponentsInChildren<ReinForceDetailItem>().Count(i => i.name.EndsWith("(Clone)")));
             Singleton<UIMgr>.Instance.PopUI(window);
         }
         finally { Singleton<SceneMgr>.Instance.CurrSceneType = was; Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); }

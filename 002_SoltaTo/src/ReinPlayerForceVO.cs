@@ -49,7 +49,7 @@ public class ReinPlayerForceVO : System.IDisposable
     /// Reads info.pinfo while the fields are being set up, which happens before this body runs.
     /// </summary>
     public ReinPlayerForceVO(TroopInfo info)
-        : this(info.soldiers, info.pinfo.id, info.pinfo.name, info.pinfo.union_name,info.petinfo)
+        : this(info.soldiers, info.pinfo != null ? info.pinfo.id : 0, info.pinfo != null ? info.pinfo.name : null, info.pinfo != null ? info.pinfo.union_name : null, info.petinfo)
     {
         if (info.pinfo == null)
         {
