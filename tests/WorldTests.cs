@@ -972,6 +972,7 @@ public class WorldWindowTests
             list.arrived_info.Add(ally);
             list.arrived_info.Add(new SoltaTo.PB.Proto.TroopInfo());   // a troop without player info gets its row too
             Play.Deliver(list);
+            Play.Deliver(list);   // a second list while the window is open replaces the rows
             var window = Play.Window<ReinforceInfoWindow>();
             Assert.Equal(UIUtil.XLAT("dashiguan01") + ":180/500", Text(window, "SpriteForceNum/LabelForceNum"));
             Transform row = window.transform.Find("ScrollView/UITable/ReinForceDetailItem(Clone)");

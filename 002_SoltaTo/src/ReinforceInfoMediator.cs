@@ -108,6 +108,22 @@ public class ReinforceInfoMediator : BaseMediator<ReinforceInfoMediator, Reinfor
         // it.
         if (View)
         {
+            if (reinForceVO != null)
+            {
+                // The rows of the earlier list are removed before the new ones are built.
+                foreach (GameObject obj in reinForceVO.ItemObjDic.Values)
+                {
+                    if (obj)
+                    {
+                        View.RemoveOneItem(obj);
+                    }
+                }
+                reinForceVO.ItemObjDic.Clear();
+                if (reinForceVO != reinforceVO)
+                {
+                    reinForceVO.Dispose();
+                }
+            }
             reinForceVO = reinforceVO;
             View.InitReinforcesInfo(reinforceVO);
         }
