@@ -271,6 +271,11 @@ public class ResDownloadMgr : SingletonMB<ResDownloadMgr>
             return false;
         }
 
+        if (string.IsNullOrEmpty(file.MD5))
+        {
+            return true;
+        }
+
         return strLocalMd5.ToLower().Trim() == file.MD5.ToLower().Trim();
     }
 }
