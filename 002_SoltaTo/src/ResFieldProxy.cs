@@ -249,7 +249,7 @@ public class ResFieldProxy : BaseProxy<ResFieldProxy>
             if (data == null)
             {
                 Debuger.LogError("ResFieldProxy UpdateResFieldData() CreateResFieldData is null!");
-                return;
+                continue;
             } 
             dataDic.Add(list[i].EntityVO.ServerID, data);
         }    
