@@ -199,7 +199,10 @@ public class ResListMgr : SingletonMB<ResListMgr>
 		{
 			_cbOnAllRemoteCompleted(ResListUpdateResult.DOWN_RESOURCE_LIST_ERROR, _lastErr);
 		}
-		cbAllCompleted(null);
+		if (cbAllCompleted != new Callback<List<ABFileInfo>>(OnResDownCompleted))
+		{
+			cbAllCompleted(null);
+		}
 	}
 
 	private string GetLocalResVersion()
