@@ -234,6 +234,10 @@ public class ResSupplyDataMgr : Singleton<ResSupplyDataMgr>
                     resDic[type][index].IsNeedBuy = true;
                 }
             }
+            else
+            {
+                resDic[type][index].IsNeedBuy = false;
+            }
         }
     }
 
