@@ -757,6 +757,19 @@ public class FrameTests
         finally { Play.DropTable<SoltaTo.PB.Table.FilterTable>(); }
     }
 
+    // An empty filter table refuses no name as sensitive.
+    [Fact]
+    public void AnEmptyFilterTableRefusesNoName()
+    {
+        Settings();
+        Play.UseTable<SoltaTo.PB.Table.FilterTable>().LoadTable(new SoltaTo.PB.Table.FilterData());
+        try
+        {
+            Assert.True(new RoleCreateMgr().Validate("Arno·Stone"));
+        }
+        finally { Play.DropTable<SoltaTo.PB.Table.FilterTable>(); }
+    }
+
     // Toasts: at most ten wait or show at once, an eleventh is dropped, and each leaves the queue
     // once it has faded out.
     [Fact]

@@ -92,7 +92,13 @@ public class RoleCreateMgr : Singleton<RoleCreateMgr>
     public bool ValidateFilter(string Name)
     {
         // Filter rows are used as raw regex, so their metacharacters keep their regex meaning.
-        Regex Regex = new Regex(Pattern);
+        string FilterPattern = Pattern;
+        if(0 == FilterPattern.Length)
+        {
+            return true;
+        }
+
+        Regex Regex = new Regex(FilterPattern);
         if(Regex.IsMatch(Name))
         {
             Match Match = Regex.Match(Name);
