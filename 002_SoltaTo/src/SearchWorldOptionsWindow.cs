@@ -226,7 +226,7 @@ public class SearchWorldOptionsWindow : UIPopup {
     }
     
     public void InitSearchTypeUI(Dictionary<SearchWorldDataMgr.SearchType, int> grades) {
-        EnableSearchTypeBtn(SearchWorldDataMgr.SearchType.YeWaiDiBing, grades[SearchWorldDataMgr.SearchType.YeManRenYingDi] > 0? true : false);
+        EnableSearchTypeBtn(SearchWorldDataMgr.SearchType.YeWaiDiBing, grades[SearchWorldDataMgr.SearchType.YeWaiDiBing] > 0? true : false);
         EnableSearchTypeBtn(SearchWorldDataMgr.SearchType.YeManRenYingDi, grades[SearchWorldDataMgr.SearchType.YeManRenYingDi] > 0 ? true : false);
         EnableSearchTypeBtn(SearchWorldDataMgr.SearchType.NongTian, grades[SearchWorldDataMgr.SearchType.NongTian] > 0 ? true : false);
         EnableSearchTypeBtn(SearchWorldDataMgr.SearchType.FaMuChang, grades[SearchWorldDataMgr.SearchType.FaMuChang] > 0 ? true : false);
