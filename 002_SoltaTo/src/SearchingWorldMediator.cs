@@ -9,6 +9,7 @@ public class SearchingWorldMediator : BaseMediator<SearchingWorldMediator, Searc
         var lst = new List<string>();
         lst.Add("StartSearching");
         lst.Add(NotificationName.HIDE_SEARCHING);
+        lst.Add(NotificationName.NET_ERROR_TIPS);
         return lst;
     }
 
