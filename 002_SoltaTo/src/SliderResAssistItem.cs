@@ -42,9 +42,9 @@ public class SliderResAssistItem : LoopItem
 
     public void SetInfo(string icon, int num, string res_type, bool resTypeAvailable)
     {
-        // The thumb is reset to zero, but quantity is only cleared on the unavailable path, so a
-        // reused available row keeps its old selection until the slider moves.
+        // The thumb and the selection are both reset to zero.
         Trans[Slider].slider.sliderValue = 0.0f;
+        quantity = 0;
         if (false == resTypeAvailable)
         {
             MaxQuantity = quantity = 0;
