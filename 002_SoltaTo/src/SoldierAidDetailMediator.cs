@@ -17,6 +17,7 @@ public class SoldierAidDetailMediator : BaseMediator<SoldierAidDetailMediator, S
         IList<string> interestList = new List<string>();
         interestList.Add("ShowSoliderAidDetailWindow");
         interestList.Add("HideSoliderAidDetailWindow");
+        interestList.Add("ResetSoliderAidDetailTablePos");
         return interestList;
     }
 
@@ -29,6 +30,9 @@ public class SoldierAidDetailMediator : BaseMediator<SoldierAidDetailMediator, S
                 break;
             case "HideSoliderAidDetailWindow":
                 notification.Receive(HandleHideSoliderAidDetailWindow);
+                break;
+            case "ResetSoliderAidDetailTablePos":
+                notification.Receive(HandleResetSoliderAidDetailTablePos);
                 break;
         }
     }
@@ -87,8 +91,7 @@ public class SoldierAidDetailMediator : BaseMediator<SoldierAidDetailMediator, S
     }
 
     /// <summary>
-    /// "ResetSoliderAidDetailTablePos" is not in the interest list above, so this handler only runs
-    /// when it is called directly.
+    /// Runs when "ResetSoliderAidDetailTablePos" is received, as listed in the interest list above.
     /// </summary>
     void HandleResetSoliderAidDetailTablePos()
     {
