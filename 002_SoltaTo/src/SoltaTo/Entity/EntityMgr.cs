@@ -12,6 +12,8 @@ namespace SoltaTo.Entity
         //保存所有entity
         private Dictionary<int, T> entitysDict = new Dictionary<int, T>();
         public Dictionary<int, T> EntityDict { get { return entitysDict;} }
+        //保存正在加载的entity
+        private Dictionary<int, T> loadingDict = new Dictionary<int, T>();
 
         public Callback<T> ExternalCallBack { get; set; }
 
@@ -33,6 +35,10 @@ namespace SoltaTo.Entity
                 entitysDict[vo.ServerID].UpdateEntity(vo);
                 entity = entitysDict[vo.ServerID];                
             }
+            else if (loadingDict.TryGetValue(vo.ServerID, out entity))
+            {
+                //正在加载，返回同一entity
+            }
             else
             {
                 //创建
@@ -40,7 +46,7 @@ namespace SoltaTo.Entity
                 entity.ExternalCallBack = (obj) =>
                 {
                     //加入到字典
-
+                    loadingDict.Remove(vo.ServerID);
                     AddEntity(entity);
                     //如果外部给定回调，进行返回
                     if (ExternalCallBack != null)
@@ -49,6 +55,7 @@ namespace SoltaTo.Entity
                     }
                 };
 
+                loadingDict[vo.ServerID] = entity;
                 entity.Create(vo);
             }
 
