@@ -59,8 +59,8 @@ namespace SoltaTo.Map
         public void PlayAnimatorByDir(Vector2 dir, MarchState state)
         {
             m_directionType = AIUtil.GetDirection(dir);
-            // Flips are reset before each lookup; the table's FlipX is passed on, but PlayAnimator
-            // only calls Play with the name.
+            // Flips are reset before each lookup; the table's FlipX is passed on, and PlayAnimator
+            // applies it before calling Play with the name.
             m_sprite.flipX = false;
             m_sprite.flipY = false;
 
@@ -79,6 +79,7 @@ namespace SoltaTo.Map
 
         public void PlayAnimator(string animationName, bool isFlipX)
         {
+            m_sprite.flipX = isFlipX;
             m_animator.Play(animationName);
         }
 
