@@ -96,8 +96,8 @@ namespace SoltaTo.Map{
 		}
 
 		/// <summary>
-		/// Same layout as Init. It assumes m_units holds every unit, in column-major index i +
-		/// j*UnitColumnCount.
+		/// Same layout as Init. It uses index i + j*UnitColumnCount into m_units and skips
+		/// indexes whose unit has not been added yet.
 		/// </summary>
 		void ResetPos(SoltaTo.Map.MarchRootVO vo)
 		{
@@ -112,6 +112,7 @@ namespace SoltaTo.Map{
 			{
 				for (int j = 0; j < spaceRowCount;j++)
 				{
+					if (i+j*m_formationData.UnitColumnCount >= m_units.Count) continue;
 					var item = m_units[i+j*m_formationData.UnitColumnCount];
 					item.SetPosition(startPos - unitoffset*((i+1)*(2*columnInterval/(m_formationData.UnitColumnCount+1))) - DirN*j*rowInterval);
 				}
