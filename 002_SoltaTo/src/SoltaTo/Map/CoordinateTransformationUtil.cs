@@ -168,7 +168,7 @@ namespace SoltaTo.Map
         //通过坐标获取地表gid
         public static int GetTileGid(Vector2 tilePos)
         {
-            if (tilePos.x >= 1200 || tilePos.y >= 1200)
+            if (tilePos.x >= 1200 || tilePos.y >= 1200 || tilePos.x < 0 || tilePos.y < 0)
             {
                 Debuger.LogError("地图坐标越界");
                 return -1;
