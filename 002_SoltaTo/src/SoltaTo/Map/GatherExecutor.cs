@@ -40,7 +40,7 @@ namespace SoltaTo.Map{
 				gatherEntity.UpdateEntity(rootVo);
 			}
 			else{
-				gatherEntity = new GatherEntity();
+				gatherEntity = new GatherEntity(rootEntity);
 				gatherEntity.Create(rootVo);
 			}
 		}
