@@ -40,7 +40,7 @@ namespace SoltaTo.Map{
 				investgateEntity.UpdateEntity(rootVo);
 			}
 			else{
-				investgateEntity = new InvestgateEntity();
+				investgateEntity = new InvestgateEntity(rootEntity);
 				investgateEntity.Create(rootVo);
 			}
 		}
