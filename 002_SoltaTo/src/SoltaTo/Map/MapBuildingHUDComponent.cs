@@ -79,6 +79,7 @@ namespace SoltaTo.Map
                     // when the field is null.
                     hudObjInfo = hudObjInfo ?? ((Transform)transHUDInfo.transform.GetChild(0)).gameObject;
 
+                    LoadFlag();
                     UpdateCastleInfoHUD();
                 }
 
@@ -180,6 +181,11 @@ namespace SoltaTo.Map
                 return;
             }
 
+            if (!EntityOwner)
+            {
+                return;
+            }
+
             hudObjInfo = PoolMgr.Instance.InitPool(asset.resObj, PoolType.Entity);
             hudObjInfo.transform.parent = transHUDInfo;
             hudObjInfo.transform.localPosition = Vector3.zero;
@@ -195,7 +201,7 @@ namespace SoltaTo.Map
             if (hudObjInfo)
             {
                 hudFlag = hudObjInfo.transform.Find("Flag");
-                if (hudFlag)
+                if (hudFlag && EntityOwner.EntityVO.PlayerInfo != null)
                 {
                     // Null means no flag data, which leaves any existing flag alone; 0 or less
                     // clears the old flag and loads none.
@@ -282,6 +288,11 @@ namespace SoltaTo.Map
                 return;
             }
 
+            if (!EntityOwner)
+            {
+                return;
+            }
+
             hudObjLevel = PoolMgr.Instance.InitPool(asset.resObj, PoolType.Entity);
             hudObjLevel.transform.parent = transHUDLevel;
             hudObjLevel.transform.localPosition = Vector3.zero;
@@ -311,6 +322,11 @@ namespace SoltaTo.Map
                 return;
             }
 
+            if (!EntityOwner)
+            {
+                return;
+            }
+
             shieldObj = PoolMgr.Instance.InitPool(asset.resObj, PoolType.Entity);
             shieldObj.transform.parent = transShield;
             shieldObj.transform.localPosition = Vector3.zero;
@@ -329,6 +345,11 @@ namespace SoltaTo.Map
             if (asset == null || asset.resObj == null)
             {
                 Debuger.LogError("Entity ResLoad Error" + asset.path);
+                return;
+            }
+
+            if (!EntityOwner)
+            {
                 return;
             }
 
@@ -427,6 +448,11 @@ namespace SoltaTo.Map
                 return;
             }
 
+            if (!EntityOwner)
+            {
+                return;
+            }
+
             hudObjLevel = PoolMgr.Instance.InitPool(asset.resObj, PoolType.Entity);
             hudObjLevel.transform.parent = transHUDLevel;
             hudObjLevel.transform.localPosition = Vector3.zero;
@@ -453,6 +479,11 @@ namespace SoltaTo.Map
             if (asset == null || asset.resObj == null)
             {
                 Debuger.LogError("Entity ResLoad Error" + asset.path);
+                return;
+            }
+
+            if (!EntityOwner)
+            {
                 return;
             }
 
