@@ -108,6 +108,12 @@ namespace SoltaTo.Map
                 return;
             }
 
+            if (EntityOwner.EntityVO.ResProp == null)
+            {
+                Debuger.LogError("资源田数据丢失");
+                return;
+            }
+
             ItemPB itemPbData = TableDataMgr.GetTable<ItemTable>().GetData(EntityOwner.EntityVO.ResProp.Type);
             if(itemPbData == null)
             {
