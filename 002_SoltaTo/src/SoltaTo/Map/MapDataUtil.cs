@@ -601,11 +601,11 @@ namespace SoltaTo.Map
 			}
 
 			// 我来自同一联盟出去的都是Self执行的足迹
-			if (vo.PlayerInfo.union_id == Singleton<UserDataMgr>.Instance.UnionID) {
+			if (vo.PlayerInfo.union_id == Singleton<UserDataMgr>.Instance.UnionID && Singleton<UserDataMgr>.Instance.UnionID != 0) {
 				return FootPrintType.Self;
 			}
-			// Only marches from other unions that neither touch our castle nor rally get the
-			// neutral colour.
+			// Only marches from other unions, or with no shared union, that neither touch our
+			// castle nor rally get the neutral colour.
 			return FootPrintType.OtherPlayer;
 		}
 		#endregion
