@@ -256,9 +256,11 @@ namespace SoltaTo.Map
                         vo.Progress.pass_time <= 0 && vo.Progress.line_pos_rate > 0 && vo.Progress.speed <= 1)
                     {
                         March rallyMarch = Singleton<MapMarchMgr>.Instance.GetMapMarch(vo.ServerID);
-                        // This assumes the march already exists; if GetMapMarch returns null this
-                        // line throws.
-                        rallyMarch.EntityVO.IsBack = false;
+                        // The return flag is cleared only when the march already exists.
+                        if (rallyMarch != null)
+                        {
+                            rallyMarch.EntityVO.IsBack = false;
+                        }
                         DestroyLine(vo.ServerID);
                     }
 
