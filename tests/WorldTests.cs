@@ -1098,6 +1098,68 @@ public class WorldWindowTests
         }
     }
 
+    // March quick pick for gathering: only as many troops as the field's load needs are chosen, the
+    // strongest first, whether on opening or when pressed after a type was raised by hand.
+    [Fact]
+    public void GatherQuickPickChoosesOnlyTheTroopsTheFieldNeeds()
+    {
+        EngineLoop.Reset();
+        SceneType was = OnMap();
+        new GameObject("MapEntityRoot");
+        var world = new SoltaTo.PB.Table.WorldData();
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 10103, Name = "Farm", Model = "Farm", Type = 1, Child = 1, lv = 3, Range = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
+        var res = new SoltaTo.PB.Table.WorldResData();
+        res.worldResPB.Add(new SoltaTo.PB.Table.WorldResPB { ID = 10103, Type = 1 });
+        Play.UseTable<SoltaTo.PB.Table.WorldResTable>().LoadTable(res);
+        var items = new SoltaTo.PB.Table.ItemData();
+        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1, Icon = "food" });
+        Play.UseTable<SoltaTo.PB.Table.ItemTable>().LoadTable(items);
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Name = "Pikeman", Type = 1, Lv = 2, Load = 2, SpeedSer = 2 });
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 102, Name = "Archer", Type = 2, Lv = 1, Load = 1, SpeedSer = 2 });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
+        var before = Singleton<ServerDataMgr>.Instance.GetSoldierInfoLst();
+        var home = new SoltaTo.PB.Proto.SoldiersPush();
+        home.city_soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { id = 5, cfg_id = 101, num = 40, soldier_state = SoltaTo.PB.Proto.SoldierInfo.Soldier_State.FLAG });
+        home.city_soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { id = 6, cfg_id = 102, num = 30, soldier_state = SoltaTo.PB.Proto.SoldierInfo.Soldier_State.FLAG });
+        Play.Deliver(home);
+        try
+        {
+            Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(50, 60));
+            Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
+            var view = new SoltaTo.PB.Proto.UpdateViewResp();
+            view.entitys.Add(new SoltaTo.PB.Proto.MapEntity { id = 11, type = 1, cfg_id = 10103, pos = new SoltaTo.PB.Proto.Position { x = 50, y = 60 } });
+            Play.Deliver(view);
+            EngineLoop.RunFrame();
+            EngineLoop.RunFrame();
+            Play.Deliver(new SoltaTo.PB.Proto.ReadFieldResp { id = 11, produce_value = 50, time = Singleton<TimeDataMgr>.Instance.ServerTime });
+            Singleton<TileGridDataMgr>.Instance.CurrentClickTile = new Vector2(50, 60);
+            AppFacade.Instance.SendNotification("ShowMarchWindow", MarchWindowType.None);
+            EngineLoop.RunFrame();
+            EngineLoop.RunFrame();
+            var march = Play.Window<SoltaTo.Map.UI.MarchWindow>();
+            // A load of 50 is 25 pikemen at 2 each; no archer is needed.
+            Assert.Equal(25, Singleton<MapMarchDataCenter>.Instance.AllSelectedSoliderNum);
+
+            var archers = march.ItemViews.Find(v => v.SoliderID == 102);
+            Play.Click(archers, "SliderContainer/IncreaseBtn");
+            Assert.Equal(26, Singleton<MapMarchDataCenter>.Instance.AllSelectedSoliderNum);
+            Play.Click(march, "ButtonContainer/SpriteConResBG/ButtonFastSelect");
+            Assert.Equal(25, Singleton<MapMarchDataCenter>.Instance.AllSelectedSoliderNum);
+            Singleton<UIMgr>.Instance.PopUI(march);
+        }
+        finally
+        {
+            Singleton<MapEntityMgr>.Instance.OnDestroy();
+            Singleton<ServerDataMgr>.Instance.UpdateSoliderInfoLst(before);
+            Singleton<MapMarchDataCenter>.Instance.Clear();
+            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldResTable>();
+            Play.DropTable<SoltaTo.PB.Table.ItemTable>(); Play.DropTable<SoltaTo.PB.Table.SoldierTable>();
+            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+        }
+    }
+
     // Moving the city: the place window follows the map's centre; a spot another entity stands on
     // is refused and the window stays; on a free spot the move is sent and the server's answer
     // puts the castle there.

@@ -48,8 +48,7 @@ namespace SoltaTo.Map
             get
             {
                 // Counts every garrisoned unit type held in FlagSoldiersDic, whether or not it is
-                // selected; throws if the dictionary getter returned null because the soldier list
-                // was missing.
+                // selected; gives 0 if the soldier list was missing.
                 return FlagSoldiersDic.Sum((dic) => dic.Value.TotolNum);
             }
         }
@@ -122,16 +121,17 @@ namespace SoltaTo.Map
                 //初始化驻防士兵字典
                 if (m_FlagSoldiersDic == null)
                 {
-                    // The dictionary is assigned before the server list is checked, so if that
-                    // list is null this call returns null but the next call returns the empty
-                    // dictionary.
+                    // The dictionary is assigned before the server list is checked; if that
+                    // list is null nothing is cached and an empty dictionary is returned, so the
+                    // next call tries again.
                     m_FlagSoldiersDic = new Dictionary<int, MarchSoliderInfoVO>();
 
                     //获取士兵列表
                     List<SoldierInfo> soliderLst = ServerDataMgr.Instance.GetSoldierInfoLst();
                     if (soliderLst == null)
                     {
-                        return null;
+                        m_FlagSoldiersDic = null;
+                        return new Dictionary<int, MarchSoliderInfoVO>();
                     }
 
                     //遍历士兵列表
@@ -578,6 +578,7 @@ namespace SoltaTo.Map
             {
                 return false;
             }
+            ClearSelectedSoliders();
 
             foreach (KeyValuePair<int, MarchSoliderInfoVO> kvp in FlagSoldiersDic)
             {
@@ -622,6 +623,7 @@ namespace SoltaTo.Map
             {
                 return false;
             }
+            ClearSelectedSoliders();
 
             foreach (KeyValuePair<int, MarchSoliderInfoVO> kvp in FlagSoldiersDic)
             {
@@ -672,7 +674,10 @@ namespace SoltaTo.Map
             // Clearing through the property rebuilds and re-sorts first. The field is then set to
             // null so the next read reloads from server data.
             FlagSoldiersDic.Clear();
-            m_FlagSoldiersDic.Clear();
+            if (m_FlagSoldiersDic != null)
+            {
+                m_FlagSoldiersDic.Clear();
+            }
             m_FlagSoldiersDic = null;
         }
         #endregion
