@@ -59,6 +59,7 @@ namespace SoltaTo.Map
             // The distance walked is turned back into a point on the start-to-target line; it is
             // not clamped, so a late update can land the march past the target.
             startPosition = new Vector2(realRunTime / startDis * (vo.WorldTargetPos.x - vo.WorldStartPos.x) + vo.WorldStartPos.x, realRunTime / startDis * (vo.WorldTargetPos.y - vo.WorldStartPos.y) + vo.WorldStartPos.y);
+            currentDistance = 0;
             // Move measures progress against this remaining stretch, not the whole line, so a
             // march that enters halfway finishes in the time left.
             remainDistance = Vector2.Distance(startPosition, vo.WorldTargetPos);
