@@ -378,7 +378,7 @@ namespace SoltaTo.Map
         {
             // Applies the same rule as the overload above to the currently clicked tile.
             TileData data = CurrentClickTileData;
-            if (MapDataUtil.IsUnionSuperMine(data.ChildType)
+            if (data != null && MapDataUtil.IsUnionSuperMine(data.ChildType)
                 && data.BelongOccuyStateType.MapOccupyState == MapOccupy.SelfOccupy)
             {
                 return true;
