@@ -100,8 +100,7 @@ namespace SoltaTo.Map.UI
         }
 
         /// <summary>
-        /// The window is closed directly here and View is not cleared, so a later show sees a
-        /// non-null View and will not push again until CloseLocationWindow runs.
+        /// The window is closed here and View is cleared, so a later show pushes the window again.
         /// </summary>
         private void GoToButton(CurrentCoordinateVO vo)
         {
@@ -109,10 +108,7 @@ namespace SoltaTo.Map.UI
             {
                 return;
             }
-            if (View)
-            {
-                View.CloseWindow();
-            }
+            HandleCloseLocationWindow();
             AppFacade.Instance.SendNotification<CurrentCoordinateVO>("TransmitCoordinate", vo);
         }
 
