@@ -1080,6 +1080,9 @@ public class WorldWindowTests
             Assert.Equal("40/40", Text(march, "SpriteAtrrBg/LabelMarchValue1"));
             // From the tile beside the castle (101, 101), nine straight steps at 2 s each.
             Assert.Equal(DataUtil.SecondsFormat(18), Text(march, "SpriteAtrrBg/LabelMarchValue4"));
+            // A count typed above the soldiers at home is cut to what there is.
+            march.GetComponentInChildren<SoltaTo.Map.UI.MarchSoliderInfoItemView>().transform.Find("InputNum").GetComponent<UIInput>().value = "99";
+            Assert.Equal(40, Singleton<MapMarchDataCenter>.Instance.AllSelectedSoliderNum);
 
             Play.Click(march, "ButtonContainer/SpriteConResBG/ButtonStartMarch");
             Assert.Null(Play.Window<SoltaTo.Map.UI.MarchWindow>());

@@ -639,7 +639,9 @@ namespace SoltaTo.Map.UI
                     vo.SelectNum = Mathf.RoundToInt(vo.TotolNum * sliderValue);
                     vo.SelectNum = Mathf.Clamp(vo.SelectNum, 0, vo.TotolNum);
                     view.UpdateSilderValue(sliderValue);
+                    view.UpdateInputFieldValue(vo.SelectNum);
                 }
+                this.UpdateDynamicalInfo();
             }
         }
 
@@ -684,9 +686,17 @@ namespace SoltaTo.Map.UI
             MarchSoliderInfoVO vo = Singleton<MapMarchDataCenter>.Instance.FlagSoldiersDic[view.SoliderID];
             int inputNum;
             // Text that does not parse as an int is ignored and the last selection stays. A parsed
-            // value is stored as typed, without a range check.
+            // value is kept within 0, the type's total and the space the other types leave free.
             if (int.TryParse(inputString, out inputNum))
             {
+                int typedNum = inputNum;
+                int otherSelectedNum = Enumerable.Where<KeyValuePair<int, MarchSoliderInfoVO>>(Singleton<MapMarchDataCenter>.Instance.FlagSoldiersDic, d => (d.Key != view.SoliderID)).Sum<KeyValuePair<int, MarchSoliderInfoVO>>(x => x.Value.SelectNum);
+                inputNum = Mathf.Min(inputNum, Mathf.Min(vo.TotolNum, this.canMarchMaxNum - otherSelectedNum));
+                inputNum = Mathf.Max(inputNum, 0);
+                if (inputNum != typedNum)
+                {
+                    view.UpdateInputFieldValue(inputNum);
+                }
                 vo.SelectNum = inputNum;
                 view.UpdateSilderValue(((float) vo.SelectNum) / ((float) vo.TotolNum));
                 this.UpdateDynamicalInfo();
@@ -698,9 +708,9 @@ namespace SoltaTo.Map.UI
             MarchSoliderInfoVO vo = Singleton<MapMarchDataCenter>.Instance.FlagSoldiersDic[view.SoliderID];
             int selectNum = vo.SelectNum;
             int totolNum = vo.TotolNum;
-            // Steps stop at the type's total and at 0. The summary refreshes even when no step is
-            // taken.
-            if ((selectNum + 1) <= totolNum)
+            // Steps stop at the type's total, at the march cap and at 0. The summary refreshes even
+            // when no step is taken.
+            if (((selectNum + 1) <= totolNum) && ((Singleton<MapMarchDataCenter>.Instance.AllSelectedSoliderNum + 1) <= this.canMarchMaxNum))
             {
                 vo.SelectNum = ++selectNum;
                 view.UpdateInputFieldValue(selectNum);
