@@ -175,7 +175,8 @@ namespace SoltaTo.Map.UI
             if (!MapNotifyPublic.FuncDic.ContainsKey(FunctionMessageID)) return;
            
             List<MapMarchQueueVO> list = Singleton<MapMarchQueueMgr>.Instance.GetMarchQueueAll();
-            // Unlike the red flag handler, this index is not range-checked.
+            // Like the red flag handler, a stale row whose entry was already removed is ignored.
+            if (Index - 1 < 0 || Index - 1 >= list.Count) return;
             MapMarchQueueVO queueVO = list[Index - 1];
             AppFacade.Instance.SendNotification(MapNotifyPublic.FuncDic[FunctionMessageID], queueVO);
         }
@@ -335,7 +336,11 @@ namespace SoltaTo.Map.UI
         //当前条目隐藏的时候(item被移出屏幕被回收才会触发)
         public override void OnItemHide()
         {
-
+            List<MapMarchQueueVO> list = Singleton<MapMarchQueueMgr>.Instance.GetMarchQueueAll();
+            if (Index - 1 >= 0 && Index - 1 < list.Count && list[Index - 1] != null)
+            {
+                list[Index - 1].DettachTimer(UpdateViewInfo, EndTimeForViewInfo);
+            }
         }
     }
 }
