@@ -87,7 +87,7 @@ namespace SoltaTo.Map.UI
                             HandleHideRecallWindow();
                         });
                     }
-                    else if (data.ItemBuyGold > goldCount)
+                    else if (data.IsNeedBuy && data.ItemBuyGold > goldCount)
                     {
                         Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), MsgBoxType.MB_OkCancel);
                     }
