@@ -67,10 +67,9 @@ namespace SoltaTo.Map.UI.MarchSpeedUp
                 case "HideMarchSpeedUpWindow":
                     notification.Receive(HandleHideMarchSpeedUpWindow);
                     break;
-                // This notification is routed to the hide handler, so it closes the window.
-                // HandleRefrashMarhcingSpeedUpProgress is not reached from here.
+                // This notification carries the new progress and updates the progress bar.
                 case "RefrashMarhcingSpeedUpProgress":
-                    notification.Receive(HandleHideMarchSpeedUpWindow);
+                    notification.Receive<LineProgress>(HandleRefrashMarhcingSpeedUpProgress);
                     break;
             }
         }
@@ -92,6 +91,7 @@ namespace SoltaTo.Map.UI.MarchSpeedUp
             {
                 return;
             }
+            QueueObj = null;
 
             MarchRootEntity curentity = Singleton <MapMarchMgr>.Instance.CurrentMarchRoot;
             
