@@ -57,6 +57,7 @@ namespace SoltaTo.Map.UI
 
         public void InitView(TroopsInfo info)
         {
+            Singleton<SoldierDataMgr>.Instance.CurLionAttrType = LionAttrType.Battle;
             UpdateUserName(GetName(info.PlayerInfo));
             UpdateSoldierAmount(GetTotalAmount(info));
             UpdateSoldiersDetailInfo(info.LionPetInfo, info.TroopDic, info.PlayerInfo.id);
