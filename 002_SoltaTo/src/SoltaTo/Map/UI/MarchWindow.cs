@@ -462,13 +462,13 @@ namespace SoltaTo.Map.UI
 
         /// <summary>
         /// Type views release their own items here. Items placed directly in the grid by the
-        /// dictionary overload have no type view, so this loop does not return them to the pool.
+        /// dictionary overload have no type view, so this loop returns them to the pool itself.
         /// </summary>
         public override void OnPreClose()
         {
             Transform soldierGrid = Trans[MarchGrid].transform;
 
-            for (int i = 0; i < soldierGrid.childCount; i++)
+            for (int i = soldierGrid.childCount - 1; i >= 0; i--)
             {
                 GameObject marchItemViewObj = soldierGrid.GetChild(i).gameObject;
                 MarchSoliderTypeView marchSoldierTypeView = marchItemViewObj.GetComponent<MarchSoliderTypeView>();
@@ -476,6 +476,15 @@ namespace SoltaTo.Map.UI
                 if (marchSoldierTypeView)
                 {
                     marchSoldierTypeView.ReleaseToPool();
+                }
+                else
+                {
+                    MarchSoliderInfoItemView soldierItemView = marchItemViewObj.GetComponent<MarchSoliderInfoItemView>();
+                    if (soldierItemView)
+                    {
+                        RemoveItemViewEvent(soldierItemView);
+                        Singleton<ResourceMgr>.Instance.ReleaseObj(marchItemViewObj, ResourceMgr.PoolType.ui);
+                    }
                 }
             }
 
