@@ -61,7 +61,7 @@ namespace SoltaTo.Map.UI
 
         public override void OnPreClose()
         {
-            Transform parent = Trans[DropShowScrollView].transform;
+            Transform parent = Trans[DropShowGrid].transform;
             // Releasing a block to the pool takes it out of parent, so the next child moves into
             // index i; i-- stops it from being skipped.
             for (int i = 0; i < parent.childCount; i++)
