@@ -292,7 +292,13 @@ namespace SoltaTo.Map.UI
             UpdatePlacedObject(centerTilePos);
 
             objectRange = placeObjectData.Range;
-            // Markers are added to sections on each load; they are only released on close.
+            // Markers of an earlier load go back to the pool first, so sections holds this load's
+            // markers only.
+            for (int i = 0; i < sections.Count; i++)
+            {
+                ResourceMgr.Instance.ReleaseCommonObj(sections[i].gameObject);
+            }
+            sections.Clear();
             LoadSection(objectRange);
         }
 
@@ -344,9 +350,10 @@ namespace SoltaTo.Map.UI
             for (int i = 0; i < sections.Count; i++)
             {
                 var go = sections[i];
-                // Markers and object go back to the common pool; the list itself is not cleared.
+                // Markers and object go back to the common pool; the list is cleared after.
                 ResourceMgr.Instance.ReleaseCommonObj(go.gameObject);
             }
+            sections.Clear();
 
             if (placeObject)
             {
