@@ -86,6 +86,10 @@ namespace SoltaTo.Map.UI
 
             // Reads the tile that was last clicked; its building entity supplies the gather data.
             var tileData = TileGridDataMgr.Instance.CurrentClickTileData;
+            if (tileData == null)
+            {
+                return;
+            }
             var building = MapEntityMgr.Instance.GetMapBuildingEntity(tileData.ServerID);
             if (building && building.EntityVO != null)
             {
