@@ -1106,18 +1106,7 @@ public class WorldWindowTests
     [Fact]
     public void GatherQuickPickChoosesOnlyTheTroopsTheFieldNeeds()
     {
-        EngineLoop.Reset();
-        SceneType was = OnMap();
-        new GameObject("MapEntityRoot");
-        var world = new SoltaTo.PB.Table.WorldData();
-        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 10103, Name = "Farm", Model = "Farm", Type = 1, Child = 1, lv = 3, Range = 1 });
-        Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
-        var res = new SoltaTo.PB.Table.WorldResData();
-        res.worldResPB.Add(new SoltaTo.PB.Table.WorldResPB { ID = 10103, Type = 1 });
-        Play.UseTable<SoltaTo.PB.Table.WorldResTable>().LoadTable(res);
-        var items = new SoltaTo.PB.Table.ItemData();
-        items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1, Icon = "food" });
-        Play.UseTable<SoltaTo.PB.Table.ItemTable>().LoadTable(items);
+        SceneType was = OnMapWithTheFarm();
         var soldiers = new SoltaTo.PB.Table.SoldierData();
         soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Name = "Pikeman", Type = 1, Lv = 2, Load = 2, SpeedSer = 2 });
         soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 102, Name = "Archer", Type = 2, Lv = 1, Load = 1, SpeedSer = 2 });
@@ -1129,13 +1118,6 @@ public class WorldWindowTests
         Play.Deliver(home);
         try
         {
-            Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(50, 60));
-            Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
-            var view = new SoltaTo.PB.Proto.UpdateViewResp();
-            view.entitys.Add(new SoltaTo.PB.Proto.MapEntity { id = 11, type = 1, cfg_id = 10103, pos = new SoltaTo.PB.Proto.Position { x = 50, y = 60 } });
-            Play.Deliver(view);
-            EngineLoop.RunFrame();
-            EngineLoop.RunFrame();
             Play.Deliver(new SoltaTo.PB.Proto.ReadFieldResp { id = 11, produce_value = 50, time = Singleton<TimeDataMgr>.Instance.ServerTime });
             Singleton<TileGridDataMgr>.Instance.CurrentClickTile = new Vector2(50, 60);
             AppFacade.Instance.SendNotification("ShowMarchWindow", MarchWindowType.None);
@@ -1154,12 +1136,10 @@ public class WorldWindowTests
         }
         finally
         {
-            Singleton<MapEntityMgr>.Instance.OnDestroy();
+            LeaveTheFarm(was);
             Singleton<ServerDataMgr>.Instance.UpdateSoliderInfoLst(before);
             Singleton<MapMarchDataCenter>.Instance.Clear();
-            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldResTable>();
-            Play.DropTable<SoltaTo.PB.Table.ItemTable>(); Play.DropTable<SoltaTo.PB.Table.SoldierTable>();
-            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+            Play.DropTable<SoltaTo.PB.Table.SoldierTable>();
         }
     }
 
@@ -1253,11 +1233,9 @@ public class WorldWindowTests
         finally { Singleton<ServerDataMgr>.Instance.UpdateSoliderInfoLst(before); Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); }
     }
 
-    // Occupying a resource field: the field's read answer (its yield and the troops gathering)
-    // reaches the field on the map, and the occupy description shows what is left, the speed and
-    // the troops.
-    [Fact]
-    public void FieldReadAnswerFillsTheOccupyDescription()
+    // The farm (field 11, level 3) on the map at 50,60, in the camera's view, with the tables the
+    // occupy description reads (the food icon and the food gathering speed); LeaveTheFarm undoes it.
+    static SceneType OnMapWithTheFarm()
     {
         EngineLoop.Reset();
         SceneType was = OnMap();
@@ -1271,21 +1249,39 @@ public class WorldWindowTests
         var items = new SoltaTo.PB.Table.ItemData();
         items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1, Icon = "food" });
         Play.UseTable<SoltaTo.PB.Table.ItemTable>().LoadTable(items);
-        var soldiers = new SoltaTo.PB.Table.SoldierData();
-        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Name = "Pikeman", Icon = "pike", Type = 1, Lv = 2 });
-        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
         var attrs = new SoltaTo.PB.Table.AttributeData();
         attrs.attributePB.Add(new SoltaTo.PB.Table.AttributePB { ID = (int)AttrID.FoodGatherSpeed, Index = "FoodGatherSpeed", DefaultNum = 1500 });
         Play.UseTable<SoltaTo.PB.Table.AttributeTable>().LoadTable(attrs);
+        Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(50, 60));
+        Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
+        var view = new SoltaTo.PB.Proto.UpdateViewResp();
+        view.entitys.Add(new SoltaTo.PB.Proto.MapEntity { id = 11, type = 1, cfg_id = 10103, pos = new SoltaTo.PB.Proto.Position { x = 50, y = 60 } });
+        Play.Deliver(view);
+        EngineLoop.RunFrame();
+        EngineLoop.RunFrame();
+        return was;
+    }
+
+    static void LeaveTheFarm(SceneType was)
+    {
+        Singleton<MapEntityMgr>.Instance.OnDestroy();
+        Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldResTable>();
+        Play.DropTable<SoltaTo.PB.Table.ItemTable>(); Play.DropTable<SoltaTo.PB.Table.AttributeTable>();
+        Singleton<SceneMgr>.Instance.CurrSceneType = was;
+    }
+
+    // Occupying a resource field: the field's read answer (its yield and the troops gathering)
+    // reaches the field on the map, and the occupy description shows what is left, the speed and
+    // the troops.
+    [Fact]
+    public void FieldReadAnswerFillsTheOccupyDescription()
+    {
+        SceneType was = OnMapWithTheFarm();
+        var soldiers = new SoltaTo.PB.Table.SoldierData();
+        soldiers.soldierPB.Add(new SoltaTo.PB.Table.SoldierPB { ID = 101, Name = "Pikeman", Icon = "pike", Type = 1, Lv = 2 });
+        Play.UseTable<SoltaTo.PB.Table.SoldierTable>().LoadTable(soldiers);
         try
         {
-            Vector3 seen = CoordinateTransformationUtil.TiledCenterPositionToWorldPoint(new Vector2(50, 60));
-            Camera.main.transform.position = new Vector3(seen.x, seen.y, -10);
-            var view = new SoltaTo.PB.Proto.UpdateViewResp();
-            view.entitys.Add(new SoltaTo.PB.Proto.MapEntity { id = 11, type = 1, cfg_id = 10103, pos = new SoltaTo.PB.Proto.Position { x = 50, y = 60 } });
-            Play.Deliver(view);
-            EngineLoop.RunFrame();
-            EngineLoop.RunFrame();
             var read = new SoltaTo.PB.Proto.ReadFieldResp { id = 11, produce_value = 1000, produce_speed = 0.5f, time = Singleton<TimeDataMgr>.Instance.ServerTime };
             read.soldiers.Add(new SoltaTo.PB.Proto.SoldierInfo { cfg_id = 101, num = 30 });
             Play.Deliver(read);
@@ -1301,13 +1297,26 @@ public class WorldWindowTests
             Assert.Equal(new[] { "Pikeman", "30" }, new[] { Text(row, "nameLbl"), Text(row, "amtLbl") });
             Singleton<UIMgr>.Instance.PopUI(occupy);
         }
-        finally
+        finally { LeaveTheFarm(was); Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); }
+    }
+
+    // A field gathered for 100 s at 0.5 a second: the occupy description counts the 50 gathered at
+    // that speed the first time it opens, and the 950 left.
+    [Fact]
+    public void OccupyDescriptionCountsWhatWasGatheredAtTheFieldsSpeed()
+    {
+        SceneType was = OnMapWithTheFarm();
+        try
         {
-            Singleton<MapEntityMgr>.Instance.OnDestroy();
-            Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.WorldResTable>();
-            Play.DropTable<SoltaTo.PB.Table.ItemTable>(); Play.DropTable<SoltaTo.PB.Table.SoldierTable>(); Play.DropTable<SoltaTo.PB.Table.AttributeTable>();
-            Singleton<SceneMgr>.Instance.CurrSceneType = was;
+            Play.Deliver(new SoltaTo.PB.Proto.ReadFieldResp { id = 11, produce_value = 1000, produce_speed = 0.5f, time = Singleton<TimeDataMgr>.Instance.ServerTime - 100 });
+
+            Singleton<TileGridDataMgr>.Instance.CurrentClickTile = new Vector2(50, 60);
+            AppFacade.Instance.SendNotification(NotiConst.ShowResourceFieldOccupyDescriptionWindow);
+            var occupy = Play.Window<GatherDetailWnd>();
+            Assert.Equal(new[] { "950", "50" }, new[] { Text(occupy, "basicInfo/totalRes/totalResNum"), Text(occupy, "basicInfo/EdRes/EdResNum") });
+            Singleton<UIMgr>.Instance.PopUI(occupy);
         }
+        finally { LeaveTheFarm(was); }
     }
 
     // The tile menu: on an empty tile it offers the empty tile's functions round the tile with its

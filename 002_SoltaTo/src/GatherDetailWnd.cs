@@ -210,11 +210,10 @@ public class GatherDetailWnd : UIFullScreen
 
         m_gatherInfo = gatherInfo;
         Trans[resIcon].spriteName = gatherInfo.itemPB.Icon;
-        // currentProduceSpeed is still the value from before this call here, zero on first use,
-        // because it is only assigned two lines below.
+        // The new speed is assigned first, so the gathered amount below uses the current speed.
+        currentProduceSpeed = gatherInfo.ProductionInfo.GatheringSpeed;
         currentProduceValue = Mathf.FloorToInt((TimeDataMgr.Instance.ServerTime - gatherInfo.ProductionInfo.StartTime) * currentProduceSpeed);
         totalYieldAmount = gatherInfo.ProductionInfo.ResProduction - currentProduceValue;
-        currentProduceSpeed = gatherInfo.ProductionInfo.GatheringSpeed;
 
         string message = string.Format("{0} Level{1} ({2},{3})"
             , UIUtil.XLAT(gatherInfo.ResVO.WorldProp.Name)

@@ -200,11 +200,10 @@ namespace SoltaTo.Map.UI
 
 
             Trans[SpriteResourceIcon].spriteName = gatherInfo.itemPB.Icon;
-            // currentProduceSpeed still holds its previous value here, zero the first time,
-            // because the new speed is assigned after these two lines.
+            // The new speed is assigned first, so the gathered amount below uses the current speed.
+            currentProduceSpeed = gatherInfo.ProductionInfo.GatheringSpeed;
             currentProduceValue = Mathf.FloorToInt((TimeDataMgr.Instance.ServerTime - gatherInfo.ProductionInfo.StartTime) * currentProduceSpeed);
             totalYieldAmount = gatherInfo.ProductionInfo.ResProduction - currentProduceValue;
-            currentProduceSpeed = gatherInfo.ProductionInfo.GatheringSpeed;
 
             string info = string.Format("{0} 等级{1} ({2},{3})", UIUtil.XLAT(gatherInfo.ResVO.WorldProp.Name), gatherInfo.ResVO.WorldProp.lv, gatherInfo.ResVO.TilePosition.x, gatherInfo.ResVO.TilePosition.y);
             SetPopUpTitleText(info);
