@@ -141,7 +141,7 @@ public class GatherDetailWnd : UIFullScreen
 
             // Gathered amount is elapsed server seconds times speed per second, floored. Example:
             // 100 s at 0.5 per second gives 50.
-            currentProduceValue = Mathf.FloorToInt((TimeDataMgr.Instance.ServerTime - m_gatherInfo.ProductionInfo.StartTime) * currentProduceSpeed);
+            currentProduceValue = m_gatherInfo.ProductionInfo.StartTime == 0 ? 0 : Mathf.FloorToInt((TimeDataMgr.Instance.ServerTime - m_gatherInfo.ProductionInfo.StartTime) * currentProduceSpeed);
             // Remaining equals the field's production minus what has been gathered, so the two
             // labels always add up to ResProduction.
             totalYieldAmount = m_gatherInfo.ProductionInfo.ResProduction - currentProduceValue;
@@ -212,7 +212,7 @@ public class GatherDetailWnd : UIFullScreen
         Trans[resIcon].spriteName = gatherInfo.itemPB.Icon;
         // The new speed is assigned first, so the gathered amount below uses the current speed.
         currentProduceSpeed = gatherInfo.ProductionInfo.GatheringSpeed;
-        currentProduceValue = Mathf.FloorToInt((TimeDataMgr.Instance.ServerTime - gatherInfo.ProductionInfo.StartTime) * currentProduceSpeed);
+        currentProduceValue = gatherInfo.ProductionInfo.StartTime == 0 ? 0 : Mathf.FloorToInt((TimeDataMgr.Instance.ServerTime - gatherInfo.ProductionInfo.StartTime) * currentProduceSpeed);
         totalYieldAmount = gatherInfo.ProductionInfo.ResProduction - currentProduceValue;
 
         string message = string.Format("{0} Level{1} ({2},{3})"

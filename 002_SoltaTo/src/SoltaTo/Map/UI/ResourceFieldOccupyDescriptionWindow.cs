@@ -202,7 +202,7 @@ namespace SoltaTo.Map.UI
             Trans[SpriteResourceIcon].spriteName = gatherInfo.itemPB.Icon;
             // The new speed is assigned first, so the gathered amount below uses the current speed.
             currentProduceSpeed = gatherInfo.ProductionInfo.GatheringSpeed;
-            currentProduceValue = Mathf.FloorToInt((TimeDataMgr.Instance.ServerTime - gatherInfo.ProductionInfo.StartTime) * currentProduceSpeed);
+            currentProduceValue = gatherInfo.ProductionInfo.StartTime == 0 ? 0 : Mathf.FloorToInt((TimeDataMgr.Instance.ServerTime - gatherInfo.ProductionInfo.StartTime) * currentProduceSpeed);
             totalYieldAmount = gatherInfo.ProductionInfo.ResProduction - currentProduceValue;
 
             string info = string.Format("{0} 等级{1} ({2},{3})", UIUtil.XLAT(gatherInfo.ResVO.WorldProp.Name), gatherInfo.ResVO.WorldProp.lv, gatherInfo.ResVO.TilePosition.x, gatherInfo.ResVO.TilePosition.y);
@@ -246,7 +246,7 @@ namespace SoltaTo.Map.UI
                     return;
                 }
 
-                currentProduceValue = Mathf.FloorToInt((TimeDataMgr.Instance.ServerTime - m_gatherInfo.ProductionInfo.StartTime) * currentProduceSpeed);
+                currentProduceValue = m_gatherInfo.ProductionInfo.StartTime == 0 ? 0 : Mathf.FloorToInt((TimeDataMgr.Instance.ServerTime - m_gatherInfo.ProductionInfo.StartTime) * currentProduceSpeed);
                 totalYieldAmount = m_gatherInfo.ProductionInfo.ResProduction - currentProduceValue;
 
                 Trans[LabelTotalValue].text = string.Format("{0}", Mathf.CeilToInt(totalYieldAmount));

@@ -218,7 +218,7 @@ namespace SoltaTo.Map.UI
 				{
 					var resProduction = m_gatherInfo.ProductionInfo.ResProduction;
 					var startTime = m_gatherInfo.ProductionInfo.StartTime;
-					currentProduceValue = resProduction - Mathf.FloorToInt((Singleton<TimeDataMgr>.Instance.ServerTime - startTime) * currentProduceSpeed);
+					currentProduceValue = startTime == 0 ? resProduction : resProduction - Mathf.FloorToInt((Singleton<TimeDataMgr>.Instance.ServerTime - startTime) * currentProduceSpeed);
 					Trans[LabelEntityName].text = Mathf.FloorToInt(currentProduceValue).ToString();
 				}
 			}
