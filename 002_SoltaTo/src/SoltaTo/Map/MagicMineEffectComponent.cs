@@ -19,6 +19,7 @@ namespace SoltaTo.Map
 
 
         Transform buildeffect;
+        int effectToken;
 
         public MagicMineEffectComponent(UnionBuildingEntity entity)
         {
@@ -83,19 +84,21 @@ namespace SoltaTo.Map
 
         public void LoadUnFinishedEffect()
         {
-            Singleton<ResourceMgr>.Instance.LoadAsync("Prefabs/Effect/Scene/Map/BuildUnFinished", LoadUnFinishedEffectRes, LoadType.Resources);
+            int token = effectToken;
+            Singleton<ResourceMgr>.Instance.LoadAsync("Prefabs/Effect/Scene/Map/BuildUnFinished", asset => { if (token == effectToken) LoadUnFinishedEffectRes(asset); }, LoadType.Resources);
         }
 
         public void LoadUnderBuildingEffect()
         {
-            Singleton<ResourceMgr>.Instance.LoadAsync("Prefabs/Effect/Scene/Map/BuildWorking", LoadUnderBuildingEffectRes, LoadType.Resources);
+            int token = effectToken;
+            Singleton<ResourceMgr>.Instance.LoadAsync("Prefabs/Effect/Scene/Map/BuildWorking", asset => { if (token == effectToken) LoadUnderBuildingEffectRes(asset); }, LoadType.Resources);
         }
 
 
 
         /// <summary>
         /// The pooled effect is parented under buildeffect when the load finishes; if the state
-        /// changed meanwhile, the effect still attaches.
+        /// changed or the building was destroyed meanwhile, the loaded effect is dropped.
         /// </summary>
         private void LoadUnFinishedEffectRes(AssetResource asset)
         {
@@ -121,6 +124,7 @@ namespace SoltaTo.Map
 
         void ReleaseEffect()
         {
+            effectToken++;
             // Children are released while the loop walks forward; this only visits every child if
             // ReleasePool leaves them parented here.
             for (int i = 0; i < buildeffect.childCount; i++)
@@ -134,7 +138,7 @@ namespace SoltaTo.Map
 
         public void Destroy(bool isDestroyData = true)
         {
-
+            effectToken++;
         }
 
         public void Refresh()

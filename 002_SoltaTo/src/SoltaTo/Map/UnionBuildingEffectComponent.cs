@@ -17,6 +17,7 @@ namespace SoltaTo.Map
 
 
         Transform buildeffect;
+        int effectToken;
 
         public UnionBuildingEffectComponent(UnionBuildingEntity entity)
         {
@@ -93,13 +94,15 @@ namespace SoltaTo.Map
         public void LoadBuildingEffect()
         {
             ReleaseEffect();
-            Singleton<ResourceMgr>.Instance.LoadAsync("Prefabs/Effect/Scene/Map/BuildWorking", LoadBuildingEffectRes, LoadType.Resources);
+            int token = effectToken;
+            Singleton<ResourceMgr>.Instance.LoadAsync("Prefabs/Effect/Scene/Map/BuildWorking", asset => { if (token == effectToken) LoadBuildingEffectRes(asset); }, LoadType.Resources);
         }
 
         public void LoadUnFinishedEffect()
         {
             ReleaseEffect();
-            Singleton<ResourceMgr>.Instance.LoadAsync("Prefabs/Effect/Scene/Map/BuildUnFinished", LoadUnFinishedEffectRes, LoadType.Resources);
+            int token = effectToken;
+            Singleton<ResourceMgr>.Instance.LoadAsync("Prefabs/Effect/Scene/Map/BuildUnFinished", asset => { if (token == effectToken) LoadUnFinishedEffectRes(asset); }, LoadType.Resources);
         }
 
         private void LoadBuildingEffectRes(AssetResource asset)
@@ -130,6 +133,7 @@ namespace SoltaTo.Map
         /// </summary>
         void ReleaseEffect()
         {
+            effectToken++;
             for (int i = 0; i < buildeffect.childCount; i++)
             {
                 GameObject headChild = buildeffect.transform.GetChild(i).gameObject;
