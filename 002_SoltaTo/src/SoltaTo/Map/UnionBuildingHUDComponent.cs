@@ -31,7 +31,7 @@ namespace SoltaTo.Map
             LoadHUD();
 
             // hudObj is loaded asynchronously and may not exist yet, in which case this call does
-            // nothing and the name stays unset.
+            // nothing and the name is set when the load completes.
             UpdateHUDName();
 
         }
@@ -51,6 +51,7 @@ namespace SoltaTo.Map
             }
             hudObj = PoolMgr.Instance.InitPool(asset.resObj, PoolType.Entity);
             ComUtil.AttachIdentity(this.hud, hudObj.transform);
+            UpdateHUDName();
         }
 
         private void ReleaseHUD()
