@@ -15,6 +15,7 @@ namespace SoltaTo.Map
 
         private UnionManorPolygon castleManorPolygon;
         private UnionManorRadiate manorRadiateCom;
+        private bool isDestroyed;
 
         public UnionManorComponent(UnionBuildingEntity entity)
         {
@@ -23,6 +24,7 @@ namespace SoltaTo.Map
 
         public void Init()
         {
+            isDestroyed = false;
             LoadManor();
 
             Singleton<ManorMgr>.Instance.OnUnionBuildingManorAdded += OnBuildingNumAdded;
@@ -59,10 +61,14 @@ namespace SoltaTo.Map
         {
             if (asset == null || asset.resObj == null)
             {
-                // asset may be null here, and then reading asset.path throws as well.
-                Debuger.LogError("Entity ResLoad Error" + asset.path);
+                // asset may be null here, so its path is read only when it exists.
+                Debuger.LogError("Entity ResLoad Error" + (asset == null ? "" : asset.path));
                 return;
             }
+
+            // The entity may have been destroyed while the prefab was loading.
+            if (isDestroyed)
+                return;
 
             manorRadiate = SingletonMB<PoolMgr>.Instance.InitPool(asset.resObj, PoolType.Entity);
             manorRadiate.transform.parent = Singleton<MapEntityMgr>.Instance.MapEntityRoot;
@@ -83,9 +89,12 @@ namespace SoltaTo.Map
         {
             if (asset == null || asset.resObj == null)
             {
-                Debuger.LogError("Entity ResLoad Error" + asset.path);
+                Debuger.LogError("Entity ResLoad Error" + (asset == null ? "" : asset.path));
                 return;
             }
+
+            if (isDestroyed)
+                return;
 
             castleManor = SingletonMB<PoolMgr>.Instance.InitPool(asset.resObj, PoolType.Entity);
             castleManor.transform.parent = Singleton<MapEntityMgr>.Instance.MapEntityRoot;
@@ -116,6 +125,7 @@ namespace SoltaTo.Map
         /// </summary>
         public void Destroy(bool isDestroyData = true)
         {
+            isDestroyed = true;
             if (manorRadiate)
             {
                 SingletonMB<PoolMgr>.Instance.ReleasePool(manorRadiate, PoolType.Entity);
