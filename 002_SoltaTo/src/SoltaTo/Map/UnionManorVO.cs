@@ -80,6 +80,10 @@ namespace SoltaTo.Map
             // Colour is set from the type passed to the constructor; later changes of the player's
             // own alliance are applied by OnManorUnionIdChanged.
             UnionTotalManorPolygon.SetColorWithManorType(ManorTypeData);
+            if (buildingManorList.Count > 0)
+            {
+                UnionTotalManorPolygon.UpdateManor(totalPolygonList);
+            }
         }
 
         ~UnionManorVO()
