@@ -18,6 +18,7 @@ namespace SoltaTo.Map
 
         private Transform buildeffect;
         private Animator[] animators;
+        private int effectVersion;
 
 
         public void UpdateState(MapUnionBuildingState state)
@@ -86,15 +87,28 @@ namespace SoltaTo.Map
             // Clears the previous effect first so that switching state leaves only one effect
             // under buildeffect.
             ReleaseEffect();
-            Singleton<ResourceMgr>.Instance.LoadAsync("Prefabs/Effect/Scene/Map/BuildWorking", LoadBuildingEffectRes);
+            int version = effectVersion;
+            Singleton<ResourceMgr>.Instance.LoadAsync("Prefabs/Effect/Scene/Map/BuildWorking", asset =>
+            {
+                if (version == effectVersion)
+                {
+                    LoadBuildingEffectRes(asset);
+                }
+            });
         }
 
         public void LoadUnFinishedEffect()
         {
             ReleaseEffect();
-            // The load is asynchronous, so a state change before it finishes can attach an effect
-            // after a release.
-            Singleton<ResourceMgr>.Instance.LoadAsync("Prefabs/Effect/Scene/Map/BuildUnFinished", LoadUnFinishedEffectRes);
+            // The load is asynchronous, so a result that arrives after a later release is dropped.
+            int version = effectVersion;
+            Singleton<ResourceMgr>.Instance.LoadAsync("Prefabs/Effect/Scene/Map/BuildUnFinished", asset =>
+            {
+                if (version == effectVersion)
+                {
+                    LoadUnFinishedEffectRes(asset);
+                }
+            });
         }
 
 
@@ -127,6 +141,7 @@ namespace SoltaTo.Map
         void ReleaseEffect()
         {
             // Walks the children of buildeffect and returns each to the entity pool.
+            effectVersion++;
             for (int i = 0; i < buildeffect.childCount; ++i)
             {
                 var go = buildeffect.transform.GetChild(i).gameObject;
