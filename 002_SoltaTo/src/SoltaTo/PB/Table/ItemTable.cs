@@ -74,6 +74,7 @@ namespace SoltaTo.PB.Table
             if (data == null)
             {
                 base.Error(new object[] { "ID", id });
+                return 0;
             }
             return data.Subtypes;
         }
