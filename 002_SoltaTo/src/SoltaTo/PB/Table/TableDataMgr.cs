@@ -170,10 +170,11 @@ namespace SoltaTo.PB.Table
                     if(_cbUpdateProgress != null)
                         _cbUpdateProgress((float) completeCount / datas.Count);
                     Debuger.Log("LoadTable->" + _enumerator.Current.Key.Name);
-                    // On failure the walk stops here, and loadCallback is never invoked for this
-                    // Load.
+                    // On failure the walk stops here, and loadCallback receives false.
                     if (isSuccess)
                         InitTable();
+                    else if (_loadCallback != null)
+                        _loadCallback(false);
                 });
             }
             else
