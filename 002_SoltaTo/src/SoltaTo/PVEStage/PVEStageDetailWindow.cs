@@ -40,6 +40,7 @@ namespace SoltaTo.PVEStage
         private const string LabelFight = "Spritebg/ButtonFight/LabelFight";//出兵
 
         PveStagePB missionData  = new PveStagePB();
+        private readonly Dictionary<UIShaderSprite, Color> starPrefabColors = new Dictionary<UIShaderSprite, Color>();
         
         protected override void OnInit()
         {
@@ -166,7 +167,8 @@ namespace SoltaTo.PVEStage
             {
                 Transform starTra = transforms.GetChild(i);
                 UIShaderSprite starSprite = starTra.GetComponent<UIShaderSprite>();
-                Color starColor = starSprite.color;
+                if (!starPrefabColors.ContainsKey(starSprite)) { starPrefabColors[starSprite] = starSprite.color; }
+                Color starColor = starPrefabColors[starSprite];
                 // Earned stars keep their prefab colour and unearned stars are greyed out.
                 starTra.GetComponent<UIShaderSprite>().color = starBools[i] ? starColor : Color.gray;
             }
@@ -209,7 +211,7 @@ namespace SoltaTo.PVEStage
             bool ifShow = IsShowMonsterInfo(data.RecLevel);
 
             //标注关卡推荐侦查等级
-            if (ifShow) { Trans[LabelSpyDesc].activeSelf = false; } else Trans[LabelSpyDesc].text = string.Format(UIUtil.XLAT("BattleRec"), data.RecLevel);
+            if (ifShow) { Trans[LabelSpyDesc].activeSelf = false; } else { Trans[LabelSpyDesc].activeSelf = true; Trans[LabelSpyDesc].text = string.Format(UIUtil.XLAT("BattleRec"), data.RecLevel); }
 
             for (int i = 0; i < monsterArray.Length; i++)
             {
