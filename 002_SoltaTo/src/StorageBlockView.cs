@@ -89,8 +89,8 @@ public class StorageBlockView : UIBase {
     }
 
     /// <summary>
-    /// Passing _canClick false disables the collider and removes the click handler; true leaves
-    /// whatever handler is already attached.
+    /// Passing _canClick false disables the collider and removes the click handler; true enables
+    /// the collider and attaches the click handler.
     /// </summary>
     public void InitBlock(ItemBase itemBase, bool isCircle = false, int realIndex = 1, bool _canClick = false){
         this.Index = realIndex;
@@ -100,6 +100,8 @@ public class StorageBlockView : UIBase {
         this.box.enabled = _canClick;
         if (!_canClick){
             this.RemoveEvent ();
+        } else {
+            this.AddEvent ();
         }
 
         Trans[HighLightSpr].activeSelf = false;
