@@ -581,6 +581,26 @@ public class CityTests : System.IDisposable
         finally { Singleton<EquipDataMgr>.Instance.RemoveFromEquipBag(sword); }
     }
 
+    // Storehouse: a material's detail offers neither wear nor take off.
+    [Fact]
+    public void StorehouseMaterialDetailOffersNoTakeOff()
+    {
+        Fresh();
+        var items = new ItemData();
+        items.itemPB.Add(new ItemPB { ID = 901, Name = "m901", PosType = 3 });
+        Use<ItemTable>().LoadTable(items);
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new List<ItemsField> { new ItemsField { item_id = 901, count = 4 } });
+
+        AppFacade.Instance.SendNotification("OPEN_STOREHOUSE_WINDOW");
+        Frames();
+        Transform table = Play.Window<StoreHouseMainWindow>().transform.Find("InventoryWnd/scrollViewBg/scrollView/table");
+        Play.Click(table.GetChild(0), "grid/BlockItem0");
+        Frames();
+        var detail = Play.Window<StorageItemDetailWindow>();
+        Assert.Equal("m901", Text(detail, "Top/Title"));
+        Assert.False(detail.transform.Find("Bottom/BtnUnWear").gameObject.activeSelf);
+    }
+
     // Tech main: the idle academy shows its five trees and no research; the last tree is locked
     // and opens nothing, an open tree opens its tree window.
     [Fact]

@@ -120,8 +120,9 @@ public class StorageItemDetailWindow : UIPopup {
             Trans[DetailDescs].text   = this.sbv.data.displayDescribe;
             Trans[DetailNumbers].text = string.Empty;
 
-            // Only Wear is hidden here; BtnUnWear keeps whatever state it had before.
+            // Both Wear and Take off are hidden for materials.
             Trans[BtnWear].gameObject.SetActive(false);
+            Trans[BtnUnWear].gameObject.SetActive(false);
 
             Trans[Quality].sprite.spriteName = Singleton<EquipUtl>.Instance.GetQualitySpriteName(this.sbv.data.CfgData.Quality);
         }            
