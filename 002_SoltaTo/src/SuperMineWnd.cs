@@ -82,9 +82,9 @@ public class SuperMineWnd : UIFullScreen {
         Trans[obtain_desc_lbl].text = UIUtil.XLAT("ObtainAmt") + ":";
         Trans[member_desc_lbl].text = "[B]" + UIUtil.XLAT("CollectMember") + "[-]";
         Trans[dismantle_lbl].text = "[B]" + UIUtil.XLAT("Remove") + "[-]";
-        // No null check on the entity here, unlike RefreshResIcon and GetBaseSpeed.
+        // The entity may be missing, as in RefreshResIcon and GetBaseSpeed; the union name is then left empty.
         UnionBuildingEntity ube = MapEntityMgr.Instance.GetUnionBuildingEntity(SuperMineMgr.Instance.CurClickBuildID);
-        string unionName = ube.EntityVO.PlayerInfo.union_name;
+        string unionName = ube ? ube.EntityVO.PlayerInfo.union_name : string.Empty;
         Trans[title_lbl].text = "[B][" + unionName + "]" + UIUtil.XLAT("UnionSuperMine") + "[-]";
         Trans[tip_lbl].text = UIUtil.XLAT("SuperMineTip");
     }
