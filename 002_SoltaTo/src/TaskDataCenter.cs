@@ -27,8 +27,8 @@ internal class TaskDataCenter : Singleton<TaskDataCenter>
     public int GetFinishedTaskNum()
     {
         int num = 0;
-        // Throws if no main quest has been stored yet, since mainlineTaskData.task starts null.
-        if (mainlineTaskData.task.state == Task.TaskState.FINISHED)
+        // Skipped if no main quest has been stored yet, since mainlineTaskData.task starts null.
+        if (mainlineTaskData.task != null && mainlineTaskData.task.state == Task.TaskState.FINISHED)
         {
             num += 1;
         }
