@@ -106,10 +106,14 @@ internal class TaskItem : LoopItem
     }
 
     /// <summary>
-    /// Replaces this row's data with the given quest, whichever quest the row showed before.
+    /// Refreshes this row's data when the given quest is the one the row shows.
     /// </summary>
     void OnUpdateTaskItem(int cfgID)
     {
+        if (taskItemData == null || taskItemData.task.cfg_id != cfgID)
+        {
+            return;
+        }
         TaskItemData itemData = Singleton<TaskDataCenter>.Instance.GetItemDataByCfgID(cfgID);
         if(itemData == null)
         {
