@@ -35,17 +35,23 @@ internal class TaskMainWnd : UIFullScreen
        
         Trans[go_btn].onClick = () =>
         { 
-            AppFacade.Instance.SendNotification<string>("TASK_GO", Singleton<TaskDataCenter>.Instance.GetMainlineData().taskPB.Jump);
+            TaskItemData data = Singleton<TaskDataCenter>.Instance.GetMainlineData();
+            if (data == null || data.task == null) return;
+            AppFacade.Instance.SendNotification<string>("TASK_GO", data.taskPB.Jump);
         };
 
         Trans[recv_btn].onClick = ()=> 
         { 
-            AppFacade.Instance.SendNotification("click_task_recv_reward", Singleton<TaskDataCenter>.Instance.GetMainlineData().task.cfg_id); 
+            TaskItemData data = Singleton<TaskDataCenter>.Instance.GetMainlineData();
+            if (data == null || data.task == null) return;
+            AppFacade.Instance.SendNotification("click_task_recv_reward", data.task.cfg_id); 
         };
 
         Trans[main_task_detail_btn].onClick = ()=>
             {
-                AppFacade.Instance.SendNotification("click_task_detail", Singleton<TaskDataCenter>.Instance.GetMainlineData().task.cfg_id);
+                TaskItemData data = Singleton<TaskDataCenter>.Instance.GetMainlineData();
+                if (data == null || data.task == null) return;
+                AppFacade.Instance.SendNotification("click_task_detail", data.task.cfg_id);
             };
 
         // If the LoopTool is missing, the setup below is skipped, and the title and localized
@@ -73,7 +79,7 @@ internal class TaskMainWnd : UIFullScreen
     public void UpdateMainlineView()
     {
         TaskItemData data = Singleton<TaskDataCenter>.Instance.GetMainlineData();
-        if (data == null)
+        if (data == null || data.task == null)
         {
             Debuger.LogError("TaskMainWnd UpdateMainlineView() No Mainline data!");
             return;
