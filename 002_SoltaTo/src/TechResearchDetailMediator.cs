@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using SoltaTo.PB.Proto;
 
 /// <summary>
-/// Research-in-progress popup. It keeps techId and the progress it was opened with for the speed-up
+/// Research-in-progress popup. It keeps techId and the latest known progress for the speed-up
 /// buttons.
 /// </summary>
 public class TechResearchDetailMediator : BaseMediator<TechResearchDetailMediator, TechResearchDetailPopup>
@@ -58,7 +58,7 @@ public class TechResearchDetailMediator : BaseMediator<TechResearchDetailMediato
     }
 
     /// <summary>
-    /// Only the view is refreshed. workProgress keeps its value from when the popup was opened.
+    /// Only the view is refreshed. workProgress is not updated here.
     /// </summary>
     public void RefreshView()
     {
@@ -100,6 +100,11 @@ public class TechResearchDetailMediator : BaseMediator<TechResearchDetailMediato
 
     private void OnPropBtnClick()
     {
+        Tech tech = Singleton<TechMgr>.Instance.GetTech(techId);
+        if (tech != null && tech.progress != null)
+        {
+            workProgress = tech.progress;
+        }
         AppFacade.Instance.SendNotification(TechNotifyPublic.RESEARCH_PROP_ACCE, techId, workProgress);
     }
 
@@ -109,6 +114,11 @@ public class TechResearchDetailMediator : BaseMediator<TechResearchDetailMediato
     /// </summary>
     private void OnCoinBtnClick()
     {
+        Tech tech = Singleton<TechMgr>.Instance.GetTech(techId);
+        if (tech != null && tech.progress != null)
+        {
+            workProgress = tech.progress;
+        }
         int num = workProgress.begin_time + workProgress.total_time
             - Singleton<TimeDataMgr>.Instance.ServerTime;
         AppFacade.Instance.SendNotification(TechNotifyPublic.GOLD_FINISH_RESEARCH, num);
