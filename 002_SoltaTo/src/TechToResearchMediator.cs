@@ -121,19 +121,16 @@ public class TechToResearchMediator : BaseMediator<TechToResearchMediator, TechT
                 continue;
             }
 
-            // An item the player has no record of is skipped, not shown as 0.
+            // An item the player has no record of is shown as 0.
             SoltaTo.PB.Proto.ItemsField itemData;
             Singleton<ServerDataMgr>.Instance.GetItemInfo(data.ItemID, out itemData);
-            if (itemData == null)
-            {
-                continue;
-            }
+            var owned = itemData != null ? itemData.count : 0;
 
             DemandItemVO item = new DemandItemVO();
             item
                 .SetIcon(itemCfg.Icon)
-                .SetDemand(DataUtil.NumberFormat(itemData.count) + "/" + DataUtil.NumberFormat(data.Count))
-                .SetIsEnough(data.Count <= itemData.count ? true : false)
+                .SetDemand(DataUtil.NumberFormat(owned) + "/" + DataUtil.NumberFormat(data.Count))
+                .SetIsEnough(data.Count <= owned ? true : false)
                 .SetFunction(item.IsEnough ? UpgradeFunction.FunctionOn : UpgradeFunction.Get)
                 .SetItemSubType(itemCfg.Subtypes + 1100);
 

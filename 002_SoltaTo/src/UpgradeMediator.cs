@@ -620,11 +620,11 @@ public class UpgradeMediator : BaseMediator<UpgradeMediator, UpgradeWindow>
                 }
                 ItemsField itemsField;
                 Singleton<ServerDataMgr>.Instance.GetItemInfo(itemList[i].ItemID, out itemsField);
-                // An item with no server record is skipped, so neither its demand row nor its gold
-                // cost is shown.
+                // An item with no server record counts as none owned, so its demand row and its
+                // gold cost are still shown.
                 if (itemsField == null)
                 {
-                    continue;
+                    itemsField = new ItemsField();
                 }
 
                 DemandItemVO demandItemVO = new DemandItemVO();
