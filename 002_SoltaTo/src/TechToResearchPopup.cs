@@ -114,7 +114,7 @@ public class TechToResearchPopup : UIPopup
             // The player's held amount of this item. Only the shortfall, Count minus held, is sent
             // for pricing. With 500 needed and 200 held, 300 are priced.
             int need = Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum((ItemBaseType)item.ItemID);
-            coin += Singleton<Helper>.Instance.GetExchangeGoldCoinByPair(item.ItemID, item.Count - need);
+            coin += Singleton<Helper>.Instance.GetExchangeGoldCoinByPair(item.ItemID, item.Count > need ? item.Count - need : 0);
         }
         // Rounded up, so a fractional price like 12.1 shows as 13.
         arr[TechToResearchPopup.coinNumLab].text = Mathf.Ceil(coin).ToString();
