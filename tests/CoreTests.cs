@@ -132,4 +132,24 @@ public class CoreTests
         Assert.NotEqual(mainThread, workThread);
         Assert.True(ThreadHelper.Instance.IsOver("core_test_work"));
     }
+
+    // Work that throws is over too, but its callback, which would take the work as done, does not run.
+    [Fact]
+    public void ThreadHelperRunsNoCallbackForWorkThatThrew()
+    {
+        bool called = false;
+        ThreadHelper.Instance.RunAsync("core_test_throw", args => { throw new System.InvalidOperationException("work failed"); }, null,
+            args => called = true, null);
+
+        for (int i = 0; i < 500 && !ThreadHelper.Instance.IsOver("core_test_throw"); i++)
+            Thread.Sleep(2);
+        for (int i = 0; i < 20; i++)
+        {
+            Thread.Sleep(2);
+            ThreadHelper.Instance.Update();
+        }
+
+        Assert.True(ThreadHelper.Instance.IsOver("core_test_throw"));
+        Assert.False(called);
+    }
 }

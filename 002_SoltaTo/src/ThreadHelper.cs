@@ -311,12 +311,24 @@ public class ThreadHelper
     {        
         //获取传递过来的参数
         ThreadModel model = (ThreadModel)ar.AsyncState;
+        bool failed = false;
+        try
+        {
+            // ar is the Task that ran BeginCallBack (see ThreadHelperStart); Wait rethrows its exception.
+            ((System.Threading.Tasks.Task)ar).Wait();
+        }
+        catch (Exception e)
+        {
+            Debug.LogException(e);
+            failed = true;
+        }
         // This method runs on the worker thread, not the main thread. The end callback is
         // therefore only queued here and is run later by Update.
         model.IsOver = true;
 
         if (model.EndCallBack != null)
         {
+            if (!failed)
             lock (_ImmediatelyThreadList)
             {
                 _ImmediatelyThreadList.Enqueue(new ImmediatelyThread()
@@ -328,7 +340,15 @@ public class ThreadHelper
         }
         else
         {
-            _ThreadDic.Remove(model.Name);
+            // The entry is removed on the main thread by Update, where the dictionary is used.
+            lock (_ImmediatelyThreadList)
+            {
+                _ImmediatelyThreadList.Enqueue(new ImmediatelyThread()
+                {
+                    CallBack = delegate { _ThreadDic.Remove(model.Name); },
+                    Args = null
+                });
+            }
         }
     }
 
