@@ -40,8 +40,8 @@ namespace TiledSharp.Extensions
                 Vector2 ipos = new Vector2(worldPoint.x * tmxMap.TileWidth, -worldPoint.y / tileRatio * tmxMap.TileHeight);
                 float tileDeviation = tmxMap.TileHeight / 2f;
 
-                float ipos_x = ipos.x / tmxMap.TileWidth;
-                float ipos_y = ipos.y / tmxMap.TileHeight * 2;
+                float ipos_x = Mathf.FloorToInt(ipos.x / tmxMap.TileWidth);
+                float ipos_y = Mathf.FloorToInt(ipos.y / tmxMap.TileHeight) * 2;
                 float ipos_dx = ipos.x - ipos_x * tmxMap.TileWidth;
                 float ipos_dy = ipos.y - ipos_y / 2 * tmxMap.TileHeight;
 
@@ -243,9 +243,9 @@ namespace TiledSharp.Extensions
             }
             else if (tmxMap.Orientation == OrientationType.Isometric)
             {
-                // Reduces to (Width - posY + posX) / 2. For example, Width 10 and tile (2, 2) give
+                // Reduces to (Height - posY + posX) / 2. For example, Height 10 and tile (2, 2) give
                 // x = 5.
-                worldPosition.x = (tmxMap.TileWidth / 2f) * (tmxMap.Width - posY + posX) / tmxMap.TileWidth;
+                worldPosition.x = (tmxMap.TileWidth / 2f) * (tmxMap.Height - posY + posX) / tmxMap.TileWidth;
                 worldPosition.y = -tmxMap.Height + (tmxMap.TileHeight * (tmxMap.Height - (posX + posY) / ((float)tmxMap.TileWidth / (float)tmxMap.TileHeight) / 2)) / tmxMap.TileHeight;
             }
             else if (tmxMap.Orientation == OrientationType.Staggered)
