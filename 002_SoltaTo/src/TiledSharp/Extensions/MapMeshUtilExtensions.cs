@@ -211,8 +211,7 @@ namespace TiledSharp.Extensions
                                     tmxMap.LayerGameObjects.Add(tilemapObject);
                                     for (int j = 0; j < orginMaterials.Count; j++)
                                     {
-                                        if (orginMaterials[j].mainTexture.name ==
-                                             tmxMap.MapTexture[j].name)
+                                        if (j == tmxMap.Tilesets.IndexOf(tileSet))
                                         {
                                             mr.sharedMaterial = orginMaterials[j];
                                         }
@@ -239,8 +238,7 @@ namespace TiledSharp.Extensions
                     mf.mesh = mesh;
                     for (int j = 0; j < orginMaterials.Count; j++)
                     {
-                        if (orginMaterials[j].mainTexture.name ==
-                             tmxMap.MapTexture[j].name)
+                        if (j == tmxMap.Tilesets.IndexOf(tileSet))
                         {
                             mr.sharedMaterial = orginMaterials[j];
 
@@ -414,8 +412,8 @@ namespace TiledSharp.Extensions
                         }
                     }
                     mapMesh[layerNum].uv = uv.ToArray();
-                    tmxMap.LayerGameObjects[layerNum].gameObject.transform.position += offset;
                 }
+                tmxMap.LayerGameObjects[layerNum].gameObject.transform.position += offset;
             }
         }
         public static void ChangeMapObjMeshUVAsync(this TmxMap tmxMap, Mesh mapMesh, int startX, int endX, int startY, int endY, int directionX, int directionY)
@@ -616,26 +614,40 @@ namespace TiledSharp.Extensions
                             }
                             TmxLayerTile t = l.Tiles[x + y * tmxMap.Width];
                             // null tile, continue
-                            if (t != null && t.Gid >= tileSet.FirstGid)
+                            if (t != null)
                             {
                                 Vector3[] vertices = new Vector3[4];
                                 int[] triangles = new int[6];
                                 int gidIndex = t.Gid;
-                                Rect rect = tmxMap.TileRects[gidIndex];
-                                uv.AddRange(new Vector2[]
+                                if (gidIndex != 0)
                                 {
-                                    new Vector2((rect.xMin + 0.5f) / tileSet.Image.Width.Value, (rect.yMin + 0.5f) / tileSet.Image.Height.Value),
-                                    new Vector2((rect.xMin + 0.5f) / tileSet.Image.Width.Value, (rect.yMax - 0.5f) / tileSet.Image.Height.Value),
-                                    new Vector2((rect.xMax - 0.5f) / tileSet.Image.Width.Value, (rect.yMin + 0.5f) / tileSet.Image.Height.Value),
-                                    new Vector2((rect.xMax - 0.5f) / tileSet.Image.Width.Value, (rect.yMax - 0.5f) / tileSet.Image.Height.Value),
-                                });
+                                    Rect rect = tmxMap.TileRects[gidIndex];
+                                    uv.AddRange(new Vector2[]
+                                    {
+                                        new Vector2((rect.xMin + 0.5f) / tileSet.Image.Width.Value, (rect.yMin + 0.5f) / tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMin + 0.5f) / tileSet.Image.Width.Value, (rect.yMax - 0.5f) / tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMax - 0.5f) / tileSet.Image.Width.Value, (rect.yMin + 0.5f) / tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMax - 0.5f) / tileSet.Image.Width.Value, (rect.yMax - 0.5f) / tileSet.Image.Height.Value),
+                                    });
+                                }
+                                else
+                                {
+                                    uv.AddRange(new Vector2[]
+                                    {
+                                        new Vector2(0, 0),
+                                        new Vector2(0, 0),
+                                        new Vector2(0, 0),
+                                        new Vector2(0, 0),
+                                    });
+                                }
                             }
                         }
                     }
 
                     yield return Ninja.JumpToUnity;
                     mapMesh[layerNum].uv = uv.ToArray();
-                    tmxMap.LayerGameObjects[layerNum].gameObject.transform.position = tmxMap.LayerGameObjects[layerNum].gameObject.transform.position + offset;
+                    if (tileSet == tmxMap.Tilesets[0])
+                        tmxMap.LayerGameObjects[layerNum].gameObject.transform.position = tmxMap.LayerGameObjects[layerNum].gameObject.transform.position + offset;
                     yield return Ninja.JumpBack;
                     yield return null;
                 }
