@@ -331,14 +331,14 @@ public class Timer
         timerInfo.TotalTime = totalTime;
         timerInfo.IntervalTime = intervalTime;
         waitTimer = new WaitForSeconds(intervalTime);
-        // The coroutine starts inside the constructor. Its first step runs synchronously before
-        // the constructor returns, so a TimerBgn handler assigned afterwards misses the start
-        // callback.
+        // The coroutine starts inside the constructor. It waits one frame before its first
+        // callback, so handlers assigned right after the constructor returns are still called.
         SingletonMB<CoroutineUtils>.Instance.StartCoroutine(UpdateTimer());
     }
 
     private System.Collections.IEnumerator UpdateTimer()
     {
+        yield return null;
         timerInfo.RemainTime = timerInfo.TotalTime;
         if(TimerBgn != null)
             TimerBgn(timerInfo);
