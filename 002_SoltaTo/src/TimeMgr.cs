@@ -54,7 +54,14 @@ public class TimeMgr : Singleton<TimeMgr>
 				timerData.Close();
 				_removeList.RemoveAt(i);
 				_timerList.Remove(timerData);
-				_timers.Remove(timerData.ID);
+				foreach (KeyValuePair<int, TimerData> pair in _timers)
+				{
+					if (pair.Value == timerData)
+					{
+						_timers.Remove(pair.Key);
+						break;
+					}
+				}
 				timerData = null;
 			}
 		}
