@@ -167,7 +167,7 @@ public class TimerData
 
 	public void AddTime(int second)
 	{
-		this._interval += second;
+		this._interval += second * 1000;
 	}
 
 	public void Close()
