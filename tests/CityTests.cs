@@ -552,6 +552,16 @@ public class CityTests : System.IDisposable
         Assert.Equal("25", Text(Play.Window<SoldierDismissPopup>(), "Num/Label"));
     }
 
+    // Opening the barracks again while its train window is open lists its soldiers once.
+    [Fact]
+    public void BarracksOpenedAgainListsItsSoldiersOnce()
+    {
+        Fresh();
+        OpenBarracks();
+        TrainWindow window = OpenBarracks();
+        Assert.Equal(3, window.transform.Find("Select/ScrollPanel/Grid").childCount);
+    }
+
     // Storehouse: the materials page lays out the storehouse items held (not the bag's) five to
     // a row, with the number held on each block; the equipment page lays out the equipment held.
     [Fact]

@@ -154,6 +154,10 @@ public class TrainWindow : UIFullScreen
 
         SingletonMB<PoolMgr>.Instance.ReleasePool(_skillList, PoolType.UI);
         _skillList.Clear();
+        for (int i = 0; i < _voList.Count; i++)
+        {
+            GameObject.Destroy(_voList[i].gameObject);
+        }
         _itemDic.Clear();
         _voList.Clear();
         _trainBase = null;
@@ -249,7 +253,7 @@ public class TrainWindow : UIFullScreen
         if (_sliderNum > _sliderNumMax) _sliderNum = _sliderNumMax;
         // Locked soldiers hide the cost panel, so costs and the count label are only refreshed
         // while unlocked.
-        if (_selectVO.BaseData.IsLock == false)
+        if (_selectVO != null && _selectVO.BaseData.IsLock == false)
         {
             //训练资源刷新
             UpdateResView();
@@ -352,6 +356,7 @@ public class TrainWindow : UIFullScreen
         UpdateOwn();
         UpdateBase();
         UpdateAttribute();
+        UpdateSkillView();
         UpdateResView();
         UpdateLockView();
     }
@@ -417,9 +422,9 @@ public class TrainWindow : UIFullScreen
                 Trans[Thumb].boxcollider.enabled = true;
             }
         }
-        // A count of 0 is reset to the maximum; a count above a lowered maximum is clamped down to
-        // it.
-        _sliderNum = _sliderNum == 0 ? _sliderNumMax : (_sliderNum > _sliderNumMax ? _sliderNumMax : _sliderNum);
+        // A count of 0 is reset to the maximum while the slider is enabled; a count above a lowered
+        // maximum is clamped down to it.
+        _sliderNum = _sliderNum == 0 && Trans[Slider].slider.enabled ? _sliderNumMax : (_sliderNum > _sliderNumMax ? _sliderNumMax : _sliderNum);
         Trans[Slider].sliderValue = _sliderNum * 1f / _sliderNumMax;
     }
 
