@@ -224,6 +224,11 @@ public class UICircleScrollView : MonoBehaviour
                 // With no momentum left, a clicked child is eased toward its snap angle until the
                 // next branch stops the dial.
                 lastAngle = Mathf.Lerp(lastAngle, Mathf.Abs(childIndex * Angle), InterpolationUtil.SpringLerp(DampenStrength, Time.unscaledDeltaTime));
+                if (Mathf.Abs(lastAngle - Mathf.Abs(childIndex * Angle)) < 0.01f)
+                {
+                    lastAngle = Mathf.Abs(childIndex * Angle);
+                    isChildClick = false;
+                }
                 UpdateItemPosition(lastAngle);
             }
             else
