@@ -436,8 +436,8 @@ public static class UIUtil
 	/// <param name="color">Color.</param>
 	public static string GetPosBBCodeString(Position pos, string color = "[2b7089]")
 	{
-		// Produces two nested tags, the underline and the colour, so it closes them with two [-].
-		return string.Format("[u]{0}X:{1} Y:{2}[-][-]", color, pos.x, pos.y);
+		// Produces two nested tags, the underline and the colour, so it closes the colour with [-] and the underline with [/u].
+		return string.Format("[u]{0}X:{1} Y:{2}[-][/u]", color, pos.x, pos.y);
 	}
 
 	/// <summary>
