@@ -78,14 +78,15 @@ class UnionDonateRankWindow : UIFullScreen
         int count = BaseProxy<UnionDonateRankProxy>.Instance.GetDonateRankDataCount();
         Trans[loop_tool].loopTool.Init(count);
         int rank = BaseProxy<UnionDonateRankProxy>.Instance.GetSelfRank();
-        // When the player is not ranked the label is hidden, but it is never shown again here, so
-        // a later refresh that finds a rank sets the text on a hidden label.
+        // When the player is not ranked the label is hidden; a later refresh that finds a rank
+        // shows it again.
         if (rank == -1)
         {
             Trans[my_rank_lbl].activeSelf = false;
         }
         else
         {
+            Trans[my_rank_lbl].activeSelf = true;
             Trans[my_rank_lbl].text = string.Format(UIUtil.XLAT("MyRank"), rank);
         }
     }
