@@ -101,10 +101,9 @@ class UnionGiftDataCenter : Singleton<UnionGiftDataCenter>
         unionGiftList = unionGiftItemList;
         for (int i = 0; i < unionGiftItemList.Count; i++)
         {
-            // Unlike UpdateGiftItem, a gift ID missing from the table is not checked here and will
-            // throw on .Num.
+            // A gift ID missing from the table is not counted here.
             UnionGiftPB unionGiftPB = TableDataMgr.GetTable<UnionGiftTable>().GetData(unionGiftItemList[i].gift_id);
-            if (unionGiftItemList[i].received_state == false && unionGiftItemList[i].received_player_num < unionGiftPB.Num)
+            if (unionGiftPB != null && unionGiftItemList[i].received_state == false && unionGiftItemList[i].received_player_num < unionGiftPB.Num)
             {
                 unionGiftNum++;
             }
