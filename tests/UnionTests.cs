@@ -422,6 +422,32 @@ public class UnionTests : System.IDisposable
         Assert.False(ash.transform.Find("btn").GetComponent<BoxCollider>().enabled);
     }
 
+    // A row that showed an invited player, reused for another player, offers the invite again.
+    [Fact]
+    public void InviteListRowReusedForAnotherPlayerCanInviteAgain()
+    {
+        Reset();
+        Show("show_unionmanageinvite_wnd");
+        UnionManageInviteWnd invite = Play.Window<UnionManageInviteWnd>();
+        const string list = "scrollViewBg/scrollView/loopTool";
+        var resp = new PlayerListForUnionResp { page = 0 };
+        resp.players.Add(Player(31, "Ash"));
+        Play.Deliver(resp);
+        EngineLoop.RunFrame();
+        LoopItem row = Row(invite, list, 1);
+        Play.Click(row, "btn");
+        Confirm();
+
+        var next = new PlayerListForUnionResp { page = 0 };
+        next.players.Add(Player(33, "Cy"));
+        Play.Deliver(next);
+        EngineLoop.RunFrame();
+        Assert.Same(row, Row(invite, list, 1));
+        Assert.Equal("[b]Cy[-]", Play.Text(row, "heroName"));
+        Assert.Equal(UIUtil.XLAT("Invite", true, true), Play.Text(row, "btn/btnLabel"));
+        Assert.True(row.transform.Find("btn").GetComponent<BoxCollider>().enabled);
+    }
+
     static UnionMemberInfo Member(int id, string name, int grade, int special = 0)
     {
         return new UnionMemberInfo { id = id, name = name, normal_grade = grade, special_grade = special, login_state = true };

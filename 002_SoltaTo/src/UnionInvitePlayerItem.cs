@@ -102,6 +102,9 @@ public class UnionInvitePlayerItem : LoopItem
 
 		playerHasUnion = (p.UnionId != 0);
 
+		Trans[btnLabel].text = UIUtil.XLAT("Invite", true, true);
+		UIUtil.SetBtnGray(Trans[btn], false);
+
 		var trans = Trans;
 		trans[icon].spriteName = MailMgr.GetHeroIcon(p.IconId);
 		trans[heroName].text = UIUtil.GetBoldBBCodeString(p.Name);
