@@ -15,7 +15,8 @@ public class UnionManageInviteMediator : BaseMediator<UnionManageInviteMediator,
     LoopDataHolder<UnionInvitePlayerItemVo> _ldh = new LoopDataHolder<UnionInvitePlayerItemVo>();
     public LoopDataHolder<UnionInvitePlayerItemVo> Ldh { get { return _ldh; } set { _ldh = value; } }
     /// <summary>
-    /// Page from the last search response; it is sent with every new request.
+    /// Page from the last search response; opening the window asks for it again, while a new
+    /// search starts again from the first page (0).
     /// </summary>
     public int curPage;
 
@@ -121,6 +122,7 @@ public class UnionManageInviteMediator : BaseMediator<UnionManageInviteMediator,
 
     void OnSearchBtn(string playerName)
     {
+        curPage = 0;
         BaseProxy<UnionProxy>.Instance.SendPlayerListForUnionReq(playerName, curPage);
     }
 
