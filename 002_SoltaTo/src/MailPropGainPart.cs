@@ -37,14 +37,10 @@ public class MailPropGainPart : FindNoder
 	/// </summary>
 	public void DrawPart(List<ItemsField> items , int firstNum =0)
 	{
-		for (int r = 0; r < rows.Count; r++)
+		foreach (Transform row in rows)
 		{
-			if (rows[r] == null)
-			{
-				continue;
-			}
-			rows[r].parent = null;
-			GameObject.Destroy(rows[r].gameObject);
+			row.parent = null;
+			GameObject.Destroy(row.gameObject);
 		}
 		rows.Clear();
 		int displayNum = 0;

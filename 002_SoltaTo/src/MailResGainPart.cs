@@ -32,14 +32,10 @@ public class MailResGainPart : FindNoder
 
 	public void DrawPart(List<ItemsField> items)
 	{
-		for (int r = 0; r < rows.Count; r++)
+		foreach (Transform row in rows)
 		{
-			if (rows[r] == null)
-			{
-				continue;
-			}
-			rows[r].parent = null;
-			GameObject.Destroy(rows[r].gameObject);
+			row.parent = null;
+			GameObject.Destroy(row.gameObject);
 		}
 		rows.Clear();
 		int displayNum = 0;
