@@ -68,8 +68,7 @@ public class UnionManageWnd: UIFullScreen
 
     #region Data
     /// <summary>
-    /// Both lists are only added to and never cleared, so a second SetView call adds the items
-    /// again and makes duplicate buttons.
+    /// Both lists are cleared at the start of each SetView call and then filled again.
     /// </summary>
     List<UnionManageItem> _itemsToal = new List<UnionManageItem>();
     List<UnionManageItem> _showItem = new List<UnionManageItem>();
@@ -126,6 +125,17 @@ public class UnionManageWnd: UIFullScreen
     /// </summary>
     public void SetView(int grade)
     {
+        _itemsToal.Clear();
+        _showItem.Clear();
+        _allPermissionID.Clear();
+        foreach (Transform child in _grid.transform)
+        {
+            if (child.name.StartsWith("item"))
+            {
+                child.gameObject.SetActive(false);
+                Destroy(child.gameObject);
+            }
+        }
         if (grade <= 105 && grade >= 101)
         {
             ItemAdd();
