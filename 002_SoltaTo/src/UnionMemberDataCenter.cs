@@ -162,27 +162,26 @@ public class UnionMemberDataCenter : Singleton<UnionMemberDataCenter>
     /// <param name="id"></param>
     /// <param name="unionMember"></param>
     public void AddDictionary(int id, UnionMemberInfo unionMember) {
-        // Removes only from dic; the R4Dic and specialGradeDic entries stay until the toggles
+        // Removes only from dic; the R4Dic and specialGradeDic entries stay until the updates
         // below handle them.
         if (dic.ContainsKey(id)) {
             RemoveDictionary(id);
         }
 
-        // A member already in R4Dic is removed rather than replaced, so adding the same grade-104
-        // member twice leaves them out of R4Dic.
+        // A member already in R4Dic is replaced with the new data.
         if (unionMember.normal_grade == 104) {
             if (R4Dic.ContainsKey(id)) {
-                R4Dic.Remove(id);
+                R4Dic[id] = unionMember;
             } else {
                 R4Dic.Add(id, unionMember);
             }
         }
 
         if (unionMember.special_grade != 0) {
-            // Keyed by special grade, so one member per grade; a repeat add of that grade removes
-            // the existing entry instead of storing the new one.
+            // Keyed by special grade, so one member per grade; a repeat add of that grade replaces
+            // the existing entry with the new one.
             if (specialGradeDic.ContainsKey(unionMember.special_grade)) {
-                specialGradeDic.Remove(unionMember.special_grade);
+                specialGradeDic[unionMember.special_grade] = unionMember;
             } else {
                 specialGradeDic.Add(unionMember.special_grade, unionMember);
             }
