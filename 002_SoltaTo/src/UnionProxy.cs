@@ -219,8 +219,7 @@ public class UnionProxy : BaseProxy<UnionProxy>
 		CreateUnionReq req = new CreateUnionReq();
 
 		req.is_test = isTest;
-		// The lang argument is not used; the request always carries 0.
-		req.lang = 0;
+		req.lang = lang;
 		req.name = name;
 		req.short_name = shortName;
 		req.desc = desc;
