@@ -895,6 +895,15 @@ public class UnionTests : System.IDisposable
             // The other tab lists the shop's table, priced in the union's score.
             Play.Click(window, "Toggle/rightTab");
             Assert.Equal("900", Play.Text(Row(window, list, 1), "BuyButton/BuyLabel"));
+
+            // A sell-out list answer (here empty) that comes after the switch back leaves the table rows drawn.
+            Play.Click(window, "Toggle/leftTab");
+            System.Threading.Thread.Sleep(510); // the tab takes one click each half second
+            Play.Click(window, "Toggle/rightTab");
+            Play.Deliver(new UnionShopItemListResp { self_score = 70, union_score = 4500 });
+            EngineLoop.RunFrame();
+            Assert.Equal(1, Rows(window, list));
+            Assert.Equal("900", Play.Text(Row(window, list, 1), "BuyButton/BuyLabel"));
         }
         finally
         {

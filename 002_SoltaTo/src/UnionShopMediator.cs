@@ -158,7 +158,7 @@ public class UnionShopMediator : BaseMediator<UnionShopMediator, UnionShopWindow
         });
 
         sellOutData.SetData(items);
-        if (View != null)
+        if (View != null && curTab == 1)
         {
             View.RefreshView(items.Count);
         }
