@@ -92,8 +92,8 @@ public class Tech : SlotDataBase
 
     public TechLevelPB GetCurLvCfgData()
     {
-        //已经是最大等级了
-        if (CurLevel == MaxLv)
+        // At level 0 there is no current-level row, so null is returned.
+        if (CurLevel == 0)
         {
             return null;
         }

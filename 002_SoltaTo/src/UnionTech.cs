@@ -77,11 +77,11 @@ public class UnionTech: SlotDataBase
     /// </summary>
     public UnionTechLevelPB GetCurLvCfgData()
     {
-        if (this.CurLevel == this.MaxLv)
+        // At level 0 there is no current-level row, so null is returned.
+        if (this.CurLevel == 0)
         {
             return null;
         }
-        // This also returns null at max level, even though a current-level row would exist.
         int lv = this.CurLevel;
         int key = 0;
         int.TryParse(string.Format("{0}{1}", this.TechID, lv.ToString("00")), out key);
