@@ -181,6 +181,11 @@ public class CitySceneTests : System.IDisposable
 
         Play.Deliver(new UpdateBuildPush { buildinfo = new BuildInfo { id = 1001, config_id = 102, build_position = 1001 } });
         Assert.Equal(2, CityMgr.GetEntityByPID(1001).EntityVO.Level);
+
+        // The window asked for a plot with no building (1002) closes at once, without an error.
+        AppFacade.Instance.SendNotification("ShowBuildUpgrade", new BuildingVO { positionID = 1002, state = BuildOperationType.Upgrade });
+        EngineLoop.RunFrame();
+        Assert.DoesNotContain("BuildUpgrade Panel", Play.Windows());
     }
 
     // City to map: the main window's world button draws the clouds over the city, loads the Map

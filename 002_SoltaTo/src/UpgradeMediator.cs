@@ -126,6 +126,8 @@ public class UpgradeMediator : BaseMediator<UpgradeMediator, UpgradeWindow>
         // close or the handlers would be added twice.
         AddEvent();
         InitViewData(buildingVO);
+        // A position whose building is gone has closed the window already.
+        if (View == null) return;
 
         //镜头看向建筑
         Singleton<GameCameraMgr>.Instance.LookAtBuilding(buildingVO.position);
@@ -251,7 +253,7 @@ public class UpgradeMediator : BaseMediator<UpgradeMediator, UpgradeWindow>
         //由于升级窗口逻辑是：点击屏幕界面关闭或功能按钮执行镜头回拉事件
         //升级窗口关闭后需要判断是否需要镜头回拉，如果点击升级、传送等按钮由功能代码主动执行镜头回拉事件
         //如果是由点击屏幕关闭地图，此参数默认为true，自动回拉
-        if (isClose && upgradeVO.State == BuildOperationType.Construct)
+        if (isClose && upgradeVO != null && upgradeVO.State == BuildOperationType.Construct)
         {
             AppFacade.Instance.SendNotification("BUILD_REMOVE_CONSTRUCT_ENTITY");
         }
@@ -348,7 +350,7 @@ public class UpgradeMediator : BaseMediator<UpgradeMediator, UpgradeWindow>
             {
                 // The entity at this position is gone, so the window closes with the camera pulled
                 // back and no VO is built.
-                OnCloseBtnClick(true);
+                View.OnCloseBtnClick();
                 return;
             }
             entityVO = entity.EntityVO;
