@@ -175,9 +175,18 @@ public class CitySceneTests : System.IDisposable
     public void UpgradeOffersTheNextLevelAndThePushRaisesTheBuilding()
     {
         City((BuildType.Castle, 1, 1001));
+        BuildLvPB next = CityMgr.GetEntityByPID(1001).EntityVO.NextLvData;
+        next.BuildValue = 3600; next.BuildValueAssist = 1;                 // level two takes 3600 / (workers × build speed) seconds
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new List<ItemsField> { new ItemsField { item_id = (int)ItemBaseType.IdlePeople, count = 2 } });
+        Play.Deliver(new PushAttributes { attrs = { new AttrKV { id = (int)AttrID.BuildSpeed, value = 1 } } });
         AppFacade.Instance.SendNotification("ShowBuildUpgrade", new BuildingVO { positionID = 1001, state = BuildOperationType.Upgrade });
         EngineLoop.RunFrame();
         Assert.Equal("NextLevel 2", Text(Play.Window<UpgradeWindow>(), "Level/Label"));      // the key NextLevel (no language rows) and the level
+        Assert.Equal(DataUtil.SecondsFormat(1800), Text(Play.Window<UpgradeWindow>(), "ConfirmButton/NeedTime/TimeLabel"));
+
+        // A pushed rise of the build speed refreshes the open window: with the same two workers the time halves.
+        Play.Deliver(new PushAttributes { attrs = { new AttrKV { id = (int)AttrID.BuildSpeed, value = 2 } } });
+        Assert.Equal(DataUtil.SecondsFormat(900), Text(Play.Window<UpgradeWindow>(), "ConfirmButton/NeedTime/TimeLabel"));
 
         Play.Deliver(new UpdateBuildPush { buildinfo = new BuildInfo { id = 1001, config_id = 102, build_position = 1001 } });
         Assert.Equal(2, CityMgr.GetEntityByPID(1001).EntityVO.Level);

@@ -216,6 +216,7 @@ public class UpgradeWindow : UIFullScreen
         UpdateDescriptionView();
         UpdateDemandView();
         InitSliderView();
+        UpdateButtonView();
     }
     #endregion
 
@@ -294,7 +295,10 @@ public class UpgradeWindow : UIFullScreen
             for (int i = 0; i < itemList.Count; i++)
             {
                 if (i < vo.DemandList.Count)
+                {
+                    itemList[i].gameObject.SetActive(true);
                     itemList[i].InitView(vo.DemandList[i]);
+                }
                 else
                	    itemList[i].gameObject.SetActive(false);
             }
@@ -305,6 +309,7 @@ public class UpgradeWindow : UIFullScreen
             {
                 if (i < itemList.Count)
                 {
+                    itemList[i].gameObject.SetActive(true);
                     itemList[i].InitView(vo.DemandList[i]);
                 }
                 else
