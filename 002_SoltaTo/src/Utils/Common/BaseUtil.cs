@@ -141,14 +141,14 @@ namespace Utils.Common
             string STabNode = "\t", StringSplitOptions Option = StringSplitOptions.None)
 		{
 			string SData = ReadString(SPath, Enc);
-			return ToTable(SData, SLineNode, STabNode, Option);
+			return SData == null ? null : ToTable(SData, SLineNode, STabNode, Option);
 		}
 
 		//数组(从文件中读取)
 		public static string[] ReadArray(this string SPath, Encoding Enc = null, string SLineNode = "\r\n", StringSplitOptions Option = StringSplitOptions.None)
 		{
 			string SData = ReadString(SPath, Enc);
-			return ToArray(SData, SLineNode, Option);
+			return SData == null ? null : ToArray(SData, SLineNode, Option);
 		}
 
 		//字符串(从文件中读取)
@@ -183,13 +183,13 @@ namespace Utils.Common
             SPath = SPath.Replace('\\', '/');
             // Paths that already carry a scheme are passed through unchanged.
             if (SPath.IsMatch("://")) return SPath;
-            if (SPath.IsMatch("^" + SStreaming)) return SPath;
-            if (File.Exists(SPath))
+            if (SPath.IsMatch("^" + Regex.Escape(SStreaming))) return SPath;
+            if (File.Exists(SPath.IsMatch("^" + Regex.Escape(SData)) ? SPath : SData + SPath))
             {
-                SPath = SPath.IsMatch("^" + SData) ? "file://" + SPath : "file://" + SData + SPath;
+                SPath = SPath.IsMatch("^" + Regex.Escape(SData)) ? "file://" + SPath : "file://" + SData + SPath;
                 return SPath;
             }
-            SPath = SPath.IsMatch("^" + SStreaming) ? SPath : SStreaming + SPath;
+            SPath = SPath.IsMatch("^" + Regex.Escape(SStreaming)) ? SPath : SStreaming + SPath;
             return SPath;
         }
 
@@ -306,7 +306,7 @@ namespace Utils.Common
 			SPath = SPath.Replace('\\', '/');
 			// Streaming paths are redirected into the persistent folder, keeping the relative
 			// part; other relative paths also go there.
-			SPath = SPath.IsMatch("^" + SStreaming) ? SPersistent + SPath.Remove(0, SStreaming.Length) : SPath.IsMatch("^" + SPersistent) ? SPath : SPersistent + SPath;
+			SPath = SPath.IsMatch("^" + Regex.Escape(SStreaming)) ? SPersistent + SPath.Remove(0, SStreaming.Length) : SPath.IsMatch("^" + Regex.Escape(SPersistent)) ? SPath : SPersistent + SPath;
 			return SPath;
 		}
 		#endregion
@@ -319,8 +319,7 @@ namespace Utils.Common
 		//判断是否匹配
 		public static bool IsMatch(this string Input, string Pattern)
 		{
-			// Pattern is a regular expression, so folder paths used as prefixes are matched with
-			// their characters read as regex syntax.
+			// Pattern is a regular expression; callers escape folder paths used as prefixes.
 			return Regex.IsMatch(Input, Pattern);
 		}
 		public static string AnalysisConfig(string input)
@@ -380,13 +379,16 @@ namespace Utils.Common
 			if (Data == null || Data.Length == 0) return null;
 			// A BOM in the data overrides the requested encoding.
 			Enc = Data.GetEncoding(Enc);
-			return Enc.GetString(Data);
+			byte[] Bom = Enc.GetBom();
+			int Skip = Bom.Length;
+			for (int i = 0; i < Bom.Length; i++) if (Data.Length <= i || Data[i] != Bom[i]) Skip = 0;
+			return Enc.GetString(Data, Skip, Data.Length - Skip);
 		}
 
         public static Encoding GetEncoding(this byte[] Data, Encoding Enc = null)
         {
             if (Data == null || Data.Length == 0) return null;
-            // The BOM stays in the bytes and is decoded along with the text.
+            // The BOM stays in the bytes; GetString skips it when decoding.
             if (Data.Length >= 3 && Data[0] == 0xEF && Data[1] == 0xBB && Data[2] == 0xBF) return Encoding.UTF8;
             if (Data.Length >= 2 && Data[0] == 0xFF && Data[1] == 0xFE) return Encoding.Unicode;
             if (Data.Length >= 2 && Data[0] == 0xFE && Data[1] == 0xFF) return Encoding.BigEndianUnicode;
@@ -420,7 +422,7 @@ namespace Utils.Common
 			float d2 = Target.x * yb - Target.y * xb;
 			// A zero cross term means Target lies along ContentX, so its length ratio is the x
 			// coordinate.
-			if (d2 == 0) return new Vector2(Target.magnitude / ContentX.magnitude, 0);
+			if (d2 == 0) return new Vector2(Target.magnitude / ContentX.magnitude * Mathf.Sign(Vector2.Dot(Target, ContentX)), 0);
 			float d3 = d1 * ContentY.y - d0 * ContentY.x;
 			// Parallel axes have no solution; zero is returned.
 			if (d3 == 0) return Vector2.zero;
