@@ -826,6 +826,13 @@ public class HeroJobTests
         items.itemPB.Add(new ItemPB { ID = 1300002, Name = "VipPointOff", Icon = "vip0", Txt = "t", Quality = 2, Type = 100, Subtypes = 10002 });
         items.itemPB.Add(new ItemPB { ID = 1300003, Name = "VipDay", Icon = "vipday", Txt = "t", Quality = 2, Type = 100, Subtypes = 10001, ShopID = 8 });
         Play.UseTable<ItemTable>().LoadTable(items);
+        // The point item sells for silver, of which the player holds enough (and no gold).
+        var goods = new ShopData();
+        goods.shopPB.Add(new ShopPB { ID = 7, Sold = 1, PropID = new ItemField { ItemID = 1300001, Count = 1 }, NeedItem = new ItemField { ItemID = (int)ItemBaseType.Silver, Count = 100 } });
+        Play.UseTable<ShopTable>().LoadTable(goods);
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new System.Collections.Generic.List<ItemsField> {
+            new ItemsField { item_id = (int)ItemBaseType.Silver, count = 300 }, new ItemsField { item_id = (int)ItemBaseType.Gold, count = 0 }, new ItemsField { item_id = 1300001, count = 0 } });
+        var heard = Play.Listen("ShowShopBuyItem");
         try
         {
             VipWindow vip = OpenVip();
@@ -837,6 +844,9 @@ public class HeroJobTests
             UnityEngine.Transform grid = window.transform.Find("ScrollView/Grid");
             Assert.Equal(1, grid.childCount);
             Assert.Equal("vip100", grid.GetChild(0).Find("Sprite/PropSprite").GetComponent<UISprite>().spriteName);
+            // With none owned, its button opens the buy of shop row 7 as the silver covers the price.
+            Play.Click(grid.GetChild(0), "UseBtn");
+            Assert.Equal(7, heard.Body);
 
             AppFacade.Instance.SendNotification(UIStringDefine.SHOW_VIPSHOP_WND, VIPShopType.TimeShop);
             UnityEngine.EngineLoop.RunFrame();
@@ -846,6 +856,8 @@ public class HeroJobTests
         }
         finally
         {
+            Play.Forget(heard);
+            Play.DropTable<ShopTable>();
             Play.DropTable<ItemTable>();
             DropVipRows();
         }

@@ -136,10 +136,10 @@ public class VipPropWindow : UIBase
             Debuger.LogError("shopData is null");
             return;
         }
-        // Compares the price against gold only, whatever currency NeedItem names; equal counts
+        // Compares the price against the count of the currency that NeedItem names; equal counts
         // count as enough.
-        isEnough = shopData.NeedItem.Count <= Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.Gold);
-        needItemID = shopData.NeedItem.ItemID;        
+        needItemID = shopData.NeedItem.ItemID;
+        isEnough = shopData.NeedItem.Count <= Singleton<ServerDataMgr>.Instance.GetItemInfoNum(needItemID);
         if (Singleton<ServerDataMgr>.Instance.GetItemInfoNum(itemData.ID) == 0)
         {            
             Trans[useBtn].spriteName = "TY_OrangeButton5";
