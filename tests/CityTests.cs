@@ -1046,6 +1046,19 @@ public class CityTests : System.IDisposable
         var window = Play.Window<WallDefendWindow>();
         Assert.True(window.transform.Find("BurningStateContainer").gameObject.activeSelf);
         Assert.False(window.transform.Find("NotFullStateContainer").gameObject.activeSelf);
+
+        // A query reply without wall data is still announced and shows the no-data state: the
+        // endurance kept, neither the burning nor the repair buttons.
+        Play.Heard heard = Play.Listen("query_wall_resp");
+        try
+        {
+            Play.Deliver(new WallResp());
+            Assert.Single(heard.Got);
+            Assert.Equal("[B]2000/3000[-]", Text(window, "SpriteTitleBG/ProgressContainer/LabelTip"));
+            Assert.False(window.transform.Find("BurningStateContainer").gameObject.activeSelf);
+            Assert.False(window.transform.Find("NotFullStateContainer").gameObject.activeSelf);
+        }
+        finally { Play.Forget(heard); }
     }
 
     // Gold speed-up with enough gold: the cost (here one coin a second) is shown and the

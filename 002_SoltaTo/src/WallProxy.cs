@@ -197,11 +197,13 @@ public class WallProxy : BaseProxy<WallProxy>
 	
 	private void HandleQueryWallResp(WallResp resp)
 	{
-		// The query reply is used without a null check on resp.wall, unlike the fire and repair
-		// replies.
+		// A query reply without wall data keeps the defence values and still updates the state
+		// and notifies.
 		CurWallInfo = resp.wall;
-		CurDef = resp.wall.wall_durable_num;
-		DefTopLimit = resp.wall.wall_durable_max;
+		if(resp.wall != null){
+			CurDef = resp.wall.wall_durable_num;
+			DefTopLimit = resp.wall.wall_durable_max;
+		}
 		UpdateCurWallState();
 		
 		AppFacade.Instance.SendNotification("query_wall_resp");
