@@ -93,7 +93,7 @@ public class ItemsTests : System.IDisposable
     }
 
     [Fact]
-    public void WishTreeCountsAreUpdatedOnlyForItemsTheListNamed()
+    public void WishTreeCountsFollowEachUseAnswer()
     {
         var wish = new WishTreeDataMgr();
         var list = new WishTreeListResp { remain_free_num = 2, remain_prop_num = 3, remain_total_num = 9 };
@@ -114,7 +114,7 @@ public class ItemsTests : System.IDisposable
         Assert.Equal(8, wish.RemainTotalNum);
         Assert.Equal(2, wish.GetUseGoldNumData(1100001));
         Assert.Equal(4, wish.GetItemClickNumData(1100001));
-        Assert.Equal(0, wish.GetItemClickNumData(1100002));
+        Assert.Equal(1, wish.GetItemClickNumData(1100002));   // an item that the list did not name
     }
 
     [Fact]

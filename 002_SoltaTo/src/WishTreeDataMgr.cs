@@ -48,12 +48,16 @@ class WishTreeDataMgr : Singleton<WishTreeDataMgr>
         RemainFreeNum = data.remain_free_num;
         RemainPropNum = data.remain_prop_num;
         FreeNum = RemainFreeNum + RemainPropNum;
-        // Only ids already loaded by InitWishTreeData are updated; a new id in this reply is
-        // ignored.
+        // Ids already loaded by InitWishTreeData are updated; a new id in this reply is
+        // added.
         if (useGoldNumDic.ContainsKey(data.useGoldInfo.item_id))
             useGoldNumDic[data.useGoldInfo.item_id] = data.useGoldInfo.num;
+        else
+            useGoldNumDic.Add(data.useGoldInfo.item_id, data.useGoldInfo.num);
         if (itemClickNumDic.ContainsKey(data.itemClickInfo.item_id))
             itemClickNumDic[data.itemClickInfo.item_id] = data.itemClickInfo.num;
+        else
+            itemClickNumDic.Add(data.itemClickInfo.item_id, data.itemClickInfo.num);
     }
     /// <summary>
     /// Unknown ids read as 0.
