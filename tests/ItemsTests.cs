@@ -1023,11 +1023,25 @@ public class ItemsTests : System.IDisposable
             Play.Deliver(new WishTreeListResp { remain_free_num = 2, remain_prop_num = 1, remain_total_num = 9 });
             Assert.NotNull(Play.Window<WishTreeWindow>());
             Assert.Equal(3, Singleton<WishTreeDataMgr>.Instance.FreeNum);
+
+            // A city entered before its tree was built: the tree built later still asks for its
+            // wishes from its menu, and the answer opens the window.
+            Singleton<UIMgr>.Instance.CloseAll();
+            EngineLoop.RunFrame();
+            Assert.Null(Play.Window<WishTreeWindow>());
+            Singleton<CityEntityMgr>.Instance.DestroyCityEntityBySID(624);
+            BaseProxy<WishTreeProxy>.Instance.SendWishTreeFreeNumReq();
+            CityMgr.CreateEntity(new BuildInfo { id = 625, config_id = 2401, build_position = 9024 });
+            AppFacade.Instance.SendNotification("xuyuan");
+            Assert.Equal(3, heard.Got.Count);
+            Play.Deliver(new WishTreeListResp { remain_free_num = 1, remain_prop_num = 1, remain_total_num = 9 });
+            Assert.NotNull(Play.Window<WishTreeWindow>());
         }
         finally
         {
             Play.Forget(heard);
             Singleton<CityEntityMgr>.Instance.DestroyCityEntityBySID(624);
+            Singleton<CityEntityMgr>.Instance.DestroyCityEntityBySID(625);
             Play.DropTable<BuildTable>();
             Play.DropTable<BuildLvTable>();
         }

@@ -4,8 +4,8 @@ using SoltaTo.PB.Proto;
 public class WishTreeProxy : BaseProxy<WishTreeProxy>
 {
     /// <summary>
-    /// This placeholder entity is replaced only in SendWishTreeFreeNumReq; requests sent before
-    /// that read the ServerID of a fresh CityEntity.
+    /// This placeholder is replaced by the wish tree building when SendWishTreeFreeNumReq or
+    /// SendQueryWishTreeListReq finds it; a fresh CityEntity has no EntityVO.
     /// </summary>
     private CityEntity entity = new CityEntity();
     public override void OnRegister()
@@ -23,6 +23,13 @@ public class WishTreeProxy : BaseProxy<WishTreeProxy>
     public void SendQueryWishTreeListReq()
     {
         SoltaTo.PB.Proto.WishTreeListReq req = new SoltaTo.PB.Proto.WishTreeListReq();
+        // Looked up again, as the building may have been built after the city was entered; the
+        // overview's free wish row asks even when there is none, and then nothing is sent.
+        CityEntity found = CityMgr.GetEntitySingle(BuildType.WishingTree);
+        if (found == null) {
+            return;
+        }
+        this.entity = found;
         req.server_id = entity.EntityVO.ServerID;
         SendRequest(req);
     }
@@ -82,10 +89,11 @@ public class WishTreeProxy : BaseProxy<WishTreeProxy>
     public void SendWishTreeFreeNumReq()
     {
         SoltaTo.PB.Proto.WishTreeFreeNumReq req = new SoltaTo.PB.Proto.WishTreeFreeNumReq();
-        this.entity = CityMgr.GetEntitySingle(BuildType.WishingTree);
-        if (this.entity == null) {
+        CityEntity found = CityMgr.GetEntitySingle(BuildType.WishingTree);
+        if (found == null) {
             return;
         }
+        this.entity = found;
         req.server_id = entity.EntityVO.ServerID;
         SendRequest(req);
     }
