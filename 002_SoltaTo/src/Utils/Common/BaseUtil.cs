@@ -184,10 +184,10 @@ namespace Utils.Common
             // Paths that already carry a scheme are passed through unchanged.
             if (SPath.IsMatch("://")) return SPath;
             if (SPath.IsMatch("^" + Regex.Escape(SStreaming))) return SPath;
-            if (File.Exists(SPath.IsMatch("^" + Regex.Escape(SData)) ? SPath : SData + SPath))
+            string SFile = SPath.IsMatch("^" + Regex.Escape(SData)) ? SPath : SData + SPath;
+            if (File.Exists(SFile))
             {
-                SPath = SPath.IsMatch("^" + Regex.Escape(SData)) ? "file://" + SPath : "file://" + SData + SPath;
-                return SPath;
+                return "file://" + SFile;
             }
             SPath = SPath.IsMatch("^" + Regex.Escape(SStreaming)) ? SPath : SStreaming + SPath;
             return SPath;
