@@ -15,7 +15,7 @@ static class Program
 {
     static int Main(string[] args)
     {
-        string dir = args.Length > 0 ? args[0] : "002_SoltaTo/Assets/StreamingAssets/Data";
+        string dir = args.Length > 0 ? args[0] : "Assets/StreamingAssets/Data";
         Directory.CreateDirectory(dir);
         var tables = typeof(ITable).Assembly.GetTypes()
             .Where(t => typeof(ITable).IsAssignableFrom(t) && !t.IsAbstract && t.BaseType.IsGenericType);
