@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Issue 5: AppFacade registers the first commit's mediators and commands; a notification sent
+// AppFacade registers the project's mediators and commands; a notification sent
 // through AppFacade.Instance reaches them.
 public class PureMvcTests
 {

@@ -4,7 +4,7 @@ using SoltaTo.PB.Table;
 using UnityEngine;
 using Xunit;
 
-// Issue 9: a table reads its protobuf data file from StreamingAssets/Data through ResourceMgr.
+// A table reads its protobuf data file from StreamingAssets/Data through ResourceMgr.
 public class TableTests
 {
     [Fact]
