@@ -101,12 +101,12 @@ public class LoginMediator : BaseMediator<LoginMediator, LoginWindow>
         // would throw here.
         if (vo.UserName.Length == 0)
         {
-            UIMgr.Instance.MsgBox(LocalizationMgr.GetLanguage("AccountInput"), er.Lev2);
+            UIMgr.Instance.MsgBox(LocalizationMgr.GetLanguage("AccountInput"), MsgBoxLevel.Lev2);
             return;
         }
         else if (vo.PassWord.Length == 0)
         {
-            UIMgr.Instance.MsgBox(LocalizationMgr.GetLanguage("PasswordInput"), er.Lev2);
+            UIMgr.Instance.MsgBox(LocalizationMgr.GetLanguage("PasswordInput"), MsgBoxLevel.Lev2);
             return;
         }
         else

@@ -106,7 +106,7 @@ public class UseItemSubEnsurePopup : UIPopup
         // action.
         if (!bEnough)
         {
-            Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), er.Lev1);
+            Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), MsgBoxLevel.Lev1);
             ActiveClose();
             return;
         }
