@@ -31,7 +31,7 @@ public class MailBase : LoopDataBase
     // A player letter shows its text, other mails the group's summary.
     public string SubText
     {
-        get { return mail.content.type == 101 || Cfg == null ? mail.content.str_info : UIUtil.XLAT(Cfg.MinInfo); }
+        get { return mail.content.type == (int)MailContentType.PlayerMail || Cfg == null ? mail.content.str_info : UIUtil.XLAT(Cfg.MinInfo); }
     }
 
     public bool GetReaded()
