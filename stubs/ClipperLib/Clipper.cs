@@ -62,7 +62,7 @@ namespace ClipperLib
         public bool Execute(ClipType clipType, List<List<IntPoint>> solution, PolyFillType subjFillType, PolyFillType clipFillType)
         {
             var paths = new Paths64();
-            bool ok = clipper64.Execute(ToClipType(clipType), (FillRule)(int)subjFillType, paths);
+            bool ok = clipper64.Execute(ToClipType(clipType), (FillRule)subjFillType, paths);
             solution.Clear();
             m_PolyOuts.Clear();
             foreach (Path64 path in paths)
