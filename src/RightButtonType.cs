@@ -3,5 +3,5 @@
 /// </summary>
 public class RightButtonType
 {
-    public const byte NO_SHOW_TIP = 0x2A; // MB.NO_CANCEL_COMMON: confirm, modal, close on an outside click
+    public const byte NO_SHOW_TIP = MB.NO_CANCEL_COMMON; // confirm, modal, close on an outside click
 }
