@@ -96,7 +96,7 @@ public class BuildingDetailWindow : UIFullScreen
         List<string> lines = m_builder.ListItem;
         for (int i = 0; i < lines.Count; i++)
         {
-            GameObject obj = Instantiate(Trans[item].gameObject) as GameObject;
+            GameObject obj = Instantiate(Trans[item].gameObject);
             ComUtil.AttachIdentity(Trans[grid].transform, obj.transform);
             obj.SetActive(true);
             ComUtil.GetSafeComponent<DescriptionItem>(obj).InitView(lines[i]);

@@ -70,7 +70,7 @@ public class ConstructWindow : UIFullScreen
 
         for (int i = 0; i < builds.Count; i++)
         {
-            GameObject item = Instantiate(Trans[BuildItem].gameObject) as GameObject;
+            GameObject item = Instantiate(Trans[BuildItem].gameObject);
             ComUtil.AttachIdentity(Trans[BuildGrid].transform, item.transform);
             item.SetActive(true);
             new UITransform(item.transform.Find(ItemName)).text = UIUtil.XLAT(builds[i].Name);

@@ -21,7 +21,7 @@ public static class NGUITools
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
         // Made under the parent, so the copy's Awake already finds its panel above it.
-        GameObject go = (parent == null ? Object.Instantiate(prefab) : Object.Instantiate(prefab, parent.transform)) as GameObject;
+        GameObject go = parent == null ? Object.Instantiate(prefab) : Object.Instantiate(prefab, parent.transform);
         if (go != null && parent != null)
         {
             Transform t = go.transform;

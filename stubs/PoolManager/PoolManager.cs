@@ -59,7 +59,7 @@ namespace PathologicalGames
             }
             if (inst == null)
             {
-                GameObject go = Object.Instantiate(prefab.gameObject) as GameObject;
+                GameObject go = Object.Instantiate(prefab.gameObject);
                 inst = go.transform;
                 prefabOf[inst] = prefab;
             }
