@@ -162,7 +162,7 @@ namespace SoltaTo.PB.Table
             // sequential.
             if(_enumerator.MoveNext())
             {
-                (_enumerator.Current.Value as ITable).InitTable((isSuccess) =>
+                _enumerator.Current.Value.InitTable((isSuccess) =>
                 {
                     // Progress is completeCount over the table count. For example, 45 completed
                     // out of 90 reports 0.5. The value depends on completion events, not on how
