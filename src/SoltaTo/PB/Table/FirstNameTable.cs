@@ -41,8 +41,7 @@ namespace SoltaTo.PB.Table
             // Unity's integer Range excludes the maximum, so the index falls in 0..count-1. With 5
             // rows, it is 0 to 4.
             int index = UnityEngine.Random.Range(0, count);
-            List<FirstNamePB> list = base.GetAllData();
-            return list[index].Name;
+            return base.GetAllData()[index].Name;
         }
     }
 }

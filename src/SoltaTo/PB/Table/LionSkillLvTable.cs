@@ -30,8 +30,7 @@ namespace SoltaTo.PB.Table
             string str = string.Format("{0}{1}", id, level.ToString("00"));
             // A level of 100 or more adds a third digit. A result past the int range makes Parse
             // throw.
-            int num = int.Parse(str);
-            return base.GetData(num);
+            return base.GetData(int.Parse(str));
         }
     }
 }

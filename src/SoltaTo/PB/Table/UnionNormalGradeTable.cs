@@ -33,8 +33,7 @@ namespace SoltaTo.PB.Table
 		/// </summary>
 		public List<int> GetLookPermissionDataById(int id)
 		{
-			var lookData = GetData(id).LookPermission;
-			return lookData;
+			return GetData(id).LookPermission;
 		}
 
 		/// <summary>
@@ -42,8 +41,7 @@ namespace SoltaTo.PB.Table
 		/// </summary>
 		public List<int> GetPermissionDataById(int id)
 		{
-			var data = GetData(id).Permission;
-			return data;
+			return GetData(id).Permission;
 		}
 	}
 }
