@@ -41,19 +41,19 @@ namespace SoltaTo.PB.Table
             }
             List<LastNamePB> list = base.GetAllData();
             string name = string.Empty;
-            int num2 = 0;
+            int drawCount = 0;
             // The row is redrawn until the length fits. The draw counter stops the loop even when
             // no name can fit.
             do
             {
                 int index = UnityEngine.Random.Range(0, count);
                 name = list[index].Name;
-                num2++;
+                drawCount++;
                 // After 100 draws have all failed, the 101st draw is replaced by a fixed key and
                 // the loop exits.
-                if (num2 > 100)
+                if (drawCount > 100)
                 {
-                    Debuger.LogError("LastNameTable RandLimit() Random More 100, Limit {0}", new object[] { num2 });
+                    Debuger.LogError("LastNameTable RandLimit() Random More 100, Limit {0}", new object[] { drawCount });
                     name = "FirstName_091";
                     break;
                 }
