@@ -44,12 +44,12 @@ namespace SoltaTo.PB.Table
         /// </summary>
         public List<GoldActivityRewardPB> GetDataByState(int type)
         {
-            List<GoldActivityRewardPB> tbByWhile = base.DataList.FindAll<GoldActivityRewardPB>(data => type == data.Type);
-            if (tbByWhile == null)
+            List<GoldActivityRewardPB> all = base.DataList.FindAll<GoldActivityRewardPB>(data => type == data.Type);
+            if (all == null)
             {
                 base.Error(new object[] { "type:", type });
             }
-            return tbByWhile;
+            return all;
         }
     }
 }

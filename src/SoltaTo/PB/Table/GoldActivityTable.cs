@@ -44,12 +44,12 @@ namespace SoltaTo.PB.Table
         /// </summary>
         public List<GoldActivityPB> GetDataByState(int type)
         {
-            List<GoldActivityPB> tbByWhile = base.DataList.FindAll<GoldActivityPB>(data => type == data.Type);
-            if (tbByWhile == null)
+            List<GoldActivityPB> all = base.DataList.FindAll<GoldActivityPB>(data => type == data.Type);
+            if (all == null)
             {
                 base.Error(new object[] { "type:", type });
             }
-            return tbByWhile;
+            return all;
         }
     }
 }

@@ -43,12 +43,12 @@ namespace SoltaTo.PB.Table
         /// </summary>
         public List<OnLineGiftPB> GetDataByState(int level)
         {
-            List<OnLineGiftPB> tbByWhile = base.DataList.FindAll<OnLineGiftPB>(data => level == data.Level);
-            if (tbByWhile == null)
+            List<OnLineGiftPB> all = base.DataList.FindAll<OnLineGiftPB>(data => level == data.Level);
+            if (all == null)
             {
                 base.Error(new object[] { "state", level });
             }
-            return tbByWhile;
+            return all;
         }
     }
 }
