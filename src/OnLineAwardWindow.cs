@@ -141,13 +141,13 @@ public class OnLineAwardWindow : UIPopup
     }
 
     /// <summary>
-    /// Offset for the castle tier: 0 up to level 9, the count of state-9 rows up to level 14, and
+    /// Offset for the castle tier: 0 up to level 9, the count of level-9 rows up to level 14, and
     /// both counts beyond that. For example, with 3 and 4 rows, level 15 gives 7.
     /// </summary>
     private int GiftRank()
     {
-        List<OnLineGiftPB> infolist = TableDataMgr.GetTable<OnLineGiftTable>().GetDataByState(9);//9级城堡得到礼包
-        List<OnLineGiftPB> infolist14 = TableDataMgr.GetTable<OnLineGiftTable>().GetDataByState(14);
+        List<OnLineGiftPB> infolist = TableDataMgr.GetTable<OnLineGiftTable>().GetDataByLevel(9);//9级城堡得到礼包
+        List<OnLineGiftPB> infolist14 = TableDataMgr.GetTable<OnLineGiftTable>().GetDataByLevel(14);
         if (Singleton<UserDataMgr>.Instance.CastleLv <= 9)//9级城堡前
         {
             return 0;

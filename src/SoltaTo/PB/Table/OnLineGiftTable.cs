@@ -38,10 +38,9 @@ namespace SoltaTo.PB.Table
         }
 
         /// <summary>
-        /// Filters on the Level field, despite the method name. FindAll returns a list, possibly
-        /// empty.
+        /// Filters on the Level field. FindAll returns a list, possibly empty.
         /// </summary>
-        public List<OnLineGiftPB> GetDataByState(int level)
+        public List<OnLineGiftPB> GetDataByLevel(int level)
         {
             List<OnLineGiftPB> all = base.DataList.FindAll<OnLineGiftPB>(data => level == data.Level);
             if (all == null)
