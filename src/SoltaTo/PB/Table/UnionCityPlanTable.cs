@@ -56,13 +56,13 @@ namespace SoltaTo.PB.Table
 		/// </summary>
 		public UnionCityPlanPB GetDataByBuildID(int buildID)
 		{
-			int index=0;
-			if (!indexMapping.TryGetValue(buildID,out index))
+			int id=0;
+			if (!indexMapping.TryGetValue(buildID,out id))
 			{
 				Error("buildID", buildID);
 				return null;
 			}
-			return GetData(index);
+			return GetData(id);
 		}
 
 		/// <summary>
