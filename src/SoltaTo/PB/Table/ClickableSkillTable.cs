@@ -29,7 +29,7 @@ namespace SoltaTo.PB.Table
         /// Returns every row of the given Type. An empty result logs an error but is still
         /// returned, not null.
         /// </summary>
-        public List<ClickableSkillPB> GetOverviewDataByType(int type)
+        public List<ClickableSkillPB> GetDataByType(int type)
         {
             List<ClickableSkillPB> all = base.DataList.FindAll<ClickableSkillPB>(data => type == data.Type);
             if (all.Count == 0)
