@@ -132,7 +132,7 @@ namespace SoltaTo.PB.Proto
         /// DefaultValue(null) means an absent field leaves this null, so readers must check for
         /// null before use.
         /// </summary>
-        [ProtoMember(8, IsRequired=false, Name="role_vip_info", DataFormat=DataFormat.Default), DefaultValue((string) null)]
+        [ProtoMember(8, IsRequired=false, Name="role_vip_info", DataFormat=DataFormat.Default), DefaultValue(null)]
         public RoleVipInfo role_vip_info
         {
             get
