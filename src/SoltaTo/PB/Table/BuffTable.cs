@@ -29,12 +29,12 @@ namespace SoltaTo.PB.Table
         /// </summary>
         public BuffPB GetDataByName(string name)
         {
-            BuffPB ib = base.DataList.Find<BuffPB>(data => name == data.Name);
-            if (ib == null)
+            BuffPB buff = base.DataList.Find<BuffPB>(data => name == data.Name);
+            if (buff == null)
             {
                 base.Error(new object[] { "Name", name });
             }
-            return ib;
+            return buff;
         }
     }
 }

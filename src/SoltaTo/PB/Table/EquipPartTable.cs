@@ -28,12 +28,12 @@ namespace SoltaTo.PB.Table
         /// </summary>
         public EquipPartPB GetDataByID(int ID)
         {
-            EquipPartPB qb = base.DataList.Find<EquipPartPB>(data => ID == data.ID);
-            if (qb == null)
+            EquipPartPB part = base.DataList.Find<EquipPartPB>(data => ID == data.ID);
+            if (part == null)
             {
                 base.Error(new object[] { "EquipPartPB ID", ID });
             }
-            return qb;
+            return part;
         }
     }
 }

@@ -30,24 +30,24 @@ namespace SoltaTo.PB.Table
         /// </summary>
         public ItemPB GetDataByShopID(int shopID)
         {
-            ItemPB qb = base.DataList.Find<ItemPB>(data => shopID == data.ShopID);
-            if (qb == null)
+            ItemPB item = base.DataList.Find<ItemPB>(data => shopID == data.ShopID);
+            if (item == null)
             {
                 base.Error(new object[] { "ShopID", shopID });
             }
-            return qb;
+            return item;
         }
         /// <summary>
         /// Scans DataList for the ID. A miss logs an error and returns null.
         /// </summary>
         public ItemPB GetDataByID(int ID)
         {
-            ItemPB qb = base.DataList.Find<ItemPB>(data => ID == data.ID);
-            if (qb == null)
+            ItemPB item = base.DataList.Find<ItemPB>(data => ID == data.ID);
+            if (item == null)
             {
                 base.Error(new object[] { "ShopID", ID });
             }
-            return qb;
+            return item;
         }
 
         /// <summary>
