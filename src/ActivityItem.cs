@@ -47,7 +47,7 @@ public class ActivityItem : LoopItem
             activityTimeInfo.StartTime = startTime;
             // Running events count down from their start time over the last Duration value in
             // hours plus one second; a last value of 2 gives 7201 seconds.
-            activityTimeInfo.TotalTime = (int)pb.Duration.Kv[pb.Duration.Kv.Count - 1].Value * 3600 + 1;
+            activityTimeInfo.TotalTime = pb.Duration.Kv[pb.Duration.Kv.Count - 1].Value * 3600 + 1;
             //活动设置按钮正常显示
             UIUtil.SetButtonGray(Trans[activitySetBtn], false);
             Trans[nameLbl].text = string.Format("[B]{0}({1})[-]", UIUtil.XLAT(pb.Name), UIUtil.XLAT("Ongoing"));

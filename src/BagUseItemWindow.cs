@@ -104,10 +104,10 @@ public class BagUseItemWindow : BagPopupWindowBase
             // Computed as long to keep large resource totals from overflowing; for example, 5
             // items at 1000 each plus 2000 owned gives 7000.
             long usedNum = mSlider.CurrentValue * _unitQuanity;
-            long afterUseNum = usedNum + (long)quickInfo.ownNum;
+            long afterUseNum = usedNum + quickInfo.ownNum;
             string afterTx = DataUtil.NumberFormatShort(afterUseNum);
             string needTx = DataUtil.NumberFormatShort(quickInfo.needNum);
-            string afterTx2 = afterUseNum >= (long)quickInfo.needNum ? afterTx : string.Format("[FF0000]{0}[-]", afterTx);
+            string afterTx2 = afterUseNum >= quickInfo.needNum ? afterTx : string.Format("[FF0000]{0}[-]", afterTx);
             // When there is no target, only the total is shown, without "/need".
             string tx = quickInfo.needNum <= 0 ? afterTx2 : string.Format("{0}/{1}", afterTx2, needTx);
 

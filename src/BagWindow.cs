@@ -209,7 +209,7 @@ public class BagWindow : UIBase {
             return itm;
         }
 
-        BagLoopItem clone = UnityEngine.Object.Instantiate(prefab) as BagLoopItem;
+        BagLoopItem clone = UnityEngine.Object.Instantiate(prefab);
         if (clone == null) {
             return null;
         }

@@ -20,7 +20,7 @@ internal class RechargeGiftMediator : BaseMediator<RechargeGiftMediator, Recharg
 
     void AddEvent()
     {
-        if ((bool)View)
+        if (View)
         {
             View.AddListener("PreClose", OnPreClose);
         }
@@ -28,7 +28,7 @@ internal class RechargeGiftMediator : BaseMediator<RechargeGiftMediator, Recharg
 
     void RemoveEvent()
     {
-        if ((bool)View)
+        if (View)
         {
             View.RemoveListener("PreClose", OnPreClose);
         }
@@ -103,7 +103,7 @@ internal class RechargeGiftMediator : BaseMediator<RechargeGiftMediator, Recharg
         giftItemResp = resp;
         // Waits for the gold list too. Old entries go back to the pool before rebuilding, so
         // repeated replies do not stack duplicates.
-        if ((bool)View && goldItemList.Count != 0)
+        if (View && goldItemList.Count != 0)
         {
             View.Show();
             View.ReleaseToPool();
@@ -119,7 +119,7 @@ internal class RechargeGiftMediator : BaseMediator<RechargeGiftMediator, Recharg
             return;
         goldItemList = list;
         // Same rule as the gift reply: a gold list with no entries leaves the window as it was.
-        if ((bool)View && goldItemList.Count != 0)
+        if (View && goldItemList.Count != 0)
         {
             View.Show();
             View.ReleaseToPool();
