@@ -145,7 +145,7 @@ public class BagUseItemWindow : BagPopupWindowBase
 
         // Worked example: need 5000, own 2000, unit 1000 gives 3.0, which rounds up to 3. The
         // result is capped at the amount owned.
-        float suggestTx = (float)(quickInfo.needNum - quickInfo.ownNum) / (float)_unitQuanity;
+        float suggestTx = (float)(quickInfo.needNum - quickInfo.ownNum) / _unitQuanity;
         double suggestNum = System.Math.Ceiling(suggestTx);
         suggestNum = System.Math.Min(_userOwn, suggestNum);
         mSlider.SetDefaultValue((int)suggestNum);

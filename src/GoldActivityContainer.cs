@@ -104,7 +104,7 @@ public class GoldActivityContainer : UIBase
             this.Trans[GoldActivityContainer.integralNumLbl].text = resp.my_integral.ToString();
             // Progress is measured against the third chest's requirement, e.g. 300 of 600 points
             // fills half the bar.
-            this.Trans[GoldActivityContainer.progress].slider.value = (float)resp.my_integral / (float)rewards[2].RequiredPoint;
+            this.Trans[GoldActivityContainer.progress].slider.value = (float)resp.my_integral / rewards[2].RequiredPoint;
             // BoxPosition must run before UpdateBoxView here, and both need rewards and resp to be
             // set.
             BoxPosition();
@@ -227,8 +227,8 @@ public class GoldActivityContainer : UIBase
     {
         int num = this.Trans[GoldActivityContainer.progress].widget.width - 8;
         // max/2 uses integer division before the cast, so an odd maximum rounds down.
-        float x = (float)(rewards[0].RequiredPoint - rewards[2].RequiredPoint / 2) / (float)rewards[2].RequiredPoint * (float)num;
-        float x2 = (float)(rewards[1].RequiredPoint - rewards[2].RequiredPoint / 2) / (float)rewards[2].RequiredPoint * (float)num;
+        float x = (float)(rewards[0].RequiredPoint - rewards[2].RequiredPoint / 2) / rewards[2].RequiredPoint * num;
+        float x2 = (float)(rewards[1].RequiredPoint - rewards[2].RequiredPoint / 2) / rewards[2].RequiredPoint * num;
         this.Trans[GoldActivityContainer.jiantou01].transform.localPosition = new Vector3(x, this.Trans[GoldActivityContainer.jiantou01].transform.localPosition.y, 0f);
         this.Trans[GoldActivityContainer.jiantou02].transform.localPosition = new Vector3(x2, this.Trans[GoldActivityContainer.jiantou02].transform.localPosition.y, 0f);
     }

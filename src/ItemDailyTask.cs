@@ -33,7 +33,7 @@ class ItemDailyTask : UIBase
         int curValue = Singleton<DailyTaskDataCenter>.Instance.GetDicData(data.ID);
         // Both operands are cast to float so the ratio is fractional; with integer division 3/5
         // would give 0 instead of 0.6. A Num of 0 yields infinity or NaN, not an exception.
-        Trans[progressBar].progressBarValue = (float)curValue / (float)data.Num;
+        Trans[progressBar].progressBarValue = (float)curValue / data.Num;
         Trans[progressLbl].text = curValue + "/" + data.Num;
 
         // 领奖按钮

@@ -186,7 +186,7 @@ public class ShopBuyItemWindow : UIPopup
             // The suggested quantity is the shortfall divided by the unit amount, rounded up and
             // capped by the affordable maximum. For example, need 100, own 30 and unit 25 gives
             // 70/25 = 2.8, which becomes 3.
-            float num = (float)(quickBuyMsg.needNum - quickBuyMsg.ownNum) / (float)_unitQuanity;
+            float num = (float)(quickBuyMsg.needNum - quickBuyMsg.ownNum) / _unitQuanity;
             double x = Math.Ceiling(num);
             int maxNum = GetMaxBuyNum();
             x = Math.Min(maxNum, x);
@@ -206,7 +206,7 @@ public class ShopBuyItemWindow : UIPopup
 
         // Affordability here always uses gold, whichever currency item the shop row names.
         int totalNum = Singleton<UserDataMgr>.Instance.GetItemInfo(ItemBaseType.Gold);
-        double max = Math.Floor((float)totalNum / (float)itemVO.ShopInfo.NeedItem.Count);
+        double max = Math.Floor((float)totalNum / itemVO.ShopInfo.NeedItem.Count);
         return (int)max;
     }
 }

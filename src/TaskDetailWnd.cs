@@ -54,7 +54,7 @@ internal class TaskDetailWnd : UIPopup
             Debuger.LogError("TaskDetailWnd InitView() max times equal less than 0!");
             return;
         }
-        Trans[progress_bar].progressBar.value = (float)currentAmt / (float)taskItemData.task.max_times;
+        Trans[progress_bar].progressBar.value = (float)currentAmt / taskItemData.task.max_times;
         Trans[progress_lbl].text = UIUtil.GetBoldBBCodeString(currentAmt + "/" + taskItemData.task.max_times);
 
         for (int i=0;i< taskItemData.taskPB.Reward.Count;i++)

@@ -72,7 +72,7 @@ internal class TaskItem : LoopItem
         Trans[progress_lbl].text = UIUtil.GetBoldBBCodeString(currentAmt + "/" + taskItemData.task.max_times);
         // Runs before the max_times check, so a zero max divides floats and sets the bar to NaN or
         // infinity.
-        Trans[progress_bar].progressBar.value = (float)currentAmt / (float)taskItemData.task.max_times;
+        Trans[progress_bar].progressBar.value = (float)currentAmt / taskItemData.task.max_times;
         if(taskItemData.task.max_times <= 0)
         {
             Debuger.LogError("TaskItem UpdateItemView() max time less equal than 0!");

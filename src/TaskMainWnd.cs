@@ -99,7 +99,7 @@ internal class TaskMainWnd : UIFullScreen
         }
         Trans[progress_lbl].text = UIUtil.GetBoldBBCodeString(num + "/" + data.task.max_times);
         // A max_times of 0 gives 0/0 here, which is NaN, before the check below is reached.
-        Trans[progress_bar].progressBar.value = (float)num / (float)data.task.max_times;
+        Trans[progress_bar].progressBar.value = (float)num / data.task.max_times;
         // Only a FINISHED task offers the receive button. Every other state shows the go button
         // instead.
         if (data.task.state == SoltaTo.PB.Proto.Task.TaskState.FINISHED)
