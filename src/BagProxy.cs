@@ -98,9 +98,8 @@ public class BagProxy : BaseProxy<BagProxy>
     void HandleUpdateItemPush(UpdateItemPush resp)
     {
         // This push resets ServerDataMgr counts only; the bag store is updated by other messages.
-        List<ItemsField> itemslist = resp.items;
         // 更新道具数据
-        Singleton<ServerDataMgr>.Instance.ResetItemInfoDic(itemslist);
+        Singleton<ServerDataMgr>.Instance.ResetItemInfoDic(resp.items);
         #region 背包记录数据不在这里更新，更新相关协议        
 
          AppFacade.Instance.SendNotification("Update_Item_Push");

@@ -175,8 +175,7 @@ public class BagWindow : UIBase {
 
     private int getBagLineNum() {
         // Five items per row, rounded up: 12 items give 3 rows, 0 items give 0.
-        int lineNum = Mathf.CeilToInt(Singleton<BagDataCenter>.Instance.totalCount*1f/5f);
-        return lineNum;
+        return Mathf.CeilToInt(Singleton<BagDataCenter>.Instance.totalCount*1f/5f);
     }
 
     protected override void OnHide() {
@@ -215,8 +214,7 @@ public class BagWindow : UIBase {
         }
         clone.gameObject.SetActive(true);
         Trans[table].transform.AttachIdentity(clone.transform);
-        var item = clone.GetComponent<BagLoopItem>();
-        return item;
+        return clone.GetComponent<BagLoopItem>();
     }
     #endregion
 

@@ -58,8 +58,7 @@ public class QuickBuyUseDataMgr : Singleton<QuickBuyUseDataMgr>
 
     public List<QuickBuyUseVO> GetShoppingItems(int subType) 
     {
-        List<QuickBuyUseVO> vo2 = GetOpenShoppingItems(subType);
-        return vo2;
+        return GetOpenShoppingItems(subType);
     }
 
     /// <summary>

@@ -69,8 +69,7 @@ public class QuickBuyUseScrollWnd : UIBase
 		quickBuyUseItem.name = name;
 		quickBuyUseItem.gameObject.SetActive(true);
 		ComUtil.AttachIdentity(this.Trans["scrollView/table"].transform, quickBuyUseItem.transform);
-		QuickBuyUseItem component = quickBuyUseItem.GetComponent<QuickBuyUseItem>();
-		return component;
+		return quickBuyUseItem.GetComponent<QuickBuyUseItem>();
 	}
 
 	/// <summary>

@@ -28,8 +28,7 @@ internal class RankItem : LoopItem
 
 	protected override void OnInit()
 	{
-		UITransContainer trans = base.Trans;
-		trans.Init(new string[]
+		base.Trans.Init(new string[]
 		{
 			"RankLbl",
 			"LordFrameSpr/LordIconSpr",

@@ -93,8 +93,7 @@ internal class RechargeGiftMediator : BaseMediator<RechargeGiftMediator, Recharg
     /// </summary>
     void HandleShowRechargeGiftWin()
     {
-        String tips = UIUtil.XLAT("WishingNotOpen", false, false);
-        Singleton<UIMgr>.Instance.Toast(tips);
+        Singleton<UIMgr>.Instance.Toast(UIUtil.XLAT("WishingNotOpen", false, false));
     }
     
     void HandleInitRechargeGiftWin(PayGiftListResp resp)

@@ -143,8 +143,7 @@ public class ShopProxy : BaseProxy<ShopProxy>
                 parameter.Add("Item", shopInfo.Name);
                 if(shopInfo.NeedItem != null)
                 {
-                    int currentNum = shopInfo.NeedItem.Count;
-                    parameter.Add("Price", currentNum);
+                    parameter.Add("Price", shopInfo.NeedItem.Count);
                 }
             }
 

@@ -194,8 +194,7 @@ internal class WishTreeWindow : UIFullScreen
         else if (count <= 0)
         {
             //个数为0
-            string _string = string.Format(UIUtil.XLAT("ItemNotEnough"), UIUtil.XLAT(itemPB.Name));
-            Singleton<UIMgr>.Instance.Toast(_string);
+            Singleton<UIMgr>.Instance.Toast(string.Format(UIUtil.XLAT("ItemNotEnough"), UIUtil.XLAT(itemPB.Name)));
         }
         else
         {
