@@ -107,7 +107,7 @@ public class ShopBuyItemMediator : BaseMediator<ShopBuyItemMediator, ShopBuyItem
         }
 
         // Item 1100005 gets its own not-enough message; every other currency uses the generic one.
-        if(vo.NeedItemInfo.ID == 1100005)
+        if(vo.NeedItemInfo.ID == (int)ItemBaseType.Gold)
         {
             Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), MessageMode.Mode100, string.Empty, string.Empty);
         }else

@@ -56,7 +56,7 @@ public class ShopItem : UIBase
             return;
         }
 
-        if (shopItemVO.NeedItemInfo.ID == 1100005)
+        if (shopItemVO.NeedItemInfo.ID == (int)ItemBaseType.Gold)
         {
             Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), MessageMode.Mode100, string.Empty, string.Empty);
         }

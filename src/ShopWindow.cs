@@ -142,7 +142,7 @@ public class ShopWindow : UIBase
     {
         // Only changes to this item id update the gold label; count is the new balance, not the
         // delta.
-        if (id == 1100005)
+        if (id == (int)ItemBaseType.Gold)
         {
             Trans[GoldLabel].text = DataUtil.NumberFormat(count);
         }

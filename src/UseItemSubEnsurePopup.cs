@@ -71,7 +71,7 @@ public class UseItemSubEnsurePopup : UIPopup
         }
         else
         {
-            ItemBase gold = new ItemBase(1100005, ItemType.propItem);
+            ItemBase gold = new ItemBase((int)ItemBaseType.Gold, ItemType.propItem);
             Trans[ensureBtnProp].activeSelf = false;
             Trans[ensureBtnGold].activeSelf = true;
             // Only the first shop entry selling this item is used for the price.

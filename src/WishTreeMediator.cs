@@ -119,7 +119,7 @@ internal class WishTreeMediator : BaseMediator<WishTreeMediator, WishTreeWindow>
         {
             // Only these four item IDs refresh the resource labels; other item changes are
             // ignored.
-            if (id == 1100001 || id == 1100002 || id == 1100003 || id == 1100004)
+            if (id == (int)ItemBaseType.Food || id == (int)ItemBaseType.Wood || id == (int)ItemBaseType.Iron || id == (int)ItemBaseType.Silver)
             {
                 View.UpdateResourceNumLabel();
             }
