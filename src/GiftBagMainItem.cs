@@ -78,7 +78,7 @@ public class GiftBagMainItem : LoopItem {
 				Trans [rebateLbl].text = UIUtil.XLAT ("Rebate", false, true);
 			}
 
-			if (giftBagInfo.GiftId == 1) {
+			if (giftBagInfo.GiftId == (int)GiftBagType.OnLineGift) {
 				is_time_start = false;
 				is_time_end = false;
 				// InitView for gift 1 adds the single subscription that OnDisable removes.
@@ -94,7 +94,7 @@ public class GiftBagMainItem : LoopItem {
 	protected override void OnEnable ()
 	{
 		UpdateDrawIcon ();
-		if (!is_start && giftBagInfo.GiftId == 1) {
+		if (!is_start && giftBagInfo.GiftId == (int)GiftBagType.OnLineGift) {
 			is_time_end = false;
 			is_time_start = false;
 			Singleton<TimeDataMgr>.Instance.OnTimerEvent -= OnLineTime;
@@ -105,7 +105,7 @@ public class GiftBagMainItem : LoopItem {
 	
 	protected override void OnDisable ()
 	{
-		if (giftBagInfo.GiftId == 1) {
+		if (giftBagInfo.GiftId == (int)GiftBagType.OnLineGift) {
 			Singleton<TimeDataMgr>.Instance.OnTimerEvent -= OnLineTime;
 		}
 		Singleton<GlobalEventMgr>.Instance.RemoveListener ("update_draw_gift_icon", UpdateDrawIcon);
@@ -115,7 +115,7 @@ public class GiftBagMainItem : LoopItem {
 	
 	void OnGetBtn ()
 	{
-		if (giftBagInfo.GiftId == 1) {
+		if (giftBagInfo.GiftId == (int)GiftBagType.OnLineGift) {
 			BaseProxy<GiftBagProxy>.Instance.SendOnlineGiftDrawReq ();
 		} else {
 			if (Singleton<GiftBagDataMgr>.Instance.giftInfo.ContainsKey (giftBagInfo.GiftId)) {
@@ -168,7 +168,7 @@ public class GiftBagMainItem : LoopItem {
             Trans [drawIconSpr].activeSelf = true;
 		}else {
 			Trans [drawIconSpr].activeSelf = false;
-			if(giftBagInfo.GiftId == 1){
+			if(giftBagInfo.GiftId == (int)GiftBagType.OnLineGift){
 				UIUtil.SetButtonGray(Trans[getBtn],true);
 			}
 		}

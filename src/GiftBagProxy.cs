@@ -138,9 +138,9 @@ public class GiftBagProxy : BaseProxy<GiftBagProxy>{
         Singleton<GiftBagDataMgr>.Instance.RemoveDrawGift((int)WindowID.GiftBagWindowId.NewPlayerGiftItem);
         // After the seventh day the newcomer gift is finished, so entry 2 is dropped from the gift
         // list and the main window is told to rebuild.
-        if (resp.drawNum >= 7)
+        if (resp.drawNum >= (int)newGiftBagMax.maxNum)
         {
-            Singleton<GiftBagDataMgr>.Instance.RemoveGiftInfo(2);
+            Singleton<GiftBagDataMgr>.Instance.RemoveGiftInfo((int)GiftBagType.NewGiftBag);
             AppFacade.Instance.SendNotification("update_main_gift_wnd");
         }
     }

@@ -58,7 +58,7 @@ public class NewGiftBagWindow : UIFullScreen {
 	public void ItemView( )
 	{
 		ReleaseToPool ();
-		for(int i = 0;i < 7;i ++){
+		for(int i = 0;i < (int)newGiftBagMax.maxNum;i ++){
 			AddItem(i);
 		}
 		// Reposition is needed after the items are attached so the grid lays them out.
