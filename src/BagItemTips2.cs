@@ -204,8 +204,7 @@ public class BagItemTips2 : UIBase
                     string tx = LocalizationMgr.GetLanguage("GainClash");
 
                     tx = string.Format(tx, LocalizationMgr.GetLanguage(tempBuff.cfgTable.Name), itembase.displayName);
-                    // 46 is passed through to MsgBox unchanged, as are the empty strings.
-                    MsgBoxBase msg = Singleton<UIMgr>.Instance.MsgBox(tx,46,string.Empty,string.Empty);
+                    MsgBoxBase msg = Singleton<UIMgr>.Instance.MsgBox(tx,MSGTIPId.kUnknAddProp,string.Empty,string.Empty);
                     msg.OnConfirm(()=> {
                         Singleton<BagMgr>.Instance.mProxy.SendUseGlobalBuffItemReq(itembase.Id);
                     });
