@@ -72,7 +72,7 @@ public class GoldActivityContainer : UIBase
         InitEvent();
         // Assumes the state-1 reward rows hold the three chests in order, with index 2 needing the
         // most points.
-        rewards = TableDataMgr.GetTable<GoldActivityRewardTable>().GetDataByState(1);
+        rewards = TableDataMgr.GetTable<GoldActivityRewardTable>().GetDataByState((int)GoldActivityBoxType.GoldActivityLogin);
         boxsStr[0] = GoldActivityContainer.treasureBox01;
         boxsStr[1] = GoldActivityContainer.treasureBox02;
         boxsStr[2] = GoldActivityContainer.treasureBox03;

@@ -152,7 +152,7 @@ public class ShopWindow : UIBase
     {
         // Line count is total items divided by one per row, e.g. 7 items give 7 rows; keep the
         // divisor in step with col in ShopLoopItem.
-        return UnityEngine.Mathf.CeilToInt(Singleton<ShopDataCenter>.Instance.TotalCount() * 1.0f / 1);
+        return UnityEngine.Mathf.CeilToInt(Singleton<ShopDataCenter>.Instance.TotalCount() * 1.0f / ShopDataCenter.ShopViewCol);
     }
     #endregion
 

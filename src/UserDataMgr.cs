@@ -144,7 +144,7 @@ public class UserDataMgr : Singleton<UserDataMgr>
         BuildLvPB castleLvPb = TableDataMgr.GetTable<BuildLvTable>().GetData(buildInfo.config_id);
         // Only build type 1 changes CastleLv. Other buildings, or config ids missing from the
         // table, leave it as it is.
-        if(castleLvPb != null && castleLvPb.BuildType == 1)
+        if(castleLvPb != null && castleLvPb.BuildType == (int)BuildType.Castle)
         {
             CastleLv = castleLvPb.lv;
         }

@@ -200,16 +200,16 @@ internal class WishTreeItem : UIBase
         // Sounds are chosen by item ID 1 to 4; other IDs play nothing.
         switch (id)
         {
-            case 1:
+            case (int)WishItemType.Food:
                 SingletonMB<AudioManager>.Instance.PlaySound(GameSoundEnum.CITY_WISH_FOOD);
                 break;
-            case 2:
+            case (int)WishItemType.Wood:
                 SingletonMB<AudioManager>.Instance.PlaySound(GameSoundEnum.CITY_WISH_WOOD);
                 break;
-            case 3:
+            case (int)WishItemType.Iron:
                 SingletonMB<AudioManager>.Instance.PlaySound(GameSoundEnum.CITY_WISH_ORE);
                 break;
-            case 4:
+            case (int)WishItemType.Silver:
                 SingletonMB<AudioManager>.Instance.PlaySound(GameSoundEnum.CITY_WISH_SILVER);
                 break;
             default:
