@@ -9,7 +9,7 @@ public class GiftBagProxy : BaseProxy<GiftBagProxy>{
     
     public SystemSetInfo info;
     int i = 1;
-    int items = Singleton<TimeMgr>.Instance.GetCurrentServerTime();
+    int serverTime = Singleton<TimeMgr>.Instance.GetCurrentServerTime();
 
     public GiftBagProxy() { 
     }
