@@ -135,24 +135,24 @@ public class QuickBuyUseItem : LoopItem
 	/// </summary>
 	private void EnableBtn(QuickBuyUseItem.QuickBuyUseType t)
 	{
-		string[] array = new string[]
+		string[] btns = new string[]
 		{
 			"ItemUpper/BtnUse",
 			"ItemUpper/BtnBuy",
 			"ItemUpper/BtnBuyUse"
 		};
 		int num = (int)t;
-		if (num >= array.Length)
+		if (num >= btns.Length)
 		{
-			Debuger.LogError(string.Format("QuikBuyUseItem EnableBtn:{0} exceeds Btns length:{1}", num, array.Length), new object[0]);
+			Debuger.LogError(string.Format("QuikBuyUseItem EnableBtn:{0} exceeds Btns length:{1}", num, btns.Length), new object[0]);
 			return;
 		}
-		for (int i = 0; i < array.Length; i++)
+		for (int i = 0; i < btns.Length; i++)
 		{
-			string key = array[i];
-			bool flag = num == i;
-			this.Trans[key].activeSelf = flag;
-			if (flag)
+			string key = btns[i];
+			bool shown = num == i;
+			this.Trans[key].activeSelf = shown;
+			if (shown)
 			{
 				// Only the buy modes show a price, taken from the supply item's Gold; USE leaves
 				// its label as it is.
