@@ -93,7 +93,7 @@ public class BindAccountMediator : BaseMediator<BindAccountMediator, BindAccount
         else
         {
             // Shows a caveat box before binding. The confirm callback does nothing yet.
-            Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("DangerousTips"), UIUtil.XLAT("Caveat"), 46).OnConfirm(() =>
+            Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("DangerousTips"), UIUtil.XLAT("Caveat"), MB.COMMON).OnConfirm(() =>
             {
 
             });
@@ -113,7 +113,7 @@ public class BindAccountMediator : BaseMediator<BindAccountMediator, BindAccount
         }
         else
         {
-            Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("DangerousTips"), UIUtil.XLAT("Caveat"), 46).OnConfirm(() =>
+            Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("DangerousTips"), UIUtil.XLAT("Caveat"), MB.COMMON).OnConfirm(() =>
             {
 
             });
@@ -131,7 +131,7 @@ public class BindAccountMediator : BaseMediator<BindAccountMediator, BindAccount
         }
         else
         {
-            Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("DangerousTips"), UIUtil.XLAT("Caveat"), 46).OnConfirm(() =>
+            Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("DangerousTips"), UIUtil.XLAT("Caveat"), MB.COMMON).OnConfirm(() =>
             {
 
             });

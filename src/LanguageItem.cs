@@ -66,7 +66,7 @@ public class LanguageItem : UIBase
 
     void OnItemBtn()
     {
-        Singleton<UIMgr>.Instance.MsgBox(string.Format(UIUtil.XLAT("SwitchLanguageCaveat"), language.Name), UIUtil.XLAT("Prompt"), 46, string.Empty, string.Empty).OnConfirm(delegate()
+        Singleton<UIMgr>.Instance.MsgBox(string.Format(UIUtil.XLAT("SwitchLanguageCaveat"), language.Name), UIUtil.XLAT("Prompt"), MB.COMMON, string.Empty, string.Empty).OnConfirm(delegate()
         {
             Singleton<SetDataMgr>.Instance.systemSetInfo.using_language = languageIndex;
             // 100 is stored as the choice but never cast into LanguageType, so LocalizationMgr

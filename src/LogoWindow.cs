@@ -56,7 +56,7 @@ public class LogoWindow : UIFullScreen
                 Singleton<MapTileDataJsonLoader>.Instance.LoadMapData(null);
                 AppFacade.Instance.SendNotification("show_login_in_window");
             } else {
-                Singleton<UIMgr>.Instance.MsgBox("System Load Config Error,Please Try Again", 46);
+                Singleton<UIMgr>.Instance.MsgBox("System Load Config Error,Please Try Again", MB.COMMON);
             }
         });
     }

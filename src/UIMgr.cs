@@ -415,7 +415,7 @@ public class UIMgr : Singleton<UIMgr> {
         }
         (uibase as Toast).ShowToastLabel(msg);
     }
-    public MsgBoxBase MsgBox(string msg, byte boxType = 46, string strConfirm = "", string strCancel = "") {
+    public MsgBoxBase MsgBox(string msg, byte boxType = MB.COMMON, string strConfirm = "", string strCancel = "") {
         MsgBoxBase msgBox = SetMsg(msg, boxType, strConfirm, strCancel, false);
         if (null == msgBox) {
             Debuger.LogError("UIMgr MsgBox() title msgBox is null!");
@@ -426,7 +426,7 @@ public class UIMgr : Singleton<UIMgr> {
         }
         return msgBox;
     }
-    public MsgBoxBase MsgBox(string msg, string title, byte boxType = 46, string strConfirm = "", string strCancel = "") {
+    public MsgBoxBase MsgBox(string msg, string title, byte boxType = MB.COMMON, string strConfirm = "", string strCancel = "") {
         MsgBoxBase msgBox = SetMsg(msg, boxType, strConfirm, strCancel, true);
         if (null == msgBox) {
             Debuger.LogError("UIMgr MsgBox() title msgBox is null!");
