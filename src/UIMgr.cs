@@ -84,7 +84,7 @@ public class UIMgr : Singleton<UIMgr> {
             }
             for (int i = 0; i < panels.Length; i++) {
                 panels[i].depth = nextDepth;
-                nextDepth += 2;
+                nextDepth += delta;
             }
         }
         /// <summary>
