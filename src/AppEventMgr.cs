@@ -36,19 +36,15 @@ public class AppEventMgr : ThirdSDK
 
     public void OnCastleLevelUp(Dictionary<string, object> kv)
     {
-        string ss = "CastleLevelUp";
-
-        string eventName = ss;
-        Dictionary<string, object> eventParam = kv;
-        FB.LogAppEvent(eventName, new float?(), eventParam);
+        string eventName = "CastleLevelUp";
+        FB.LogAppEvent(eventName, new float?(), kv);
         Debuger.Log("FB_AppEventMgr.LogAppEvent");
     }
 
     public void OnCoinsBalanceChanged(Dictionary<string, object> kv)
     {
         string eventName = "CoinsBalanceChange";
-        Dictionary<string, object> eventParam = kv;
-        FB.LogAppEvent(eventName, new float?(), eventParam);
+        FB.LogAppEvent(eventName, new float?(), kv);
 
         Debuger.Log("FB_AppEventMgr.OnCoinsBalanceChanged");
     }
@@ -68,8 +64,7 @@ public class AppEventMgr : ThirdSDK
     public void OnShopping(Dictionary<string, object> kv)
     {
         string eventName = "Shopping";
-        Dictionary<string, object> eventParam = kv;
-        FB.LogAppEvent(eventName, new float?(), eventParam);
+        FB.LogAppEvent(eventName, new float?(), kv);
 
         Debuger.Log("FB_AppEventMgr.OnShopping");
     }

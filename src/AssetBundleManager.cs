@@ -340,8 +340,7 @@ public class AssetBundleManager : SingletonMB<AssetBundleManager>
 		{
 			// The constructor gives the new entry its first reference.
 			m_LoadedAssetBundles.Add(assetBundleName.ToLower(), new LoadedAssetBundle(ab));
-			UnityEngine.Object o = ab.LoadAsset(ab.GetAllAssetNames()[0]);
-			return o;
+			return ab.LoadAsset(ab.GetAllAssetNames()[0]);
 		}
 
 		return null;
@@ -371,8 +370,7 @@ public class AssetBundleManager : SingletonMB<AssetBundleManager>
 		if (null != ab)
 		{
 			m_LoadedAssetBundles.Add(assetBundleName.ToLower(), new LoadedAssetBundle(ab));
-			UnityEngine.Object[] o = ab.LoadAllAssets();
-			return o;
+			return ab.LoadAllAssets();
 		}
 
 		return null;

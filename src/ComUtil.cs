@@ -28,8 +28,7 @@ public static class ComUtil {
             pos1.y = 0;
             pos2.y = 0;
         }
-        float res = Vector3.Distance(pos1,pos2);
-        return res;
+        return Vector3.Distance(pos1,pos2);
     }
 
     /// <summary>

@@ -60,8 +60,7 @@ public class ContactsItem : LoopItem
         _size = Vector2.zero;
 
         var vo = dataHolder.GetDataByIndex(index);
-        UITransContainer t = Trans;
-        t[nameLabel].text = vo.name;
+        Trans[nameLabel].text = vo.name;
 
         Singleton<ResourceMgr>.Instance.LoadAsync(vo.IconUrl, LoadResComplete, LoadType.Resources);
 
@@ -76,7 +75,6 @@ public class ContactsItem : LoopItem
             return;
         }
 
-        Texture2D ttt = asset.resObj as Texture2D;
-        Trans[IconTexture].texture.mainTexture = ttt;
+        Trans[IconTexture].texture.mainTexture = asset.resObj as Texture2D;
     }
 }

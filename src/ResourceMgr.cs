@@ -380,8 +380,7 @@ public class ResourceMgr : Singleton<ResourceMgr>
     /// <returns></returns>
     public GameObject SpawnCommon(string loaction)
     {
-		var instance = SpawnObj (commonPool, loaction);
-		return instance;
+		return SpawnObj (commonPool, loaction);
     }
 
 	public GameObject SpawnCommonSimple(GameObject obj)
@@ -403,8 +402,7 @@ public class ResourceMgr : Singleton<ResourceMgr>
     /// <returns></returns>
     public GameObject SpawnEffect(string location)
     {
-		var instance = SpawnObj (effectPool, location);
-		return instance;
+		return SpawnObj (effectPool, location);
     }
 
 	public GameObject SpawnEffectSimple(GameObject obj)

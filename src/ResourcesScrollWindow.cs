@@ -62,8 +62,7 @@ public class ResourcesScrollWindow : UIBase
         resAssistItem.gameObject.SetActive(true);
         ComUtil.AttachIdentity(Trans[table].transform, resAssistItem.transform);
 
-        SliderResAssistItem ret = resAssistItem.GetComponent<SliderResAssistItem>();
-        return ret;
+        return resAssistItem.GetComponent<SliderResAssistItem>();
     }
 
     public void InitData(List<ResourceAssistVO> resources, List<int> receiverAcceptResTypes)

@@ -4,8 +4,6 @@ public class SyncBaseLoader : SingletonMB<SyncBaseLoader>
 {
     public T Load<T>(string bundleName) where T : UnityEngine.Object
     {
-        T assets = null;
-
-        return assets;
+        return null;
     }
 }

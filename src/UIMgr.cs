@@ -492,8 +492,7 @@ public class UIMgr : Singleton<UIMgr> {
         return msgBox;
     }
     public Camera GetUICamera() {
-        Camera cam = uiRoot.transform.Find("Camera").GetComponent<Camera>();
-        return cam;
+        return uiRoot.transform.Find("Camera").GetComponent<Camera>();
     }
     /// <summary>
     /// Uses an existing "UI Root" in the scene, otherwise creates one from the prefab and keeps it
