@@ -112,7 +112,7 @@ public class BaseLoader : SingletonMB<BaseLoader>
                 // gives three results for LoadAllSynch<Texture2D>.
                 T t = o as T;
                 if (null == t) { continue; }
-                ls.Add(o as T);
+                ls.Add(t);
             }
 
             return ls.ToArray();

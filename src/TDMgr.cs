@@ -22,7 +22,7 @@ public class TDMgr : Singleton<TDMgr> {
 			int Count = 0;
 			List<SoldierInfo> Lst = ServerDataMgr.Instance.GetSoldierInfoLst ();
 			for (int i = 0; i < Lst.Count; ++i) {
-				if ((int)Lst[i].soldier_state == (int)SoldierInfo.Soldier_State.FLAG){
+				if (Lst[i].soldier_state == SoldierInfo.Soldier_State.FLAG){
 					SoldierPB SoldierCfg = FindPBData(Lst [i]);
 					if (null != SoldierCfg && SoldierCfg.Type == (int)SoldierType.SOLDIER_TYPE_TRAP){
 						Count += Lst [i].num;
@@ -57,7 +57,7 @@ public class TDMgr : Singleton<TDMgr> {
 				if (null == SPB){
 					Debuger.LogError ("TDMgr GetLstBySoldierType() No Find Data {0}", Data.cfg_id);
 				}
-				return null != SPB && SPB.Type == (int)Type && Data.soldier_state == (int)SoldierInfo.Soldier_State.FLAG && Data.num > 0;
+				return null != SPB && SPB.Type == (int)Type && Data.soldier_state == SoldierInfo.Soldier_State.FLAG && Data.num > 0;
 			}
 		);
 		InfoLst.Sort (

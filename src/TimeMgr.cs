@@ -220,7 +220,7 @@ public class TimeMgr : Singleton<TimeMgr>
 	public void CalculateIntervalTime(int UnixTime)
 	{
 		// Offset of the server clock from the local one: server 1000 against local 990 stores 10.
-		IntervalTime = (int)UnixTime - BaseUtil.ToUnixTime(DateTime.UtcNow.Ticks);
+		IntervalTime = UnixTime - BaseUtil.ToUnixTime(DateTime.UtcNow.Ticks);
 	}
 
 	public int GetLastTime(Int32 UnixTime)
