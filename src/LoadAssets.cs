@@ -52,17 +52,17 @@ public static class LoadAssets
 		// The asset name is the last segment of the original argument, so "UI/Panel" gives
 		// "Panel".
 		string assetName = System.IO.Path.GetFileName(bundleName);
-		var cb = CorrectAssetPath(bundleName);
-		BaseLoader.Instance.StartLoad<T>(cb, assetName, cbLoaded);
+		var assetPath = CorrectAssetPath(bundleName);
+		BaseLoader.Instance.StartLoad<T>(assetPath, assetName, cbLoaded);
 	}
 
     public static T Load<T>(string bundleName) where T : UnityEngine.Object
     {
         string assetName = System.IO.Path.GetFileName(bundleName);
-        var cb = CorrectAssetPath(bundleName);
+        var assetPath = CorrectAssetPath(bundleName);
         // After the manifest bundle is loaded, this returns early on later calls.
         bool res = BaseLoader.Instance.InitializeSync();
-        var asset = BaseLoader.Instance.LoadSynch<T>(cb);
+        var asset = BaseLoader.Instance.LoadSynch<T>(assetPath);
 
         return asset;
     }
@@ -70,9 +70,9 @@ public static class LoadAssets
     public static T[] LoadAll<T>(string bundleName) where T : UnityEngine.Object
     {
         string assetName = System.IO.Path.GetFileName(bundleName);
-        var cb = CorrectAssetPath(bundleName);
+        var assetPath = CorrectAssetPath(bundleName);
         bool res = BaseLoader.Instance.InitializeSync();
-        T[] assets = BaseLoader.Instance.LoadAllSynch<T>(cb);
+        T[] assets = BaseLoader.Instance.LoadAllSynch<T>(assetPath);
 
         return assets;
     }
