@@ -248,21 +248,21 @@ public class MoreInfoWindow : UIFullScreen
                 }
             }
 
-            Transform temp1 = obj.transform.Find("container/SpriteTop");
-            temp1.localPosition = new Vector3(temp1.localPosition.x, 0, temp1.localPosition.z);
-            temp1 = obj.transform.Find("container/SpriteLeft");
-            temp1.localPosition = new Vector3(temp1.localPosition.x, -1, temp1.localPosition.z);
+            Transform border = obj.transform.Find("container/SpriteTop");
+            border.localPosition = new Vector3(border.localPosition.x, 0, border.localPosition.z);
+            border = obj.transform.Find("container/SpriteLeft");
+            border.localPosition = new Vector3(border.localPosition.x, -1, border.localPosition.z);
             obj.transform.Find("container/SpriteLeft").GetComponent<UISprite>().height = maxheight + 4;
-            temp1 = obj.transform.Find("container/SpriteRight");
-            temp1.localPosition = new Vector3(temp1.localPosition.x, -1, temp1.localPosition.z);
+            border = obj.transform.Find("container/SpriteRight");
+            border.localPosition = new Vector3(border.localPosition.x, -1, border.localPosition.z);
             obj.transform.Find("container/SpriteRight").GetComponent<UISprite>().height = maxheight + 4;
             
             // Only the last row shows the bottom border, placed just below that row.
             if(i == m_builder.ListMoreInfoItem.Count - 1)
             {
-                temp1 = obj.transform.Find("container/SpriteBottom");
-                temp1.gameObject.SetActive(true);
-                temp1.localPosition = new Vector3(320, -maxheight - 5, temp1.localPosition.z);
+                border = obj.transform.Find("container/SpriteBottom");
+                border.gameObject.SetActive(true);
+                border.localPosition = new Vector3(320, -maxheight - 5, border.localPosition.z);
             }
             else
             {
