@@ -28,24 +28,24 @@ public class FilterHelper
         string[] splitFileText = fileText.Split(',');
         string pattern = string.Empty;
 
-        var pTmp = 0;
+        var countInGroup = 0;
         var strBuilder = new System.Text.StringBuilder();
         var length = splitFileText.Length;
-        // A group is flushed once pTmp passes groupCount, so each full group covers 10001 entries.
+        // A group is flushed once countInGroup passes groupCount, so each full group covers 10001 entries.
         // With 25000 entries the groups are 10001, 10001 and 4998. Empty entries are counted but
         // not appended.
         var groupCount = 10000;
 
         for (int i = 0; i < length; i++)
         {
-            pTmp++;
+            countInGroup++;
             if (!string.IsNullOrEmpty(splitFileText[i]))
             {
                 strBuilder.Append(splitFileText[i] + "|");
             }
-            if (pTmp > groupCount)
+            if (countInGroup > groupCount)
             {//每 groupCount 个敏感字分一组
-                pTmp = 0;
+                countInGroup = 0;
                 if (strBuilder.ToString().EndsWith("|"))
                 {
                     strBuilder = strBuilder.Remove(strBuilder.Length - 1, 1);
