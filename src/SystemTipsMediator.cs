@@ -595,8 +595,8 @@ internal class SystemTipsMediator : BaseMediator<SystemTipsMediator, SystemTipsW
         // notice produces toasts.
         ServerDataMgr.Instance.OnItemChanged -= OnItemChangedEvent;
 
-        // Changes to this item id are passed on with delta and new balance as Delta and Balance.
-        if (itemInfo.ID == 1100005)
+        // Changes to gold are passed on with delta and new balance as Delta and Balance.
+        if (itemInfo.ID == (int)ItemBaseType.Gold)
         {
             Dictionary<string, object> data = new Dictionary<string, object>();
             data.Add("Delta", variable);
