@@ -165,16 +165,16 @@ public class MoreInfoWindow : UIFullScreen
     {
         for (int i = 0; i < m_builder.ListMoreInfoItem.Count; i++)
         {
-            List<string> temp = m_builder.ListMoreInfoItem[i].ListString;
+            List<string> rowTexts = m_builder.ListMoreInfoItem[i].ListString;
             GameObject obj = PoolMgr.Instance.InitPool(mBaseObj, PoolType.UI);
             
             obj.transform.parent = Trans[table].transform;
             GOLst.Add(obj);
             obj.transform.GetChild(0).gameObject.SetActive(true);
             ComUtil.AttachIdentity(Trans[table].transform, obj.transform);
-            obj.transform.Find("container/LabelLv").GetComponent<UILabel>().text = temp[0];
+            obj.transform.Find("container/LabelLv").GetComponent<UILabel>().text = rowTexts[0];
             // Number of stat cells; a row with only a level string makes this zero.
-            int jiange = temp.Count - 1 ;
+            int jiange = rowTexts.Count - 1 ;
             // Cells share 495 units of width; with 3 cells each is 165 wide, starting at x 240.
             int childwidth = jiange > 0 ? (625 - 130) / jiange : 0;
             int childposx = 240;
@@ -196,7 +196,7 @@ public class MoreInfoWindow : UIFullScreen
                 }
             }
 
-            for (int v = 1;v<temp.Count;v++)
+            for (int v = 1;v<rowTexts.Count;v++)
             {
                 GameObject CellObj = PoolMgr.Instance.InitPool(mChildObj, PoolType.UI);
                 CellObj.name = cExceptName;
@@ -211,7 +211,7 @@ public class MoreInfoWindow : UIFullScreen
                 // The label width is set before reading its height, so wrapped text gives the real
                 // row height.
                 label.width = childwidth - 10;
-                label.text = temp[v];
+                label.text = rowTexts[v];
                 if (label.height > maxheight)
                 {
                     maxheight = label.height;
