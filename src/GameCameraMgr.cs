@@ -560,7 +560,7 @@ public class GameCameraMgr : Singleton<GameCameraMgr>
     {
         // Scene y offsets are scaled by √2 onto the model camera, with x and z copied. This keeps
         // the 3D layer lined up with the 2D scene.
-        float posY = (position.y - _cacheSceneTrans.position.y) * 1.414213562f + _cacheModelTrans.position.y;
+        float posY = (position.y - _cacheSceneTrans.position.y) * ConstUtil.Sqrt2 + _cacheModelTrans.position.y;
         return new Vector3(position.x, posY, position.z);
     }
 
