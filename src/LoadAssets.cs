@@ -61,19 +61,15 @@ public static class LoadAssets
         string assetName = System.IO.Path.GetFileName(bundleName);
         var assetPath = CorrectAssetPath(bundleName);
         // After the manifest bundle is loaded, this returns early on later calls.
-        bool res = BaseLoader.Instance.InitializeSync();
-        var asset = BaseLoader.Instance.LoadSynch<T>(assetPath);
-
-        return asset;
+        BaseLoader.Instance.InitializeSync();
+        return BaseLoader.Instance.LoadSynch<T>(assetPath);
     }
 
     public static T[] LoadAll<T>(string bundleName) where T : UnityEngine.Object
     {
         string assetName = System.IO.Path.GetFileName(bundleName);
         var assetPath = CorrectAssetPath(bundleName);
-        bool res = BaseLoader.Instance.InitializeSync();
-        T[] assets = BaseLoader.Instance.LoadAllSynch<T>(assetPath);
-
-        return assets;
+        BaseLoader.Instance.InitializeSync();
+        return BaseLoader.Instance.LoadAllSynch<T>(assetPath);
     }
 }
