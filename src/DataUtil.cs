@@ -99,7 +99,7 @@ public class DataUtil
     {
         DateTime dt = new DateTime(1970,1,1);
         // Subtracts 28800 seconds, a fixed 8-hour offset from local clock time.
-        int stamp = (int)((System.DateTime.Now.Ticks - dt.Ticks) / 10000000 - 28800);
+        int stamp = (int)((System.DateTime.Now.Ticks - dt.Ticks) / TimeSpan.TicksPerSecond - 28800);
         return stamp;
     }
 

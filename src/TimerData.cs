@@ -132,9 +132,9 @@ public class TimerData
 					_count++;
 					
 					//保存时间点，前移一个间隔
-					_dateTime += new TimeSpan((long)_interval * 10000);
+					_dateTime += new TimeSpan((long)_interval * TimeSpan.TicksPerMillisecond);
 					//更新已过去的时间，_interval是一个动态改变的值
-					_pastTime -= new TimeSpan((long)_interval * 10000);
+					_pastTime -= new TimeSpan((long)_interval * TimeSpan.TicksPerMillisecond);
 					
 					//非循环计时就标记停止
 					if (_isLoop == false)
