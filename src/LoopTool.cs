@@ -262,9 +262,9 @@ public class LoopTool : MonoBehaviour
                 if (first.Index > 1)
                 {
                     // One item is added per frame, so a fast fling fills in over several frames.
-                    LoopItem firstO = GetItem();
-                    UpAdd(first, firstO);
-                    dList.AddFirst(firstO);
+                    LoopItem newFirst = GetItem();
+                    UpAdd(first, newFirst);
+                    dList.AddFirst(newFirst);
                 }
             }
             else
@@ -282,9 +282,9 @@ public class LoopTool : MonoBehaviour
                 scrollView.restrictWithinPanel = (last.Index >= maxCount);
                 if (last.Index < maxCount)
                 {
-                    LoopItem lastO = GetItem();
-                    DownAdd(last, lastO);
-                    dList.AddLast(lastO);
+                    LoopItem newLast = GetItem();
+                    DownAdd(last, newLast);
+                    dList.AddLast(newLast);
                 }
             }
             else
