@@ -114,8 +114,8 @@ public class LionData
             bool isContains = o.Contains(n[i]);
             if (isContains)
             {
-                AddAttributeField ccc = o.Find(x => x.Name == n[i].Name);
-                ccc.Value += n[i].Value;
+                AddAttributeField existing = o.Find(x => x.Name == n[i].Name);
+                existing.Value += n[i].Value;
             }
             else
             {
