@@ -275,10 +275,10 @@ public class EquipScrollWindow : UIBase {
 		
 		for(int i=0;i<equips.Count;i++){
 			string upperName = GetUpperNameByID(equips[i].ser_id);
-			EquipLoopItem ocoe = GetEquipUpper(upperName);
+			EquipLoopItem upper = GetEquipUpper(upperName);
 			// Sibling index follows list order, so the table lays rows out in the order given.
-			ocoe.transform.SetSiblingIndex(i);
-			ocoe.OnFolderLower = this.OnFolderLowerHappen;
+			upper.transform.SetSiblingIndex(i);
+			upper.OnFolderLower = this.OnFolderLowerHappen;
 
 			// The first row is auto-expanded only on the first fill after OnInit, not on later
 			// refreshes.
@@ -298,9 +298,9 @@ public class EquipScrollWindow : UIBase {
 			return;
 		}
 		foreach(EquipVO e in equips){
-			EquipLoopItem ocoe = GetUpperById(e.ser_id);
+			EquipLoopItem upper = GetUpperById(e.ser_id);
 			EquipDataMgr.UpperInfo uInfo=EquipDataMgr.Instance.GetUpperInfoBySvrId(e.ser_id);
-			ocoe.UpdateInfo(uInfo.equipName, uInfo.equipLvl, uInfo.equipQuality, uInfo.equipIcon, e.ser_id);
+			upper.UpdateInfo(uInfo.equipName, uInfo.equipLvl, uInfo.equipQuality, uInfo.equipIcon, e.ser_id);
 
 		}
 	}
