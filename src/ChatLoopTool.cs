@@ -196,7 +196,7 @@ public class ChatLoopTool : LoopTool
 
 
     [ContextMenu("!!!")]
-    public void TTT()
+    public void ReInitAndResetPosition()
     {
         Init(maxCount);
         scrollView.ResetPositionAnother();
