@@ -208,7 +208,7 @@ public class EquipScrollWindow : UIBase {
 			return trans.GetComponent<EquipLoopItemLower>();
 		}
 		
-		EquipLoopItemLower newObj = (EquipLoopItemLower)GameObject.Instantiate(prefabLower);
+		EquipLoopItemLower newObj = GameObject.Instantiate(prefabLower);
       	if (null == newObj)
         	return null;
 		newObj.name = lowerName;

@@ -128,7 +128,7 @@ public class ForgeEquipMediator : BaseMediator<ForgeEquipMediator, ForgeWindow>
                 info = UIUtil.XLAT("ErrorEquipState");
             }
 
-            UIMgr.Instance.MsgBox(info , (byte)ConfirmBoxType.OK, string.Empty, string.Empty);
+            UIMgr.Instance.MsgBox(info , ConfirmBoxType.OK, string.Empty, string.Empty);
             return;
         }
 

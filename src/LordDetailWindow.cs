@@ -354,7 +354,7 @@ public class LordDetailWindow : UIFullScreen
             return;
         }
         QuickBuyMsgBody msgBody = new QuickBuyMsgBody(1111, true);
-        msgBody.lvlUpVO.Init((int)_lordVO.lv, (int)_lordVO.exp, (int)_lordVO.max_exp);      
+        msgBody.lvlUpVO.Init(_lordVO.lv, _lordVO.exp, _lordVO.max_exp);      
         AppFacade.Instance.SendNotification("open_quickbuyuse_window", msgBody);
     }
 }

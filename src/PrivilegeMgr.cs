@@ -94,7 +94,7 @@ public class PrivilegeMgr : Singleton<PrivilegeMgr>
     public bool IsCorrespondRepatriate(BitPlayer PlayerInfo, int BuildOwerUnionID)
     {
         // Players can always recall their own troops.
-        if (PlayerInfo.id == (int)Singleton<UserDataMgr>.Instance.UserID) return true;
+        if (PlayerInfo.id == Singleton<UserDataMgr>.Instance.UserID) return true;
         // Recalling another player requires a non-zero union that owns the building and that the
         // player belongs to, the recall permission (132), and a grade strictly higher than that
         // player's.
@@ -139,7 +139,7 @@ public class PrivilegeMgr : Singleton<PrivilegeMgr>
     public bool IsRLvLowThanMe(BitPlayer PlayerInfo)
     {
         int PlayerRLv = GetRGradeByPID(PlayerInfo.id);
-        int MyRLv = GetRGradeByPID((int)Singleton<UserDataMgr>.Instance.UserID);
+        int MyRLv = GetRGradeByPID(Singleton<UserDataMgr>.Instance.UserID);
         // Strictly greater: equal grades do not qualify.
         if (MyRLv > PlayerRLv)
         {
