@@ -129,7 +129,7 @@ public class LionRenamePopup : UIPopup
                         {
                             BaseProxy<LionProxy>.Instance.SendLionRenameReq(Trans[changeNameInput].input.value);
                         }
-                        else if (needItemID == 1100005)
+                        else if (needItemID == (int)ItemBaseType.Gold)
                         {
                             Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"),
                                 46, string.Empty, string.Empty);

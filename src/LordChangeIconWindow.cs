@@ -260,7 +260,7 @@ class LordChangeIconWindow : UIPopup
                 }
                 else
                 {
-                    if (needItemID == 1100005)
+                    if (needItemID == (int)ItemBaseType.Gold)
                     {
                         Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), 46);
                     }

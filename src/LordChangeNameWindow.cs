@@ -133,7 +133,7 @@ class LordChangeNameWindow : UIPopup
                     }
                     else
                     {
-                        if (needItemID == 1100005)
+                        if (needItemID == (int)ItemBaseType.Gold)
                         {
                             Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("AltarText10"), 46);
                         }

@@ -218,7 +218,7 @@ public class VIPShopWindow : UIFullScreen
     {
         // Only changes to this item ID refresh the gold label; UpdateGoldNum reads the gold base
         // number instead.
-        if (id == 1100005)
+        if (id == (int)ItemBaseType.Gold)
         {
             Trans[goldNumLabel].text = DataUtil.NumberFormat(count);
         }

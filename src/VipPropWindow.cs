@@ -93,7 +93,7 @@ public class VipPropWindow : UIBase
             else
             {
                 //if货币为抽卡币
-                if (needItemID == 1100005)
+                if (needItemID == (int)ItemBaseType.Gold)
                 {
                     Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), 46);
                 }
