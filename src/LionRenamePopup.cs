@@ -122,7 +122,7 @@ public class LionRenamePopup : UIPopup
                     desc = string.Format(desc, Trans[goldNumLbl].text);
                 }
 
-                Singleton<UIMgr>.Instance.MsgBox(desc, 42, string.Empty, string.Empty)
+                Singleton<UIMgr>.Instance.MsgBox(desc, MB.NO_CANCEL_COMMON, string.Empty, string.Empty)
                     .OnConfirm(() =>
                     {
                         if (isEnough)
@@ -132,11 +132,11 @@ public class LionRenamePopup : UIPopup
                         else if (needItemID == (int)ItemBaseType.Gold)
                         {
                             Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"),
-                                46, string.Empty, string.Empty);
+                                MB.COMMON, string.Empty, string.Empty);
                         }
                         else
                         {
-                            Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("Error8001"), 46,
+                            Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("Error8001"), MB.COMMON,
                                 string.Empty, string.Empty);
                         }
                     });
@@ -148,7 +148,7 @@ public class LionRenamePopup : UIPopup
 	            {
                     desc = string.Format(desc, itembase.GetColorDisplayName());
 	            }
-                Singleton<UIMgr>.Instance.MsgBox(desc, 42, string.Empty, string.Empty)
+                Singleton<UIMgr>.Instance.MsgBox(desc, MB.NO_CANCEL_COMMON, string.Empty, string.Empty)
                     .OnConfirm(() =>
                     {
                         BaseProxy<LionProxy>.Instance.SendLionRenameReq(Trans[changeNameInput].input.value);

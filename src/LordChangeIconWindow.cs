@@ -251,7 +251,7 @@ class LordChangeIconWindow : UIPopup
         if (Singleton<ServerDataMgr>.Instance.GetItemInfoNum(itemPBData.ID) == 0)
         {
             string dic = string.Format(UIUtil.XLAT("Lord_Txt01"), Trans[goldLbl].text);
-            Singleton<UIMgr>.Instance.MsgBox(dic, 42).OnConfirm(() =>
+            Singleton<UIMgr>.Instance.MsgBox(dic, MB.NO_CANCEL_COMMON).OnConfirm(() =>
             {
                 if (isEnough)
                 {
@@ -262,11 +262,11 @@ class LordChangeIconWindow : UIPopup
                 {
                     if (needItemID == (int)ItemBaseType.Gold)
                     {
-                        Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), 46);
+                        Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), MB.COMMON);
                     }
                     else
                     {
-                        Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("Error8001"), 46);
+                        Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("Error8001"), MB.COMMON);
                     }
                 }
             });
@@ -274,7 +274,7 @@ class LordChangeIconWindow : UIPopup
         else
         {
             string dic = string.Format(UIUtil.XLAT("Lord_Txt03"));
-            Singleton<UIMgr>.Instance.MsgBox(dic, 42).OnConfirm(() =>
+            Singleton<UIMgr>.Instance.MsgBox(dic, MB.NO_CANCEL_COMMON).OnConfirm(() =>
             {
                 // If the flag was cleared in the meantime the window is asked for again rather
                 // than sending a request.

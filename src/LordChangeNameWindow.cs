@@ -124,7 +124,7 @@ class LordChangeNameWindow : UIPopup
             if (Singleton<ServerDataMgr>.Instance.GetItemInfoNum(itemPBData.ID) == 0)
             {
                 string dic = string.Format(UIUtil.XLAT("LordName_Desc03"), Trans[goldNumLbl].text);
-                Singleton<UIMgr>.Instance.MsgBox(dic, 42).OnConfirm(() =>
+                Singleton<UIMgr>.Instance.MsgBox(dic, MB.NO_CANCEL_COMMON).OnConfirm(() =>
                 {
                     if (isEnough)
                     {
@@ -135,11 +135,11 @@ class LordChangeNameWindow : UIPopup
                     {
                         if (needItemID == (int)ItemBaseType.Gold)
                         {
-                            Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("AltarText10"), 46);
+                            Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("AltarText10"), MB.COMMON);
                         }
                         else
                         {
-                            Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("Error8001"), 46);
+                            Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("Error8001"), MB.COMMON);
                         }
                     }
                 });
@@ -147,7 +147,7 @@ class LordChangeNameWindow : UIPopup
             else
             {
                 string dic = string.Format(UIUtil.XLAT("LordName_Desc04"));
-                Singleton<UIMgr>.Instance.MsgBox(dic, 42).OnConfirm(() =>
+                Singleton<UIMgr>.Instance.MsgBox(dic, MB.NO_CANCEL_COMMON).OnConfirm(() =>
                 {
                     if (Singleton<LordDataCenter>.Instance.isLordChangeName)
                     {

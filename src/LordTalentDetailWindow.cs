@@ -240,7 +240,7 @@ class LordTalentDetailWindow : UIPopup
         if (curTalentPoint == 0)
         {
             string text = string.Format(UIUtil.XLAT("Talent_Txt11"));
-            Singleton<UIMgr>.Instance.MsgBox(text, 42).OnConfirm(() => { });
+            Singleton<UIMgr>.Instance.MsgBox(text, MB.NO_CANCEL_COMMON).OnConfirm(() => { });
         }
         else
         {
@@ -257,7 +257,7 @@ class LordTalentDetailWindow : UIPopup
         if (curTalentPoint == 0)
         {
             string text = string.Format(UIUtil.XLAT("Talent_Txt11"));
-            Singleton<UIMgr>.Instance.MsgBox(text, 42).OnConfirm(() => { });
+            Singleton<UIMgr>.Instance.MsgBox(text, MB.NO_CANCEL_COMMON).OnConfirm(() => { });
         }
         else
         {

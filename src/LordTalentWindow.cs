@@ -370,7 +370,7 @@ internal class LordTalentWindow : UIFullScreen
         // When the player is below either requirement, the box only informs and its confirm does
         // nothing.
         if(UserDataMgr.Instance.Level < openNeedLevel || VIPDataMgr.Instance.VipInfo.level < openNeedVip)
-            UIMgr.Instance.MsgBox(msgTips, (byte)42, string.Empty, string.Empty).OnConfirm(delegate(){ }); 
+            UIMgr.Instance.MsgBox(msgTips, MB.NO_CANCEL_COMMON, string.Empty, string.Empty).OnConfirm(delegate(){ }); 
         else
         {
             if(!LordTalentDataCenter.Instance.isGroup2Open)
@@ -382,7 +382,7 @@ internal class LordTalentWindow : UIFullScreen
                 if(int.Parse(openNeed[0]) == (int)ItemBaseType.Gold)
                 {
                     string str = string.Format(UIUtil.XLAT("Talent_Txt7"), openNeed[1]);
-                    UIMgr.Instance.MsgBox(str, (byte)42, string.Empty, string.Empty).OnConfirm(delegate(){
+                    UIMgr.Instance.MsgBox(str, MB.NO_CANCEL_COMMON, string.Empty, string.Empty).OnConfirm(delegate(){
                         BaseProxy<LordTalentProxy>.Instance.SendTalentUnlockGroupReq((int)TalentGroup.Group2);});                    
                 }
             }
@@ -424,7 +424,7 @@ internal class LordTalentWindow : UIFullScreen
                 if(int.Parse(openNeed[0]) == (int)ItemBaseType.Gold)
                 {
                     string str = string.Format(UIUtil.XLAT("Talent_Txt4"), openNeed[1], ((int)TalentGroup.Group3).ToString());
-                    UIMgr.Instance.MsgBox(str, (byte)42, string.Empty, string.Empty).OnConfirm(delegate(){
+                    UIMgr.Instance.MsgBox(str, MB.NO_CANCEL_COMMON, string.Empty, string.Empty).OnConfirm(delegate(){
                         BaseProxy<LordTalentProxy>.Instance.SendTalentUnlockGroupReq((int)TalentGroup.Group3);});                    
                 }
             }
@@ -439,7 +439,7 @@ internal class LordTalentWindow : UIFullScreen
             // The message always includes both the level and the VIP requirement, with 0 for any
             // that is absent.
             string msgTips = string.Format(UIUtil.XLAT("Talent_Txt3"), openNeedLevel, openNeedVip, ((int)TalentGroup.Group3).ToString());
-            UIMgr.Instance.MsgBox(msgTips, (byte)42, string.Empty, string.Empty).OnConfirm(delegate(){ });
+            UIMgr.Instance.MsgBox(msgTips, MB.NO_CANCEL_COMMON, string.Empty, string.Empty).OnConfirm(delegate(){ });
         }
     }
 
@@ -452,23 +452,23 @@ internal class LordTalentWindow : UIFullScreen
         if(ServerDataMgr.Instance.GetItemInfoNum(itemPBData.ID) <= 0)
         {
             string returnTips = string.Format(UIUtil.XLAT("Talent_Txt5"), Trans[resetGoldNum].text);
-            UIMgr.Instance.MsgBox(returnTips, (byte)42, string.Empty, string.Empty).OnConfirm(delegate(){
+            UIMgr.Instance.MsgBox(returnTips, MB.NO_CANCEL_COMMON, string.Empty, string.Empty).OnConfirm(delegate(){
                 // isEnough comes from the last InitWindow, not from the moment of confirming.
                 if(isEnough)
                     AppFacade.Instance.SendNotification("click_lord_talent_reset_button");
                 else
                 {
                     if(needItemID == (int)ItemBaseType.Gold)
-                        UIMgr.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), (byte)46, string.Empty, string.Empty);
+                        UIMgr.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), MB.COMMON, string.Empty, string.Empty);
                     else
-                        UIMgr.Instance.MsgBox(LocalizationMgr.GetLanguage("Error8001"), (byte)46, string.Empty, string.Empty);
+                        UIMgr.Instance.MsgBox(LocalizationMgr.GetLanguage("Error8001"), MB.COMMON, string.Empty, string.Empty);
                 }
             });
         }
         else
         {
             string returnTips = string.Format(UIUtil.XLAT("Talent_Txt6"));
-            UIMgr.Instance.MsgBox(returnTips, (byte)42, string.Empty, string.Empty).OnConfirm(delegate(){
+            UIMgr.Instance.MsgBox(returnTips, MB.NO_CANCEL_COMMON, string.Empty, string.Empty).OnConfirm(delegate(){
                 AppFacade.Instance.SendNotification("click_lord_talent_reset_button");
             });
         }
@@ -482,15 +482,15 @@ internal class LordTalentWindow : UIFullScreen
         int activeTalentNeedGoldNum = int.Parse(activeDataCost.Value.Split(new char[]{','})[1]);
         bool isActiveEnough = activeTalentNeedGoldNum <= ServerDataMgr.Instance.GetItemInfoBaseNum(ItemBaseType.Gold);
         string msgTips = string.Format(UIUtil.XLAT("Talent_Txt7"), activeDataCost.Value.Split(new char[]{','})[1]);
-        UIMgr.Instance.MsgBox(msgTips, (byte)42, string.Empty, string.Empty).OnConfirm(delegate(){
+        UIMgr.Instance.MsgBox(msgTips, MB.NO_CANCEL_COMMON, string.Empty, string.Empty).OnConfirm(delegate(){
             if(isActiveEnough)
                 AppFacade.Instance.SendNotification("active_lord_talent_group");
             else
             {
                 if(needItemID == (int)ItemBaseType.Gold)
-                    UIMgr.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), (byte)46, string.Empty, string.Empty);
+                    UIMgr.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), MB.COMMON, string.Empty, string.Empty);
                 else
-                    UIMgr.Instance.MsgBox(LocalizationMgr.GetLanguage("Error8001"), (byte)46, string.Empty, string.Empty);
+                    UIMgr.Instance.MsgBox(LocalizationMgr.GetLanguage("Error8001"), MB.COMMON, string.Empty, string.Empty);
             }
         });
     }

@@ -120,7 +120,7 @@ public class MailWriteMediator : BaseMediator<MailWriteMediator, MailWriteWindow
         {
             // Also shown when the response lists any failed name, even if other recipients got the
             // mail.
-            Singleton<UIMgr>.Instance.MsgBox("Send Fail,Check Names", 2, string.Empty, string.Empty);
+            Singleton<UIMgr>.Instance.MsgBox("Send Fail,Check Names", MB.CONFIRM, string.Empty, string.Empty);
         }
     }
 
@@ -133,7 +133,7 @@ public class MailWriteMediator : BaseMediator<MailWriteMediator, MailWriteWindow
             if (View)
             {
                 Singleton<UIMgr>.Instance.PopUI(View, UIMgr.Layer.UI);
-                Singleton<UIMgr>.Instance.MsgBox(string.Format(UIUtil.XLAT("SucceedSentUnionMail", false, false), sentNum), 2, string.Empty, string.Empty);
+                Singleton<UIMgr>.Instance.MsgBox(string.Format(UIUtil.XLAT("SucceedSentUnionMail", false, false), sentNum), MB.CONFIRM, string.Empty, string.Empty);
             }
         }
         else

@@ -95,11 +95,11 @@ public class VipPropWindow : UIBase
                 //if货币为抽卡币
                 if (needItemID == (int)ItemBaseType.Gold)
                 {
-                    Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), 46);
+                    Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("AltarText10"), MB.COMMON);
                 }
                 else
                 {
-                    Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("Error8001"), 46);
+                    Singleton<UIMgr>.Instance.MsgBox(LocalizationMgr.GetLanguage("Error8001"), MB.COMMON);
                 }
             }
         }
