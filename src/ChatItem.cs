@@ -111,7 +111,7 @@ public class ChatItem : LoopItem, IPoolRelease
                 };
                 AppFacade.Instance.SendNotification("TransmitCoordinate", coordinate);
                 break;
-            case 111: //战报
+            case ChatType.MSG_SPY_REPORT: //战报
                 AppFacade.Instance.SendNotification("ShowFightDetailWindow", mailVo);
                 break;
         }
@@ -175,7 +175,7 @@ public class ChatItem : LoopItem, IPoolRelease
         translateBtn.gameObject.SetActive(!bSelf);
         // A battle report carries a Base64-encoded Mail, and it is decoded here once so clicking
         // the bubble can open it without decoding again.
-        if (chatData.packData.type == 111) //战报
+        if (chatData.packData.type == ChatType.MSG_SPY_REPORT) //战报
         {
             Mail mail = ChatMgr.Base64ToMail(data.message);
             mailVo = new MailBase();

@@ -79,7 +79,7 @@ public class ChatMediator : BaseMediator<ChatMediator, MonoBehaviour>
         // The battle report travels as a Base64 string in the chat message body, sent with type
         // 111.
         string source = ChatMgr.MailToBase64(mail);
-        BaseProxy<ChatProxy>.Instance.Send_SendChatReq(source,111);
+        BaseProxy<ChatProxy>.Instance.Send_SendChatReq(source,ChatType.MSG_SPY_REPORT);
     }
 
     void Handle_NetChannerMemberResp(GetChannelUsersResp resp)

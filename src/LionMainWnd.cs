@@ -202,7 +202,7 @@ public class LionMainWnd : UIFullScreen
                 Debuger.LogError("OnFreeExp curLion is null!");
                 return;
             }
-            var qb = new QuickBuyMsgBody(1112, true);
+            var qb = new QuickBuyMsgBody(QuickBuyUseSubType.lion, true);
             qb.lvlUpVO.Init(lion.level, lion.exp, lion.MaxExp);
             AppFacade.Instance.SendNotification<QuickBuyMsgBody>("open_quickbuyuse_window", qb);
         }

@@ -104,7 +104,7 @@ public class MailLoopItem : LoopItem
 
         // Content type 101 marks a player letter: it shows the sender's hero icon and a player
         // prefix, not the category icon and main text.
-        bool isplayertype = vo.mail.content.type == 101;
+        bool isplayertype = vo.mail.content.type == (int)MailContentType.PlayerMail;
 
         Trans[PlayerIcon].activeSelf = isplayertype;
         Trans[Icon].activeSelf = !isplayertype;
