@@ -123,9 +123,7 @@ public class ChatMergeTools {
     /// The width can reach the line limit but is never reported above it.
     /// </summary>
     public int GetMergeWidth () {
-        int x = Mathf.Clamp (width, 0, MaxLinWidth);
-
-        return x;
+        return Mathf.Clamp (width, 0, MaxLinWidth);
     }
 
     /// <summary>
@@ -133,8 +131,7 @@ public class ChatMergeTools {
     /// row.
     /// </summary>
     public int GetMergeHeight () {
-        int h = height + LineHeight;
-        return h;
+        return height + LineHeight;
     }
     public void Clear () {
         Transform node = spriteObj.transform;

@@ -440,8 +440,7 @@ public class EquipDataMgr : Singleton<EquipDataMgr>
             return 0;
         }
 
-        var num = Singleton<ServerDataMgr>.Instance.GetItemInfoNum(cfgId);
-        return num;
+        return Singleton<ServerDataMgr>.Instance.GetItemInfoNum(cfgId);
     }
     #endregion
 

@@ -181,8 +181,7 @@ public class LionData
     public LionLvPB GetConfigLionLvByLv(int _level)
     {
 
-        var cfg = TableDataMgr.GetTable<LionLvTable>().GetData(_level);
-        return cfg;
+        return TableDataMgr.GetTable<LionLvTable>().GetData(_level);
     }
     #endregion base get config
 }

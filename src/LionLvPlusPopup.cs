@@ -67,7 +67,6 @@ public class LionLvPlusPopup : UIPopup
         {
             return null;
         }
-        var evilCfgs = allCfgs.Where(x => x.Type == evilType).ToList();
-        return evilCfgs;
+        return allCfgs.Where(x => x.Type == evilType).ToList();
     }
 }

@@ -28,14 +28,12 @@ public class LionSkillData
 
     public LionSkillTypePB GetConfigLionSkillType()
     {
-        LionSkillTypePB table = TableDataMgr.GetTable<LionSkillTypeTable>().GetData(SkillId);
-        return table;
+        return TableDataMgr.GetTable<LionSkillTypeTable>().GetData(SkillId);
     }
 
     public LionSkillLvPB GetConfigLionSkillLv()
     {
-        LionSkillLvPB table = TableDataMgr.GetTable<LionSkillLvTable>().GetDataByIdAndLevel(SkillId, CurLevel);
-        return table;
+        return TableDataMgr.GetTable<LionSkillLvTable>().GetDataByIdAndLevel(SkillId, CurLevel);
     }
 
     /// <summary>

@@ -217,16 +217,13 @@ public class LordTalentDataCenter : Singleton<LordTalentDataCenter>
     {
         if (group == 1)
         {
-            List<TalentTechInfo> list = new List<TalentTechInfo>(group1TalentDataDic.Values);
-            return list;
+            return new List<TalentTechInfo>(group1TalentDataDic.Values);
         }
         if (group == 2)
         {
-            List<TalentTechInfo> list = new List<TalentTechInfo>(group2TalentDataDic.Values);
-            return list;
+            return new List<TalentTechInfo>(group2TalentDataDic.Values);
         }
-        List<TalentTechInfo> group3List = new List<TalentTechInfo>(group3TalentDataDic.Values);
-        return group3List;
+        return new List<TalentTechInfo>(group3TalentDataDic.Values);
     }
 
     /// <summary>

@@ -54,8 +54,7 @@ public class MailParamsReportWnd : MailSecondaryWindowBase
 		string xlat = UIUtil.XLAT(oriContent);
 		// The params fill the {n} placeholders in order; a placeholder index beyond the params
 		// count throws FormatException.
-		string content = string.Format(xlat, info.@params.ToArray());
-		return content;
+		return string.Format(xlat, info.@params.ToArray());
 	}
 
 	/// <summary>
