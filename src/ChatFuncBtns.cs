@@ -75,11 +75,11 @@ public class ChatFuncBtns : UIPopup {
 	/// 4. 3 keeps only copy. Hidden buttons are re-shown only by type 1.
 	/// </summary>
 	public void SetBtns (int type) {
-        isFriend = type == 2;
+        isFriend = type == (int)ChatFuncBtnsMediator.BtnsShowType.Friend;
 
 		UITransContainer utc = Trans;
 
-		if (type == 1) {
+		if (type == (int)ChatFuncBtnsMediator.BtnsShowType.Default) {
 			for (int i = 0; i < 4; i++) {
 				UITransform t = utc[string.Format("grid/btn{0}",i + 1)]; 
 				t.activeSelf = true;
@@ -88,13 +88,13 @@ public class ChatFuncBtns : UIPopup {
 			utc[btn2Label].text = btnNames [1];
 			utc[btn3Label].text = btnNames [2];
 			utc[btn4Label].text = btnNames [3];
-		} else if (type == 2) {
+		} else if (type == (int)ChatFuncBtnsMediator.BtnsShowType.Friend) {
 			utc[btn1Label].text = btnNames [0];
 			utc[btn2Label].text = btnNames [1];
 			utc[btn3Label].text = btnNames [3];
 
 			utc [btn4].activeSelf = false;
-		} else if (type == 3) {
+		} else if (type == (int)ChatFuncBtnsMediator.BtnsShowType.Self) {
 			utc [btn2].activeSelf = false;
 			utc [btn3].activeSelf = false;
 			utc [btn4].activeSelf = false;
