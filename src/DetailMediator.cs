@@ -244,8 +244,7 @@ public class DetailMediator : BaseMediator<DetailMediator, MonoBehaviour>//激�
         {
             foreach (string key in lstDesc)
             {
-                string valuetemp = UIUtil.XLAT(key);
-                detailBuilder.Add(valuetemp);
+                detailBuilder.Add(UIUtil.XLAT(key));
             }
         }
         List<AddAttributeField> lstAttribute = GetBasicAttributes(buildType, buildLv);
@@ -354,8 +353,7 @@ public class DetailMediator : BaseMediator<DetailMediator, MonoBehaviour>//激�
         {
             foreach (string key in dictDesc.Keys)
             {
-                string valueTemp = UIUtil.XLAT(key);
-                item.Add(valueTemp);
+                item.Add(UIUtil.XLAT(key));
             }
         }
         builder.Add(item);
@@ -393,8 +391,7 @@ public class DetailMediator : BaseMediator<DetailMediator, MonoBehaviour>//激�
             {
                 foreach (KeyValuePair<string, string> kv in dictLvDesc)
                 {
-                    string valueTemp = UIUtil.XLAT(kv.Value);
-                    item.Add(valueTemp);
+                    item.Add(UIUtil.XLAT(kv.Value));
                 }
             }
             else//补足占位符

@@ -832,8 +832,7 @@ public class EquipDataMgr : Singleton<EquipDataMgr>
         List<ItemBase> ret = new List<ItemBase>();
         foreach (var item in all)
         {
-            ItemBase ib = new ItemBase(item.cfg_id, item.ser_id);
-            ret.Add(ib);
+            ret.Add(new ItemBase(item.cfg_id, item.ser_id));
         }
         return ret;
     }

@@ -37,8 +37,7 @@ public class LionRenamePopup : UIPopup
         {
             return;
         }
-        var name = curLion.name;
-        Trans[ChangeNameLabel].text = name;
+        Trans[ChangeNameLabel].text = curLion.name;
         var id = 1103045;
         itembase = new ItemBase(id, ItemType.propItem);
         if (itembase.CfgData == null)

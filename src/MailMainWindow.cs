@@ -122,8 +122,7 @@ public class MailMainWindow : UIFullScreen
     public void RefreshCateUnreadNum(int category, int num)
     {
         // Throws KeyNotFoundException if a category id has no child under cateParent.
-        var o = cateMap[category];
-        o.SetUnread(num);
+        cateMap[category].SetUnread(num);
     }
 
     protected override void OnShow()
