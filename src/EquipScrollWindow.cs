@@ -172,7 +172,7 @@ public class EquipScrollWindow : UIBase {
 			return trans.GetComponent<EquipLoopItem>();
 		}
 		
-		EquipLoopItem newObj = ( EquipLoopItem )GameObject.Instantiate(prefabUpper);
+		EquipLoopItem newObj = GameObject.Instantiate(prefabUpper);
        	if (null == newObj)
         	return null;
 		newObj.name = upperName;
