@@ -178,9 +178,7 @@ public class EquipScrollWindow : UIBase {
 		newObj.name = upperName;
 		newObj.gameObject.SetActive(true);
 		ComUtil.AttachIdentity(Trans[table].transform, newObj.transform);
-		EquipLoopItem cmd = newObj.GetComponent<EquipLoopItem>();
-		
-		return cmd;
+		return newObj.GetComponent<EquipLoopItem>();
 	}
 	
 	bool UpperExists(string upperName){
@@ -214,9 +212,7 @@ public class EquipScrollWindow : UIBase {
 		newObj.name = lowerName;
 		newObj.gameObject.SetActive(true);
 		ComUtil.AttachIdentity(Trans[table].transform.Find(upperName + "/ItemUpper").transform, newObj.transform);
-		EquipLoopItemLower cmd = newObj.GetComponent<EquipLoopItemLower>();
-		
-		return cmd;
+		return newObj.GetComponent<EquipLoopItemLower>();
 	}
 	
 	
