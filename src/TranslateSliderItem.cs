@@ -25,10 +25,10 @@ public class TranslateSliderItem : UIBase
     public void UpdateView(int index)
     {
         languageType = index;
-        LanguageTypePB a = TableDataMgr.GetTable<LanguageTypeTable>().GetData(index);
-        if (a != null)
+        LanguageTypePB languageTypePB = TableDataMgr.GetTable<LanguageTypeTable>().GetData(index);
+        if (languageTypePB != null)
         {
-            Trans[label].text = a.Name;
+            Trans[label].text = languageTypePB.Name;
         }
         OnOrOff(index);
     }
