@@ -85,8 +85,7 @@ public class ChatExPageBase : IPoolRelease {
 		}
 
 		for(int i=0;i<pageList.Count;++i){
-			Transform t = pageList [i].transform.Find ("grid");
-			UIUtil.ReleaseUIObj(t,false);
+			UIUtil.ReleaseUIObj(pageList [i].transform.Find ("grid"),false);
 
 		    ResourceMgr.Instance.ReleaseObj (pageList [i],ResourceMgr.PoolType.ui);
 		}

@@ -37,8 +37,7 @@ using Table = SoltaTo.PB.Table;
 
         public void ReleaseToPool()
         {
-            Transform con = Trans[content].transform; 
-            UIUtil.ReleaseUIObj(con, true);
+            UIUtil.ReleaseUIObj(Trans[content].transform, true);
         }
 
         public override void ReFreshView(MailBase vo)

@@ -157,8 +157,7 @@ public class MailLoopItem : LoopItem
         UITexture texture = Trans[IconTexture].transform.GetComponent<UITexture>();
         if (texture == null) { return; }
 
-        Texture2D icon2d = asset.resObj as Texture2D;
-        texture.mainTexture = icon2d;
+        texture.mainTexture = asset.resObj as Texture2D;
     }
 
     [ContextMenu("print mail id")]

@@ -174,7 +174,6 @@ public class MailSeeSuccessWindow : MailSecondaryWindowBase, IPoolRelease
     public void ReleaseToPool()
     {
         // Releases every pooled row attached under content; the content node itself stays.
-        UnityEngine.Transform trans = Trans[content].transform;
-        UIUtil.ReleaseUIObj(trans, true);
+        UIUtil.ReleaseUIObj(Trans[content].transform, true);
     }
 }
