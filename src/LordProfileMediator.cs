@@ -176,19 +176,19 @@ class LordProfileMediator : BaseMediator<LordProfileMediator, LordProfileWindow>
         {
             return;
         }
-        List<int> listBase = Singleton<LordDataCenter>.Instance.GetAttrList(1);
-        List<int> listStrength = Singleton<LordDataCenter>.Instance.GetAttrList(2);
-        List<int> listSkill = Singleton<LordDataCenter>.Instance.GetAttrList(3);
-        List<int> listEquip = Singleton<LordDataCenter>.Instance.GetAttrList(4);
+        List<int> listBase = Singleton<LordDataCenter>.Instance.GetAttrList((int)AttrViewType.AttrViewType_Res);
+        List<int> listStrength = Singleton<LordDataCenter>.Instance.GetAttrList((int)AttrViewType.AttrViewType_Develop);
+        List<int> listSkill = Singleton<LordDataCenter>.Instance.GetAttrList((int)AttrViewType.AttrViewType_Military);
+        List<int> listEquip = Singleton<LordDataCenter>.Instance.GetAttrList((int)AttrViewType.AttrViewType_Defend);
         if (listBase.Count != 0 && IsGetAllData()
             && null != propVO && null!= detailVO)
         {
             View.InitLordProfile(propVO);
             View.InitLordDetail(detailVO);
-            GetListDataNameAndVal(listBase, 1);
-            GetListDataNameAndVal(listStrength, 2);
-            GetListDataNameAndVal(listSkill, 3);
-            GetListDataNameAndVal(listEquip, 4);
+            GetListDataNameAndVal(listBase, (int)AttrViewType.AttrViewType_Res);
+            GetListDataNameAndVal(listStrength, (int)AttrViewType.AttrViewType_Develop);
+            GetListDataNameAndVal(listSkill, (int)AttrViewType.AttrViewType_Military);
+            GetListDataNameAndVal(listEquip, (int)AttrViewType.AttrViewType_Defend);
             View.Reposition();
 
             // Clears the lists returned by LordDataCenter after drawing. If those are its own

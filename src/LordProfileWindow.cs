@@ -107,19 +107,19 @@ class LordProfileWindow : UIFullScreen, IPoolRelease
         string title = null;
         switch (type)
         {
-            case 1:
+            case (int)AttrViewType.AttrViewType_Res:
                 title = UIUtil.XLAT("Resources");
                 InitItemElement(nameList, isPercentList, valList, length, title);
                 break;
-            case 2:
+            case (int)AttrViewType.AttrViewType_Develop:
                 title = UIUtil.XLAT("Development");
                 InitItemElement(nameList, isPercentList, valList, length, title);
                 break;
-            case 3:
+            case (int)AttrViewType.AttrViewType_Military:
                 title = UIUtil.XLAT("Military");
                 InitItemElement(nameList, isPercentList, valList, length, title);
                 break;
-            case 4:
+            case (int)AttrViewType.AttrViewType_Defend:
                 title = UIUtil.XLAT("CityDefense");
                 InitItemElement(nameList, isPercentList, valList, length, title);
                 break;
