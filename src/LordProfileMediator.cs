@@ -168,7 +168,7 @@ class LordProfileMediator : BaseMediator<LordProfileMediator, LordProfileWindow>
 
     /// <summary>
     /// Called from every response handler. It renders only when the window exists, both VOs are set
-    /// and the base attribute list is non-empty, so the last arrival triggers the draw.
+    /// and the resource attribute list is non-empty, so the last arrival triggers the draw.
     /// </summary>
     private void InitNameAndValue()
     {
@@ -176,27 +176,27 @@ class LordProfileMediator : BaseMediator<LordProfileMediator, LordProfileWindow>
         {
             return;
         }
-        List<int> listBase = Singleton<LordDataCenter>.Instance.GetAttrList((int)AttrViewType.AttrViewType_Res);
-        List<int> listStrength = Singleton<LordDataCenter>.Instance.GetAttrList((int)AttrViewType.AttrViewType_Develop);
-        List<int> listSkill = Singleton<LordDataCenter>.Instance.GetAttrList((int)AttrViewType.AttrViewType_Military);
-        List<int> listEquip = Singleton<LordDataCenter>.Instance.GetAttrList((int)AttrViewType.AttrViewType_Defend);
-        if (listBase.Count != 0 && IsGetAllData()
+        List<int> listRes = Singleton<LordDataCenter>.Instance.GetAttrList((int)AttrViewType.AttrViewType_Res);
+        List<int> listDevelop = Singleton<LordDataCenter>.Instance.GetAttrList((int)AttrViewType.AttrViewType_Develop);
+        List<int> listMilitary = Singleton<LordDataCenter>.Instance.GetAttrList((int)AttrViewType.AttrViewType_Military);
+        List<int> listDefend = Singleton<LordDataCenter>.Instance.GetAttrList((int)AttrViewType.AttrViewType_Defend);
+        if (listRes.Count != 0 && IsGetAllData()
             && null != propVO && null!= detailVO)
         {
             View.InitLordProfile(propVO);
             View.InitLordDetail(detailVO);
-            GetListDataNameAndVal(listBase, (int)AttrViewType.AttrViewType_Res);
-            GetListDataNameAndVal(listStrength, (int)AttrViewType.AttrViewType_Develop);
-            GetListDataNameAndVal(listSkill, (int)AttrViewType.AttrViewType_Military);
-            GetListDataNameAndVal(listEquip, (int)AttrViewType.AttrViewType_Defend);
+            GetListDataNameAndVal(listRes, (int)AttrViewType.AttrViewType_Res);
+            GetListDataNameAndVal(listDevelop, (int)AttrViewType.AttrViewType_Develop);
+            GetListDataNameAndVal(listMilitary, (int)AttrViewType.AttrViewType_Military);
+            GetListDataNameAndVal(listDefend, (int)AttrViewType.AttrViewType_Defend);
             View.Reposition();
 
             // Clears the lists returned by LordDataCenter after drawing. If those are its own
-            // stored lists, the next call finds listBase empty and skips rendering.
-            listBase.Clear();
-            listStrength.Clear();
-            listSkill.Clear();
-            listEquip.Clear();
+            // stored lists, the next call finds listRes empty and skips rendering.
+            listRes.Clear();
+            listDevelop.Clear();
+            listMilitary.Clear();
+            listDefend.Clear();
         }
     }
 
