@@ -84,7 +84,7 @@ public class ChatMainMediator : BaseMediator<ChatMainMediator, ChatMainWindow>
         
         // 101 is the send type used for plain typed messages. Position shares use 110 and battle
         // reports use 111.
-        BaseProxy<ChatProxy>.Instance.Send_SendChatReq(arg1, 101);
+        BaseProxy<ChatProxy>.Instance.Send_SendChatReq(arg1, ChatType.CHCH_WORLD);
         if (View)
         {
             View.ClearInputString();
