@@ -270,21 +270,21 @@ public class LordTalentDataCenter : Singleton<LordTalentDataCenter>
         if (fightTalentDataDic.Count == 0 && growthTalentDataDic.Count == 0 && assistTalentDataDic.Count == 0)
         {
             List<TalentTechTypePB> fightList =
-                TableDataMgr.GetTable<TalentTechTypeTable>().GetDataByTalentTree(1);
+                TableDataMgr.GetTable<TalentTechTypeTable>().GetDataByTalentTree((int)LordTalentType.Fight);
             for (int i = 0; i < fightList.Count; i++)
             {
                 fightTalentDataDic.Add(fightList[i].ID, fightList[i]);
             }
 
             List<TalentTechTypePB> resourceList =
-                TableDataMgr.GetTable<TalentTechTypeTable>().GetDataByTalentTree(2);
+                TableDataMgr.GetTable<TalentTechTypeTable>().GetDataByTalentTree((int)LordTalentType.Growth);
             for (int i = 0; i < resourceList.Count; i++)
             {
                 growthTalentDataDic.Add(resourceList[i].ID, resourceList[i]);
             }
 
             List<TalentTechTypePB> assistList =
-                TableDataMgr.GetTable<TalentTechTypeTable>().GetDataByTalentTree(3);
+                TableDataMgr.GetTable<TalentTechTypeTable>().GetDataByTalentTree((int)LordTalentType.Assist);
             for (int i = 0; i < assistList.Count; i++)
             {
                 assistTalentDataDic.Add(assistList[i].ID, assistList[i]);
