@@ -139,12 +139,12 @@ public class CityGainUsePropWindow : UIFullScreen, IPoolRelease
     }
 
     /// <summary>
-    /// A change to 1100005 only updates the coin label, as Start reads gold from that label. Any
+    /// A change to gold only updates the coin label, as Start reads gold from that label. Any
     /// other item change rebuilds the whole view.
     /// </summary>
     private void OnItemChange(int propId, int newVal, int changed)
     {
-        if(propId == 1100005)
+        if(propId == (int)ItemBaseType.Gold)
         {
             Trans[coinNum].text = newVal.ToString();
         }

@@ -153,18 +153,18 @@ public class MedicalTentProxy : BaseProxy<MedicalTentProxy>
         {
             switch (soldierInfo.CureNeedItem.Items[i].ItemID)
             {
-                case 1100001:
+                case (int)ItemBaseType.Food:
                     // The cast truncates, so 99.9 becomes 99; a later entry with the same item id
                     // overwrites an earlier one.
                     conFood = (int)(soldierInfo.CureNeedItem.Items[i].Count * dot10000);
                     break;
-                case 1100002:
+                case (int)ItemBaseType.Wood:
                     conWood = (int)(soldierInfo.CureNeedItem.Items[i].Count * dot10000);
                     break;
-                case 1100003:
+                case (int)ItemBaseType.Iron:
                     conIron = (int)(soldierInfo.CureNeedItem.Items[i].Count * dot10000);
                     break;
-                case 1100004:
+                case (int)ItemBaseType.Silver:
                     conSilver = (int)(soldierInfo.CureNeedItem.Items[i].Count * dot10000);
                     break;
             }

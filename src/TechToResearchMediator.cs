@@ -291,10 +291,10 @@ public class TechToResearchMediator : BaseMediator<TechToResearchMediator, TechT
         }
 
         // Only these item ids trigger a rebuild. Changes to other items leave the list stale.
-        if (id == 1100001 ||
-            id == 1100002 ||
-            id == 1100003 ||
-            id == 1100004)
+        if (id == (int)ItemBaseType.Food ||
+            id == (int)ItemBaseType.Wood ||
+            id == (int)ItemBaseType.Iron ||
+            id == (int)ItemBaseType.Silver)
         {
             UpdateDemand();
         }

@@ -138,10 +138,10 @@ public class TrainWindow : UIFullScreen
 
         // The numbers passed here must be defined ItemBaseType values; OpenQuickBuyView casts them
         // back and rejects any that are not.
-        Trans[FoodSupply].AddClickEx(OpenQuickBuyView, 1100001);
-        Trans[WoodSupply].AddClickEx(OpenQuickBuyView, 1100002);
-        Trans[IronSupply].AddClickEx(OpenQuickBuyView, 1100003);
-        Trans[SilverSupply].AddClickEx(OpenQuickBuyView, 1100004);
+        Trans[FoodSupply].AddClickEx(OpenQuickBuyView, (int)ItemBaseType.Food);
+        Trans[WoodSupply].AddClickEx(OpenQuickBuyView, (int)ItemBaseType.Wood);
+        Trans[IronSupply].AddClickEx(OpenQuickBuyView, (int)ItemBaseType.Iron);
+        Trans[SilverSupply].AddClickEx(OpenQuickBuyView, (int)ItemBaseType.Silver);
     }
 
     /// <summary>

@@ -145,22 +145,22 @@ class UnlockLandGroupWindow : UIPopup
         
         // These four ids match the food, wood, iron and silver cases in UpdateNormalResView; both
         // places must change together.
-        if (!resIdList.Contains(1100001)) 
+        if (!resIdList.Contains((int)ItemBaseType.Food)) 
         {
             Trans[foodLbl].activeSelf = false;
             Trans[foodSpr].activeSelf = false;
         }
-        if (!resIdList.Contains(1100002))
+        if (!resIdList.Contains((int)ItemBaseType.Wood))
         {
             Trans[woodLbl].activeSelf = false;
             Trans[woodSpr].activeSelf = false;
         }
-        if (!resIdList.Contains(1100003))
+        if (!resIdList.Contains((int)ItemBaseType.Iron))
         {
             Trans[ironLbl].activeSelf = false;
             Trans[ironSpr].activeSelf = false;
         }
-        if (!resIdList.Contains(1100004))
+        if (!resIdList.Contains((int)ItemBaseType.Silver))
         {
             Trans[silverLbl].activeSelf = false;
             Trans[silverSpr].activeSelf = false;
@@ -177,25 +177,25 @@ class UnlockLandGroupWindow : UIPopup
         {
             switch(needResList[i].ItemID)
             {
-                case 1100001:
+                case (int)ItemBaseType.Food:
                     {
                         Trans[foodLbl].text = needResList[i].Count.ToString();
                         SetResLblColor(ItemBaseType.Food,needResList[i].Count, foodLbl);
                         break;
                     }
-                case 1100002:
+                case (int)ItemBaseType.Wood:
                     {
                         Trans[woodLbl].text = needResList[i].Count.ToString();
                         SetResLblColor(ItemBaseType.Wood,needResList[i].Count, woodLbl);
                         break;
                     }
-                case 1100003:
+                case (int)ItemBaseType.Iron:
                     {
                         Trans[ironLbl].text = needResList[i].Count.ToString();
                         SetResLblColor(ItemBaseType.Iron,needResList[i].Count , ironLbl);
                         break;
                     }
-                case 1100004:
+                case (int)ItemBaseType.Silver:
                     {
                          Trans[silverLbl].text = needResList[i].Count.ToString();
                          SetResLblColor(ItemBaseType.Silver,needResList[i].Count,silverLbl);

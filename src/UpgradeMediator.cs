@@ -209,7 +209,7 @@ public class UpgradeMediator : BaseMediator<UpgradeMediator, UpgradeWindow>
     {
         if (View)
         {
-            if (id == 1100001 || id == 1100002 || id == 1100003 || id == 1100004)
+            if (id == (int)ItemBaseType.Food || id == (int)ItemBaseType.Wood || id == (int)ItemBaseType.Iron || id == (int)ItemBaseType.Silver)
             {
                 // Only a rise in a base resource (variable > 0) rebuilds the costs; a drop does
                 // not refresh the page.
@@ -678,19 +678,19 @@ public class UpgradeMediator : BaseMediator<UpgradeMediator, UpgradeWindow>
         // Ids other than the four resource ids add zero gold, so a missing ordinary item adds
         // nothing to NeedGold.
         float gold = 0;
-        if (id == 1100001)
+        if (id == (int)ItemBaseType.Food)
         {
             gold = Singleton<Helper>.Instance.GetFoodExchangeGoldCoin(num);
         }
-        else if (id == 1100002)
+        else if (id == (int)ItemBaseType.Wood)
         {
             gold = Singleton<Helper>.Instance.GetWoodExchangeGoldCoin(num);
         }
-        else if (id == 1100003)
+        else if (id == (int)ItemBaseType.Iron)
         {
             gold = Singleton<Helper>.Instance.GetIronExchangeGoldCoin(num);
         }
-        else if (id == 1100004)
+        else if (id == (int)ItemBaseType.Silver)
         {
             gold = Singleton<Helper>.Instance.GetSilverExchangeGoldCoin(num);
         }
