@@ -105,11 +105,10 @@ public class MedicalTentHealWindow : UIFullScreen
         long cironNum = medicalTentProxy.GetConTotalIron();
         long csilverNum = medicalTentProxy.GetConTotalSilver();
 
-        // Stock is cut to int while cost stays long, so a very large stock may compare wrongly.
-        int ffoodNum = (int)Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.Food);
-        int fwoodNum = (int)Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.Wood);
-        int fironNum = (int)Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.Iron);
-        int fsilverNum = (int)Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.Silver);
+        int ffoodNum = Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.Food);
+        int fwoodNum = Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.Wood);
+        int fironNum = Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.Iron);
+        int fsilverNum = Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.Silver);
 
         bFoodEnough = ffoodNum >= cfoodNum;
         bWoodEnough = fwoodNum >= cwoodNum;

@@ -284,33 +284,33 @@ public class PropAccelerateWindow : UIPopup
         {
             case PropAccelerateType.BARRACKS_TRAIN:
                 {
-                    m_argData = (ArgsPB)TableDataMgr.GetTable<ArgsTable>().GetDataByName(PropAccelerateFlag.BARRACKS_TRAIN);
+                    m_argData = TableDataMgr.GetTable<ArgsTable>().GetDataByName(PropAccelerateFlag.BARRACKS_TRAIN);
                     break;
                 }
             case PropAccelerateType.WAR_FORT:
                 {
-                    m_argData = (ArgsPB)TableDataMgr.GetTable<ArgsTable>().GetDataByName(PropAccelerateFlag.WAR_FORT);
+                    m_argData = TableDataMgr.GetTable<ArgsTable>().GetDataByName(PropAccelerateFlag.WAR_FORT);
                     break;
                 }
             case PropAccelerateType.HEAL_HURT_SOLDIER:
                 {
-                    m_argData = (ArgsPB)TableDataMgr.GetTable<ArgsTable>().GetDataByName(PropAccelerateFlag.HEAL_HURT_SOLDIER);
+                    m_argData = TableDataMgr.GetTable<ArgsTable>().GetDataByName(PropAccelerateFlag.HEAL_HURT_SOLDIER);
                     break;
                 }
             case PropAccelerateType.RESEARCH:
                 {
-                    m_argData = (ArgsPB)TableDataMgr.GetTable<ArgsTable>().GetDataByName(PropAccelerateFlag.RESEARCH);
+                    m_argData = TableDataMgr.GetTable<ArgsTable>().GetDataByName(PropAccelerateFlag.RESEARCH);
                    
                     break;
                 }
             case PropAccelerateType.BUILD:
                 {
-                    m_argData = (ArgsPB)TableDataMgr.GetTable<ArgsTable>().GetDataByName(PropAccelerateFlag.BUILD);
+                    m_argData = TableDataMgr.GetTable<ArgsTable>().GetDataByName(PropAccelerateFlag.BUILD);
                     break;
                 }
             case PropAccelerateType.FORGE_EQUIP:
                 {
-                    m_argData = (ArgsPB)TableDataMgr.GetTable<ArgsTable>().GetDataByName(PropAccelerateFlag.FORGE_EQUIP);
+                    m_argData = TableDataMgr.GetTable<ArgsTable>().GetDataByName(PropAccelerateFlag.FORGE_EQUIP);
 
                     break;
                 }

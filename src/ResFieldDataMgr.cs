@@ -73,7 +73,7 @@ public class ResFieldDataMgr : Singleton<ResFieldDataMgr>
         AttributeTable _table = AttrTable;
         if (_table != null)
         {
-            ret = _table.GetData((int)id).DefaultNum;
+            ret = _table.GetData(id).DefaultNum;
         }
         return ret;
     }

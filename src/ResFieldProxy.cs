@@ -172,7 +172,7 @@ public class ResFieldProxy : BaseProxy<ResFieldProxy>
                 int curHave = Singleton<ServerDataMgr>.Instance.GetResFieldPopulationByID(vo.ServerID);
                 data.CurPopulation = curHave;
                 data.ProducePopulationVol = topLimit;
-                data.RealSpeed = data.Speed / (float)3600f;
+                data.RealSpeed = data.Speed / 3600f;
 
                 //计算当前产出
                 float passTime = info.PassTime;

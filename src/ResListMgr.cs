@@ -55,7 +55,7 @@ public class ResListMgr : SingletonMB<ResListMgr>
 
 	public void TestLoadAB()
 	{
-		((Component)GameObject.Find("ResListMgr").transform.Find("ABLoader")).gameObject.SetActive(true);
+		GameObject.Find("ResListMgr").transform.Find("ABLoader").gameObject.SetActive(true);
 	}
 
 	public void Init(string headUrl, Callback<float> cbUpdateProgress, Callback<bool> cbAllSuccess, UILabel logLabel = null)
@@ -185,7 +185,7 @@ public class ResListMgr : SingletonMB<ResListMgr>
 				cbAllCompleted(null);
 				yield break;
 			}
-			if ((bool)maxThdInput)
+			if (maxThdInput)
 			{
 				_maxThdNum = Convert.ToInt32(maxThdInput.text);
 			}

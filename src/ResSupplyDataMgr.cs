@@ -112,22 +112,22 @@ public class ResSupplyDataMgr : Singleton<ResSupplyDataMgr>
             case ItemSubType.Food:
                 vo.Icon = "item_food03";
                 vo.Name = "Food";
-                vo.OwnNum = (int)Singleton<UserDataMgr>.Instance.GetItemInfo(ItemBaseType.Food);
+                vo.OwnNum = Singleton<UserDataMgr>.Instance.GetItemInfo(ItemBaseType.Food);
                 break;
             case ItemSubType.Wood:
                 vo.Icon = "item_wood03";
                 vo.Name = "Wood";
-                vo.OwnNum = (int)Singleton<UserDataMgr>.Instance.GetItemInfo(ItemBaseType.Wood);
+                vo.OwnNum = Singleton<UserDataMgr>.Instance.GetItemInfo(ItemBaseType.Wood);
                 break;
             case ItemSubType.Iron:
                 vo.Icon = "item_iron03";
                 vo.Name = "Iron";
-                vo.OwnNum = (int)Singleton<UserDataMgr>.Instance.GetItemInfo(ItemBaseType.Iron);
+                vo.OwnNum = Singleton<UserDataMgr>.Instance.GetItemInfo(ItemBaseType.Iron);
                 break;
             case ItemSubType.Silver:
                 vo.Icon = "item_silver03";
                 vo.Name = "Silver";
-                vo.OwnNum = (int)Singleton<UserDataMgr>.Instance.GetItemInfo(ItemBaseType.Silver);
+                vo.OwnNum = Singleton<UserDataMgr>.Instance.GetItemInfo(ItemBaseType.Silver);
                 break;
             // Any other subtype returns a VO with a null icon, a null name and an OwnNum of 0.
             default:

@@ -48,7 +48,7 @@ public class ResSupplyItem : LoopItem
             return;
         }
 
-        int goldCount = (int)Singleton<UserDataMgr>.Instance.GetItemInfo(ItemBaseType.Gold);
+        int goldCount = Singleton<UserDataMgr>.Instance.GetItemInfo(ItemBaseType.Gold);
         ItemBase item_base = new ItemBase(vo.ItemInfo.ID, ItemType.propItem);
         blockView.InitBlock(item_base, true, 1, false);
         blockView.SetCount(vo.ItemNum);

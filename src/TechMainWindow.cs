@@ -148,7 +148,7 @@ public class TechMainWindow : UIFullScreen, IPoolRelease
                 totalTime = progress.TotalTime;
                 // Remaining time is start + total - now. For example, start 1000, total 600, now
                 // 1200 gives 400 seconds left.
-                remainTime = progress.StartTime + progress.TotalTime - (int)nowTime;
+                remainTime = progress.StartTime + progress.TotalTime - nowTime;
 
                 // Draws the first frame at once instead of waiting up to a second for the tick.
                 OnSecond(nowTime);

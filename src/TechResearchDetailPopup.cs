@@ -149,7 +149,7 @@ public class TechResearchDetailPopup : UIPopup
                 var nowTime = TimeDataMgr.Instance.ServerTime;
                 totalTime = techTimeData.total_time;
                 // Same remaining formula as the main window: begin + total - now.
-                remainTime = techTimeData.begin_time + techTimeData.total_time - (int)nowTime;
+                remainTime = techTimeData.begin_time + techTimeData.total_time - nowTime;
 
                 var coins = Singleton<Helper>.Instance.GetTimeExchangeGoldCoin(remainTime);
                 // Fractional gold is rounded up, so a partial coin costs a whole one.

@@ -446,7 +446,7 @@ public class UpgradeMediator : BaseMediator<UpgradeMediator, UpgradeWindow>
         {
             vo.ServerID = entityVO.ServerID;
             vo.Level = entityVO.Level;
-            vo.BuildTime = (int)entityVO.LvData.ReTime;
+            vo.BuildTime = entityVO.LvData.ReTime;
         }
     }
 
