@@ -225,8 +225,7 @@ public class ResListMgr : SingletonMB<ResListMgr>
 		{
 			return null;
 		}
-		List<ABFileInfo> result = ReadResListFile(remoteResourceListFilePath);
-		return result;
+		return ReadResListFile(remoteResourceListFilePath);
 	}
 
 	private string GetLocalResListFilePath()
@@ -266,8 +265,7 @@ public class ResListMgr : SingletonMB<ResListMgr>
 		{
 			return null;
 		}
-		List<ABFileInfo> result = ReadResListFile(localResListFilePath);
-		return result;
+		return ReadResListFile(localResListFilePath);
 	}
 
 	private List<ABFileInfo> ReadResListFile(string filePath)

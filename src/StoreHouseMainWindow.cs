@@ -135,8 +135,7 @@ public class StoreHouseMainWindow : UIFullScreen
     /// </summary>
     int getBagLineNum()
     {
-        int num = Mathf.CeilToInt(((float)Singleton<InventoryDataMgr>.Instance.TotalCount) / Singleton<EquipUtl>.Instance.ColNum);
-        return num;
+        return Mathf.CeilToInt(((float)Singleton<InventoryDataMgr>.Instance.TotalCount) / Singleton<EquipUtl>.Instance.ColNum);
     }
 
     public void UpdateEquipIcon()
