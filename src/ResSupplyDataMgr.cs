@@ -173,7 +173,7 @@ public class ResSupplyDataMgr : Singleton<ResSupplyDataMgr>
         // here.
         if(Enum.IsDefined(typeof(ItemSubType), item.Subtypes))
         {
-            UpdateIronList(item.Subtypes, id, count);
+            UpdateResList(item.Subtypes, id, count);
         }
     }
 
@@ -210,7 +210,7 @@ public class ResSupplyDataMgr : Singleton<ResSupplyDataMgr>
     /// Assumes the type key exists, which holds for defined enum subtypes after InitData. An
     /// unknown id is ignored, so newly gained items are not added.
     /// </summary>
-    private void UpdateIronList(int type, int id, int count)
+    private void UpdateResList(int type, int id, int count)
     {
         int index = resDic[type].FindIndex(delegate (ResSupplyItemVO vo)
         {
