@@ -196,12 +196,12 @@ public class WorkerDataMgr : Singleton<WorkerDataMgr>
     /// </summary>
     public WorkerShowType GetWorkerShowType()
     {
-        int ditem1 = (int)WorkerShowType.Development;
-        ditem1 += _developmentNum > 0 ? 15 : 0;
-        int ditem2 = (int)WorkerShowType.Military;
-        ditem2 += _militaryNum > 0 ? 10 : 0;
-        int ditem3 = (int)WorkerShowType.Resource;
-        ditem3 += _resourceNum > 0 ? 5 : 0;
-        return (WorkerShowType)(ditem1 > ditem2 ? ditem1 > ditem3 ? 1 : 3 : ditem2 > ditem3 ? 2 : 3);
+        int developmentScore = (int)WorkerShowType.Development;
+        developmentScore += _developmentNum > 0 ? 15 : 0;
+        int militaryScore = (int)WorkerShowType.Military;
+        militaryScore += _militaryNum > 0 ? 10 : 0;
+        int resourceScore = (int)WorkerShowType.Resource;
+        resourceScore += _resourceNum > 0 ? 5 : 0;
+        return (WorkerShowType)(developmentScore > militaryScore ? developmentScore > resourceScore ? 1 : 3 : militaryScore > resourceScore ? 2 : 3);
     }
 }
