@@ -192,7 +192,7 @@ public class WorkerDataMgr : Singleton<WorkerDataMgr>
     /// <summary>
     /// Chooses the default tab: the first tab with workers, in the order development, military,
     /// resource. The weights 15, 10 and 5 on top of the enum values give that priority. Ties fall
-    /// through to 3.
+    /// through to Resource.
     /// </summary>
     public WorkerShowType GetWorkerShowType()
     {
@@ -202,6 +202,6 @@ public class WorkerDataMgr : Singleton<WorkerDataMgr>
         militaryScore += _militaryNum > 0 ? 10 : 0;
         int resourceScore = (int)WorkerShowType.Resource;
         resourceScore += _resourceNum > 0 ? 5 : 0;
-        return (WorkerShowType)(developmentScore > militaryScore ? developmentScore > resourceScore ? 1 : 3 : militaryScore > resourceScore ? 2 : 3);
+        return developmentScore > militaryScore ? developmentScore > resourceScore ? WorkerShowType.Development : WorkerShowType.Resource : militaryScore > resourceScore ? WorkerShowType.Military : WorkerShowType.Resource;
     }
 }
