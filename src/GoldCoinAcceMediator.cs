@@ -222,7 +222,7 @@ public class GoldCoinAcceMediator : BaseMediator<GoldCoinAcceMediator, GoldCoinA
                 BaseProxy<TrainProxy>.Instance.SendTrainAtOnceGoldReq(vo.ServerID);
             };
         }
-        else if (vo.LvData.BuildType == 23 && vo.WorkTimeInfo != null)
+        else if (vo.LvData.BuildType == (int)BuildType.Hospital && vo.WorkTimeInfo != null)
         {
             TimeInfo timeInfo = vo.WorkTimeInfo;
             builder.RemainingTime = Singleton<TimeMgr>.Instance.GetLastTime(timeInfo.StartTime + timeInfo.TotalTime);
@@ -240,7 +240,7 @@ public class GoldCoinAcceMediator : BaseMediator<GoldCoinAcceMediator, GoldCoinA
                 BaseProxy<CityProxy>.Instance.SendBuildAtOnceReq(vo.ServerID);
             };
         }
-        else if (vo.LvData.BuildType == 14 && vo.WorkTimeInfo != null)
+        else if (vo.LvData.BuildType == (int)BuildType.University && vo.WorkTimeInfo != null)
         {
             TimeInfo timeInfo = vo.WorkTimeInfo;
             builder.RemainingTime = Singleton<TimeMgr>.Instance.GetLastTime(timeInfo.StartTime + timeInfo.TotalTime);

@@ -142,12 +142,12 @@ public class MedicalTentHealMediator : BaseMediator<MedicalTentHealMediator, Med
     private void HandleToastHealFinished(BuildInfo buildInfo)
     {
         // A toast is shown only for a building in the HARVEST state whose level-table row has
-        // BuildType 23.
+        // BuildType Hospital.
         if ((buildInfo != null) && (buildInfo.build_state == BuildInfo.BuildState.HARVEST))
         {
             BuildLvPB buildLvPB = TableDataMgr.GetTable<BuildLvTable>().GetData(buildInfo.config_id);
 
-            if ((buildLvPB != null) && (buildLvPB.BuildType == 23))
+            if ((buildLvPB != null) && (buildLvPB.BuildType == (int)BuildType.Hospital))
             {
                 Singleton<UIMgr>.Instance.Toast(LocalizationMgr.GetLanguage("WoundedText3"));
             }

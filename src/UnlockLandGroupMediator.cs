@@ -127,9 +127,9 @@ class UnlockLandGroupMediator : BaseMediator<UnlockLandGroupMediator, UnlockLand
                 Debuger.LogError("UnlockLandGroupMediator HandleUpdateResStrip() buildLvPB is null! " + buildInfo.config_id);
                 return;
             }
-            // Only builds whose table BuildType is 1 can change which areas may unlock; other
+            // Only builds whose table BuildType is Castle can change which areas may unlock; other
             // buildings return early.
-            if (buildLvPB.BuildType != 1)
+            if (buildLvPB.BuildType != (int)BuildType.Castle)
             {
                 return;
             }
