@@ -28,11 +28,11 @@ public class UpgradePromptWindow : UIPopup
     #region Internal datas
     private int showlevel;
     #endregion
-    private HeroExpPB hero;
+    private HeroExpPB prevLevelRow;
     // Delegates
     public const string confirmBtn = "confirmBtn";
     public const string onNextBtn = "onNextBtn";
-    private HeroExpPB hero1;
+    private HeroExpPB levelRow;
 
     /// <summary>
     /// Slots for the six reward items, filled in OnInit in display order; UpdateAwards indexes into
@@ -104,15 +104,15 @@ public class UpgradePromptWindow : UIPopup
         Trans[magLbl].text = level.ToString();
         // Gains are the difference between the previous level's row and this level's row, so both
         // rows must exist; if either is missing the labels keep their old values.
-        hero = TableDataMgr.GetTable<HeroExpTable>().GetDataById(showlevel - 1);
-        hero1 = TableDataMgr.GetTable<HeroExpTable>().GetDataById(level);
-        if (hero == null || hero1 == null) return;
+        prevLevelRow = TableDataMgr.GetTable<HeroExpTable>().GetDataById(showlevel - 1);
+        levelRow = TableDataMgr.GetTable<HeroExpTable>().GetDataById(level);
+        if (prevLevelRow == null || levelRow == null) return;
         // Example: AddAttribute 120 at level 4 and 150 at level 5 shows "+30".
-        int p = hero1.AddAttribute.Value - hero.AddAttribute.Value;
+        int p = levelRow.AddAttribute.Value - prevLevelRow.AddAttribute.Value;
         Trans[powerAddLbl].text = "+" + p;
         // Entry 0 of the previous level's reward list is shown as the skill-point gain, not as an
         // item.
-        Trans[skillPointAddLbl].text = "+" + hero.Reward.Kv[0].Value;
+        Trans[skillPointAddLbl].text = "+" + prevLevelRow.Reward.Kv[0].Value;
         PlayerImagePB img = TableDataMgr.GetTable<PlayerImageTable>().GetData(Singleton<UserDataMgr>.Instance.IconID);
         if (img != null)
         {
@@ -130,10 +130,10 @@ public class UpgradePromptWindow : UIPopup
         // slots 0 to 2 show and 3 to 5 hide.
         for (int i = 1; i < 7; i++)
         {
-            if(i<hero.Reward.Kv.Count)
+            if(i<prevLevelRow.Reward.Kv.Count)
             {
                 Trans[items[i-1]].activeSelf = true;
-                Trans[items[i-1]].transform.GetComponent<OnLineAwardItem>().UpdateView(hero.Reward.Kv[i]);
+                Trans[items[i-1]].transform.GetComponent<OnLineAwardItem>().UpdateView(prevLevelRow.Reward.Kv[i]);
             }else
             {
                 Trans[items[i - 1]].activeSelf = false;
