@@ -526,16 +526,16 @@ public class PropAccelerateWindow : UIPopup
             // and seconds per item that the mediator reads.
             GameObject resourceItem = Singleton<ResourceMgr>.Instance.Load<UnityEngine.Object>("Prefabs/UI/Common/itemPropAccelerate", LoadType.Resources) as GameObject;
             GameObject go = NGUITools.AddChild(Trans[GRID].gameObject, resourceItem);
-            ItemPB temp = TableDataMgr.GetTable<ItemTable>().GetData(item.item_id);
+            ItemPB itemPB = TableDataMgr.GetTable<ItemTable>().GetData(item.item_id);
             go.transform.Find("LabelNum").GetComponent<UILabel>().text = item.count.ToString();
 
-            go.transform.Find("LabelDesc").GetComponent<UILabel>().text = LocalizationMgr.GetLanguage(temp.Name);
+            go.transform.Find("LabelDesc").GetComponent<UILabel>().text = LocalizationMgr.GetLanguage(itemPB.Name);
            
             //发送数据到该物品对象上
             go.GetComponent<PropAcceItemData>().ItemID = item.item_id;
             go.GetComponent<PropAcceItemData>().Num = item.count;
             go.GetComponent<PropAcceItemData>().Index = index;
-            go.GetComponent<PropAcceItemData>().TimeSpan = temp.ItemVal;
+            go.GetComponent<PropAcceItemData>().TimeSpan = itemPB.ItemVal;
             // The name is the index, as OnClickItem looks items up by it.
             go.name = System.Convert.ToString(index);
             // The first item starts selected, so m_curObj is set whenever the list is not empty.

@@ -236,14 +236,14 @@ public class StorageWindow : UIBase
     {
         UISprite[] sp = obj.transform.GetComponentsInChildren<UISprite>();
         UILabel[] lb = obj.transform.GetComponentsInChildren<UILabel>();
-        Color temp = active ? activeColor : deactiveColor;
+        Color color = active ? activeColor : deactiveColor;
         for (int i = 0; i < sp.Length; ++i)
         {
-            sp[i].color = temp;
+            sp[i].color = color;
         }
         for (int i = 0; i < lb.Length; ++i)
         {
-            lb[i].color = temp;
+            lb[i].color = color;
         }
     }
 

@@ -84,9 +84,9 @@ public class Tech : SlotDataBase
             return null;
         }
 
-        string temp = (level + 1).ToString("00");
+        string levelText = (level + 1).ToString("00");
 
-        int mergeId = int.Parse(string.Format("{0}{1}", TechID, temp));
+        int mergeId = int.Parse(string.Format("{0}{1}", TechID, levelText));
         return TableDataMgr.GetTable<TechLevelTable>().GetData(mergeId);
     }
 
