@@ -205,12 +205,13 @@ class OverviewMediator : BaseMediator<OverviewMediator, OverviewWindow>
     }
 
     /// <summary>
-    /// Values above 100 go to the main window position handler and the rest to the building jump.
+    /// Values above DefaultConstantsValue.taskBorder (100) go to the main window position handler
+    /// and the rest to the building jump.
     /// Every value passed here is 100 or less.
     /// </summary>
     private void JumpToBuilding(int jumpPos)
     {
-        if (jumpPos > 100)
+        if (jumpPos > DefaultConstantsValue.taskBorder)
         {
             AppFacade.Instance.SendNotification("jump_to_main_window_pos", jumpPos);
         }

@@ -234,7 +234,7 @@ public class TradeDataMgr : Singleton<TradeDataMgr>
 
         // Percent attributes are stored in hundredths of a percent, e.g. 1500 gives 0.15;
         // otherwise the raw value is used as the fraction.
-        tax = attrData.IsPercent == 1 ? taxValue / 10000.0f : taxValue / (float)1;
+        tax = attrData.IsPercent == 1 ? taxValue / DefaultConstantsValue.tenThousand : taxValue / (float)1;
         return true;
     }
 
