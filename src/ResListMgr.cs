@@ -136,18 +136,18 @@ public class ResListMgr : SingletonMB<ResListMgr>
 		yield return www;
 		if (string.IsNullOrEmpty(www.error))
 		{
-			bool flag = false;
+			bool needDownload = false;
 			string localResVersion = GetLocalResVersion();
 			if (string.IsNullOrEmpty(localResVersion))
 			{
-				flag = true;
+				needDownload = true;
 			}
 			_remoteVer = www.text;
 			if (!_remoteVer.Equals(localResVersion))
 			{
-				flag = true;
+				needDownload = true;
 			}
-			if (flag)
+			if (needDownload)
 			{
 				StartDownRes();
 			}
@@ -399,20 +399,20 @@ public class ResListMgr : SingletonMB<ResListMgr>
 			StreamReader streamReader = new StreamReader(localResListFilePath);
 			string text = $"{file.Name},";
 			StringBuilder stringBuilder = new StringBuilder();
-			bool flag = false;
+			bool replaced = false;
 			string value;
 			while ((value = streamReader.ReadLine()) != null)
 			{
 				if (value.StartsWith(text))
 				{
 					value = file.ToString();
-					flag = true;
+					replaced = true;
 				}
 				stringBuilder.AppendLine(value);
 			}
 			streamReader.Close();
 			streamReader.Dispose();
-			if (!flag)
+			if (!replaced)
 			{
 				stringBuilder.AppendLine(file.ToString());
 			}
@@ -489,11 +489,11 @@ public class ResListMgr : SingletonMB<ResListMgr>
 		DeleteUnusedFile();
 		RemoveUnusedInLocalResList();
 		_finalResult = "Remote Result:" + ret.ToString() + " " + msg;
-		bool flag = ret == ResListUpdateResult.SUCCESS || ret == ResListUpdateResult.SUCCESS_VERSION_FILE_NO_UPDATE;
-		bool flag2 = flag && SingletonMB<ResDownloadMgr>.Instance.IsAllSuccessful();
+		bool remoteSucceeded = ret == ResListUpdateResult.SUCCESS || ret == ResListUpdateResult.SUCCESS_VERSION_FILE_NO_UPDATE;
+		bool allSucceeded = remoteSucceeded && SingletonMB<ResDownloadMgr>.Instance.IsAllSuccessful();
 		if (_cbExternalAllCompleted != null)
 		{
-			_cbExternalAllCompleted(flag2);
+			_cbExternalAllCompleted(allSucceeded);
 		}
 	}
 
