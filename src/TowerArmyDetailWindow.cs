@@ -116,17 +116,17 @@ public class TowerArmyDetailWindow : UIFullScreen
         DrawAttr(UIUtil.XLAT("Lord Attribute"), null, headerStr, attrList, itemPB.HeroAttr == 2);
         #endregion
         #region 科技属性
-        string htecvalue = string.Empty;
+        string techvalue = string.Empty;
         List<AttrKV> techlist = null;
         if (itemPB.ScieAttr == 0)
         {
-            htecvalue = UIUtil.XLAT("Unknow");
+            techvalue = UIUtil.XLAT("Unknow");
         }
         else
         {
             techlist = armyInfo.technology_attrs;
         }
-        DrawAttr(UIUtil.XLAT("Technolegy Attribute"), null, htecvalue, techlist, itemPB.ScieAttr == 2);
+        DrawAttr(UIUtil.XLAT("Technolegy Attribute"), null, techvalue, techlist, itemPB.ScieAttr == 2);
         #endregion
         #region 装备属性
         string equipvalue = string.Empty;
