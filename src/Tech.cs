@@ -252,14 +252,14 @@ public class Tech : SlotDataBase
     {
         get
         {
-            List<int> ops = new List<int>();
+            List<int> needTechs = new List<int>();
             if (CurLevel == MaxLv)
             {
-                return ops;
+                return needTechs;
             }
 
             TechLevelPB levelCfg = GetCfgLevelData(CurLevel);
-            return levelCfg == null ? ops : levelCfg.NeedTechLv;
+            return levelCfg == null ? needTechs : levelCfg.NeedTechLv;
         }
     }
 

@@ -82,11 +82,11 @@ public class TechToResearchMediator : BaseMediator<TechToResearchMediator, TechT
     private void MergeNeedOpenTech(Tech tech, List<DemandItemVO> needs)
     {
         // A null list, from missing config, would throw at Count.
-        List<int> ops = tech.UnlockNeedTech;
+        List<int> needTechs = tech.UnlockNeedTech;
 
-        for (int i = 0; i < ops.Count; i++)
+        for (int i = 0; i < needTechs.Count; i++)
         {
-            int v = ops[i];
+            int v = needTechs[i];
             int _tid = v / 100;
             int _tlv = v % 100;
 
@@ -140,11 +140,11 @@ public class TechToResearchMediator : BaseMediator<TechToResearchMediator, TechT
 
     private void MergeNeedTech(Tech tech, List<DemandItemVO> needs)
     {
-        List<int> ops = tech.NeedPreTech;
+        List<int> needTechs = tech.NeedPreTech;
 
-        for (int i = 0; i < ops.Count; i++)
+        for (int i = 0; i < needTechs.Count; i++)
         {
-            int v = ops[i];
+            int v = needTechs[i];
             int _tid = v / 100;
             int _tlv = v % 100;
 
