@@ -251,8 +251,8 @@ public class PropAccelerateMediator : BaseMediator<PropAccelerateMediator, PropA
     {        
         // Time saved is the count times the selected item's seconds each. Example: 3 items of 300
         // s show 900 s.
-        int stpan = m_curNum * View.CurObj.GetComponent<PropAcceItemData>().TimeSpan;
-        View.SetAcceTimeLabel(DataUtil.SecondsFormat(stpan));
+        int timeSpan = m_curNum * View.CurObj.GetComponent<PropAcceItemData>().TimeSpan;
+        View.SetAcceTimeLabel(DataUtil.SecondsFormat(timeSpan));
         
     }
 
