@@ -147,8 +147,7 @@ public class ResFieldProxy : BaseProxy<ResFieldProxy>
                     //产速
                     if (vo.Attributes[i].id == attrDic[buildType].SpeedAttrID)
                     {
-                        int realSpeedValue = vo.Attributes[i].value;                  
-                        data.Speed = realSpeedValue;
+                        data.Speed = vo.Attributes[i].value;
                         isFindSpeedAttr = true;
                     }
                 }
