@@ -218,72 +218,72 @@ public class CityMediator : BaseMediator<CityMediator, MonoBehaviour>
     /// <summary>
     /// 处理正常状态
     /// </summary>
-    private void HandleNoneState(CityEntity view)
+    private void HandleNoneState(CityEntity entity)
     {
         // 处理帮助建筑加速
-        if (view.Help.CheckEmbassyHelpMemberState())
+        if (entity.Help.CheckEmbassyHelpMemberState())
         {
             BaseProxy<UnionProxy>.Instance.SendHelpAllMemberReq();
         }
         else
         {
             // 显示建筑功能
-            HandleShowBuildFunction(view.EntityVO);
+            HandleShowBuildFunction(entity.EntityVO);
         }
     }
 
     /// <summary>
     /// 处理生产状态
     /// </summary>
-    private void HandleProducingState(CityEntity view)
+    private void HandleProducingState(CityEntity entity)
     {
         // 处理自建建筑加速
-        if (view.Help.CheckBuildApplyHelp())
+        if (entity.Help.CheckBuildApplyHelp())
         {
-            BaseProxy<UnionProxy>.Instance.SendApplyHelpReq(view.EntityVO.PositionID);
+            BaseProxy<UnionProxy>.Instance.SendApplyHelpReq(entity.EntityVO.PositionID);
         }
         else
         {
             // 显示建筑功能
-            HandleShowBuildFunction(view.EntityVO);
+            HandleShowBuildFunction(entity.EntityVO);
         }
     }
 
     /// <summary>
     /// 处理建造状态
     /// </summary>
-    private void HandleBuildingState(CityEntity view)
+    private void HandleBuildingState(CityEntity entity)
     {
         // 处理自建建筑加速
-        if (view.Help.CheckBuildApplyHelp())
+        if (entity.Help.CheckBuildApplyHelp())
         {
-            BaseProxy<UnionProxy>.Instance.SendApplyHelpReq(view.EntityVO.PositionID);
+            BaseProxy<UnionProxy>.Instance.SendApplyHelpReq(entity.EntityVO.PositionID);
         }
-        else if (view.Help.CheckEmbassyHelpMemberState())
+        else if (entity.Help.CheckEmbassyHelpMemberState())
         {
             BaseProxy<UnionProxy>.Instance.SendHelpAllMemberReq();
         }
         else
         {
             // 处理免费建造完成
-            HandleFreeCompleteBuilding(view.EntityVO);
+            HandleFreeCompleteBuilding(entity.EntityVO);
         }
     }
 
     /// <summary>
     /// 处理拆除状态
     /// </summary>
-    private void HandleDismantlingState(CityEntity view)
+    private void HandleDismantlingState(CityEntity entity)
     {
         // 处理自建建筑加速
-        if (view.Help.CheckBuildApplyHelp())
+        if (entity.Help.CheckBuildApplyHelp())
         {
-            BaseProxy<UnionProxy>.Instance.SendApplyHelpReq(view.EntityVO.PositionID);
+            BaseProxy<UnionProxy>.Instance.SendApplyHelpReq(entity.EntityVO.PositionID);
         }
         else
         {
             // 处理免费建造完成
-            HandleFreeCompleteBuilding(view.EntityVO);
+            HandleFreeCompleteBuilding(entity.EntityVO);
         }
     }
 
@@ -499,10 +499,10 @@ public class CityMediator : BaseMediator<CityMediator, MonoBehaviour>
     {
         // Prefers the highest-level existing building of that type; only when none exists does it
         // look for a free plot in the group given by the table's About field.
-        CityEntity view = CityMgr.GetEntitySingle(buildType, true);
-        if (view != null && view.EntityVO != null)
+        CityEntity entity = CityMgr.GetEntitySingle(buildType, true);
+        if (entity != null && entity.EntityVO != null)
         {
-            ClickBuild(view.EntityVO, false);
+            ClickBuild(entity.EntityVO, false);
         }
         else
         {
