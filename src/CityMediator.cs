@@ -472,8 +472,8 @@ public class CityMediator : BaseMediator<CityMediator, MonoBehaviour>
         }
         if (vo.Type == BuildType.Depot)
         {
-            // 1101 is passed as the supply view ID, and only a Depot opens it.
-            AppFacade.Instance.SendNotification<int>(CityDefine.SHOW_RES_SUPPLY, 1101);
+            // The supply view opens on the food tab, and only a Depot opens it.
+            AppFacade.Instance.SendNotification<int>(CityDefine.SHOW_RES_SUPPLY, (int)ItemSubType.Food);
         }
     }
 

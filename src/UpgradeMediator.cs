@@ -637,9 +637,10 @@ public class UpgradeMediator : BaseMediator<UpgradeMediator, UpgradeWindow>
                     .SetDemand(DataUtil.NumberFormat(demandItemVO.OwnNum) + "/" + DataUtil.NumberFormat(itemList[i].Count))
                     .SetIsEnough(itemList[i].Count <= itemsField.count ? true : false)
                     .SetItemSubType(data.Subtypes + 1100);
-                // Item subtypes are offset by 1100 above, so 1101–1104 mark the four base
-                // resources; a shortfall there gets UnMeetResEnounth, any other item gets UnMeet.
-                if (demandItemVO.ItemSubType >= 1101 && demandItemVO.ItemSubType <= 1104)
+                // Item subtypes are offset by 1100 above, so ItemSubType.Food to Silver (1101–1104)
+                // mark the four base resources; a shortfall there gets UnMeetResEnounth, any other
+                // item gets UnMeet.
+                if (demandItemVO.ItemSubType >= (int)ItemSubType.Food && demandItemVO.ItemSubType <= (int)ItemSubType.Silver)
                 {
                     demandItemVO.SetFunction(demandItemVO.IsEnough ? UpgradeFunction.Meet : UpgradeFunction.UnMeetResEnounth);
                 }
