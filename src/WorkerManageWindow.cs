@@ -400,22 +400,22 @@ public class WorkerVO
                     name = AttrNameConst.FoodSpeed;
                     // These ids key the live attribute list, while the names key the level table;
                     // both must name the same resource.
-                    type = 10001;
+                    type = (int)AttrID.FoodSpeed;
                 }
                 else if (Type == BuildType.Sawmill)
                 {
                     name = AttrNameConst.WoodSpeed;
-                    type = 10002;
+                    type = (int)AttrID.WoodSpeed;
                 }
                 else if (Type == BuildType.IronMine)
                 {
                     name = AttrNameConst.StoneSpeed;
-                    type = 10003;
+                    type = (int)AttrID.StoneSpeed;
                 }
                 else if (Type == BuildType.SilverMine)
                 {
                     name = AttrNameConst.IronSpeed;
-                    type = 10004;
+                    type = (int)AttrID.IronSpeed;
                 }
 
                 ProductBaseSpeed = GetBaseSpeed(entityVO.LvData.AddAttribute.Attributes, name);
