@@ -116,9 +116,9 @@ public class UpgradePromptWindow : UIPopup
         PlayerImagePB img = TableDataMgr.GetTable<PlayerImageTable>().GetData(Singleton<UserDataMgr>.Instance.IconID);
         if (img != null)
         {
-            var img2 = Singleton<ResourceMgr>.Instance
+            var iconTexture = Singleton<ResourceMgr>.Instance
                 .Load<Texture>("Textures/PlayerAllImage/" + img.Resouce, LoadType.Resources);
-            Trans[icon].texture.mainTexture = img2;
+            Trans[icon].texture.mainTexture = iconTexture;
         }
         UpdateAwards();
     }
