@@ -222,10 +222,10 @@ namespace SoltaTo.Map
                 UnionBuildingManorVO vo = buildingManorList[i];
                 // Clipper works on integer points; scaling by 1000 keeps three decimals, e.g. x =
                 // 12.3456 becomes 12346 and returns as 12.346.
-                var foo = vo.PolygonList.Select(x =>
+                var subjectPath = vo.PolygonList.Select(x =>
                     new IntPoint(System.Math.Round(x.x * scale), System.Math.Round(x.y * scale)));
 
-                clipper.AddPath(foo, PolyType.ptSubject, true);
+                clipper.AddPath(subjectPath, PolyType.ptSubject, true);
             }
 
             // NonZero filling merges overlapping building areas into one region; only solution[0]
@@ -259,10 +259,10 @@ namespace SoltaTo.Map
                 {
                     var TotalPolygonList = vo.TotalPolygonList;
 
-                    var foo = TotalPolygonList.Select(x =>
+                    var clipPath = TotalPolygonList.Select(x =>
                         new IntPoint(System.Math.Round(x.x * scale), System.Math.Round(x.y * scale)));
 
-                    clipper.AddPath(foo, PolyType.ptClip, true);
+                    clipper.AddPath(clipPath, PolyType.ptClip, true);
                 }
             }
 
@@ -287,10 +287,10 @@ namespace SoltaTo.Map
 
             List<List<IntPoint>> solution = new List<List<IntPoint>>();
 
-            var foo = totalPolygonList.Select(x =>
+            var subjectPath = totalPolygonList.Select(x =>
                 new IntPoint(System.Math.Round(x.x * scale), System.Math.Round(x.y * scale)));
 
-            clipper.AddPath(foo, PolyType.ptSubject, true);
+            clipper.AddPath(subjectPath, PolyType.ptSubject, true);
 
             //清除敌对领地范围
             var values = Singleton<ManorMgr>.Instance.UnionManorDic;
@@ -307,10 +307,10 @@ namespace SoltaTo.Map
                 {
                     var TotalPolygonList = vo.TotalPolygonList;
 
-                    var foo1 = TotalPolygonList.Select(x =>
+                    var clipPath = TotalPolygonList.Select(x =>
                         new IntPoint(System.Math.Round(x.x * scale), System.Math.Round(x.y * scale)));
 
-                    clipper.AddPath(foo1, PolyType.ptClip, true);
+                    clipper.AddPath(clipPath, PolyType.ptClip, true);
                 }
             }
 
@@ -340,13 +340,13 @@ namespace SoltaTo.Map
             List<List<IntPoint>> solution = new List<List<IntPoint>>();
 
             //裁剪
-            var foo1 = this.totalPolygonList.Select(x =>
+            var subjectPath = this.totalPolygonList.Select(x =>
                 new IntPoint(System.Math.Round(x.x * scale), System.Math.Round(x.y * scale)));
-            var foo2 = vo.PolygonList.Select(x =>
+            var clipPath = vo.PolygonList.Select(x =>
                 new IntPoint(System.Math.Round(x.x * scale), System.Math.Round(x.y * scale)));
 
-            clipper.AddPath(foo1, PolyType.ptSubject, true);
-            clipper.AddPath(foo2, PolyType.ptClip, true);
+            clipper.AddPath(subjectPath, PolyType.ptSubject, true);
+            clipper.AddPath(clipPath, PolyType.ptClip, true);
 
             clipper.Execute(ClipType.ctDifference, solution, PolyFillType.pftNonZero, PolyFillType.pftNonZero);
 
