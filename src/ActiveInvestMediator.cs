@@ -115,7 +115,7 @@ public class ActiveInvestMediator : BaseMediator<ActiveInvestMediator, ActiveInv
             // which calls InitView, runs after these updates.
             Singleton<UIMgr>.Instance.PushUIAsync<ActiveInvestWindow>("Prefabs/UI/Panel/WorldMap/MagicMine/ActiveInvest Panel", P =>
             {
-                View = P as ActiveInvestWindow;
+                View = P;
                 AddEvent();
 
                 View.UpdateProgressView(Data.power);

@@ -174,7 +174,7 @@ internal class AutoPatrol : MonoBehaviour
             return null;
         }
 
-        GameObject go = GameObject.Instantiate(resObj) as GameObject;
+        GameObject go = GameObject.Instantiate(resObj);
 
         if (null == go)
         {

@@ -185,7 +185,7 @@ public class MagicMineInvestWindow : UIFullScreen {
                 script.Refresh(data.investors[i]);
             } else {
                 //Create Item
-                UnityEngine.GameObject itemGO = UnityEngine.Object.Instantiate(Trans[investor_item].gameObject) as UnityEngine.GameObject;               
+                UnityEngine.GameObject itemGO = UnityEngine.Object.Instantiate(Trans[investor_item].gameObject);               
                 ComUtil.AttachIdentity(Trans[table].transform, itemGO.transform);
                 itemGO.SetActive(true);
 

@@ -82,7 +82,7 @@ public class MassSetTimeDlg : UIPopup
         for (int i = 0; i < count; i++)
         {
             int ElapseTime = tLst[i];
-            var go = Transform.Instantiate(Trans[item_path].gameObject) as GameObject;
+            var go = Transform.Instantiate(Trans[item_path].gameObject);
             go.SetActive(true);
             ComUtil.AttachIdentity(Trans[grid].transform, go.transform);
             // 赋值ElapseTime

@@ -133,7 +133,7 @@ public class MassWnd : UIFullScreen
         var instance = MassDataMgr.Instance;
         if (instance.IsCorrespondMassItem(Data.action_type))
         {
-            GO = Transform.Instantiate(Trans[mass_item_path].gameObject) as GameObject;
+            GO = Transform.Instantiate(Trans[mass_item_path].gameObject);
             GO.SetActive(true);
             MassItem item = ComUtil.GetSafeComponent<MassItem>(GO);
             item.RefreshView(Data);
@@ -160,7 +160,7 @@ public class MassWnd : UIFullScreen
         else // Com/Union
         {
             // Every other action type uses the plain row, which has no push handling of its own.
-            GO = Transform.Instantiate(Trans[com_item_path].gameObject) as GameObject;
+            GO = Transform.Instantiate(Trans[com_item_path].gameObject);
             GO.SetActive(true);
             MassComItem item = ComUtil.GetSafeComponent<MassComItem>(GO);
             item.RefreshView(Data);

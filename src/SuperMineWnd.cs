@@ -224,7 +224,7 @@ public class SuperMineWnd : UIFullScreen {
         // The troop panel is parented under this window and must be anchored and deepened before
         // the load-complete broadcast starts network requests.
         GameObject prefab = ar.resObj as GameObject;
-        GameObject go = GameObject.Instantiate(prefab) as GameObject;
+        GameObject go = GameObject.Instantiate(prefab);
         ComUtil.AttachIdentity(Trans.Root.transform, go.transform);
         _soldierWnd = go.GetComponent<SoldierWnd>();
         AnchorPanel();

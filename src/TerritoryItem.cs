@@ -53,7 +53,7 @@ public class TerritoryItem : FindNoder
         // meant to run once per item.
         for (int i = 0; i < count; i++)
         {
-            GameObject go = GameObject.Instantiate(Trans[item_build].gameObject) as GameObject;
+            GameObject go = GameObject.Instantiate(Trans[item_build].gameObject);
             go.SetActive(true);
             ComUtil.AttachIdentity(Trans[grid].transform, go.transform);
             TerritoryBuildItem item = ComUtil.GetSafeComponent<TerritoryBuildItem>(go);
@@ -100,7 +100,7 @@ public class TerritoryItem : FindNoder
         //奇数时添加占位符号
         if (Count != 0 && Count % 2 == 1)
         {
-            GameObject go = UnityEngine.GameObject.Instantiate(Trans[item_holder].gameObject) as GameObject;
+            GameObject go = UnityEngine.GameObject.Instantiate(Trans[item_holder].gameObject);
             go.SetActive(true);
             ComUtil.AttachIdentity(Trans[grid].transform, go.transform);
         }

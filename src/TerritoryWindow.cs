@@ -72,8 +72,8 @@ public class TerritoryWindow : UIFullScreen {
 
     public void UpdateViewByType(UnionBuildType Type)
     {
-        GameObject title = GameObject.Instantiate(Trans[item_title_path].gameObject) as GameObject;
-        GameObject item = GameObject.Instantiate(Trans[item_table].gameObject) as GameObject;
+        GameObject title = GameObject.Instantiate(Trans[item_title_path].gameObject);
+        GameObject item = GameObject.Instantiate(Trans[item_table].gameObject);
         title.SetActive(true);
         item.SetActive(true);
         ComUtil.AttachIdentity(Trans[table].transform, title.transform);
