@@ -414,7 +414,7 @@ public class MassDataMgr : Singleton<MassDataMgr>
 
             result.MassType = MassTypeEnum.Player;
 
-            result.Pos = new Vector2((float)Data.atk_entity.pos.x, (float)Data.atk_entity.pos.y);
+            result.Pos = new Vector2(Data.atk_entity.pos.x, Data.atk_entity.pos.y);
 
             BitPlayer bitPlayer = Data.atk_info[0].pinfo;
 
@@ -447,7 +447,7 @@ public class MassDataMgr : Singleton<MassDataMgr>
         {
             // 创造右侧标签
 
-            result.Pos = new Vector2((float)Data.def_entity.pos.x, (float)Data.def_entity.pos.y);
+            result.Pos = new Vector2(Data.def_entity.pos.x, Data.def_entity.pos.y);
             WorldPB PBData = TableDataMgr.GetTable<WorldTable>().GetData(Data.def_entity.cfg_id);
             // If the world table has no entry, a half-filled VO is returned with MassType left at
             // its default.
@@ -520,7 +520,7 @@ public class MassDataMgr : Singleton<MassDataMgr>
         {
             //创造右侧标签
 
-            result.Pos = new Vector2((float)Data.def_entity.pos.x, (float)Data.def_entity.pos.y);
+            result.Pos = new Vector2(Data.def_entity.pos.x, Data.def_entity.pos.y);
 
             result.MapEntityID = Data.def_entity.id;
 
@@ -564,7 +564,7 @@ public class MassDataMgr : Singleton<MassDataMgr>
         {
             //创造左侧标签
 
-            result.Pos = new Vector2((float)Data.atk_entity.pos.x, (float)Data.atk_entity.pos.y);
+            result.Pos = new Vector2(Data.atk_entity.pos.x, Data.atk_entity.pos.y);
 
             result.MassType = MassTypeEnum.Player;
 

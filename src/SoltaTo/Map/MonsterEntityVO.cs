@@ -19,7 +19,7 @@ namespace SoltaTo.Map
             ServerID = entityInfo.id;
             ConfigID = entityInfo.cfg_id;
             PlayerInfo = entityInfo.owner;
-            TilePosition = new Vector2((float)entityInfo.pos.x, (float)entityInfo.pos.y);
+            TilePosition = new Vector2(entityInfo.pos.x, entityInfo.pos.y);
             Type = entityInfo.type;
 
             WorldPB worldData = TableDataMgr.GetTable<WorldTable>().GetData(ConfigID);

@@ -68,8 +68,8 @@ namespace SoltaTo.Map
 			// Half of Seep by integer division; e.g. Seep 5 gives 2, so the square spans
 			// CenterPos-1 to CenterPos+2 before the outline is closed.
 			int num = this.Seep / 2;
-            this.LeftTopPos = this.CenterPos - new Vector2((float)num, (float)num);
-            this.RightBottomPos = this.CenterPos + new Vector2((float)num, (float)num);
+            this.LeftTopPos = this.CenterPos - new Vector2(num, num);
+            this.RightBottomPos = this.CenterPos + new Vector2(num, num);
             if (this.BuildingType == UnionBuildingType.UnionCastle)
             {
                 //中心点要改动
@@ -77,14 +77,14 @@ namespace SoltaTo.Map
                 // Left/top extent is one tile smaller than right/bottom, floored at 0 so Seep 0 or
                 // 1 cannot reverse the square.
                 int num2 = num - 1 < 0 ? 0 : num - 1;
-                this.LeftTopPos = this.CenterPos - new Vector2((float)num2, (float)num2);
-                this.RightBottomPos = this.CenterPos + new Vector2((float)num, (float)num);
+                this.LeftTopPos = this.CenterPos - new Vector2(num2, num2);
+                this.RightBottomPos = this.CenterPos + new Vector2(num, num);
             }
             else
             {
                 int num2 = num - 1 < 0 ? 0 : num - 1;
-                this.LeftTopPos = this.CenterPos - new Vector2((float)num2, (float)num2);
-                this.RightBottomPos = this.CenterPos + new Vector2((float)num, (float)num);
+                this.LeftTopPos = this.CenterPos - new Vector2(num2, num2);
+                this.RightBottomPos = this.CenterPos + new Vector2(num, num);
             }
             // Both corners are kept inside the map before the outline is built.
             this.LeftTopPos = Singleton<TileGridDataMgr>.Instance.ClampVector2InMapRange(this.LeftTopPos);
