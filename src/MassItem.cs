@@ -260,7 +260,7 @@ public class MassItem : MassComItem
             if (mMarchState != MassMarchStateEnum.MassAttack)
 			{
                 // 行军倒计时结束需要移除ui
-                ((Transform)gameObject.transform).gameObject.SetActive(false);
+                gameObject.transform.gameObject.SetActive(false);
                 // The dictionary entry is removed before the panel refresh, so the relayout never
                 // sees this row.
                 MassDataMgr instance = MassDataMgr.Instance;

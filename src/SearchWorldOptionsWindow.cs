@@ -305,7 +305,7 @@ public class SearchWorldOptionsWindow : UIPopup {
         // gives 5.
         if (type == SearchWorldDataMgr.SearchType.YeWaiDiBing
             || type == SearchWorldDataMgr.SearchType.YeManRenYingDi) {
-            displayLvl = Math.Min((int)Singleton<UserDataMgr>.Instance.KillMonsterMaxLv + 1, 
+            displayLvl = Math.Min(Singleton<UserDataMgr>.Instance.KillMonsterMaxLv + 1, 
                 Singleton<SearchWorldDataMgr>.Instance.KillMonsterMaxLv);
         }
         chosenLevel = displayLvl;

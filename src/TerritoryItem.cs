@@ -36,7 +36,7 @@ public class TerritoryItem : FindNoder
         var rect = NGUIMath.CalculateRelativeWidgetBounds(Trans[type_desc_lbl].transform);
         // The header background grows to fit the text, with 30 px padding, e.g. 52.3 px of text
         // gives 53 + 30 = 83.
-        Trans[type_desc_spr].sprite.height = (int)Mathf.CeilToInt(rect.size.y) + 30;
+        Trans[type_desc_spr].sprite.height = Mathf.CeilToInt(rect.size.y) + 30;
     }
 
     /// <summary>

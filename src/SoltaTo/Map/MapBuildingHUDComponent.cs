@@ -77,7 +77,7 @@ namespace SoltaTo.Map
                 {
                     // Keeps an object already held and only falls back to the anchor's first child
                     // when the field is null.
-                    hudObjInfo = hudObjInfo ?? ((Transform)transHUDInfo.transform.GetChild(0)).gameObject;
+                    hudObjInfo = hudObjInfo ?? transHUDInfo.transform.GetChild(0).gameObject;
 
                     LoadFlag();
                     UpdateCastleInfoHUD();
@@ -89,7 +89,7 @@ namespace SoltaTo.Map
                 }
                 else
                 {
-                    hudObjLevel = hudObjLevel ?? ((Transform)transHUDLevel.transform.GetChild(0)).gameObject;
+                    hudObjLevel = hudObjLevel ?? transHUDLevel.transform.GetChild(0).gameObject;
                     UpdateCastleLevelHUD();
                 }
 
@@ -140,7 +140,7 @@ namespace SoltaTo.Map
                 }
                 else
                 {
-                    hudObjLevel = hudObjLevel ?? ((Transform)transHUDLevel.transform.GetChild(0)).gameObject;
+                    hudObjLevel = hudObjLevel ?? transHUDLevel.transform.GetChild(0).gameObject;
                     UpdateResFieldLevelHUD();
                 }
                 if (transHUDResOccupyState != null && transHUDResOccupyState.childCount <= 0)
@@ -151,7 +151,7 @@ namespace SoltaTo.Map
                 {
                     // Unlike the level HUD, this always takes the anchor's current child, then
                     // resets it to idle.
-                    hudResOccupyState = ((Transform)transHUDResOccupyState.transform.GetChild(0)).gameObject;
+                    hudResOccupyState = transHUDResOccupyState.transform.GetChild(0).gameObject;
                     ChangeResFieldOccupyStateHUD(ResFieldState.IdleState);
                 }
             }

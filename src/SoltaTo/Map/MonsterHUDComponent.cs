@@ -37,7 +37,7 @@ namespace SoltaTo.Map
             else
             {
                 // Reuses a pooled HUD already under the anchor instead of loading another.
-                hudObj = hudObj ?? ((Transform)transHUDInfo.transform.GetChild(0)).gameObject;
+                hudObj = hudObj ?? transHUDInfo.transform.GetChild(0).gameObject;
 
                 UpdateMonsterInfoHUD();
             }

@@ -270,13 +270,13 @@ namespace SoltaTo.PVEStage
             if (SingletonMB<PVEStageDataMgr>.Instance.RemainNum - missionData.UseEnergy < 0)
             {
                 string str = UIUtil.XLAT("PVE_Txt03");
-                Singleton<UIMgr>.Instance.MsgBox(str, (byte)(MsgBoxType.MBBT_ONE), string.Empty, string.Empty).OnConfirm(() =>
+                Singleton<UIMgr>.Instance.MsgBox(str, MsgBoxType.MBBT_ONE, string.Empty, string.Empty).OnConfirm(() =>
                 {
 
                 });
             } else if (SingletonMB<PVEStageDataMgr>.Instance.isMarching)
             {
-                Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("Pve_Warn"), (byte)(MsgBoxType.MBBT_ONE), string.Empty, string.Empty).OnConfirm(() =>
+                Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("Pve_Warn"), MsgBoxType.MBBT_ONE, string.Empty, string.Empty).OnConfirm(() =>
                 {
 
                 });

@@ -24,7 +24,7 @@ namespace SoltaTo.Map.UI
         /// </summary>
         public void UpdateLabelDistance(float km)
         {
-            int temp = (int)Mathf.RoundToInt(km);
+            int temp = Mathf.RoundToInt(km);
             Trans[LabelDistance].text = string.Format("{0} km", temp);
         }
 

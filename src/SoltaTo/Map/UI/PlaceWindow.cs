@@ -208,7 +208,7 @@ namespace SoltaTo.Map.UI
 
             string itemPath = string.Empty;
             // Union buildings use the Place button and need no gold, so isEnough is reset to true.
-            if (placeObjectData.Type == (int)WorldType.Union)//4.是同盟建筑
+            if (placeObjectData.Type == WorldType.Union)//4.是同盟建筑
             {
                 itemPath = "GameMaps/UnionBuildings/" + placeObjectData.Model;
                 Trans[ButtonMoveCity].activeSelf = false;

@@ -182,7 +182,7 @@ namespace SoltaTo.Map.UI
                     {
                         var info = new WorldFuncPB();
                         var list = TableDataMgr.GetTable<WorldFuncTable>().GetAllData();
-                        info = list.Find(x => x.ObjectID == (int)tileData.Type &&
+                        info = list.Find(x => x.ObjectID == tileData.Type &&
                                               x.Belong == (int)tileData.BelongOccuyStateType.MapBelongState &&
                                               x.Occupy == (int)tileData.BelongOccuyStateType.MapOccupyState);
                         funcIds = info.Button;
@@ -192,7 +192,7 @@ namespace SoltaTo.Map.UI
                     else
                     {
                         var list = TableDataMgr.GetTable<WorldAllianceFuncTable>().GetAllData();
-                        var info = list.Find(x => x.ObjectID == (int) tileData.ChildType &&
+                        var info = list.Find(x => x.ObjectID == tileData.ChildType &&
                                                   x.Belong == (int) tileData.BelongOccuyStateType.MapBelongState &&
                                                   x.Occupy == (int) tileData.BelongOccuyStateType.MapOccupyState &&
                                                   x.BiuldFinish == tileData.State);
