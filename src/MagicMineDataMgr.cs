@@ -144,9 +144,7 @@ public class MagicMineDataMgr: Singleton<MagicMineDataMgr>
         // Reads the live inventory on every call, so it always reflects the latest item pushes.
         get
         {
-            int num = PowerIntoItemID;
-            int count = Singleton<ServerDataMgr>.Instance.GetItemInfoNum(num);
-            return count;
+            return Singleton<ServerDataMgr>.Instance.GetItemInfoNum(PowerIntoItemID);
         }
     }
 

@@ -132,10 +132,8 @@ class WorldMapMgr : MonoBehaviour
 
     private Vector3 GetWorldPosition()
     {
-        Vector3 mousePos = Input.mousePosition;
         Vector3 pos = Camera.main.ScreenToViewportPoint(Input.mousePosition);
-        Vector3 pos1 = Camera.main.ViewportToWorldPoint(pos);
-        return pos1;
+        return Camera.main.ViewportToWorldPoint(pos);
     }
 
     /// <summary>

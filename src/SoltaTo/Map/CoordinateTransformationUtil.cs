@@ -40,23 +40,20 @@ namespace SoltaTo.Map
         public static Vector2 MainScreenPosToTilePos(Vector2 mainScreenPos)
         {
             var worldPoint= Camera.main.ScreenToWorldPoint(mainScreenPos);
-            var tilePos = WorldPointToTileIndex(worldPoint);
-            return tilePos;
+            return WorldPointToTileIndex(worldPoint);
         }
         
         //地图坐标点->世界坐标点->UI坐标点
         public static Vector3 TilePosToUIPos(Vector2 tilePos)
         {
             var worldPoint = TiledCenterPositionToWorldPoint(tilePos);
-            Vector3 uiPos = WorldPosToUIPos(worldPoint);
-            return uiPos;
+            return WorldPosToUIPos(worldPoint);
         }
 
         public static Vector3 TilePosToViewPortPos(Vector2 tilePos)
         {
             var worldPoint = TiledCenterPositionToWorldPoint(tilePos);
-            var vPort = Camera.main.WorldToViewportPoint(worldPoint);
-            return vPort;
+            return Camera.main.WorldToViewportPoint(worldPoint);
         }
 
         //高清晰地图上的世界坐标转换到3D地图模型坐标系上的世界坐标
@@ -65,8 +62,7 @@ namespace SoltaTo.Map
             var viewPort = Camera.main.WorldToViewportPoint(mainWorldPos);
             // The shared viewport fraction puts the point at the same screen spot under the model
             // camera.
-            var result = GameCamera.ModelCamera.ViewportToWorldPoint(viewPort);
-            return result;
+            return GameCamera.ModelCamera.ViewportToWorldPoint(viewPort);
         }
 
 
@@ -216,8 +212,7 @@ namespace SoltaTo.Map
                 return -1;
             }
 
-            int gid = Singleton<MapTileDataJsonLoader>.Instance[cnt];
-            return gid;
+            return Singleton<MapTileDataJsonLoader>.Instance[cnt];
         }
 
         public static int GetTileGid2(int x, int y)
@@ -228,8 +223,7 @@ namespace SoltaTo.Map
                 return -1;
             }
             int cnt = x + y * 1200;
-            int gid = Singleton<MapTileDataJsonLoader>.Instance[cnt];
-            return gid;
+            return Singleton<MapTileDataJsonLoader>.Instance[cnt];
         }
 
         /// <summary>
@@ -242,8 +236,7 @@ namespace SoltaTo.Map
             var side = SpecialGrid(x, y, 7, 8, 11, 12);
             var valley = SpecialGrid(x, y, 13, 14, 17, 18);
             var gorge = SpecialGrid(x, y, 15, 16, 19, 20);
-            bool result = cliff & side & valley & gorge;
-            return result;
+            return cliff & side & valley & gorge;
         }
 
         /// <summary>

@@ -127,8 +127,7 @@ namespace SoltaTo.Map
 				{
 					return false;
 				}
-				bool result = MathUtiExtensions.PointInPolygon(worldPoint, unionManorVO.TotalPolygonList);
-				return result;
+				return MathUtiExtensions.PointInPolygon(worldPoint, unionManorVO.TotalPolygonList);
 			}
 			return true;
 
@@ -151,8 +150,7 @@ namespace SoltaTo.Map
 				{
 					return false;
 				}
-				bool result = MathUtiExtensions.PointInPolygon(worldPoint, unionManorVO.UnionCastleManor.PolygonList);
-				return result;
+				return MathUtiExtensions.PointInPolygon(worldPoint, unionManorVO.UnionCastleManor.PolygonList);
 			}
 			return true;
 		}

@@ -33,8 +33,7 @@ namespace SoltaTo.Map
 			{ 
 				return 0;
 			}
-			int _id = _tileArray [_count].Gid;
-			return _id;
+			return _tileArray [_count].Gid;
 		}
 
 		/// <summary>
@@ -50,8 +49,7 @@ namespace SoltaTo.Map
 			if (x < 0 || x > 1200 || y < 0 || y > 1200) {
 				return 0;
 			}
-			int _id = Singleton<MapTileDataJsonLoader>.Instance [x, y];
-			return _id;
+			return Singleton<MapTileDataJsonLoader>.Instance [x, y];
 		}
 
 		#endregion

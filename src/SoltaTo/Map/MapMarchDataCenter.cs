@@ -500,8 +500,7 @@ namespace SoltaTo.Map
             //资源负重
             if (buildingEntity && buildingEntity.EntityVO != null && buildingEntity.EntityVO.GatherInfo != null && buildingEntity.EntityVO.GatherInfo.ProductionInfo != null)
             {
-                int Load = buildingEntity.EntityVO.GatherInfo.ProductionInfo.ResProduction;
-                return Load;
+                return buildingEntity.EntityVO.GatherInfo.ProductionInfo.ResProduction;
             }
             return -1;
         }

@@ -282,8 +282,7 @@ namespace SoltaTo.Map
                 return false;
             }
 
-            bool placedSpace = CoordinateTransformationUtil.IsTilePosPlaced(tilePos);
-            return placedSpace;
+            return CoordinateTransformationUtil.IsTilePosPlaced(tilePos);
         }
 
         /// <summary>
