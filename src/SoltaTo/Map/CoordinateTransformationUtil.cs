@@ -107,8 +107,8 @@ namespace SoltaTo.Map
             var wolrdPoint = Camera.main.ViewportToWorldPoint(new Vector3(0.5f, 0.5f, -1));
             var tilePos = WorldPointToTileIndex(wolrdPoint);
             // Clamping keeps off-map camera views inside the tile grid.
-            tilePos.x = Mathf.Clamp(tilePos.x, 0, 1200);
-            tilePos.y = Mathf.Clamp(tilePos.y, 0, 1200);
+            tilePos.x = Mathf.Clamp(tilePos.x, 0, TileGridDataMgr.MapWidth);
+            tilePos.y = Mathf.Clamp(tilePos.y, 0, TileGridDataMgr.MapHeight);
             return tilePos;
         }
 
@@ -126,7 +126,7 @@ namespace SoltaTo.Map
         public static bool IsTilePosPlaced(Vector2 tilePos)
         {
             // Off-map tiles are rejected before any lookup.
-            if (tilePos.x >= 1200 || tilePos.x < 0 || tilePos.y < 0 || tilePos.y >= 1200)
+            if (tilePos.x >= TileGridDataMgr.MapWidth || tilePos.x < 0 || tilePos.y < 0 || tilePos.y >= TileGridDataMgr.MapHeight)
             {
                 Debuger.LogError("地图坐标越界");
                 return false;
@@ -164,7 +164,7 @@ namespace SoltaTo.Map
         //通过坐标获取地表gid
         public static int GetTileGid(Vector2 tilePos)
         {
-            if (tilePos.x >= 1200 || tilePos.y >= 1200 || tilePos.x < 0 || tilePos.y < 0)
+            if (tilePos.x >= TileGridDataMgr.MapWidth || tilePos.y >= TileGridDataMgr.MapHeight || tilePos.x < 0 || tilePos.y < 0)
             {
                 Debuger.LogError("地图坐标越界");
                 return -1;
@@ -172,7 +172,7 @@ namespace SoltaTo.Map
             var layer = MainMap.Layers[0];
 
             // The index is row-major, so tile (3, 2) reads index 3 + 2 * 1200 = 2403.
-            int cnt = (int)tilePos.x + (int)tilePos.y * 1200;
+            int cnt = (int)tilePos.x + (int)tilePos.y * TileGridDataMgr.MapWidth;
             var gid = layer.Tiles[cnt].Gid;
 
             return gid;
@@ -181,14 +181,14 @@ namespace SoltaTo.Map
         //通过坐标获取地表gid
         public static int GetTileGid(int x, int y)
         {
-            if (x >= 1200 || y >= 1200 || x < 0 || y < 0)
+            if (x >= TileGridDataMgr.MapWidth || y >= TileGridDataMgr.MapHeight || x < 0 || y < 0)
             {
                 Debuger.LogError("地图坐标越界");
                 return -1;
             }
             var layer = MainMap.Layers[0];
 
-            int cnt = x + y * 1200;
+            int cnt = x + y * TileGridDataMgr.MapWidth;
             var gid = layer.Tiles[cnt].Gid;
 
             return gid;
@@ -199,13 +199,13 @@ namespace SoltaTo.Map
         /// </summary>
         public static int GetTileGid2(Vector2 tilePos)
         {
-            if (tilePos.x >= 1200 || tilePos.y >= 1200)
+            if (tilePos.x >= TileGridDataMgr.MapWidth || tilePos.y >= TileGridDataMgr.MapHeight)
             {
                 Debuger.LogError("地图坐标越界");
                 return -1;
             }
           
-            int cnt = (int)tilePos.x + (int)tilePos.y * 1200;
+            int cnt = (int)tilePos.x + (int)tilePos.y * TileGridDataMgr.MapWidth;
 
             if (cnt < 0 || cnt >= Singleton<MapTileDataJsonLoader>.Instance.datas.Datas.Length)
             {
@@ -217,12 +217,12 @@ namespace SoltaTo.Map
 
         public static int GetTileGid2(int x, int y)
         {
-            if (x >= 1200 || y >= 1200 || x < 0 || y < 0)
+            if (x >= TileGridDataMgr.MapWidth || y >= TileGridDataMgr.MapHeight || x < 0 || y < 0)
             {
                 Debuger.LogError("地图坐标越界");
                 return -1;
             }
-            int cnt = x + y * 1200;
+            int cnt = x + y * TileGridDataMgr.MapWidth;
             return Singleton<MapTileDataJsonLoader>.Instance[cnt];
         }
 
