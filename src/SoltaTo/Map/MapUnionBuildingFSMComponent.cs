@@ -117,8 +117,7 @@ namespace SoltaTo.Map
             int endtime = Singleton<TimeDataMgr>.Instance.ServerTime;
             if (EntityOwner.EntityVO.StateKVS.ContainsKey(4))
             {
-                int time = EntityOwner.EntityVO.StateKVS[4];
-                endtime = time;
+                endtime = EntityOwner.EntityVO.StateKVS[4];
             }
             ChangeState(MapUnionBuildingState.Active, endtime);
         }

@@ -62,13 +62,11 @@ namespace SoltaTo.Map.UI
                 Debuger.LogError("ItemPB ID=" + itemRow.ShopID + "Not Find");
                 return;
             }
-            int num = Singleton<ServerDataMgr>.Instance.GetItemInfoNum(itemId);
-            ItemCount = num;
+            ItemCount = Singleton<ServerDataMgr>.Instance.GetItemInfoNum(itemId);
             // Buying is needed only when none are owned.
             IsNeedBuy = ItemCount <= 0;
             // The price is taken from the count of the shop row's required item.
-            int buyGold = shopRow.NeedItem.Count;
-            ItemBuyGold = buyGold;
+            ItemBuyGold = shopRow.NeedItem.Count;
         }
     }
 }
