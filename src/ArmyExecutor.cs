@@ -102,26 +102,26 @@ public class ArmyExecutor : SoltaTo.Map.MarchExecutor{
 				{
 					formation.ArrangeIndex = 0;
 				}
-                SoltaTo.Map.ArmyFormation infantryFormation = new SoltaTo.Map.ArmyFormation(this.rootEntity,formation,totalEnemyNum);
-				m_singleTypeFormations.Add(infantryFormation);
-				int index = m_singleTypeFormations.IndexOf(infantryFormation);
-				infantryFormation.Data.DistanceToHead = SoltaTo.Map.ArmyFormationData.HeadToDistance[index];
+                SoltaTo.Map.ArmyFormation calavlryFormation = new SoltaTo.Map.ArmyFormation(this.rootEntity,formation,totalEnemyNum);
+				m_singleTypeFormations.Add(calavlryFormation);
+				int index = m_singleTypeFormations.IndexOf(calavlryFormation);
+				calavlryFormation.Data.DistanceToHead = SoltaTo.Map.ArmyFormationData.HeadToDistance[index];
 			}
 			else if(type == SoldierType.Range)
 			{
 				SoltaTo.Map.ArcherFormationData formation = new SoltaTo.Map.ArcherFormationData();
-                SoltaTo.Map.ArmyFormation infantryFormation = new SoltaTo.Map.ArmyFormation(this.rootEntity,formation,totalEnemyNum);
-				m_singleTypeFormations.Add(infantryFormation);
-				int index = m_singleTypeFormations.IndexOf(infantryFormation);
-				infantryFormation.Data.DistanceToHead = SoltaTo.Map.ArmyFormationData.HeadToDistance[index];
+                SoltaTo.Map.ArmyFormation archerFormation = new SoltaTo.Map.ArmyFormation(this.rootEntity,formation,totalEnemyNum);
+				m_singleTypeFormations.Add(archerFormation);
+				int index = m_singleTypeFormations.IndexOf(archerFormation);
+				archerFormation.Data.DistanceToHead = SoltaTo.Map.ArmyFormationData.HeadToDistance[index];
 			}
 			else if(type == SoldierType.Chariot)
 			{
 				SoltaTo.Map.ChariotFormationData formation = new SoltaTo.Map.ChariotFormationData();
-                SoltaTo.Map.ArmyFormation infantryFormation = new SoltaTo.Map.ArmyFormation(this.rootEntity,formation,totalEnemyNum);
-				m_singleTypeFormations.Add(infantryFormation);
-				int index = m_singleTypeFormations.IndexOf(infantryFormation);
-				infantryFormation.Data.DistanceToHead = SoltaTo.Map.ArmyFormationData.HeadToDistance[index];
+                SoltaTo.Map.ArmyFormation chariotFormation = new SoltaTo.Map.ArmyFormation(this.rootEntity,formation,totalEnemyNum);
+				m_singleTypeFormations.Add(chariotFormation);
+				int index = m_singleTypeFormations.IndexOf(chariotFormation);
+				chariotFormation.Data.DistanceToHead = SoltaTo.Map.ArmyFormationData.HeadToDistance[index];
 			}
 		}
 
