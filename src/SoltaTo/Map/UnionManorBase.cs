@@ -102,18 +102,18 @@ namespace SoltaTo.Map
 			if (offset)
 			{
 				float factor = 0.96f;
-				Vector2 vector6 = MapMathUtil.Centroid(list);
+				Vector2 centroid = MapMathUtil.Centroid(list);
 				for (int j = 0; j < list.Count; j++)
 				{
-					Vector2 a = list[j];
-					Vector2 value = Vector2.Lerp(vector6, a, factor);
+					Vector2 point = list[j];
+					Vector2 value = Vector2.Lerp(centroid, point, factor);
 					list[j] = value;
 				}
 			}
 			for (int k = 0; k < list.Count; k++)
 			{
-				Vector2 vector7 = list[k];
-				lineRenderer.SetPosition(k, new Vector3(vector7.x, vector7.y, 7f));
+				Vector2 point = list[k];
+				lineRenderer.SetPosition(k, new Vector3(point.x, point.y, 7f));
 			}
 		}
 		public virtual void UpdateManor(UnionBuildingManorVO vo)
