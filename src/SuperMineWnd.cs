@@ -331,13 +331,13 @@ public class SuperMineWnd : UIFullScreen {
 
     private void AnchorPanel()
     {
-        UIPanel tps = _soldierWnd.GetComponent<UIPanel>();
+        UIPanel troopWndPanel = _soldierWnd.GetComponent<UIPanel>();
         // Anchors are computed when the panel is enabled rather than every frame; UpdateAnchors
         // applies them once now.
-        tps.updateAnchors = UIRect.AnchorUpdate.OnEnable;
-        tps.bottomAnchor.Set(Trans[sepearte_line_spr].transform, 1, 0);
-        tps.topAnchor.Set(Trans[ribbon_spr].transform, 0, 0);
-        tps.UpdateAnchors();
+        troopWndPanel.updateAnchors = UIRect.AnchorUpdate.OnEnable;
+        troopWndPanel.bottomAnchor.Set(Trans[sepearte_line_spr].transform, 1, 0);
+        troopWndPanel.topAnchor.Set(Trans[ribbon_spr].transform, 0, 0);
+        troopWndPanel.UpdateAnchors();
     }
     #endregion
 
