@@ -167,73 +167,73 @@ class WorldMapMgr : MonoBehaviour
         tileX = CurPosX;
         tileY = CurPosY;
         GameObject gameObject1 = transform.Find("Icon/CurPos").gameObject;
-        GameObject temp1 = UnityEngine.Object.Instantiate(gameObject1);
-        temp1.SetActive(true);
+        GameObject curPosIcon = UnityEngine.Object.Instantiate(gameObject1);
+        curPosIcon.SetActive(true);
         // The icon is raised by half the sprite height, taking 100 pixels per unit, so its base
         // sits on the tile point.
-        temp1.transform.localPosition = CoordinateToWorldMapPosition(CurPosX, CurPosY)+new Vector3(0, temp1.GetComponent<SpriteRenderer>().sprite.rect.height/200);
-        temp1.transform.parent = transform.Find("Icon");
-        IconOBJ.Add(temp1);
+        curPosIcon.transform.localPosition = CoordinateToWorldMapPosition(CurPosX, CurPosY)+new Vector3(0, curPosIcon.GetComponent<SpriteRenderer>().sprite.rect.height/200);
+        curPosIcon.transform.parent = transform.Find("Icon");
+        IconOBJ.Add(curPosIcon);
         Position pos1 = new Position();
         pos1.x = CurPosX;
         pos1.y = CurPosY;
-        worldMapIconDic.Add(temp1.transform, pos1);
+        worldMapIconDic.Add(curPosIcon.transform, pos1);
 
         GameObject gameObject2 = transform.Find("Icon/MyCastle").gameObject;
-        GameObject temp2 = UnityEngine.Object.Instantiate(gameObject2);
-        temp2.SetActive(true);
-        temp2.transform.localPosition = CoordinateToWorldMapPosition(MyCastleX, MyCastleY) + new Vector3(0, temp2.GetComponent<SpriteRenderer>().sprite.rect.height / 200);
-        temp2.transform.parent = transform.Find("Icon");
-        IconOBJ.Add(temp2);
+        GameObject myCastleIcon = UnityEngine.Object.Instantiate(gameObject2);
+        myCastleIcon.SetActive(true);
+        myCastleIcon.transform.localPosition = CoordinateToWorldMapPosition(MyCastleX, MyCastleY) + new Vector3(0, myCastleIcon.GetComponent<SpriteRenderer>().sprite.rect.height / 200);
+        myCastleIcon.transform.parent = transform.Find("Icon");
+        IconOBJ.Add(myCastleIcon);
         Position pos2 = new Position();
         pos2.x = MyCastleX;
         pos2.y = MyCastleY;
-        worldMapIconDic.Add(temp2.transform, pos2);
+        worldMapIconDic.Add(myCastleIcon.transform, pos2);
 
         // Moves the scene camera onto the current-spot icon so the view opens on it.
-        GameCamera.SceneCamera.transform.localPosition = new Vector3(temp1.transform.position.x, temp1.transform.position.y, GameCamera.SceneCamera.transform.localPosition.z);
+        GameCamera.SceneCamera.transform.localPosition = new Vector3(curPosIcon.transform.position.x, curPosIcon.transform.position.y, GameCamera.SceneCamera.transform.localPosition.z);
     }
 
     private void InitIcon()
     {
         GameObject gameObject1 = transform.Find("Icon/UnionLeader").gameObject;
-        GameObject temp1 = UnityEngine.Object.Instantiate(gameObject1);
-        temp1.SetActive(true);
-        temp1.transform.localPosition = CoordinateToWorldMapPosition(UnionLeaderX, UnionLeaderY) + new Vector3(0, temp1.GetComponent<SpriteRenderer>().sprite.rect.height / 200);
-        temp1.transform.parent = transform.Find("Icon");
-        IconOBJ.Add(temp1);
+        GameObject unionLeaderIcon = UnityEngine.Object.Instantiate(gameObject1);
+        unionLeaderIcon.SetActive(true);
+        unionLeaderIcon.transform.localPosition = CoordinateToWorldMapPosition(UnionLeaderX, UnionLeaderY) + new Vector3(0, unionLeaderIcon.GetComponent<SpriteRenderer>().sprite.rect.height / 200);
+        unionLeaderIcon.transform.parent = transform.Find("Icon");
+        IconOBJ.Add(unionLeaderIcon);
         Position pos1 = new Position();
         pos1.x = UnionLeaderX;
         pos1.y = UnionLeaderY;
-        worldMapIconDic.Add(temp1.transform, pos1);
+        worldMapIconDic.Add(unionLeaderIcon.transform, pos1);
 
         // -1 in either coordinate means the alliance has no castle, so no icon is made.
         if (UnionCastleX!=-1&&UnionCastleY!=-1)
         {
             GameObject gameObject2 = transform.Find("Icon/UnionCastle").gameObject;
-            GameObject temp2 = UnityEngine.Object.Instantiate(gameObject2);
-            temp2.SetActive(true);
-            temp2.transform.localPosition = CoordinateToWorldMapPosition(UnionCastleX, UnionCastleY) + new Vector3(0, temp2.GetComponent<SpriteRenderer>().sprite.rect.height / 200);
-            temp2.transform.parent = transform.Find("Icon");
-            IconOBJ.Add(temp2);
+            GameObject unionCastleIcon = UnityEngine.Object.Instantiate(gameObject2);
+            unionCastleIcon.SetActive(true);
+            unionCastleIcon.transform.localPosition = CoordinateToWorldMapPosition(UnionCastleX, UnionCastleY) + new Vector3(0, unionCastleIcon.GetComponent<SpriteRenderer>().sprite.rect.height / 200);
+            unionCastleIcon.transform.parent = transform.Find("Icon");
+            IconOBJ.Add(unionCastleIcon);
             Position pos2 = new Position();
             pos2.x = UnionCastleX;
             pos2.y = UnionCastleY;
-            worldMapIconDic.Add(temp2.transform, pos2);
+            worldMapIconDic.Add(unionCastleIcon.transform, pos2);
         }
 
         GameObject gameObject3 = transform.Find("Icon/UnionMember").gameObject;
         for (int i = 0; i < memberList.Count; i++)
         {
-            GameObject temp3 = UnityEngine.Object.Instantiate(gameObject3);
-            temp3.SetActive(true);
-            temp3.transform.localPosition = CoordinateToWorldMapPosition(memberList[i].x, memberList[i].y) + new Vector3(0, temp3.GetComponent<SpriteRenderer>().sprite.rect.height / 200);
-            temp3.transform.parent = transform.Find("Icon");
-            IconOBJ.Add(temp3);
+            GameObject memberIcon = UnityEngine.Object.Instantiate(gameObject3);
+            memberIcon.SetActive(true);
+            memberIcon.transform.localPosition = CoordinateToWorldMapPosition(memberList[i].x, memberList[i].y) + new Vector3(0, memberIcon.GetComponent<SpriteRenderer>().sprite.rect.height / 200);
+            memberIcon.transform.parent = transform.Find("Icon");
+            IconOBJ.Add(memberIcon);
             Position pos3 = new Position();
             pos3.x = memberList[i].x;
             pos3.y = memberList[i].y;
-            worldMapIconDic.Add(temp3.transform, pos3);
+            worldMapIconDic.Add(memberIcon.transform, pos3);
         }
         // Resource-zone labels start hidden each time icons are built; the window's button toggles
         // them.
