@@ -24,8 +24,7 @@ namespace SoltaTo.Map.UI
         /// </summary>
         public void UpdateLabelDistance(float km)
         {
-            int temp = Mathf.RoundToInt(km);
-            Trans[LabelDistance].text = string.Format("{0} km", temp);
+            Trans[LabelDistance].text = string.Format("{0} km", Mathf.RoundToInt(km));
         }
 
         public void UpdateDistanceToSelfCastle()
