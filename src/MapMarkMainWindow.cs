@@ -71,10 +71,10 @@ public class MapMarkMainWindow : UIFullScreen
         {
             // Copy the loop index so each tab's closure broadcasts its own tab number (0 to 3)
             // rather than the final value of i.
-            int temp = i;
+            int tabIndex = i;
             lessMarkTabs[i].onClick = () =>
             {
-                Broadcast(switchTab, temp);
+                Broadcast(switchTab, tabIndex);
             };
             UIUtil.SetToggleLabelGraySwitch(lessMarkTabs[i]);
         }
