@@ -101,7 +101,7 @@ public class ReinForceDetailItem : UIBase
     private void OnClickButtonRecall()
     {
         TileData tileData = Singleton<TileGridDataMgr>.Instance.CurrentClickTileData;
-        if(tileData != null && tileData.Type == 2)
+        if(tileData != null && tileData.Type == (int)MapEntityType.Castle)
         {
             int serverId = tileData.ServerID;
             BaseProxy<MapUnionProxy>.Instance.SendRecallDefenseReq(serverId);

@@ -513,7 +513,7 @@ namespace SoltaTo.Map
             {
                 AppFacade.Instance.SendNotification("ShowResourceFieldOccupyDescriptionWindow");
         }
-            else if (pTileData.Type == 4)
+            else if (pTileData.Type == (int)MapEntityType.UnionBuilding)
             {
                 UnionBuildingEntity unionBuildEntity = Singleton<MapEntityMgr>.Instance.GetUnionBuildingEntity(pTileData.ServerID);
 

@@ -270,12 +270,12 @@ namespace SoltaTo.Map
             // clicked: type 4 refreshes the soldier table and the detail notification, type 5
             // opens the tent troop window. Any other type, or no clicked tile, drops the reply
             // without notice.
-            if (tileData != null && tileData.Type == 4)
+            if (tileData != null && tileData.Type == (int)MapEntityType.UnionBuilding)
             {
                 SoldierDataMgr.Instance.UpdateDict(resp.troops);
                 AppFacade.Instance.SendNotification("MsgReadBuildSoldierResp", resp);
             }
-            else if (tileData != null && tileData.Type == 5)
+            else if (tileData != null && tileData.Type == (int)MapEntityType.MarchTent)
             {
                 // Only the first troop entry is shown; an empty troops list would throw here.
                 TroopsInfo troops = new TroopsInfo(resp.troops[0]);

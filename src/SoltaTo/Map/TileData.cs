@@ -293,7 +293,7 @@ namespace SoltaTo.Map
             TileData data = CurrentClickTileData;
             if (data != null)
             {
-                if (data.Type == 2)
+                if (data.Type == (int)MapEntityType.Castle)
                 {
                     MapBuildingEntity castleEntity = Singleton<MapEntityMgr>.Instance.GetMapBuildingEntity(data.ServerID);
                     if (castleEntity)

@@ -159,7 +159,7 @@ namespace SoltaTo.Map.UI
             TileData currentClickTileData = Singleton<TileGridDataMgr>.Instance.CurrentClickTileData;
             if (currentClickTileData != null)
             {
-                if (currentClickTileData.Type == 4)
+                if (currentClickTileData.Type == (int)MapEntityType.UnionBuilding)
                 {
                     if (MapDataUtil.IsUnionSuperMine(currentClickTileData.ChildType))
                     {
@@ -205,7 +205,7 @@ namespace SoltaTo.Map.UI
             TileData currentClickTileData = Singleton<TileGridDataMgr>.Instance.CurrentClickTileData;
             // Resource tiles of type 1 get the collecting fast selection instead. In that case the
             // cap keeps the value set when the window opened.
-            if ((currentClickTileData != null) && (currentClickTileData.Type == 1))
+            if ((currentClickTileData != null) && (currentClickTileData.Type == (int)MapEntityType.ResourceField))
             {
                 this.ButtonFastSelect();
             }
@@ -374,34 +374,34 @@ namespace SoltaTo.Map.UI
                 if (currentClickTileData != null)
                 {
                     actionType = MarchActionType.None;
-                    if ((currentClickTileData.Type == 1) && (currentClickTileData.BelongOccuyStateType.MapOccupyState == MapOccupy.UnOccupy))
+                    if ((currentClickTileData.Type == (int)MapEntityType.ResourceField) && (currentClickTileData.BelongOccuyStateType.MapOccupyState == MapOccupy.UnOccupy))
                     {
                         actionType = MarchActionType.Collection;
                     }
-                    else if ((currentClickTileData.Type == 1) && (currentClickTileData.BelongOccuyStateType.MapOccupyState == MapOccupy.EnemyOccupy))
+                    else if ((currentClickTileData.Type == (int)MapEntityType.ResourceField) && (currentClickTileData.BelongOccuyStateType.MapOccupyState == MapOccupy.EnemyOccupy))
                     {
                         actionType = MarchActionType.Collection;
                     }
-                    else if ((currentClickTileData.Type == 2) || (currentClickTileData.Type == 3))
+                    else if ((currentClickTileData.Type == (int)MapEntityType.Castle) || (currentClickTileData.Type == (int)MapEntityType.Monster))
                     {
                         actionType = MarchActionType.Attack;
                     }
-                    else if ((currentClickTileData.Type == 4) && !MapDataUtil.IsUnionSuperMine(currentClickTileData.ChildType))
+                    else if ((currentClickTileData.Type == (int)MapEntityType.UnionBuilding) && !MapDataUtil.IsUnionSuperMine(currentClickTileData.ChildType))
                     {
                         actionType = MarchActionType.Attack;
                     }
-                    else if ((currentClickTileData.Type == 4) && MapDataUtil.IsUnionSuperMine(currentClickTileData.ChildType))
+                    else if ((currentClickTileData.Type == (int)MapEntityType.UnionBuilding) && MapDataUtil.IsUnionSuperMine(currentClickTileData.ChildType))
                     {
                         actionType = MarchActionType.Collection;
                     }
-                    else if (currentClickTileData.Type == 5)
+                    else if (currentClickTileData.Type == (int)MapEntityType.MarchTent)
                     {
                         actionType = MarchActionType.Attack;
                     }
                     // Non-monster attacks target the tile's server ID. A union building's or map
                     // building's own server ID replaces it when such an entity exists, and the map
                     // building wins if both are found.
-                    if ((actionType == MarchActionType.Attack) && (currentClickTileData.Type != 3))
+                    if ((actionType == MarchActionType.Attack) && (currentClickTileData.Type != (int)MapEntityType.Monster))
                     {
                         int streamId = currentClickTileData.ServerID;
                         UnionBuildingEntity unionBuildingEntity = Singleton<MapEntityMgr>.Instance.GetUnionBuildingEntity(currentClickTileData.ServerID);
@@ -425,7 +425,7 @@ namespace SoltaTo.Map.UI
                             BaseProxy<MarchProxy>.Instance.SendConquestReq(streamId, (int) actionType);
                         }
                     }
-                    else if ((actionType == MarchActionType.Attack) && (currentClickTileData.Type == 3))
+                    else if ((actionType == MarchActionType.Attack) && (currentClickTileData.Type == (int)MapEntityType.Monster))
                     {
                         // Monster attacks check the lord's stamina against the monster's energy
                         // cost. No request is sent if stamina is short or the monster entity is
@@ -459,7 +459,7 @@ namespace SoltaTo.Map.UI
                         }
                         // Among non-attacks, only enemy-occupied resource tiles ask for shield
                         // confirmation. All other collections are sent directly.
-                        if ((currentClickTileData.Type == 1) && (currentClickTileData.BelongOccuyStateType.MapOccupyState == MapOccupy.EnemyOccupy))
+                        if ((currentClickTileData.Type == (int)MapEntityType.ResourceField) && (currentClickTileData.BelongOccuyStateType.MapOccupyState == MapOccupy.EnemyOccupy))
                         {
                             if (Singleton<TileGridDataMgr>.Instance.IsSelfCastleProtected())
                             {
@@ -802,15 +802,15 @@ namespace SoltaTo.Map.UI
                             // unset.
                             return;
                         }
-                        if (currentClickTileData.Type == 3)
+                        if (currentClickTileData.Type == (int)MapEntityType.Monster)
                         {
                             base.View.InitMarhcingWindowType(MarchWindowType.AttackMonster);
                         }
-                        else if ((currentClickTileData.Type == 1) && (currentClickTileData.BelongOccuyStateType.MapOccupyState == MapOccupy.UnOccupy))
+                        else if ((currentClickTileData.Type == (int)MapEntityType.ResourceField) && (currentClickTileData.BelongOccuyStateType.MapOccupyState == MapOccupy.UnOccupy))
                         {
                             base.View.InitMarhcingWindowType(MarchWindowType.CollectResource);
                         }
-                        else if ((currentClickTileData.Type == 1) && (currentClickTileData.BelongOccuyStateType.MapOccupyState == MapOccupy.EnemyOccupy))
+                        else if ((currentClickTileData.Type == (int)MapEntityType.ResourceField) && (currentClickTileData.BelongOccuyStateType.MapOccupyState == MapOccupy.EnemyOccupy))
                         {
                             base.View.InitMarhcingWindowType(MarchWindowType.AttackResField);
                         }
