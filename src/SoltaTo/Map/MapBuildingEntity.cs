@@ -47,11 +47,11 @@ namespace SoltaTo.Map
             this.AddComponent<MapBuildingLogicComponent>(new MapBuildingLogicComponent(this));
             // Types 1 and 2 get a HUD, and type 1 also gets the occupancy state machine, which
             // depends on that HUD.
-            if (this.EntityVO.Type == 1 || this.EntityVO.Type == 2)
+            if (this.EntityVO.Type == (int)MapEntityType.ResourceField || this.EntityVO.Type == (int)MapEntityType.Castle)
             {
                 this.AddComponent<MapBuildingHUDComponent>(new MapBuildingHUDComponent(this));
             }
-            if (this.EntityVO.Type == 1)
+            if (this.EntityVO.Type == (int)MapEntityType.ResourceField)
             {
                 this.AddComponent<MapResFieldFSMComponent>(new MapResFieldFSMComponent(this));
             }
@@ -67,7 +67,7 @@ namespace SoltaTo.Map
             base.UpdateEntity(vo);
             // The entity is repositioned only for type 2 when its tile changes, using the tile's
             // bottom world point.
-            if (this.EntityVO.Type == 2 && oldVO.TilePosition != this.EntityVO.TilePosition)
+            if (this.EntityVO.Type == (int)MapEntityType.Castle && oldVO.TilePosition != this.EntityVO.TilePosition)
             {
                 Vector2 worldPos = CoordinateTransformationUtil.TileButtomPostionToWorldPoint(new Vector2(this.EntityVO.TilePosition.x, this.EntityVO.TilePosition.y));
                 this.EntityObj.transform.position = worldPos;

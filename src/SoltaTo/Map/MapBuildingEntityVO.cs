@@ -79,7 +79,7 @@ namespace SoltaTo.Map
             }
             WorldProp = worldBuildTable;
 
-            if (Type == 1)
+            if (Type == (int)MapEntityType.ResourceField)
             {
                 WorldResPB worldResTable = TableDataMgr.GetTable<WorldResTable>().GetData(ConfigID);
                 if (worldResTable == null)
@@ -100,7 +100,7 @@ namespace SoltaTo.Map
         /// </summary>
         public bool IsProtected()
         {
-            if (this.WorldProp.Type == 2)
+            if (this.WorldProp.Type == (int)MapEntityType.Castle)
             {
                 var kv = StateKVS.Find(k => k.id == PROTECTEDCODE);
                 if (kv == null) { return false; }
@@ -119,7 +119,7 @@ namespace SoltaTo.Map
         /// </summary>
         public bool IsBurning()
         {
-            if (this.WorldProp.Type == 2)
+            if (this.WorldProp.Type == (int)MapEntityType.Castle)
             {
                 var kv = StateKVS.Find(k => k.id == BURNINGCODE);
                 if (kv == null) { return false; }

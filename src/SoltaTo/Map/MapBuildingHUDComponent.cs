@@ -63,7 +63,7 @@ namespace SoltaTo.Map
             transHUDLevel = EntityOwner.EntityObj.transform.Find("hudLevel");
             // Type 2 is the castle branch; type 1 below is the resource field branch. Any other
             // type gets no HUD here.
-            if (EntityOwner.EntityVO.WorldProp.Type == 2)
+            if (EntityOwner.EntityVO.WorldProp.Type == (int)MapEntityType.Castle)
             {
                 transShield = EntityOwner.EntityObj.transform.Find("shield");
                 transFire = EntityOwner.EntityObj.transform.Find("fire");
@@ -123,7 +123,7 @@ namespace SoltaTo.Map
                     UpdateFire();
                 }
             }
-            else if (EntityOwner.EntityVO.WorldProp.Type == 1)
+            else if (EntityOwner.EntityVO.WorldProp.Type == (int)MapEntityType.ResourceField)
             {
                 // Only resource fields carry this anchor, so it is looked up here rather than with
                 // the shared anchors.
@@ -162,7 +162,7 @@ namespace SoltaTo.Map
         /// </summary>
         public void Refresh()
         {
-            if (EntityOwner.EntityVO.WorldProp.Type == 2)
+            if (EntityOwner.EntityVO.WorldProp.Type == (int)MapEntityType.Castle)
             {
                 UpdateShield();
                 UpdateFire();
@@ -500,7 +500,7 @@ namespace SoltaTo.Map
         /// </summary>
         public void ChangeResFieldOccupyStateHUD(ResFieldState state)
         {
-            if (EntityOwner.EntityVO.WorldProp.Type != 1 || !hudResOccupyState)
+            if (EntityOwner.EntityVO.WorldProp.Type != (int)MapEntityType.ResourceField || !hudResOccupyState)
             {
                 return;
             }

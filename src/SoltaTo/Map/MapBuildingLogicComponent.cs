@@ -27,7 +27,7 @@ namespace SoltaTo.Map
 
             // Only resource fields (type 1) subscribe to yield queries, march events and quit
             // messages; Destroy removes the same set by the same type test.
-            if (EntityOwner.EntityVO.Type == 1)
+            if (EntityOwner.EntityVO.Type == (int)MapEntityType.ResourceField)
             {
                 fieldFsm = EntityOwner.GetComponent<MapResFieldFSMComponent>();
                 Singleton<GlobalEventMgr>.Instance.AddListener<ResFieldProductionInfo>("MessageQueryResField", OnQueryResField);
@@ -58,19 +58,19 @@ namespace SoltaTo.Map
                 return;
             }
             Vector2 tilePos = new Vector2();
-            if (EntityOwner.EntityVO.Type == 2)
+            if (EntityOwner.EntityVO.Type == (int)MapEntityType.Castle)
             {
                 // Castles cover four tiles, so the menu is centred half a tile in from
                 // TilePosition, e.g. (10,20) becomes (10.5,20.5).
                 tilePos = EntityOwner.EntityVO.TilePosition + Vector2.one / 2;
                 Singleton<PopUpMenuMgr>.Instance.OpenPopUpMenu(tilePos, FloorAreaType.FourGrid, true);
             }
-            else if (EntityOwner.EntityVO.Type == 5)
+            else if (EntityOwner.EntityVO.Type == (int)MapEntityType.MarchTent)
             {
                 tilePos = EntityOwner.EntityVO.TilePosition;
                 Singleton<PopUpMenuMgr>.Instance.OpenPopUpMenu(tilePos, FloorAreaType.OneGrid, true);
             }
-            else if (EntityOwner.EntityVO.Type == 1)
+            else if (EntityOwner.EntityVO.Type == (int)MapEntityType.ResourceField)
             {
                 // With no resource config the limit is 0, so the field is always open.
                 int limitLv = 0;
@@ -183,7 +183,7 @@ namespace SoltaTo.Map
         public void Destroy(bool isDestroyData = true)
         {
             Singleton<GlobalEventMgr>.Instance.RemoveListener<TileData>("MessageOnClickTile", OnClick);
-            if (EntityOwner.EntityVO.Type == 1)
+            if (EntityOwner.EntityVO.Type == (int)MapEntityType.ResourceField)
             {
                 Singleton<GlobalEventMgr>.Instance.RemoveListener<ResFieldProductionInfo>("MessageQueryResField", OnQueryResField);
                 Singleton<GlobalEventMgr>.Instance.RemoveListener<SoltaTo.PB.Proto.MapEvent>("MessageMapEvent", OnMapEvent);

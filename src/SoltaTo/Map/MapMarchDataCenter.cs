@@ -493,7 +493,7 @@ namespace SoltaTo.Map
             }
             // Only a building whose entity type is 1 counts as a gatherable resource; anything
             // else returns -1 like a missing target.
-            if (buildingEntity.EntityVO.Type != 1)
+            if (buildingEntity.EntityVO.Type != (int)MapEntityType.ResourceField)
             {
                 return -1;
             }

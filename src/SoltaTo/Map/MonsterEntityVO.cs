@@ -31,7 +31,7 @@ namespace SoltaTo.Map
             WorldProp = worldData;
 
             // MonsterType is only filled for type 3 entities; it stays null otherwise.
-            if (Type == 3)
+            if (Type == (int)MapEntityType.Monster)
             {
                 MonsterPB cfgData = TableDataMgr.GetTable<MonsterTable>().GetData(ConfigID);
                 if (cfgData == null)
