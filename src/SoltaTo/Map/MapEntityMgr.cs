@@ -280,7 +280,7 @@ namespace SoltaTo.Map
             // Child 3 reports the global state, overridden only while under construction; other
             // kinds map their building state onto the tile state codes, and every remaining state
             // counts as gathering.
-            if (vo.WorldProp.Child == 3)
+            if (vo.WorldProp.Child == (int)UnionBuildEnum.MagicMine)
             {
                 tileData.State = (int)vo.GlobalState;
 

@@ -61,7 +61,7 @@ namespace SoltaTo.Map
         {
             // Child 3 marks the magic mine kind, matching the component
             // UnionBuildingEntity.InitEntity adds for that value.
-            if (EntityOwner.EntityVO.WorldProp.Child == 3) //魔法矿
+            if (EntityOwner.EntityVO.WorldProp.Child == (int)UnionBuildEnum.MagicMine) //魔法矿
             {
                 MagicMineEffect = EntityOwner.GetComponent<MagicMineEffectComponent>();
             }
@@ -153,7 +153,7 @@ namespace SoltaTo.Map
 
             // Magic mines are drawn from GlobalState instead of the passed state, so their look
             // only changes when GlobalState does.
-            if (EntityOwner.EntityVO.WorldProp.Child != 3) //魔法矿
+            if (EntityOwner.EntityVO.WorldProp.Child != (int)UnionBuildEnum.MagicMine) //魔法矿
             {
                 if (!MapDataUtil.IsUnionSuperMine(EntityOwner.EntityVO))
                 {

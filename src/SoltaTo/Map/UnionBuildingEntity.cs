@@ -58,7 +58,7 @@ namespace SoltaTo.Map
                 AddComponent<UnionManorComponent>(new UnionManorComponent(this));
                 AddComponent<UnionBuildingEffectComponent>(new UnionBuildingEffectComponent(this));
             }
-            else if (EntityVO.WorldProp.Child == 3)
+            else if (EntityVO.WorldProp.Child == (int)UnionBuildEnum.MagicMine)
             {
                 AddComponent<MagicMineEffectComponent>(new MagicMineEffectComponent(this));
             }

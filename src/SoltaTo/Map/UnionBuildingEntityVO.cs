@@ -164,7 +164,7 @@ namespace SoltaTo.Map
             // StateKVS must be filled before this call, because the state is derived from it.
             UnionBuildingState = MapDataUtil.GetUnionBuildingState(this);
 
-            if (WorldProp.Child == 3)  //魔法矿
+            if (WorldProp.Child == (int)UnionBuildEnum.MagicMine)  //魔法矿
             {
                 GlobalState = MapDataUtil.GetMagicMineGlobalState(this);
             }

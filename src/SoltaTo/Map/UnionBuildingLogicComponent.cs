@@ -47,17 +47,17 @@ namespace SoltaTo.Map
             Vector2 worldPos = new Vector2();
             // Child 2 uses a single tile, so the menu anchors on the tile itself; the other kinds
             // cover four tiles and anchor half a tile in, e.g. tile (10,20) gives (10.5,20.5).
-            if (EntityOwner.EntityVO.WorldProp.Child == 2)
+            if (EntityOwner.EntityVO.WorldProp.Child == (int)SoltaTo.Entity.UnionBuildEnum.Occupy)
             {
                 worldPos = EntityOwner.EntityVO.TilePosition;
                 Singleton<SoltaTo.Map.UI.PopUpMenuMgr>.Instance.OpenPopUpMenu(worldPos, FloorAreaType.OneGrid);
             }
-            else if (EntityOwner.EntityVO.WorldProp.Child == 1)
+            else if (EntityOwner.EntityVO.WorldProp.Child == (int)SoltaTo.Entity.UnionBuildEnum.Fortress)
             {
                 worldPos = EntityOwner.EntityVO.TilePosition + Vector2.one / 2f;
                 Singleton<SoltaTo.Map.UI.PopUpMenuMgr>.Instance.OpenPopUpMenu(worldPos, FloorAreaType.FourGrid);
             }
-            else if (EntityOwner.EntityVO.WorldProp.Child == 3)
+            else if (EntityOwner.EntityVO.WorldProp.Child == (int)SoltaTo.Entity.UnionBuildEnum.MagicMine)
             {
                 worldPos = EntityOwner.EntityVO.TilePosition + Vector2.one / 2f;
                 Singleton<SoltaTo.Map.UI.PopUpMenuMgr>.Instance.OpenPopUpMenu(worldPos, FloorAreaType.FourGrid);

@@ -36,7 +36,7 @@ namespace SoltaTo.Map
             // Union buildings with Child 3 get no territory at all: no polygon registration and no
             // visuals.
             if (EntityOwner.EntityVO.Type == SoltaTo.PB.Table.WorldType.WorldUnion
-                && EntityOwner.EntityVO.WorldProp.Child == 3)
+                && EntityOwner.EntityVO.WorldProp.Child == (int)SoltaTo.Entity.UnionBuildEnum.MagicMine)
                 return;
 
             // Registers this building's territory with ManorMgr before the visuals load, so the
@@ -45,7 +45,7 @@ namespace SoltaTo.Map
                 EntityOwner.EntityVO.UnionBuildingManor);
 
             if (EntityOwner.EntityVO.Type == SoltaTo.PB.Table.WorldType.WorldUnion
-                && EntityOwner.EntityVO.WorldProp.Child == 1)
+                && EntityOwner.EntityVO.WorldProp.Child == (int)SoltaTo.Entity.UnionBuildEnum.Fortress)
             {
                 LoadCastleManor();
             }
