@@ -319,8 +319,7 @@ namespace SoltaTo.Map
             {
                 // Dismantling goes through MarchProxy's conquest request with this fixed value,
                 // not through MapUnionProxy.
-                int RestoreTime = 1015;
-                MarchProxy.Instance.SendConquestReq(tileData.ServerID, RestoreTime);
+                MarchProxy.Instance.SendConquestReq(tileData.ServerID, (int)MarchActionType.UnionDismantle);
             }
         }
         void HandleLookUnionBuilding()
