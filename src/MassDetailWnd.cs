@@ -135,14 +135,14 @@ public class MassDetailWnd : UIPopup
                     {
                         Trans[btn].onClick = () =>
                         {
-                            Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("AltarText10"), 46);
+                            Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("AltarText10"), MsgBoxType.MBBT_OKCANCEL);
                         };
                     }
                     else
                     {
                         Trans[btn].onClick = () =>
                         {
-                            Singleton<UIMgr>.Instance.MsgBox(string.Format(UIUtil.XLAT("RecallDesc1"), Inst.MassRecallItemPrice), 46).OnConfirm(() =>
+                            Singleton<UIMgr>.Instance.MsgBox(string.Format(UIUtil.XLAT("RecallDesc1"), Inst.MassRecallItemPrice), MsgBoxType.MBBT_OKCANCEL).OnConfirm(() =>
                             {
                                 BaseProxy<MassProxy>.Instance.SendRecallMassReq(mVO.MassID);
                             });
@@ -155,7 +155,7 @@ public class MassDetailWnd : UIPopup
                     Trans[btn].onClick = () =>
                     {
                         // This message box gets the text itself rather than an XLAT result.
-                        Singleton<UIMgr>.Instance.MsgBox("RecallDesc2", 46).OnConfirm(() =>
+                        Singleton<UIMgr>.Instance.MsgBox("RecallDesc2", MsgBoxType.MBBT_OKCANCEL).OnConfirm(() =>
                         {
                             BaseProxy<MassProxy>.Instance.SendRecallMassReq(mVO.MassID);
                         });

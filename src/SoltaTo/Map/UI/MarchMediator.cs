@@ -295,7 +295,7 @@ namespace SoltaTo.Map.UI
                 {
                     int logonProtectTime = 30;
                     string msg = string.Format(UIUtil.XLAT("BreakShield"), logonProtectTime);
-                    Singleton<UIMgr>.Instance.MsgBox(msg, 0x2e, string.Empty, string.Empty).OnConfirm(()=>{AppFacade.Instance.SendNotification("MassingAttack"); return;});
+                    Singleton<UIMgr>.Instance.MsgBox(msg, MsgBoxType.MBBT_OKCANCEL, string.Empty, string.Empty).OnConfirm(()=>{AppFacade.Instance.SendNotification("MassingAttack"); return;});
                 }
                 else
                 {
@@ -311,7 +311,7 @@ namespace SoltaTo.Map.UI
                 {
                     int logonProtectTime = 30;
                     string msg = string.Format(UIUtil.XLAT("BreakShield"), logonProtectTime);
-                    Singleton<UIMgr>.Instance.MsgBox(msg, 0x2e, string.Empty, string.Empty).OnConfirm(()=>{AppFacade.Instance.SendNotification("JoinMassingAttack"); return;});
+                    Singleton<UIMgr>.Instance.MsgBox(msg, MsgBoxType.MBBT_OKCANCEL, string.Empty, string.Empty).OnConfirm(()=>{AppFacade.Instance.SendNotification("JoinMassingAttack"); return;});
                 }
                 else
                 {
@@ -326,7 +326,7 @@ namespace SoltaTo.Map.UI
                 if (SingletonMB<PVEStageDataMgr>.Instance.RemainNum <= 0)
                 {
                     string msgStr = "剩余挑战次数不足";
-                    Singleton<UIMgr>.Instance.MsgBox(msgStr, 0x2a, string.Empty, string.Empty).OnConfirm(()=>{ return; });
+                    Singleton<UIMgr>.Instance.MsgBox(msgStr, MsgBoxType.MBBT_OK, string.Empty, string.Empty).OnConfirm(()=>{ return; });
                 }
                 else
                 {
@@ -355,7 +355,7 @@ namespace SoltaTo.Map.UI
                 {
                     int logonProtectTime = 30;
                     string msg = string.Format(UIUtil.XLAT("BreakShield"), logonProtectTime);
-                    Singleton<UIMgr>.Instance.MsgBox(msg, 0x2e, string.Empty, string.Empty).OnConfirm(()=>{AppFacade.Instance.SendNotification("StartDesmantleUnionBuilding"); return;});
+                    Singleton<UIMgr>.Instance.MsgBox(msg, MsgBoxType.MBBT_OKCANCEL, string.Empty, string.Empty).OnConfirm(()=>{AppFacade.Instance.SendNotification("StartDesmantleUnionBuilding"); return;});
                 }
                 else
                 {
@@ -418,7 +418,7 @@ namespace SoltaTo.Map.UI
                         {
                             int logonProtectTime = 30;
                             string msg = string.Format(UIUtil.XLAT("BreakShield"), logonProtectTime);
-                            Singleton<UIMgr>.Instance.MsgBox(msg, 0x2e, string.Empty, string.Empty).OnConfirm(()=>{BaseProxy<MarchProxy>.Instance.SendConquestReq(streamId, (int) actionType); return;});
+                            Singleton<UIMgr>.Instance.MsgBox(msg, MsgBoxType.MBBT_OKCANCEL, string.Empty, string.Empty).OnConfirm(()=>{BaseProxy<MarchProxy>.Instance.SendConquestReq(streamId, (int) actionType); return;});
                         }
                         else
                         {
@@ -465,7 +465,7 @@ namespace SoltaTo.Map.UI
                             {
                                 int logonProtectTime = 30;
                                 string msg = string.Format(UIUtil.XLAT("BreakShield"), logonProtectTime);
-                                Singleton<UIMgr>.Instance.MsgBox(msg, 0x2e, string.Empty, string.Empty).OnConfirm(()=>{BaseProxy<MarchProxy>.Instance.SendConquestReq(targetId, (int) actionType); return;});
+                                Singleton<UIMgr>.Instance.MsgBox(msg, MsgBoxType.MBBT_OKCANCEL, string.Empty, string.Empty).OnConfirm(()=>{BaseProxy<MarchProxy>.Instance.SendConquestReq(targetId, (int) actionType); return;});
                             }
                             else
                             {
@@ -498,7 +498,7 @@ namespace SoltaTo.Map.UI
             if (Singleton<TileGridDataMgr>.Instance.IsCurrentClickCastleProtected())
             {
                 string msg = "玩家处于保护状态，不可被侦查";
-                Singleton<UIMgr>.Instance.MsgBox(msg, 0x2a, string.Empty, string.Empty);
+                Singleton<UIMgr>.Instance.MsgBox(msg, MsgBoxType.MBBT_OK, string.Empty, string.Empty);
             }
             else
             {
