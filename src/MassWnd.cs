@@ -106,8 +106,7 @@ public class MassWnd : UIFullScreen
     /// </summary>
     public void RefreshView()
     {
-        var instance = MassDataMgr.Instance;
-        var lst = instance.FightingLst;
+        var lst = MassDataMgr.Instance.FightingLst;
         var count = lst.Count;
         for (int i = 0; i < count; i++)
         {

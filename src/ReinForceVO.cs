@@ -30,9 +30,7 @@ public class ReinForceVO : System.IDisposable
         ReinForceLimit = limit;
         for (int i = 0; i < infos.Count; i++)
         {
-            TroopInfo info = infos[i];
-            ReinPlayerForceVO prvo = new ReinPlayerForceVO(info);
-            reinPlayerForces.Add(prvo);
+            reinPlayerForces.Add(new ReinPlayerForceVO(infos[i]));
         }
     }
 
