@@ -179,10 +179,10 @@ namespace TiledSharp.Extensions
                                     Rect rect = tmxMap.TileRects[gidIndex];
                                     uv.AddRange(new Vector2[]
                                     {
-                                        new Vector2((rect.xMin + 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ (float) tileSet.Image.Height.Value),
-                                        new Vector2((rect.xMin + 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ (float) tileSet.Image.Height.Value),
-                                        new Vector2((rect.xMax - 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ (float) tileSet.Image.Height.Value),
-                                        new Vector2((rect.xMax - 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ (float) tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMin + 0.5f)/ tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMin + 0.5f)/ tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMax - 0.5f)/ tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMax - 0.5f)/ tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ tileSet.Image.Height.Value),
                                     });
                                 }
                                 else
@@ -328,10 +328,10 @@ namespace TiledSharp.Extensions
                                 Rect rect = tmxMap.TileRects[gidIndex];
                                 uv.AddRange(new Vector2[]
                                     {
-                                        new Vector2((rect.xMin + 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ (float) tileSet.Image.Height.Value),
-                                        new Vector2((rect.xMin + 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ (float) tileSet.Image.Height.Value),
-                                        new Vector2((rect.xMax - 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ (float) tileSet.Image.Height.Value),
-                                        new Vector2((rect.xMax - 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ (float) tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMin + 0.5f)/ tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMin + 0.5f)/ tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMax - 0.5f)/ tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMax - 0.5f)/ tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ tileSet.Image.Height.Value),
                                     });
                                 if (vertexCount >= maxVerticesNumber)
                                 {
@@ -392,10 +392,10 @@ namespace TiledSharp.Extensions
                                     Rect rect = tmxMap.TileRects[gidIndex];
                                     uv.AddRange(new Vector2[]
                                     {
-                                        new Vector2((rect.xMin + 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ (float) tileSet.Image.Height.Value),
-                                        new Vector2((rect.xMin + 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ (float) tileSet.Image.Height.Value),
-                                        new Vector2((rect.xMax - 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ (float) tileSet.Image.Height.Value),
-                                        new Vector2((rect.xMax - 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ (float) tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMin + 0.5f)/ tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMin + 0.5f)/ tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMax - 0.5f)/ tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMax - 0.5f)/ tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ tileSet.Image.Height.Value),
                                     });
                                 }
                                 else
@@ -478,10 +478,10 @@ namespace TiledSharp.Extensions
                                     Rect rect = tileSet.TileRects[t.Gid];
                                     uv.AddRange(new Vector2[]
                                     {
-                                        new Vector2((rect.xMin + 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ (float) tileSet.Image.Height.Value),
-                                        new Vector2((rect.xMin + 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ (float) tileSet.Image.Height.Value),
-                                        new Vector2((rect.xMax - 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ (float) tileSet.Image.Height.Value),
-                                        new Vector2((rect.xMax - 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ (float) tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMin + 0.5f)/ tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMin + 0.5f)/ tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMax - 0.5f)/ tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ tileSet.Image.Height.Value),
+                                        new Vector2((rect.xMax - 0.5f)/ tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ tileSet.Image.Height.Value),
                                     });
 
                                     if(vertexCount >= maxVerticesNumber)
@@ -568,10 +568,10 @@ namespace TiledSharp.Extensions
                             Rect rect = tmxMap.TileRects[gidIndex];
                             uv.AddRange(new Vector2[]
                                 {
-                                    new Vector2((rect.xMin + 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ (float) tileSet.Image.Height.Value),
-                                    new Vector2((rect.xMin + 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ (float) tileSet.Image.Height.Value),
-                                    new Vector2((rect.xMax - 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ (float) tileSet.Image.Height.Value),
-                                    new Vector2((rect.xMax - 0.5f)/ (float) tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ (float) tileSet.Image.Height.Value),
+                                    new Vector2((rect.xMin + 0.5f)/ tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ tileSet.Image.Height.Value),
+                                    new Vector2((rect.xMin + 0.5f)/ tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ tileSet.Image.Height.Value),
+                                    new Vector2((rect.xMax - 0.5f)/ tileSet.Image.Width.Value, (rect.yMin + 0.5f)/ tileSet.Image.Height.Value),
+                                    new Vector2((rect.xMax - 0.5f)/ tileSet.Image.Width.Value, (rect.yMax - 0.5f)/ tileSet.Image.Height.Value),
                                 });
 
                            
