@@ -167,7 +167,6 @@ namespace TiledSharp.Extensions
                                     });
                                 vertexCount += 4;
 
-                                TmxTileset ts = tileSet;
                                 int gidIndex = t.Gid;
                                 if (!tmxMap.TileRects.ContainsKey(gidIndex))
                                 {
@@ -365,8 +364,6 @@ namespace TiledSharp.Extensions
             for (int layerNum = 0; layerNum < tmxMap.Layers.Count; layerNum++)
             {
                 TmxLayer l = tmxMap.Layers[layerNum];
-                uint maxVerticesNumber = 65000;
-                uint count = 0;
                 foreach (TmxTileset tileSet in tmxMap.Tilesets)
                 {
                     List<Vector2> uv = new List<Vector2>();
@@ -526,8 +523,6 @@ namespace TiledSharp.Extensions
         public static IEnumerator ChangeMapObjMeshUVAsync2(this TmxMap tmxMap, Mesh mapMesh, int startX, int endX, int startY, int endY, int directionX, int directionY)
         {
             TmxLayer l = tmxMap.Layers[0];
-            uint maxVerticesNumber = 65000;
-            uint count = 0;
             foreach (TmxTileset tileSet in tmxMap.Tilesets)
             {
                 List<Vector3> vertices = new List<Vector3>();
@@ -596,8 +591,6 @@ namespace TiledSharp.Extensions
             for (int layerNum = 0; layerNum < tmxMap.Layers.Count; layerNum++)
             {
                 TmxLayer l = tmxMap.Layers[layerNum];
-                uint maxVerticesNumber = 65000;
-                uint count = 0;
                 foreach (TmxTileset tileSet in tmxMap.Tilesets)
                 {
                     
