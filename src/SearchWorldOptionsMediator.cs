@@ -68,7 +68,7 @@ public class SearchWorldOptionsMediator : BaseMediator<SearchWorldOptionsMediato
     {
         AppFacade.Instance.SendNotification(NotificationName.HIDE_SEARCHING);
         var tip = UIUtil.XLAT("CouldNotFind");
-        MsgBoxBase msgBox = UIMgr.Instance.MsgBox(tip, MsgBoxType.MBBT_OK, string.Empty, string.Empty);
+        UIMgr.Instance.MsgBox(tip, MsgBoxType.MBBT_OK, string.Empty, string.Empty);
     }
 
     #region  Event

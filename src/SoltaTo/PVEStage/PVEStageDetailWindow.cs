@@ -183,9 +183,6 @@ namespace SoltaTo.PVEStage
             var dropGrid = pathGrid;
             var dropScroll = pathScroll;
 
-            // ifHasBuff is computed but nothing reads it.
-            bool ifHasBuff = (items.Count > 4);
-
             for (int i = 0; i < items.Count; i++)
             {
                 GameObject go = Singleton<ResourceMgr>.Instance.LoadObject("Prefabs/UI/Panel/PVEStage/PVEDropItem", ResourceMgr.PoolType.ui, LoadType.Resources);

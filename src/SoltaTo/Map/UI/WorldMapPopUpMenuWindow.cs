@@ -52,7 +52,6 @@ namespace SoltaTo.Map.UI
 			Vector3 vectorBgEntityName = Trans[SpriteBgEntityName].transform.localPosition;
 			Vector3 vectorBgUserName = Trans[SpriteBgUserName].transform.localPosition;
 			Vector3 vectorMarchAndGoBack = Trans[SpriteMarchAndGoBack].transform.localPosition;
-			Vector3 vectorCircle = Trans[Circle].transform.localScale;
 
 			Trans[SpriteBgEntityName].transform.localPosition = Vector3.zero;
 			Trans[SpriteBgUserName].transform.localPosition = Vector3.zero;
