@@ -198,9 +198,9 @@ public class UnionDonatePopup : UIPopup
             Trans[cdLabel].activeSelf = true;
         }
         // The countdown is green while donating is allowed and red while it is blocked.
-        bool inCd = Singleton<UnionDataMgr>.Instance.TechDataMgr.CanDonate;
+        bool canDonate = Singleton<UnionDataMgr>.Instance.TechDataMgr.CanDonate;
         string dtTime = string.Empty;
-        if (inCd)
+        if (canDonate)
         {
             dtTime = string.Format("[00ff00]{0}[-]", DataUtil.SecondsFormat(remainTime));
         }
