@@ -78,7 +78,7 @@ public class UnionProxy : BaseProxy<UnionProxy>
         AddMapping<ModifyNormalGradeNameReq, ModifyNormalGradeNameResp>(HandleModifyNormalGradeNameResp);
         AddMapping<QuitUnionReq, QuitUnionResp>(HandQuitUnionResp);
         AddMapping<ModifyPlayerNormalGradeReq, ModifyPlayerNormalGradeResp>(HandModifyPlayerNormalGradeResp);
-        AddMapping<UnionKickOutMemberReq, UnionKickOutMemberResp>(HandUnionKickOutMemberReq);
+        AddMapping<UnionKickOutMemberReq, UnionKickOutMemberResp>(HandUnionKickOutMemberResp);
         AddMapping<UnionChangeLeaderReq, UnionChangeLeaderResp>(HandTransferLeaderResp);
         AddMapping<InvitationReq, InvitationResp>(HandInvitationResp);
         AddMapping<ReplyInvitationReq, ReplyInvitationResp>(HandReplyInvitationResp);
@@ -566,7 +566,7 @@ public class UnionProxy : BaseProxy<UnionProxy>
 		SendRequest<UnionKickOutMemberReq>(req,ConnectType.Game,true);
 	}
 	//踢出成员返回
-	private void HandUnionKickOutMemberReq(UnionKickOutMemberResp resp)
+	private void HandUnionKickOutMemberResp(UnionKickOutMemberResp resp)
 	{
 		Singleton<UnionMemberDataCenter>.Instance.Is_member_update = true;
 		AppFacade.Instance.SendNotification("union_kick_out_member_resp");
