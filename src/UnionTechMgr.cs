@@ -263,15 +263,15 @@ public class UnionTechMgr
     /// </summary>
     public void SendUpgrade(int techId)
     {
-        UnionTech race = GetTech(techId);
-        if (race == null)
+        UnionTech tech = GetTech(techId);
+        if (tech == null)
         {
             Debuger.LogError("techid  error----->" + techId);
             return; 
         }
 
         // Only a tech in the ToUpgrade state is sent. Other states return with no toast.
-        if (race.state != UnionTechState.ToUpgrade)
+        if (tech.state != UnionTechState.ToUpgrade)
         {
             return;
         }
@@ -287,7 +287,7 @@ public class UnionTechMgr
             return;
         }
 
-        BaseProxy<UnionProxy>.Instance.SendUnionTechLevelUpReq(race.TechID);
+        BaseProxy<UnionProxy>.Instance.SendUnionTechLevelUpReq(tech.TechID);
     }
 
     public bool HasUPgradePermission()
