@@ -130,8 +130,8 @@ public class UnionTechTreeWindow : UIFullScreen, IPoolRelease
                     ComUtil.AttachIdentity(Trans[slotParent].transform, slotLine.transform);
 
                     // A line to a child that is not yet open is drawn grey.
-                    bool greyLine = childTech.state == UnionTechState.NotOpen ? false : true;//置灰判断
-                    slotLine.DrawLine(circle.tech.Pos, childTech.Pos, !greyLine);
+                    bool childOpen = childTech.state == UnionTechState.NotOpen ? false : true;//置灰判断
+                    slotLine.DrawLine(circle.tech.Pos, childTech.Pos, !childOpen);
                     lineList.Add(slotLine);
                 }
             }
