@@ -76,11 +76,11 @@ public class UnionSetConditionPopup : UIPopup
         this.Broadcast(PreClose);
     }
 
-    public void SetView(int a, int b, bool value)
+    public void SetView(int cityLevel, int power, bool value)
     {
         //设置文本
-        Trans[input_1].input.value = a.ToString();
-        Trans[input_2].input.value = b.ToString();
+        Trans[input_1].input.value = cityLevel.ToString();
+        Trans[input_2].input.value = power.ToString();
 
         //设置对勾
         if (value)
@@ -92,8 +92,8 @@ public class UnionSetConditionPopup : UIPopup
             Trans[openBtnSpr].activeSelf = true;
         }
         //侦听数据
-        currentCityLevel = a;
-        currentPower = b;
+        currentCityLevel = cityLevel;
+        currentPower = power;
     }
 
     void SetInit()
@@ -143,8 +143,8 @@ public class UnionSetConditionPopup : UIPopup
     void Input_1Limiting()
     {
         //判断是否是数字
-        bool a = int.TryParse(Trans[input_1].input.value, out number);
-        if (a)
+        bool isNumber = int.TryParse(Trans[input_1].input.value, out number);
+        if (isNumber)
         {
             // Typing "45" becomes "30" and "-3" becomes "0"; a value equal to a bound is rewritten
             // to the same text.
@@ -161,8 +161,8 @@ public class UnionSetConditionPopup : UIPopup
 
     void Input_2Limiting()
     {
-        bool a = int.TryParse(Trans[input_2].input.value, out number);
-        if (a)
+        bool isNumber = int.TryParse(Trans[input_2].input.value, out number);
+        if (isNumber)
         {
             if (int.Parse(Trans[input_2].input.value) <= minNumber)
             {
