@@ -102,8 +102,8 @@ public class UnionTechSlotCircle : SlotElement
             {
                 // The leading space separates the dependency name from the localized text it is
                 // put into.
-                string l = " " + Singleton<UnionDataMgr>.Instance.TechDataMgr.GetLockedDependency(tech.TechID);
-                Singleton<UIMgr>.Instance.Toast(string.Format(UIUtil.XLAT("UnionTechUnlock"), l));
+                string dependencyName = " " + Singleton<UnionDataMgr>.Instance.TechDataMgr.GetLockedDependency(tech.TechID);
+                Singleton<UIMgr>.Instance.Toast(string.Format(UIUtil.XLAT("UnionTechUnlock"), dependencyName));
             }
             else if (tech.state == UnionTechState.Normal)
             {
