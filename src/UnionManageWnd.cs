@@ -54,14 +54,14 @@ public class UnionManageWnd: UIFullScreen
         /// <summary>
         /// The id is captured in a closure, so each button reports its own id when clicked.
         /// </summary>
-        public void InitItem(int a, GameObject go, OnItemInit onItem)
+        public void InitItem(int index, GameObject go, OnItemInit onItem)
         {
             UITransEvent.Get(go).onClick = delegate()
             {
-                onItem(a);
+                onItem(index);
             };
         }
-        public delegate void OnItemInit(int a);
+        public delegate void OnItemInit(int index);
     }
 
     #endregion
