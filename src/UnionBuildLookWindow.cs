@@ -230,7 +230,7 @@ public class UnionBuildLookWindow : UIFullScreen
         foreach (KeyValuePair<int, TroopInfo> kv in dict)
         {
             TroopInfo info = kv.Value;
-            GameObject asset = GameObject.Instantiate(Trans[troopsDetailItem].gameObject) as GameObject;
+            GameObject asset = GameObject.Instantiate(Trans[troopsDetailItem].gameObject);
             ComUtil.AttachIdentity(Trans[table].transform, asset.transform);
             asset.SetActive(true);
             UnionLookItem item = ComUtil.GetSafeComponent<UnionLookItem>(asset);
@@ -243,7 +243,7 @@ public class UnionBuildLookWindow : UIFullScreen
         // 如果状态是拆除 不显示出兵按钮
         if (data != null && data.state != ReadBuildingResp.MBSTATE.STATE_DISMANTLE)
         {
-            GameObject launchMarchBtnObj = GameObject.Instantiate(Trans[sendTroopsItem].gameObject) as GameObject;
+            GameObject launchMarchBtnObj = GameObject.Instantiate(Trans[sendTroopsItem].gameObject);
             ComUtil.AttachIdentity(Trans[table].transform, launchMarchBtnObj.transform);
             launchMarchBtnObj.SetActive(true);
         }
@@ -260,7 +260,7 @@ public class UnionBuildLookWindow : UIFullScreen
         for (int i = 0, length = childList.Count; i < length; i++)
         {
             UnionLookItem unionLookItem = childList[i].GetComponent<UnionLookItem>();
-            if ((bool)unionLookItem)
+            if (unionLookItem)
             {
                 unionLookItem.Sort = i;
             }

@@ -137,7 +137,7 @@ public class UnionBuildOpenWindow : UIPopup
                 desc = string.Format(languageKey, putCondition.AttrOne, putCondition.AttrTwo);
             }
 
-            GameObject asset = GameObject.Instantiate(Trans[itemPath].gameObject) as GameObject;
+            GameObject asset = GameObject.Instantiate(Trans[itemPath].gameObject);
             asset.transform.Find("lbl").GetComponent<UILabel>().text = desc;
             asset.transform.Find("progressBar/lbl").GetComponent<UILabel>().text = attrItem.value + "/" + putCondition.AttrTwo;
             // Progress is current value over the AttrTwo target, e.g. 15/20 gives 0.75; an AttrTwo

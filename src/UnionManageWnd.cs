@@ -47,7 +47,7 @@ public class UnionManageWnd: UIFullScreen
 
         public GameObject MakeItem(GameObject _go)
         {
-            GameObject go = Instantiate(_go) as GameObject;
+            GameObject go = Instantiate(_go);
             return go;
         }
 

@@ -230,10 +230,10 @@ public class UnionResAssistWnd : UIFullScreen {
 		foreach (string resTypeKey in userChosenResNum.Keys) 
 		{
 			int item_id = -1;
-			bool parseRlt = Int32.TryParse (resTypeKey.ToString (), out item_id);
+			bool parseRlt = Int32.TryParse (resTypeKey, out item_id);
 			if (!parseRlt) 
 			{
-				Debuger.LogError(string.Format ("GetAssistData Int32.TryParse:{0} failure!", resTypeKey.ToString ()));
+				Debuger.LogError(string.Format ("GetAssistData Int32.TryParse:{0} failure!", resTypeKey));
 				return null;
 			}
 

@@ -65,7 +65,7 @@ public class UnionSetLanguagePopup : UIPopup
         // duplicates to the grid and the list.
         for (int i = 0; i < 2;i++ )
         {
-            GameObject itemGo = (GameObject)Instantiate(_item);
+            GameObject itemGo = Instantiate(_item);
             itemGo.name = "item" + i;
             itemGo.transform.Find("Label").GetComponent<UILabel>().text = _languageList[i].languageType;
             itemGo.transform.GetComponent<UISprite>().spriteName = Singleton<UnionDataMgr>.Instance.GetFlagNameByLanType(i);
