@@ -105,8 +105,7 @@ public class UnionCreateMediator : BaseMediator<UnionCreateMediator,UnionCreateW
 			if (strFullName.Trim().Length >= 12)
 			{
 				Singleton<UIMgr>.Instance.Toast(UIUtil.XLAT("GuildNameExceeds"));
-				string strTempFullName = strFullName.Substring(0, 12);
-				View.UpdateNameView(strTempFullName);
+				View.UpdateNameView(strFullName.Substring(0, 12));
 			}
 		}
 	}

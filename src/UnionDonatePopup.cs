@@ -44,12 +44,9 @@ public class UnionDonatePopup : UIPopup
     protected override void OnInit()
     {
         Trans.Init(nextLvLab,curLvLab,titleLab,Foreground,donateItem1,descLabel,progressLab,techIcon,donateItem3,nextLvValueLab,donateItem2,curLvValueLab,cdLabel,upgradeBtnLab,upgradeBtn,donateGroup,unlockLabel,recommendBox);
-        var item1 = Trans[donateItem1].transform.GetComponent<DonateItem>();
-        donateItemList.Add(item1);
-        var item2 = Trans[donateItem2].transform.GetComponent<DonateItem>();
-        donateItemList.Add(item2);
-        var item3 = Trans[donateItem3].transform.GetComponent<DonateItem>();
-        donateItemList.Add(item3);
+        donateItemList.Add(Trans[donateItem1].transform.GetComponent<DonateItem>());
+        donateItemList.Add(Trans[donateItem2].transform.GetComponent<DonateItem>());
+        donateItemList.Add(Trans[donateItem3].transform.GetComponent<DonateItem>());
         InitEvent();
     }
 
@@ -136,8 +133,7 @@ public class UnionDonatePopup : UIPopup
 
         trans[progressLab].text = string.Format("{0}/{1}",tech.CurExp, tech.FullExp);
         // Fraction filled, e.g. 300 of 1200 exp gives 0.25.
-        float foregroundV = tech.CurExp * 1f / tech.FullExp;
-        trans[donateProgress].slider.value = foregroundV;
+        trans[donateProgress].slider.value = tech.CurExp * 1f / tech.FullExp;
         // When ready to upgrade, the upgrade button replaces the donate group.
         SetUpgradeBtn(tech.state == UnionTechState.ToUpgrade);
         trans[unlockLabel].activeSelf = tech.state == UnionTechState.NotOpen;

@@ -47,8 +47,7 @@ public class UnionManageWnd: UIFullScreen
 
         public GameObject MakeItem(GameObject _go)
         {
-            GameObject go = Instantiate(_go);
-            return go;
+            return Instantiate(_go);
         }
 
         /// <summary>

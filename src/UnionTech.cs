@@ -114,8 +114,7 @@ public class UnionTech: SlotDataBase
     /// </summary>
     UnionTechTypePB GetCfgTypeData()
     {
-        UnionTechTypePB data = TableDataMgr.GetTable<UnionTechTypeTable>().GetData(this.TechID);
-        return data;
+        return TableDataMgr.GetTable<UnionTechTypeTable>().GetData(this.TechID);
     }
 
     /// <summary>
@@ -131,8 +130,7 @@ public class UnionTech: SlotDataBase
         // + 1, and level 0 gives the first row.
         string newLv = (level + 1).ToString("00");
         int key = int.Parse(string.Format("{0}{1}", this.TechID, newLv));
-        UnionTechLevelPB data = TableDataMgr.GetTable<UnionTechLevelTable>().GetData(key);
-        return data;
+        return TableDataMgr.GetTable<UnionTechLevelTable>().GetData(key);
     }
 
    

@@ -215,8 +215,7 @@ public class UnionTechMgr
         {
             if (this.teches.ContainsKey(perTech.tech_id))
             {
-                UnionTech tech = this.teches[perTech.tech_id];
-                tech.UpdateData(perTech);
+                this.teches[perTech.tech_id].UpdateData(perTech);
             }
             else
             {
@@ -253,8 +252,7 @@ public class UnionTechMgr
         int techId = techInfo.tech_id;
         if (this.teches.ContainsKey(techId))
         {
-            UnionTech tech = this.teches[techId];
-            tech.UpdateData(techInfo);
+            this.teches[techId].UpdateData(techInfo);
         }
     }
 

@@ -69,8 +69,7 @@ public class UnionTechTreeWindow : UIFullScreen, IPoolRelease
     {
 
         //显示联盟积分
-        int score = Singleton<UnionDataMgr>.Instance.BasicData.PlayerScore;
-        Trans[scorenum].text = DataUtil.NumberFormat(score);
+        Trans[scorenum].text = DataUtil.NumberFormat(Singleton<UnionDataMgr>.Instance.BasicData.PlayerScore);
         // The number's width changes with its value, so the anchors are updated to keep the layout
         // right.
         Trans[scorenum].sprite.ResetAndUpdateAnchors();
