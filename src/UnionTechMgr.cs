@@ -290,6 +290,6 @@ public class UnionTechMgr
 
     public bool HasUPgradePermission()
     {
-        return Singleton<UnionMemberDataCenter>.Instance.CheckPerms(111);
+        return Singleton<UnionMemberDataCenter>.Instance.CheckPerms((int)PermissionType.TECHNOLOGY_UPLEVELE);
     }
 }
