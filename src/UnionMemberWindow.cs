@@ -84,19 +84,19 @@ public class UnionMemberWindow : UIFullScreen
         // 201 to 204 are the office ids for war god, diplomat, tutor and recruiter.
         // UnionPermissionItem uses the same ids for its special-permission columns, so both places
         // must change together.
-        Broadcast(show_officer_wnd, 201);
+        Broadcast(show_officer_wnd, (int)ECustomerMember.mars);
     }
     protected void OnBtnDiplomatisWnd()
     {
-        Broadcast(show_officer_wnd, 202);
+        Broadcast(show_officer_wnd, (int)ECustomerMember.diplomatis);
     }
     protected void OnBtnTutorWnd()
     {
-        Broadcast(show_officer_wnd, 203);
+        Broadcast(show_officer_wnd, (int)ECustomerMember.tutor);
     }
     protected void OnBtnRecruitWnd()
     {
-        Broadcast(show_officer_wnd, 204);
+        Broadcast(show_officer_wnd, (int)ECustomerMember.recruit);
     }
     protected void OnBtnMemberSort()
     {

@@ -69,10 +69,10 @@ public class UnionPermissionItem : LoopItem
         }
         else
         {
-            Trans[signR4Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, 201, itemNum);
-            Trans[signR3Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, 202, itemNum);
-            Trans[signR2Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, 203, itemNum);
-            Trans[signR1Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, 204, itemNum);
+            Trans[signR4Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, (int)ECustomerMember.mars, itemNum);
+            Trans[signR3Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, (int)ECustomerMember.diplomatis, itemNum);
+            Trans[signR2Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, (int)ECustomerMember.tutor, itemNum);
+            Trans[signR1Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, (int)ECustomerMember.recruit, itemNum);
         }
     }
 
@@ -104,7 +104,7 @@ public class UnionPermissionItem : LoopItem
             }
             else
             {
-                AddOrRemove(Trans[signR4Spr].activeSelf, 201);
+                AddOrRemove(Trans[signR4Spr].activeSelf, (int)ECustomerMember.mars);
             }
         }
     }
@@ -120,7 +120,7 @@ public class UnionPermissionItem : LoopItem
             }
             else
             {
-                AddOrRemove(Trans[signR3Spr].activeSelf, 202);
+                AddOrRemove(Trans[signR3Spr].activeSelf, (int)ECustomerMember.diplomatis);
             }
         }
     }
@@ -135,7 +135,7 @@ public class UnionPermissionItem : LoopItem
             }
             else
             {
-                AddOrRemove(Trans[signR2Spr].activeSelf, 203);
+                AddOrRemove(Trans[signR2Spr].activeSelf, (int)ECustomerMember.tutor);
             }
         }
     }
@@ -150,7 +150,7 @@ public class UnionPermissionItem : LoopItem
             }
             else
             {
-                AddOrRemove(Trans[signR1Spr].activeSelf, 204);
+                AddOrRemove(Trans[signR1Spr].activeSelf, (int)ECustomerMember.recruit);
             }
         }
     }

@@ -27,19 +27,19 @@ public class UnionPermisssionDataCenter : Singleton<UnionPermisssionDataCenter>
     {
         // Grades 201 to 204 map to the war, diplomat, tutor and recruit player ids; any other
         // grade leaves the current value unchanged.
-        if (m_specialGradeId == 201)
+        if (m_specialGradeId == (int)ECustomerMember.mars)
         {
             m_specialGradePlayerId = m_marsPlayerId;
         }
-        else if (m_specialGradeId == 202)
+        else if (m_specialGradeId == (int)ECustomerMember.diplomatis)
         {
             m_specialGradePlayerId = m_diplomatisPlayerId;
         }
-        else if (m_specialGradeId == 203)
+        else if (m_specialGradeId == (int)ECustomerMember.tutor)
         {
             m_specialGradePlayerId = m_tutorPlayerId;
         }
-        else if (m_specialGradeId == 204)
+        else if (m_specialGradeId == (int)ECustomerMember.recruit)
         {
             m_specialGradePlayerId = m_recruitPlayerId;
         }

@@ -69,19 +69,19 @@ public class UnionSpecialGradeWindow : UIFullScreen
         }
         public void UpdateViewTitle() {
             // Ids 201 to 204 pick the title. Any other id leaves the title as it was.
-            if (Singleton<UnionPermisssionDataCenter>.Instance.SpecialGradeId == 201)
+            if (Singleton<UnionPermisssionDataCenter>.Instance.SpecialGradeId == (int)ECustomerMember.mars)
             {
                 SetTitleName(NameLabel, "AppointmentWarGod");
             }
-            else if (Singleton<UnionPermisssionDataCenter>.Instance.SpecialGradeId == 202)
+            else if (Singleton<UnionPermisssionDataCenter>.Instance.SpecialGradeId == (int)ECustomerMember.diplomatis)
             {
                 SetTitleName(NameLabel, "AppointmentDiplomat");
             }
-            else if (Singleton<UnionPermisssionDataCenter>.Instance.SpecialGradeId == 203)
+            else if (Singleton<UnionPermisssionDataCenter>.Instance.SpecialGradeId == (int)ECustomerMember.tutor)
             {
                 SetTitleName(NameLabel, "AppointmentTutor");
             }
-            else if (Singleton<UnionPermisssionDataCenter>.Instance.SpecialGradeId == 204)
+            else if (Singleton<UnionPermisssionDataCenter>.Instance.SpecialGradeId == (int)ECustomerMember.recruit)
             {
                 SetTitleName(NameLabel, "AppointmentRecruitmentOfficer");
             }
