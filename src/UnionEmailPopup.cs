@@ -30,11 +30,11 @@ public class UnionEmailPopup : UIPopup
     void InitEvent()
     {
         // Codes 105 down to 101 are passed on to the mail writer as the rank selection.
-        Trans[SendR5].AddClickEx(SendUnionEmail, 105);
-        Trans[SendR54].AddClickEx(SendUnionEmail, 104);
-        Trans[SendR543].AddClickEx(SendUnionEmail, 103);
-        Trans[SendR5432].AddClickEx(SendUnionEmail, 102);
-        Trans[SendAll].AddClickEx(SendUnionEmail, 101);
+        Trans[SendR5].AddClickEx(SendUnionEmail, (int)UnionRGrade.R5);
+        Trans[SendR54].AddClickEx(SendUnionEmail, (int)UnionRGrade.R4);
+        Trans[SendR543].AddClickEx(SendUnionEmail, (int)UnionRGrade.R3);
+        Trans[SendR5432].AddClickEx(SendUnionEmail, (int)UnionRGrade.R2);
+        Trans[SendAll].AddClickEx(SendUnionEmail, (int)UnionRGrade.R1);
     }
 
     void InitLanguage()

@@ -206,7 +206,7 @@ public class UnionMainWindow : UIFullScreen
         UpdateUnionHelpNum();        
         // The leader caption reads the grade title stored under 105, the same key used for the top
         // rank in member rows.
-        this.Trans[unionBoss].text =Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[105] + ":";
+        this.Trans[unionBoss].text =Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R5] + ":";
         this.Trans[levelLbl].text = UIUtil.XLAT("AllianceLevel", false, false) + ":";
         Trans[giftNameLbl].text = UIUtil.XLAT("GiftName5", true, false);
         Trans[shopNameLbl].text = UIUtil.XLAT("AllianceShop", true, false);

@@ -135,7 +135,7 @@ public class UnionManageWnd: UIFullScreen
                 Destroy(child.gameObject);
             }
         }
-        if (grade <= 105 && grade >= 101)
+        if (grade <= (int)UnionRGrade.R5 && grade >= (int)UnionRGrade.R1)
         {
             ItemAdd();
             AllPermissionID();

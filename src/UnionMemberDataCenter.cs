@@ -169,7 +169,7 @@ public class UnionMemberDataCenter : Singleton<UnionMemberDataCenter>
         }
 
         // A member already in R4Dic is replaced with the new data.
-        if (unionMember.normal_grade == 104) {
+        if (unionMember.normal_grade == (int)UnionRGrade.R4) {
             if (R4Dic.ContainsKey(id)) {
                 R4Dic[id] = unionMember;
             } else {

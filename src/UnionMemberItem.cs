@@ -74,25 +74,25 @@ public class UnionMemberItem : LoopItem
     private void PostView(int index)
     {
         string str = string.Empty;
-        if (index == 105)
+        if (index == (int)UnionRGrade.R5)
         {
-            str = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[105];
+            str = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R5];
         }
-        else if (index == 104)
+        else if (index == (int)UnionRGrade.R4)
         {
-            str = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[104];
+            str = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R4];
         }
-        else if (index == 103)
+        else if (index == (int)UnionRGrade.R3)
         {
-            str = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[103];
+            str = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R3];
         }
-        else if (index == 102)
+        else if (index == (int)UnionRGrade.R2)
         {
-            str = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[102];
+            str = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R2];
         }
-        else if (index == 101)
+        else if (index == (int)UnionRGrade.R1)
         {
-            str = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[101];
+            str = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R1];
         }
         Trans[postLbl].text = string.Format("({0})", str);
     }

@@ -66,19 +66,19 @@ public class UnionMemberMediator : BaseMediator<UnionMemberMediator, UnionMember
         {
             // Rank counters only ever go up here, and the dictionary is only added to, so members
             // missing from the response stay.
-            if (nm.normal_grade == 104)
+            if (nm.normal_grade == (int)UnionRGrade.R4)
             {
                 Singleton<UnionMemberDataCenter>.Instance.R4Num++;
             }
-            else if (nm.normal_grade == 103)
+            else if (nm.normal_grade == (int)UnionRGrade.R3)
             {
                 Singleton<UnionMemberDataCenter>.Instance.R3Num++;
             }
-            else if (nm.normal_grade == 102)
+            else if (nm.normal_grade == (int)UnionRGrade.R2)
             {
                 Singleton<UnionMemberDataCenter>.Instance.R2Num++;
             }
-            else if (nm.normal_grade == 101)
+            else if (nm.normal_grade == (int)UnionRGrade.R1)
             {
                 Singleton<UnionMemberDataCenter>.Instance.R1Num++;
             }
@@ -91,7 +91,7 @@ public class UnionMemberMediator : BaseMediator<UnionMemberMediator, UnionMember
             View.Refresh(Singleton<UnionMemberDataCenter>.Instance.DicCount());
 
             // Only rank 105 gets the officer button.
-            if (Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade == 105)
+            if (Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade == (int)UnionRGrade.R5)
             {
                 View.UpdateOfficerBtn(true);
             }
@@ -205,7 +205,7 @@ public class UnionMemberMediator : BaseMediator<UnionMemberMediator, UnionMember
     {
         if (View)
         {
-            if (Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade == 105)
+            if (Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade == (int)UnionRGrade.R5)
             {
                 View.UpdateOfficerBtn(true);
             }

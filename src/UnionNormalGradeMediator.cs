@@ -82,7 +82,7 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
 
             for (int i = 0; i < kvlist.Count; i++)
             {
-                if (kvlist[i].Key == 101)
+                if (kvlist[i].Key == (int)UnionRGrade.R1)
                 {
                     Singleton<UnionDataMgr>.Instance.AddUnionGradeNum(kvlist[i].Key, TableDataMgr.GetTable<UnionGradeNumTable>().GetDataById(Singleton<UnionDataMgr>.Instance.BasicData.info.level).BaseNum);
                 }
@@ -103,7 +103,7 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
             // The caller's own grade sets the first button state. Above 104 every target is shown,
             // above 103 only 103 and below, and above 102 only 102 and below. At 102 every button
             // is grayed, and at 101 or below this block changes nothing.
-            if (Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade > 104)
+            if (Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade > (int)UnionRGrade.R4)
             {
                 View.RevealTransferLeaderView();
                 View.RevealDeputyLaderView();
@@ -111,7 +111,7 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
                 View.ReveaEliteView();
                 View.ReveaMemberView();
             }
-            else if(Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade > 103)
+            else if(Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade > (int)UnionRGrade.R3)
             {
                 View.GrayTransferLeaderView();
                 View.GrayDeputyLeaderView();
@@ -119,7 +119,7 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
                 View.ReveaEliteView();
                 View.ReveaMemberView();
             }
-            else if (Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade > 102)
+            else if (Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade > (int)UnionRGrade.R2)
             {
                 View.GrayTransferLeaderView();
                 View.GrayDeputyLeaderView();
@@ -127,7 +127,7 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
                 View.ReveaEliteView();
                 View.ReveaMemberView();
             }
-            else if (Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade > 101)
+            else if (Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade > (int)UnionRGrade.R1)
             {
                 View.GrayTransferLeaderView();
                 View.GrayDeputyLeaderView();
@@ -175,23 +175,23 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
     }
     private void OnTransferLeader()
     {
-        RevocationSpecialGrade(105);
+        RevocationSpecialGrade((int)UnionRGrade.R5);
     }
     private void OnDeputyLeader()
     {
-        RevocationSpecialGrade(104);
+        RevocationSpecialGrade((int)UnionRGrade.R4);
     }
     private void OnElder()
     {
-        RevocationSpecialGrade(103);
+        RevocationSpecialGrade((int)UnionRGrade.R3);
     }
     private void OnElite()
     {
-        RevocationSpecialGrade(102);
+        RevocationSpecialGrade((int)UnionRGrade.R2);
     }
     private void OnMember()
     {
-        RevocationSpecialGrade(101);
+        RevocationSpecialGrade((int)UnionRGrade.R1);
     }
     /// <summary>
     /// Order matters. MinusNum frees the old grade's seat and copies modificationGrade into
@@ -215,19 +215,19 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
     /// </summary>
     private void MinusNum()
     {
-        if (memberNormalGrade == 104)
+        if (memberNormalGrade == (int)UnionRGrade.R4)
         {
             Singleton<UnionMemberDataCenter>.Instance.R4Num -= 1;
         }
-        else if (memberNormalGrade == 103)
+        else if (memberNormalGrade == (int)UnionRGrade.R3)
         {
             Singleton<UnionMemberDataCenter>.Instance.R3Num -= 1;
         }
-        else if (memberNormalGrade == 102)
+        else if (memberNormalGrade == (int)UnionRGrade.R2)
         {
             Singleton<UnionMemberDataCenter>.Instance.R2Num -= 1;
         }
-        else if (memberNormalGrade == 101)
+        else if (memberNormalGrade == (int)UnionRGrade.R1)
         {
             Singleton<UnionMemberDataCenter>.Instance.R1Num -= 1;
         }
@@ -239,25 +239,25 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
     /// </summary>
     private void AddNum()
     {
-        if (modificationGrade == 105)
+        if (modificationGrade == (int)UnionRGrade.R5)
         {
             Singleton<UIMgr>.Instance.PopUI(View, UIMgr.Layer.UI);
             Singleton<UnionMemberDataCenter>.Instance.R1Num += 1;
             AppFacade.Instance.SendNotification("update_initiative_transfer_leader");
         }
-        else if (modificationGrade == 104)
+        else if (modificationGrade == (int)UnionRGrade.R4)
         {
             Singleton<UnionMemberDataCenter>.Instance.R4Num += 1;
         }
-        else if (memberNormalGrade == 103)
+        else if (memberNormalGrade == (int)UnionRGrade.R3)
         {
             Singleton<UnionMemberDataCenter>.Instance.R3Num += 1;
         }
-        else if (memberNormalGrade == 102)
+        else if (memberNormalGrade == (int)UnionRGrade.R2)
         {
             Singleton<UnionMemberDataCenter>.Instance.R2Num += 1;
         }
-        else if (memberNormalGrade == 101)
+        else if (memberNormalGrade == (int)UnionRGrade.R1)
         {
             Singleton<UnionMemberDataCenter>.Instance.R1Num += 1;
         }
@@ -278,7 +278,7 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
 
         // Indexing UnionGradeNum throws when a key is missing. Keys 102 to 104 come from the grade
         // table loaded in OpenWnd.
-        if (Singleton<UnionMemberDataCenter>.Instance.R4Num >= Singleton<UnionDataMgr>.Instance.UnionGradeNum[104] || memberNormalGrade == 104 || Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade <= 104)
+        if (Singleton<UnionMemberDataCenter>.Instance.R4Num >= Singleton<UnionDataMgr>.Instance.UnionGradeNum[(int)UnionRGrade.R4] || memberNormalGrade == (int)UnionRGrade.R4 || Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade <= (int)UnionRGrade.R4)
         {
             View.GrayDeputyLeaderView();
         }
@@ -286,7 +286,7 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
         {
             View.RevealDeputyLaderView();
         }
-        if (Singleton<UnionMemberDataCenter>.Instance.R3Num >= Singleton<UnionDataMgr>.Instance.UnionGradeNum[103] || memberNormalGrade == 103 || Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade <= 103)
+        if (Singleton<UnionMemberDataCenter>.Instance.R3Num >= Singleton<UnionDataMgr>.Instance.UnionGradeNum[(int)UnionRGrade.R3] || memberNormalGrade == (int)UnionRGrade.R3 || Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade <= (int)UnionRGrade.R3)
         {
             View.GrayElderView();
         }
@@ -294,7 +294,7 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
         {
             View.RevealElderView();
         }
-        if (Singleton<UnionMemberDataCenter>.Instance.R2Num >= Singleton<UnionDataMgr>.Instance.UnionGradeNum[102] || memberNormalGrade == 102 || Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade <= 102)
+        if (Singleton<UnionMemberDataCenter>.Instance.R2Num >= Singleton<UnionDataMgr>.Instance.UnionGradeNum[(int)UnionRGrade.R2] || memberNormalGrade == (int)UnionRGrade.R2 || Singleton<UnionMemberDataCenter>.Instance.MyMemberMsg.normal_grade <= (int)UnionRGrade.R2)
         {
             View.GrayEliteView();
         }
@@ -303,7 +303,7 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
             View.ReveaEliteView();
         }
         // Member (101) has no seat cap and is grayed only when the target is already 101.
-        if (memberNormalGrade == 101)
+        if (memberNormalGrade == (int)UnionRGrade.R1)
         {
             View.GrayMemberView();
         }
@@ -325,7 +325,7 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
             msgBox.OnConfirm(() =>
             {
                 BaseProxy<UnionProxy>.Instance.SendRevocationSpecialGradeReq(memberNormalGradeId);
-                if (normalPermission == 105)
+                if (normalPermission == (int)UnionRGrade.R5)
                 {
                     BaseProxy<UnionProxy>.Instance.SendTransferLeaderReq(memberNormalGradeId);
                 }
@@ -339,7 +339,7 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
         }
         else
         {
-            if (normalPermission == 105)
+            if (normalPermission == (int)UnionRGrade.R5)
             {
                 BaseProxy<UnionProxy>.Instance.SendTransferLeaderReq(memberNormalGradeId);
             }

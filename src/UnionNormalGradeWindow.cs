@@ -45,7 +45,7 @@ public class UnionNormalGradeWindow : UIPopup
         Trans[memberBtn].onClick = OnBtnMember; 
         // Key 105 selects the name for the transfer-leader line, and the translated "Transfer"
         // text is appended to it. [B] and [-] are NGUI label markup.
-        Trans[transferLeaderLbl].text = string.Format("[B]{0}{1}[-]", Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[105],UIUtil.XLAT("Transfer"));
+        Trans[transferLeaderLbl].text = string.Format("[B]{0}{1}[-]", Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R5],UIUtil.XLAT("Transfer"));
     }
 
     /// <summary>
@@ -165,9 +165,9 @@ public class UnionNormalGradeWindow : UIPopup
     /// </summary>
     public void UpdateLabel()
     {
-        Trans[deputyLeaderLbl].text = string.Format("[B]{0}({1}/{2}[-])", Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[104],Singleton<UnionMemberDataCenter>.Instance.R4Num,Singleton<UnionDataMgr>.Instance.UnionGradeNum[104]);
-        Trans[elderLbl].text = string.Format("[B]{0}({1}/{2}[-])", Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[103],Singleton<UnionMemberDataCenter>.Instance.R3Num,Singleton<UnionDataMgr>.Instance.UnionGradeNum[103]);
-        Trans[eliteLbl].text = string.Format("[B]{0}({1}/{2}[-])", Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[102],Singleton<UnionMemberDataCenter>.Instance.R2Num,Singleton<UnionDataMgr>.Instance.UnionGradeNum[102]);
-        Trans[memberLbl].text = string.Format("[B]{0}({1}/{2}[-])", Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[101], Singleton<UnionMemberDataCenter>.Instance.R1Num, Singleton<UnionDataMgr>.Instance.UnionGradeNum[101]);
+        Trans[deputyLeaderLbl].text = string.Format("[B]{0}({1}/{2}[-])", Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R4],Singleton<UnionMemberDataCenter>.Instance.R4Num,Singleton<UnionDataMgr>.Instance.UnionGradeNum[(int)UnionRGrade.R4]);
+        Trans[elderLbl].text = string.Format("[B]{0}({1}/{2}[-])", Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R3],Singleton<UnionMemberDataCenter>.Instance.R3Num,Singleton<UnionDataMgr>.Instance.UnionGradeNum[(int)UnionRGrade.R3]);
+        Trans[eliteLbl].text = string.Format("[B]{0}({1}/{2}[-])", Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R2],Singleton<UnionMemberDataCenter>.Instance.R2Num,Singleton<UnionDataMgr>.Instance.UnionGradeNum[(int)UnionRGrade.R2]);
+        Trans[memberLbl].text = string.Format("[B]{0}({1}/{2}[-])", Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R1], Singleton<UnionMemberDataCenter>.Instance.R1Num, Singleton<UnionDataMgr>.Instance.UnionGradeNum[(int)UnionRGrade.R1]);
     }
 }

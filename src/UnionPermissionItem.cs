@@ -62,10 +62,10 @@ public class UnionPermissionItem : LoopItem
         // keys 201 to 204 into the same columns.
         if (itemConstant == 0)
         {
-            Trans[signR4Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, 104, itemNum);
-            Trans[signR3Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, 103, itemNum);
-            Trans[signR2Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, 102, itemNum);
-            Trans[signR1Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, 101, itemNum);
+            Trans[signR4Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, (int)UnionRGrade.R4, itemNum);
+            Trans[signR3Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, (int)UnionRGrade.R3, itemNum);
+            Trans[signR2Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, (int)UnionRGrade.R2, itemNum);
+            Trans[signR1Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, (int)UnionRGrade.R1, itemNum);
         }
         else
         {
@@ -100,7 +100,7 @@ public class UnionPermissionItem : LoopItem
             Trans[signR4Spr].activeSelf = !Trans[signR4Spr].activeSelf;
             if (itemConstant == 0)
             {
-                AddOrRemove(Trans[signR4Spr].activeSelf, 104);
+                AddOrRemove(Trans[signR4Spr].activeSelf, (int)UnionRGrade.R4);
             }
             else
             {
@@ -116,7 +116,7 @@ public class UnionPermissionItem : LoopItem
             Trans[signR3Spr].activeSelf = !Trans[signR3Spr].activeSelf;
             if (itemConstant == 0)
             {
-                AddOrRemove(Trans[signR3Spr].activeSelf, 103);
+                AddOrRemove(Trans[signR3Spr].activeSelf, (int)UnionRGrade.R3);
             }
             else
             {
@@ -131,7 +131,7 @@ public class UnionPermissionItem : LoopItem
             Trans[signR2Spr].activeSelf = !Trans[signR2Spr].activeSelf;
             if (itemConstant == 0)
             {
-                AddOrRemove(Trans[signR2Spr].activeSelf, 102);
+                AddOrRemove(Trans[signR2Spr].activeSelf, (int)UnionRGrade.R2);
             }
             else
             {
@@ -146,7 +146,7 @@ public class UnionPermissionItem : LoopItem
             Trans[signR1Spr].activeSelf = !Trans[signR1Spr].activeSelf;
             if (itemConstant == 0)
             {
-                AddOrRemove(Trans[signR1Spr].activeSelf, 101);
+                AddOrRemove(Trans[signR1Spr].activeSelf, (int)UnionRGrade.R1);
             }
             else
             {

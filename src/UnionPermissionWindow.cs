@@ -80,10 +80,10 @@ public class UnionPermissionWindow : UIFullScreen
         Trans[specialLbl].text = UIUtil.XLAT("SpecialPermission", true, true);
         // Column headers reuse the rank names keyed 104 to 101, the same keys the rows use for
         // columns R4 to R1.
-        Trans[R4Lbl].label.text = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[104];
-        Trans[R3Lbl].label.text = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[103];
-        Trans[R2Lbl].label.text = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[102];
-        Trans[R1Lbl].label.text = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[101];
+        Trans[R4Lbl].label.text = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R4];
+        Trans[R3Lbl].label.text = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R3];
+        Trans[R2Lbl].label.text = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R2];
+        Trans[R1Lbl].label.text = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R1];
         Trans[marsLbl].label.text = UIUtil.XLAT("WarGod");
         Trans[diplomatisLbl].label.text = UIUtil.XLAT("Diplomat");
         Trans[tutorLbl].label.text = UIUtil.XLAT("Tutor");

@@ -586,15 +586,15 @@ public class UnionProxy : BaseProxy<UnionProxy>
 			// R1 to R5. Any other id with an empty name gets no entry.
 			if(str.str == string.Empty)
 			{
-				if(str.id == 101)
+				if(str.id == (int)UnionRGrade.R1)
 					Singleton<UnionDataMgr>.Instance.AddUnionNormalGradeCall (str.id, "R1");
-				else if(str.id == 102)
+				else if(str.id == (int)UnionRGrade.R2)
 					Singleton<UnionDataMgr>.Instance.AddUnionNormalGradeCall (str.id, "R2");
-				else if(str.id == 103)
+				else if(str.id == (int)UnionRGrade.R3)
 					Singleton<UnionDataMgr>.Instance.AddUnionNormalGradeCall (str.id, "R3");
-				else if(str.id == 104)
+				else if(str.id == (int)UnionRGrade.R4)
 					Singleton<UnionDataMgr>.Instance.AddUnionNormalGradeCall (str.id, "R4");
-				else if(str.id == 105)
+				else if(str.id == (int)UnionRGrade.R5)
 					Singleton<UnionDataMgr>.Instance.AddUnionNormalGradeCall (str.id, "R5");
 			}
 			else
