@@ -71,26 +71,26 @@ public class UnionMemberItem : LoopItem
     /// <summary>
     /// Grades 101 to 105 get their title; any other grade shows empty brackets "()".
     /// </summary>
-    private void PostView(int index)
+    private void PostView(int grade)
     {
         string str = string.Empty;
-        if (index == (int)UnionRGrade.R5)
+        if (grade == (int)UnionRGrade.R5)
         {
             str = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R5];
         }
-        else if (index == (int)UnionRGrade.R4)
+        else if (grade == (int)UnionRGrade.R4)
         {
             str = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R4];
         }
-        else if (index == (int)UnionRGrade.R3)
+        else if (grade == (int)UnionRGrade.R3)
         {
             str = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R3];
         }
-        else if (index == (int)UnionRGrade.R2)
+        else if (grade == (int)UnionRGrade.R2)
         {
             str = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R2];
         }
-        else if (index == (int)UnionRGrade.R1)
+        else if (grade == (int)UnionRGrade.R1)
         {
             str = Singleton<UnionDataMgr>.Instance.UnionNormalGradeCall[(int)UnionRGrade.R1];
         }
@@ -100,9 +100,9 @@ public class UnionMemberItem : LoopItem
     /// Online rows clear the gray shader, but the label colours set for offline rows are not reset.
     /// Because rows are reused, a row that was offline can keep gray name and rank text.
     /// </summary>
-    private void OnLineView(bool index,int logoutTime)
+    private void OnLineView(bool online,int logoutTime)
     {
-        if(index)
+        if(online)
         {
             Color colorGray = Color.gray;
             Trans[onLineLbl].text = UIUtil.XLAT("Online", false, false);
