@@ -69,7 +69,7 @@ public class UnionDonateMediator : BaseMediator<UnionDonateMediator, UnionDonate
 		{
 			View.AddListener("PreClose", OnPreClose);
 			View.AddListener("UpgradeBtnClick", OnUpgradeBtnClick);
-			View.AddListener<bool>("RecommendBoxClick", OnUpgradeBoxClick);
+			View.AddListener<bool>("RecommendBoxClick", OnRecommendBoxClick);
 		}
 	}
 
@@ -79,7 +79,7 @@ public class UnionDonateMediator : BaseMediator<UnionDonateMediator, UnionDonate
 		{
 			View.RemoveListener("PreClose", OnPreClose);
 			View.RemoveListener("UpgradeBtnClick", OnUpgradeBtnClick);
-			View.RemoveListener<bool>("RecommendBoxClick", OnUpgradeBoxClick);
+			View.RemoveListener<bool>("RecommendBoxClick", OnRecommendBoxClick);
 		}
 	}
 
@@ -90,7 +90,7 @@ public class UnionDonateMediator : BaseMediator<UnionDonateMediator, UnionDonate
 	}
 
 
-	void OnUpgradeBoxClick(bool v)
+	void OnRecommendBoxClick(bool v)
 	{
 		// Sent on every toggle of the recommend box, with the box's new state.
 		UnionProxy.Instance.SendUnionTechRecommendReq(CtrlTechId, v);
