@@ -92,7 +92,7 @@ public class UnionInformationMediator : BaseMediator<UnionInformationMediator, U
     }
 
 	#region Data Handler
-    private void InformationResp(SoltaTo.PB.Proto.UnionInformation formation)
+    private void InformationResp(SoltaTo.PB.Proto.UnionInformation information)
     {
         if (View == null)
         {
@@ -107,7 +107,7 @@ public class UnionInformationMediator : BaseMediator<UnionInformationMediator, U
             else
                 return;
         }
-        info = formation;
+        info = information;
         UpdatePrivateChatBtn();
 		// info is assigned before the private-chat button and the window fill, since both read it.
 		View.InitView(info.name, info.short_name, info.flag, info.lang, info.power, info.members, info.max_num, info.boss_name , info.bugle);
