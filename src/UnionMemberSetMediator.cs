@@ -29,7 +29,7 @@ public class UnionMemberSetMediator : BaseMediator<UnionMemberSetMediator, Union
         switch (notification.Name)
         {
             case "show_set_union_member_wnd":
-                notification.Receive<UnionMemberInfo>(HandleShowUnionCreateWnd);
+                notification.Receive<UnionMemberInfo>(HandleShowSetUnionMemberWnd);
                 break;
             case "update_initiative_transfer_leader":
                 notification.Receive(UpdateTransferLeaderView);
@@ -42,7 +42,7 @@ public class UnionMemberSetMediator : BaseMediator<UnionMemberSetMediator, Union
         }
     }
 
-    void HandleShowUnionCreateWnd(UnionMemberInfo memberInfo)
+    void HandleShowSetUnionMemberWnd(UnionMemberInfo memberInfo)
     {
         if (memberInfo == null)
             return;
