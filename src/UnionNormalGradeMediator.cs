@@ -317,7 +317,7 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
     /// special grade is revoked before the normal grade change or leader transfer is sent. Grade
     /// 105 always means a leader transfer.
     /// </summary>
-    private void RevocationSpecialGrade(int normalPermission)
+    private void RevocationSpecialGrade(int targetGrade)
     {
         if (specialGrade != 0)
         {
@@ -325,29 +325,29 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
             msgBox.OnConfirm(() =>
             {
                 BaseProxy<UnionProxy>.Instance.SendRevocationSpecialGradeReq(memberNormalGradeId);
-                if (normalPermission == (int)UnionRGrade.R5)
+                if (targetGrade == (int)UnionRGrade.R5)
                 {
                     BaseProxy<UnionProxy>.Instance.SendTransferLeaderReq(memberNormalGradeId);
                 }
                 else
                 {
-                    BaseProxy<UnionProxy>.Instance.SendModifyPlayerNormalGradeReq(memberNormalGradeId, normalPermission);
+                    BaseProxy<UnionProxy>.Instance.SendModifyPlayerNormalGradeReq(memberNormalGradeId, targetGrade);
                 }
                 // Set only on confirm. When the caller cancels, the previous target stays.
-                modificationGrade = normalPermission;
+                modificationGrade = targetGrade;
             });
         }
         else
         {
-            if (normalPermission == (int)UnionRGrade.R5)
+            if (targetGrade == (int)UnionRGrade.R5)
             {
                 BaseProxy<UnionProxy>.Instance.SendTransferLeaderReq(memberNormalGradeId);
             }
             else
             {
-                BaseProxy<UnionProxy>.Instance.SendModifyPlayerNormalGradeReq(memberNormalGradeId, normalPermission);
+                BaseProxy<UnionProxy>.Instance.SendModifyPlayerNormalGradeReq(memberNormalGradeId, targetGrade);
             }
-            modificationGrade = normalPermission;
+            modificationGrade = targetGrade;
         }
     }
 }
