@@ -132,10 +132,9 @@ public class UnionApproveMemberMediator : BaseMediator<UnionApproveMemberMediato
     public void OnHandleApplyListResp(ApplyListResp resp)
     {
         curPage = resp.page;
-        List<SimplePlayer> _user=resp.players;
 
         List<UnionInvitePlayerItemVo> modelList = new List<UnionInvitePlayerItemVo>();
-        _user.ForEach(x =>
+        resp.players.ForEach(x =>
         {
             UnionInvitePlayerItemVo model = new UnionInvitePlayerItemVo();
             model.IconId = x.icon;

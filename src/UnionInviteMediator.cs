@@ -92,11 +92,10 @@ public class UnionInviteMediator : BaseMediator<UnionInviteMediator,UnionInviteW
 		if (push == null)
 			return;
 
-		var unionEnterInfo = push.unions;
 		List<UnionItemVo> list = new List<UnionItemVo>();
 		// Each pushed entry becomes a row with showType 2, carrying its condition flag and its
 		// waiting-for-check state.
-		unionEnterInfo.ForEach((x) => 
+		push.unions.ForEach((x) => 
 			{
 				UnionItemVo vo = new UnionItemVo();
 				vo.unionInfo = x.unions;

@@ -98,9 +98,8 @@ public class UnionManageInviteMediator : BaseMediator<UnionManageInviteMediator,
         if(resp == null) return;
         curPage = resp.page;
         //玩家数据
-        var pList = resp.players;
         var list = new List<UnionInvitePlayerItemVo>();
-        pList.ForEach(x => {
+        resp.players.ForEach(x => {
             UnionInvitePlayerItemVo vo = new UnionInvitePlayerItemVo();
             vo.IconId = x.icon;
             vo.Name = x.name;

@@ -135,9 +135,8 @@ public class UnionSearchMediator : BaseMediator<UnionSearchMediator, UnionSearch
     public void OnSearchResp(UnionListResp resp)
     {
         curPage = resp.page;
-        List<UnionEnterInfo> unions = resp.unions;
         List<UnionItemVo> list = new List<UnionItemVo>();
-        unions.ForEach(x =>
+        resp.unions.ForEach(x =>
         {
             UnionItemVo item = new UnionItemVo();
             item.unionInfo = x.unions;
