@@ -126,10 +126,10 @@ public class UnionPermisssionDataCenter : Singleton<UnionPermisssionDataCenter>
     /// <summary>
     /// 初始化DIC
     /// </summary>
-    /// <param name="i"></param>
-    private void DIC(int i)
+    /// <param name="table"></param>
+    private void DIC(int table)
     {
-        if (i == 0) {
+        if (table == 0) {
             dic = commonDic;
         } else {
             dic = specialDic;
@@ -138,47 +138,47 @@ public class UnionPermisssionDataCenter : Singleton<UnionPermisssionDataCenter>
     /// <summary>
     /// 添加成员列表
     /// </summary>
-    /// <param name="i"></param>
-    /// <param name="id1"></param>
-    /// <param name="id2"></param>
-    public void AddDictionary(int i, int id1, int id2)
+    /// <param name="table"></param>
+    /// <param name="gradeId"></param>
+    /// <param name="permissionId"></param>
+    public void AddDictionary(int table, int gradeId, int permissionId)
     {
-        DIC(i);
-        if (!dic.ContainsKey(id1)) {
-            dic.Add(id1, new Dictionary<int, int>());
+        DIC(table);
+        if (!dic.ContainsKey(gradeId)) {
+            dic.Add(gradeId, new Dictionary<int, int>());
         }
 
         // Removing and re-adding keeps a single copy of the id but moves it to the end of the
         // enumeration order.
-        if (dic[id1].ContainsKey(id2)) {
-            dic[id1].Remove(id2);
+        if (dic[gradeId].ContainsKey(permissionId)) {
+            dic[gradeId].Remove(permissionId);
         } 
 
-        dic[id1].Add(id2, id2);
+        dic[gradeId].Add(permissionId, permissionId);
     }
 
     /// <summary>
     /// 移除字典数据
     /// </summary>
-    /// <param name="id1"></param>
-    /// <param name="id2"></param>
-    public void RemoveDic(int i, int id1, int id2)
+    /// <param name="gradeId"></param>
+    /// <param name="permissionId"></param>
+    public void RemoveDic(int table, int gradeId, int permissionId)
     {
-        DIC(i);
-        if (dic.ContainsKey(id1) && dic[id1].ContainsKey(id2)) {
-            dic[id1].Remove(id2);
+        DIC(table);
+        if (dic.ContainsKey(gradeId) && dic[gradeId].ContainsKey(permissionId)) {
+            dic[gradeId].Remove(permissionId);
         }
     }
     
     /// <summary>
     /// 查询赋值
     /// </summary>
-    /// <param name="index"></param>
+    /// <param name="permissionId"></param>
     /// <returns></returns>
-    public bool GetMemberData(int i,int id1,int index)
+    public bool GetMemberData(int table,int gradeId,int permissionId)
     {
-        DIC(i);
-        if (dic.ContainsKey(id1) && dic[id1].ContainsKey(index))
+        DIC(table);
+        if (dic.ContainsKey(gradeId) && dic[gradeId].ContainsKey(permissionId))
         {
             return true;
         }
