@@ -57,7 +57,7 @@ public class UnionSetAppellationPopup : UIPopup
             {
                 AttrKVString newAppellation = new AttrKVString();
                 //由于协议从101开始，因此循环从零开始
-                newAppellation.id = 101 + i;
+                newAppellation.id = (int)UnionRGrade.R1 + i;
                 newAppellation.str = _listInput[i].input.value;
                 // _stringList is never cleared, so a second click sends the earlier entries again
                 // along with the new ones.
@@ -83,7 +83,7 @@ public class UnionSetAppellationPopup : UIPopup
         //由于协议从101开始，因此循环从零开始
         for (int i = 0; i < _listInput.Count;i++ )
         {
-            _listInput[i].input.value = currentAppellation[101 + i];
+            _listInput[i].input.value = currentAppellation[(int)UnionRGrade.R1 + i];
         }
         // The OK button starts grey and only turns active after an edit passes DefiniteLimiting.
         UIUtil.SetBtnGray(Trans[ok], true);
