@@ -321,7 +321,7 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
     {
         if (specialGrade != 0)
         {
-            MsgBoxBase msgBox = Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("WhetherDismissed"), (byte)MsgBoxType.MBBT_OKANDCANCEL);
+            MsgBoxBase msgBox = Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("WhetherDismissed"), MsgBoxType.MBBT_OKANDCANCEL);
             msgBox.OnConfirm(() =>
             {
                 BaseProxy<UnionProxy>.Instance.SendRevocationSpecialGradeReq(memberNormalGradeId);

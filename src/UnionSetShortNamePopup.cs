@@ -37,7 +37,7 @@ public class UnionSetShortNamePopup : UIPopup
              }
 
              string content = string.Format(UIUtil.XLAT("Ensure coast {0} coin change your alliance short name?"), change);
-             MsgBoxBase msb = Singleton<UIMgr>.Instance.MsgBox(content, (byte)MessageBoxType.MBBT_UNION_CHANGE_NAME, string.Empty, string.Empty);               //设置提示框
+             MsgBoxBase msb = Singleton<UIMgr>.Instance.MsgBox(content, MessageBoxType.MBBT_UNION_CHANGE_NAME, string.Empty, string.Empty);               //设置提示框
 
              msb.OnConfirm(() =>
              {
