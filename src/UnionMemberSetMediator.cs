@@ -168,7 +168,7 @@ public class UnionMemberSetMediator : BaseMediator<UnionMemberSetMediator, Union
 
     void UnionKickOutMember()
     {
-        Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("OutOfSuccess"), 2, string.Empty,string.Empty);
+        Singleton<UIMgr>.Instance.MsgBox(UIUtil.XLAT("OutOfSuccess"), MB.CONFIRM, string.Empty,string.Empty);
         // Closes this window after the kick succeeds, which also runs OnPreClose.
         Singleton<UIMgr>.Instance.PopUI(View);
     }

@@ -130,7 +130,7 @@ public class UnionSpecialGradeMediator : BaseMediator<UnionSpecialGradeMediator,
     {
         if(View)
         {
-            UIMgr.Instance.MsgBox(UIUtil.XLAT("SuccessfulAppointment"), 2);
+            UIMgr.Instance.MsgBox(UIUtil.XLAT("SuccessfulAppointment"), MB.CONFIRM);
             View.OnBackBtnClick();
         }
     }
