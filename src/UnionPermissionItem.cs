@@ -62,17 +62,17 @@ public class UnionPermissionItem : LoopItem
         // keys 201 to 204 into the same columns.
         if (itemConstant == 0)
         {
-            Trans[signR4Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, (int)UnionRGrade.R4, itemNum);
-            Trans[signR3Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, (int)UnionRGrade.R3, itemNum);
-            Trans[signR2Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, (int)UnionRGrade.R2, itemNum);
-            Trans[signR1Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, (int)UnionRGrade.R1, itemNum);
+            Trans[signR4Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(itemConstant, (int)UnionRGrade.R4, itemNum);
+            Trans[signR3Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(itemConstant, (int)UnionRGrade.R3, itemNum);
+            Trans[signR2Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(itemConstant, (int)UnionRGrade.R2, itemNum);
+            Trans[signR1Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(itemConstant, (int)UnionRGrade.R1, itemNum);
         }
         else
         {
-            Trans[signR4Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, (int)ECustomerMember.mars, itemNum);
-            Trans[signR3Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, (int)ECustomerMember.diplomatis, itemNum);
-            Trans[signR2Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, (int)ECustomerMember.tutor, itemNum);
-            Trans[signR1Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(itemConstant, (int)ECustomerMember.recruit, itemNum);
+            Trans[signR4Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(itemConstant, (int)ECustomerMember.mars, itemNum);
+            Trans[signR3Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(itemConstant, (int)ECustomerMember.diplomatis, itemNum);
+            Trans[signR2Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(itemConstant, (int)ECustomerMember.tutor, itemNum);
+            Trans[signR1Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(itemConstant, (int)ECustomerMember.recruit, itemNum);
         }
     }
 

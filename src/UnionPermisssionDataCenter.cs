@@ -175,7 +175,7 @@ public class UnionPermisssionDataCenter : Singleton<UnionPermisssionDataCenter>
     /// </summary>
     /// <param name="permissionId"></param>
     /// <returns></returns>
-    public bool GetMemberData(int table,int gradeId,int permissionId)
+    public bool HasPermission(int table,int gradeId,int permissionId)
     {
         DIC(table);
         if (dic.ContainsKey(gradeId) && dic[gradeId].ContainsKey(permissionId))

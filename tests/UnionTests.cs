@@ -598,7 +598,7 @@ public class UnionTests : System.IDisposable
 
             Play.Click(window, "bgTex/fenGeSpr/modificationBtn");
             Play.Click(tech, "r3Btn");
-            Assert.True(Singleton<UnionPermisssionDataCenter>.Instance.GetMemberData(0, 103, 111));
+            Assert.True(Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(0, 103, 111));
             System.Threading.Thread.Sleep(550); // a button takes one click each half second
             Play.Click(window, "bgTex/fenGeSpr/modificationBtn");
             Assert.False(UnionPermisssionMeditor.modificationOrAffirm);
