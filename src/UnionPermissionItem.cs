@@ -12,8 +12,8 @@ public class UnionPermissionItem : LoopItem
     /// 0 means the normal-rank table and 1 means the special-office table. OnInit sets it, and it
     /// is passed as the first key to the permission data center.
     /// </summary>
-    private int itemConstant =0000; //itemNum静态数据模块常数
-    private int itemNum;            //权限表里的ID号
+    private int tableIndex =0000;   //permissionId静态数据模块常数
+    private int permissionId;       //权限表里的ID号
 
     public const string permisssionNameLbl = "titlesNameLbl";   //联盟权限名
     private const string casingLineSpr = "casingLineSpr7";      //间隔线
@@ -40,7 +40,7 @@ public class UnionPermissionItem : LoopItem
         // the special table. The name must have at least four characters, or Substring throws.
         if (name.Substring(0, 4) != "item")
         {
-            itemConstant = 1;
+            tableIndex = 1;
         }
     }
     protected override void InitView(int index)
@@ -56,23 +56,23 @@ public class UnionPermissionItem : LoopItem
         }
         // The row index selects from the list GetDataByState(1) returns, so row 1 maps to element
         // 0. The index must not exceed that list's length.
-        itemNum = Table.TableDataMgr.GetTable<Table.PermissionTable>().GetDataByState(1)[index - 1].ID;   //所有权限表的ID
-        Trans[permisssionNameLbl].text = UIUtil.XLAT(Table.TableDataMgr.GetTable<Table.PermissionTable>().GetDataById(itemNum).Desc);
+        permissionId = Table.TableDataMgr.GetTable<Table.PermissionTable>().GetDataByState(1)[index - 1].ID;   //所有权限表的ID
+        Trans[permisssionNameLbl].text = UIUtil.XLAT(Table.TableDataMgr.GetTable<Table.PermissionTable>().GetDataById(permissionId).Desc);
         // Normal rows read rank keys 104 to 101 into columns R4 to R1. Special rows read office
         // keys 201 to 204 into the same columns.
-        if (itemConstant == 0)
+        if (tableIndex == 0)
         {
-            Trans[signR4Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(itemConstant, (int)UnionRGrade.R4, itemNum);
-            Trans[signR3Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(itemConstant, (int)UnionRGrade.R3, itemNum);
-            Trans[signR2Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(itemConstant, (int)UnionRGrade.R2, itemNum);
-            Trans[signR1Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(itemConstant, (int)UnionRGrade.R1, itemNum);
+            Trans[signR4Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(tableIndex, (int)UnionRGrade.R4, permissionId);
+            Trans[signR3Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(tableIndex, (int)UnionRGrade.R3, permissionId);
+            Trans[signR2Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(tableIndex, (int)UnionRGrade.R2, permissionId);
+            Trans[signR1Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(tableIndex, (int)UnionRGrade.R1, permissionId);
         }
         else
         {
-            Trans[signR4Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(itemConstant, (int)ECustomerMember.mars, itemNum);
-            Trans[signR3Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(itemConstant, (int)ECustomerMember.diplomatis, itemNum);
-            Trans[signR2Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(itemConstant, (int)ECustomerMember.tutor, itemNum);
-            Trans[signR1Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(itemConstant, (int)ECustomerMember.recruit, itemNum);
+            Trans[signR4Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(tableIndex, (int)ECustomerMember.mars, permissionId);
+            Trans[signR3Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(tableIndex, (int)ECustomerMember.diplomatis, permissionId);
+            Trans[signR2Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(tableIndex, (int)ECustomerMember.tutor, permissionId);
+            Trans[signR1Spr].activeSelf = Singleton<UnionPermisssionDataCenter>.Instance.HasPermission(tableIndex, (int)ECustomerMember.recruit, permissionId);
         }
     }
 
@@ -98,7 +98,7 @@ public class UnionPermissionItem : LoopItem
         if (UnionPermisssionMeditor.modificationOrAffirm)
         {
             Trans[signR4Spr].activeSelf = !Trans[signR4Spr].activeSelf;
-            if (itemConstant == 0)
+            if (tableIndex == 0)
             {
                 AddOrRemove(Trans[signR4Spr].activeSelf, (int)UnionRGrade.R4);
             }
@@ -114,7 +114,7 @@ public class UnionPermissionItem : LoopItem
         if (UnionPermisssionMeditor.modificationOrAffirm)
         {
             Trans[signR3Spr].activeSelf = !Trans[signR3Spr].activeSelf;
-            if (itemConstant == 0)
+            if (tableIndex == 0)
             {
                 AddOrRemove(Trans[signR3Spr].activeSelf, (int)UnionRGrade.R3);
             }
@@ -129,7 +129,7 @@ public class UnionPermissionItem : LoopItem
         if (UnionPermisssionMeditor.modificationOrAffirm)
         {
             Trans[signR2Spr].activeSelf = !Trans[signR2Spr].activeSelf;
-            if (itemConstant == 0)
+            if (tableIndex == 0)
             {
                 AddOrRemove(Trans[signR2Spr].activeSelf, (int)UnionRGrade.R2);
             }
@@ -144,7 +144,7 @@ public class UnionPermissionItem : LoopItem
         if (UnionPermisssionMeditor.modificationOrAffirm)
         {
             Trans[signR1Spr].activeSelf = !Trans[signR1Spr].activeSelf;
-            if (itemConstant == 0)
+            if (tableIndex == 0)
             {
                 AddOrRemove(Trans[signR1Spr].activeSelf, (int)UnionRGrade.R1);
             }
@@ -156,18 +156,18 @@ public class UnionPermissionItem : LoopItem
     }
 
     //按钮操作方法
-    private void AddOrRemove(bool boo,int num)
+    private void AddOrRemove(bool boo,int gradeId)
     {
         {
             if (boo)
             {
                 //添加权限
-                Singleton<UnionPermisssionDataCenter>.Instance.AddDictionary(itemConstant, num, itemNum);
+                Singleton<UnionPermisssionDataCenter>.Instance.AddDictionary(tableIndex, gradeId, permissionId);
             }
             else
             {
                 //删除权限
-                Singleton<UnionPermisssionDataCenter>.Instance.RemoveDic(itemConstant, num, itemNum);
+                Singleton<UnionPermisssionDataCenter>.Instance.RemoveDic(tableIndex, gradeId, permissionId);
             }
         }
     }
