@@ -8,14 +8,14 @@ using SoltaTo.PB.Table;
 /// centre's special rank list.
 /// </summary>
 public class UnionSpecialGradeItem :LoopItem {
-    int myNum;
+    int rowIndex;
     bool isSpecialGrade;
     int PlayerId;
     /// <summary>
     /// Shared by every row: the index of the row whose tick is shown, or -1 when none is. Only one
     /// row can be ticked at a time.
     /// </summary>
-    public static int s_num = -1;
+    public static int s_selectedRow = -1;
 
     const string iconFrameSpr = "iconFrameSpr";
     const string nameLbl = "nameLbl";
@@ -36,9 +36,9 @@ public class UnionSpecialGradeItem :LoopItem {
         Singleton<GlobalEventMgr>.Instance.RemoveListener(UIStringDefine.update_union_special_grade_item,UpdateView);
     }
     protected override void InitView(int index) {
-        myNum = index;
+        rowIndex = index;
         // Each row registers its tick sprite by index once, so another row can clear it later
-        // through s_num.
+        // through s_selectedRow.
         if (!Singleton<UnionPermisssionDataCenter>.Instance.specialGradeItem.ContainsKey(index))
         {
             Singleton<UnionPermisssionDataCenter>.Instance.specialGradeItem.Add(index, Trans[selectSpr]);
@@ -61,7 +61,7 @@ public class UnionSpecialGradeItem :LoopItem {
             if (memberData.special_grade== Singleton<UnionPermisssionDataCenter>.Instance.SpecialGradeId)
             {
                 Trans[selectSpr].activeSelf = true;
-                s_num = myNum;
+                s_selectedRow = rowIndex;
             }
             else
             {
@@ -83,19 +83,19 @@ public class UnionSpecialGradeItem :LoopItem {
     /// </summary>
     void OnShowBtn()
     {
-        if (s_num != myNum)
+        if (s_selectedRow != rowIndex)
         {
-            if (s_num != -1)
+            if (s_selectedRow != -1)
             {
-                Singleton<UnionPermisssionDataCenter>.Instance.specialGradeItem[s_num].activeSelf = false;
+                Singleton<UnionPermisssionDataCenter>.Instance.specialGradeItem[s_selectedRow].activeSelf = false;
             }
-            s_num = myNum;
+            s_selectedRow = rowIndex;
             Trans[selectSpr].activeSelf = true;
             Singleton<UnionPermisssionDataCenter>.Instance.SpecialGradePlayerId = PlayerId;
         }
         else
         {
-            s_num = -1;
+            s_selectedRow = -1;
             Trans[selectSpr].activeSelf = false;
             Singleton<UnionPermisssionDataCenter>.Instance.SpecialGradePlayerId = 0;
         }

@@ -81,7 +81,7 @@ public class UnionSpecialGradeMediator : BaseMediator<UnionSpecialGradeMediator,
     {
         // Shared selection state is reset on close so the next opening starts with nothing
         // selected.
-        UnionSpecialGradeItem.s_num = -1;
+        UnionSpecialGradeItem.s_selectedRow = -1;
 		UnionPermisssionDataCenter.Instance.specialGradeItem.Clear();
 		// The member list is requested again only when it was marked as changed while the window
 		// was open.
