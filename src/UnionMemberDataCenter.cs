@@ -33,11 +33,11 @@ public class UnionMemberDataCenter : Singleton<UnionMemberDataCenter>
     public UnionHelpPack GetHelpInfo(int index)
     {
         index -= MyHelpInfoDic.Count;
-        List<UnionHelpPack> _userList = new List<UnionHelpPack>(helpInfoDic.Values);
+        List<UnionHelpPack> helpList = new List<UnionHelpPack>(helpInfoDic.Values);
         // Only the upper bound is checked; an index of zero or less after the offset throws.
-        if (index <= _userList.Count)
+        if (index <= helpList.Count)
         {
-            return _userList[index - 1];
+            return helpList[index - 1];
         }
         return null;
     }
@@ -47,10 +47,10 @@ public class UnionMemberDataCenter : Singleton<UnionMemberDataCenter>
     /// </summary>
     public UnionHelpPack GetMyHelpInfo(int index)
     {
-        List<UnionHelpPack> _userList = new List<UnionHelpPack>(MyHelpInfoDic.Values);
-        if (index <= _userList.Count)
+        List<UnionHelpPack> helpList = new List<UnionHelpPack>(MyHelpInfoDic.Values);
+        if (index <= helpList.Count)
         {
-            return _userList[index - 1];
+            return helpList[index - 1];
         }
         return null;
     }

@@ -242,9 +242,9 @@ public class UnionPermisssionDataCenter : Singleton<UnionPermisssionDataCenter>
         foreach (KeyValuePair<int, Dictionary<int, int>> grade in dic) {
             AttrKVLst aKVLst = new AttrKVLst();
             aKVLst.id = grade.Key;
-            List<int> _userList = new List<int>(grade.Value.Values);
-            for (int j = 0; j < _userList.Count; j++) {
-                aKVLst.valueLst.Add(_userList[j]);
+            List<int> permissionIds = new List<int>(grade.Value.Values);
+            for (int j = 0; j < permissionIds.Count; j++) {
+                aKVLst.valueLst.Add(permissionIds[j]);
             }
             GetReq().normal_permission.Add(aKVLst);
         }
@@ -256,9 +256,9 @@ public class UnionPermisssionDataCenter : Singleton<UnionPermisssionDataCenter>
         foreach (KeyValuePair<int, Dictionary<int, int>> grade in dic) {
             AttrKVLst aKVLst = new AttrKVLst();
             aKVLst.id = grade.Key;
-            List<int> _userList = new List<int>(grade.Value.Values);
-            for (int j = 0; j < _userList.Count; j++) {
-                aKVLst.valueLst.Add(_userList[j]);
+            List<int> permissionIds = new List<int>(grade.Value.Values);
+            for (int j = 0; j < permissionIds.Count; j++) {
+                aKVLst.valueLst.Add(permissionIds[j]);
             }
             GetReq().special_permission.Add(aKVLst);
         }
