@@ -102,10 +102,10 @@ public class ArmyExecutor : SoltaTo.Map.MarchExecutor{
 				{
 					formation.ArrangeIndex = 0;
 				}
-                SoltaTo.Map.ArmyFormation calavlryFormation = new SoltaTo.Map.ArmyFormation(this.rootEntity,formation,totalEnemyNum);
-				m_singleTypeFormations.Add(calavlryFormation);
-				int index = m_singleTypeFormations.IndexOf(calavlryFormation);
-				calavlryFormation.Data.DistanceToHead = SoltaTo.Map.ArmyFormationData.HeadToDistance[index];
+                SoltaTo.Map.ArmyFormation cavalryFormation = new SoltaTo.Map.ArmyFormation(this.rootEntity,formation,totalEnemyNum);
+				m_singleTypeFormations.Add(cavalryFormation);
+				int index = m_singleTypeFormations.IndexOf(cavalryFormation);
+				cavalryFormation.Data.DistanceToHead = SoltaTo.Map.ArmyFormationData.HeadToDistance[index];
 			}
 			else if(type == SoldierType.Range)
 			{
@@ -206,9 +206,9 @@ public class ArmyExecutor : SoltaTo.Map.MarchExecutor{
 				calavlryFormationData.UnitRowCount = soldierTypeInfo.SingleTypeRowNum;
                 totalEnemyNum += calavlryFormationData.UnitTotalCount;
 
-                SoltaTo.Map.ArmyFormation calavlryFormation = new SoltaTo.Map.ArmyFormation(this.rootEntity,calavlryFormationData,totalEnemyNum);
-                calavlryFormation.Data.DistanceToHead = distanceSoFar;
-                m_singleTypeFormations.Add(calavlryFormation);
+                SoltaTo.Map.ArmyFormation cavalryFormation = new SoltaTo.Map.ArmyFormation(this.rootEntity,calavlryFormationData,totalEnemyNum);
+                cavalryFormation.Data.DistanceToHead = distanceSoFar;
+                m_singleTypeFormations.Add(cavalryFormation);
                 totalrowCount += calavlryFormationData.UnitRowCount;
                 distanceSoFar += calavlryFormationData.UnitRowCount * calavlryFormationData.UnitRowInterval + SoltaTo.Map.ArmyFormationData.ColumnSpacing;
             }
