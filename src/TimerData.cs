@@ -140,8 +140,9 @@ public class TimerData
 					if (_isLoop == false)
 					{
 						// Cleared before the callback so a one-shot timer cannot fire again, even
-						// if the callback calls Update.
+						// if the callback calls Update. Complete, TimeMgr removes it the next frame.
 						_isRun = false;
+						_isComplete = true;
 					}
 					
 					if (_callBack != null)

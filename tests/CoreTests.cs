@@ -152,4 +152,25 @@ public class CoreTests
         Assert.True(ThreadHelper.Instance.IsOver("core_test_throw"));
         Assert.False(called);
     }
+
+    // A one-shot timer calls back once and then leaves TimeMgr's timers, as a closed one does.
+    [Fact]
+    public void OneShotTimerFiresOnceThenLeavesTheTimers()
+    {
+        EngineLoop.Reset();
+        var timers = new TimeMgr();
+        var list = (IList)typeof(TimeMgr).GetField("_timerList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(timers);
+        int fired = 0;
+        timers.ScheduleOnce(() => fired++, 0.01f);
+
+        for (int i = 0; i < 500 && fired == 0; i++)
+        {
+            Thread.Sleep(2);
+            timers.OnUpdate();
+        }
+        timers.OnUpdate();
+
+        Assert.Equal(1, fired);
+        Assert.Empty(list);
+    }
 }
