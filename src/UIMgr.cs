@@ -259,15 +259,15 @@ public class UIMgr : Singleton<UIMgr> {
         string name = ComUtil.GetFileName(uiPath);
         UIBase uibase = null;
         uiDic.TryGetValue(name, out uibase);
-        // When the window already exists, the layer is trimmed to it, but no push is made and the
-        // callback is not invoked.
+        // When the window already exists, the layer is trimmed to it and the push raises it and
+        // hands it to the callback, as ChangeUI does.
         if (uibase != null) {
             layers[(int)layer].CloseAllExcept(uibase);
         }
         else {
             layers[(int)layer].CloseAll();
-            PushUIAsync<T>(uiPath, callback, layer);
         }
+        PushUIAsync<T>(uiPath, callback, layer);
     }
     /// <summary>
     /// Windows are keyed by the last path segment, so two prefabs with the same file name in

@@ -31,4 +31,24 @@ public class UiTests
         Assert.Equal(1.1f, root.transform.localScale.x, 3);
         Assert.Equal(0f, tex.color.a, 3);
     }
+
+    // Asked again for a window that is already open, ChangeUIAsync raises and shows it and hands
+    // it to the callback, as ChangeUI returns it.
+    [Fact]
+    public void ChangeUIAsyncHandsBackAndShowsAWindowAlreadyOpen()
+    {
+        EngineLoop.Reset();
+        UIMgr ui = Singleton<UIMgr>.Instance;
+        ui.CloseAll();
+        var got = new System.Collections.Generic.List<Loading>();
+        ui.ChangeUIAsync<Loading>("Prefabs/UI/Panel/Scene/Loading Panel", got.Add);
+        Assert.Single(got);
+        got[0].Hide();
+
+        ui.ChangeUIAsync<Loading>("Prefabs/UI/Panel/Scene/Loading Panel", got.Add);
+        Assert.Equal(2, got.Count);
+        Assert.Same(got[0], got[1]);
+        Assert.True(got[1].gameObject.activeSelf);
+        ui.CloseAll();
+    }
 }
