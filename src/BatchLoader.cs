@@ -63,10 +63,11 @@ public class BatchLoader : Singleton<BatchLoader>
 			return;
 		}
 
-		// StopLoad only acts on requests that have started and are not yet downloaded.
-		for (int i = 0; i < downloadedResLst.Count; i++) {
-			var res = downloadedResLst [i];
-			if (res != null) {
+		// StopLoad only acts on requests that have started and are not yet downloaded: the batch's
+		// paths still in ResourceMgr's in-flight table.
+		for (int i = 0; i < downloadLst.Count; i++) {
+			AssetResource res;
+			if (Singleton<ResourceMgr>.Instance.downloadingRes.TryGetValue (downloadLst [i], out res)) {
 				res.StopLoad<T> ();
 			}
 		}

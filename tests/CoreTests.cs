@@ -173,4 +173,31 @@ public class CoreTests
         Assert.Equal(1, fired);
         Assert.Empty(list);
     }
+
+    // Cancelling a batch stops the loads still under way: a reply that comes later reaches no one.
+    [Fact]
+    public void CancelledBatchStopsTheLoadsStillUnderWay()
+    {
+        EngineLoop.Reset();
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port + "/batch";
+        int calls = 0;
+        BatchLoader batch = Singleton<BatchLoader>.Instance;
+        batch.LoadRes(new List<string> { url }, (res, result) => calls++, LoadType.Binary);
+        Assert.True(Singleton<ResourceMgr>.Instance.downloadingRes.ContainsKey(url));
+
+        batch.CancelLoad();
+        var probe = new WWW(url);
+        listener.Stop();
+        for (int i = 0; i < 500 && !probe.isDone; i++)
+        {
+            Thread.Sleep(2);
+            EngineLoop.RunFrame();
+        }
+        EngineLoop.RunFrame();
+
+        Assert.False(Singleton<ResourceMgr>.Instance.downloadingRes.ContainsKey(url));
+        Assert.Equal(0, calls);
+    }
 }
