@@ -90,8 +90,9 @@ public class BatchLoader : Singleton<BatchLoader>
 
 	protected void LoadResComplete(AssetResource asset)
 	{
-		// A result counts as loaded if it is marked downloaded or carries an object or bytes.
-		if (asset.downloaded   || asset.resObj != null || asset.bytes != null) 
+		// A result counts as loaded if it carries an object or bytes; a failed load is marked
+		// downloaded too, with neither.
+		if (asset.resObj != null || asset.bytes != null) 
 		{
 			downloadedResLst.Add (asset);
 		} 

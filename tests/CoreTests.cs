@@ -200,4 +200,23 @@ public class CoreTests
         Assert.False(Singleton<ResourceMgr>.Instance.downloadingRes.ContainsKey(url));
         Assert.Equal(0, calls);
     }
+
+    // A batch with a path that cannot be read reports LoadFailed, passing the resources that loaded.
+    [Fact]
+    public void BatchWithAnUnreadablePathReportsLoadFailed()
+    {
+        EngineLoop.Reset();
+        string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
+        string found = System.IO.Path.Combine(folder, "found.bytes"), missing = System.IO.Path.Combine(folder, "missing.bytes");
+        System.IO.File.WriteAllText(found, "data");
+        List<AssetResource> loaded = null;
+        LoadResult? result = null;
+        BatchLoader batch = Singleton<BatchLoader>.Instance;
+        batch.LoadRes(new List<string> { found, missing }, (res, r) => { loaded = res; result = r; }, LoadType.Binary);
+
+        Assert.Equal(LoadResult.LoadFailed, result);
+        Assert.Equal(new[] { found }, loaded.ConvertAll(res => res.path));
+        Assert.Equal(new[] { missing }, batch.errorLst);
+        System.IO.Directory.Delete(folder, true);
+    }
 }
