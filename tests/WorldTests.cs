@@ -381,14 +381,18 @@ public class WorldWindowTests
     }
 
     // Monsters: the popup shows the monster's level, cost and drops; one above the player's
-    // kill level it offers a search instead of an attack; the mark button opens the mark popup
-    // at the monster's tile.
+    // kill level it offers a search instead of an attack; a second monster shown in the open
+    // popup replaces the first one's drops; the mark button opens the mark popup at the tile of
+    // the monster shown.
     [Fact]
     public void MonsterPopupShowsTheMonsterAndMarksItsTile()
     {
         EngineLoop.Reset();
+        // The object pools live for the whole run (DontDestroyOnLoad); Reset has destroyed them.
+        Singleton<ResourceMgr>.Instance.Init();
         var world = new SoltaTo.PB.Table.WorldData();
         world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 30003, Name = "Wolf", Type = 3, lv = 3, Range = 1 });
+        world.worldPB.Add(new SoltaTo.PB.Table.WorldPB { ID = 30004, Name = "Bear", Type = 3, lv = 1, Range = 1 });
         Play.UseTable<SoltaTo.PB.Table.WorldTable>().LoadTable(world);
         var monsters = new SoltaTo.PB.Table.MonsterData();
         var wolf = new SoltaTo.PB.Table.MonsterPB { ID = 30003, Type = 3, Enargy = 5, RecommendPower = 900 };
@@ -396,6 +400,10 @@ public class WorldWindowTests
         wolf.ViewDrop.Add(1100001);
         wolf.ViewDrop.Add(1100002);
         monsters.monsterPB.Add(wolf);
+        var bear = new SoltaTo.PB.Table.MonsterPB { ID = 30004, Type = 3, Enargy = 2 };
+        bear.Dic.Add("Growl");
+        bear.ViewDrop.Add(1100002);
+        monsters.monsterPB.Add(bear);
         Play.UseTable<SoltaTo.PB.Table.MonsterTable>().LoadTable(monsters);
         var items = new SoltaTo.PB.Table.ItemData();
         items.itemPB.Add(new SoltaTo.PB.Table.ItemPB { ID = 1100001, Quality = 1 });
@@ -414,8 +422,13 @@ public class WorldWindowTests
             Assert.Equal(Singleton<UserDataMgr>.Instance.KillMonsterMaxLv + 1 >= 3, popup.transform.Find("widget/attackBtn").gameObject.activeSelf);
             Assert.NotEqual(popup.transform.Find("widget/attackBtn").gameObject.activeSelf, popup.transform.Find("widget/searchBtn").gameObject.activeSelf);
 
+            AppFacade.Instance.SendNotification("ShowMonsterWindow", new MonsterEntityVO(new SoltaTo.PB.Proto.MapEntity { id = 10, type = 3, cfg_id = 30004, pos = new SoltaTo.PB.Proto.Position { x = 7, y = 8 } }));
+            Assert.Same(popup, Play.Window<SoltaTo.Map.UI.MonsterWindow>());
+            Assert.Equal("[b]Lv [30D78BFF]1[-] Bear[-]", Text(popup, "widget/titleLab"));
+            Assert.Equal(1, popup.transform.Find("widget/DropShowScrollView/DropShowGrid").childCount);
+
             Play.Click(popup, "widget/markBtn");
-            Assert.Equal("K:0 X:5 Y:6", Text(Play.Window<MapMarkPopupWindow>(), "widget/posLabel"));
+            Assert.Equal("K:0 X:7 Y:8", Text(Play.Window<MapMarkPopupWindow>(), "widget/posLabel"));
         }
         finally { Play.DropTable<SoltaTo.PB.Table.WorldTable>(); Play.DropTable<SoltaTo.PB.Table.MonsterTable>(); Play.DropTable<SoltaTo.PB.Table.ItemTable>(); }
     }

@@ -139,6 +139,15 @@ namespace SoltaTo.Map.UI
         /// <param name="items"></param>
         public void InitDropItemsShow(List<int> items)
         {
+            // A reused window still holds the last monster's drops; they go back to the pool first.
+            Transform parent = Trans[DropShowGrid].transform;
+            for (int i = parent.childCount - 1; i >= 0; i--)
+            {
+                var block = parent.GetChild(i).GetComponent<BlockView>();
+                if (block != null)
+                    ResourceMgr.Instance.ReleaseObj(block.gameObject, ResourceMgr.PoolType.ui);
+            }
+
             for (int i = 0; i < items.Count; i++)
             {
                 var blockItem = BlockView.GetBlockItem(items[i]);                
