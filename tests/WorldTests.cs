@@ -25,6 +25,16 @@ public class WorldTests
         Assert.Equal(centre.x, top.x, 3);
         Assert.True(top.y > centre.y);
     }
+
+    // Entity states are single bits: a burning entity is not building, producing or being
+    // dismantled, and clearing one of those flags leaves it burning.
+    [Fact]
+    public void BurningIsAStateBitOfItsOwn()
+    {
+        var state = MapEntityGlobalState.Burning;
+        Assert.False(state.HasFlag(MapEntityGlobalState.Building) || state.HasFlag(MapEntityGlobalState.Produce) || state.HasFlag(MapEntityGlobalState.Desmantle));
+        Assert.Equal(MapEntityGlobalState.Burning, state & ~MapEntityGlobalState.Produce);
+    }
 }
 
 // World jobs reached the way the program reaches them: AppFacade registers the proxies, whose
