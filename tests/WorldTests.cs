@@ -35,6 +35,16 @@ public class WorldTests
         Assert.False(state.HasFlag(MapEntityGlobalState.Building) || state.HasFlag(MapEntityGlobalState.Produce) || state.HasFlag(MapEntityGlobalState.Desmantle));
         Assert.Equal(MapEntityGlobalState.Burning, state & ~MapEntityGlobalState.Produce);
     }
+
+    // A monster's machine starts idle and can be switched to its attack state.
+    [Fact]
+    public void MonsterMachineSwitchesToAttack()
+    {
+        var machine = new MonsterFSMComponent(new MonsterEntity { EntityObj = new GameObject("Wolf") });
+        Assert.True(machine.IsCurrentState(MonsterState.IdleState));
+        machine.ChangeState(MonsterState.AttackState);
+        Assert.True(machine.IsCurrentState(MonsterState.AttackState));
+    }
 }
 
 // World jobs reached the way the program reaches them: AppFacade registers the proxies, whose

@@ -9,7 +9,7 @@ using SoltaTo.Map.UI;
 namespace SoltaTo.Map
 {
     /// <summary>
-    /// Monster state machine with idle, free and dead states, starting in idle.
+    /// Monster state machine with idle, free, attack and dead states, starting in idle.
     /// </summary>
     public class MonsterFSMComponent : StateMachine<MonsterState, MonsterFSMComponent>, IEntityComponent
     {
@@ -25,6 +25,7 @@ namespace SoltaTo.Map
             
             AddState(new MonsterIdleState());
             AddState(new MonsterFreeState());
+            AddState(new MonsterAttackState());
             AddState(new MonsterDeadState());
             // Runs after the states are added, since it enters idle straight away.
             Initialize(MonsterState.IdleState, this);
