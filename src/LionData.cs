@@ -109,9 +109,9 @@ public class LionData
         }
         for (int i = 0; i < n.Count; i++)
         {
-            // Contains uses the element's equality, while Find matches by Name. Added entries are
-            // the config objects themselves, so later += changes the shared instance.
-            bool isContains = o.Contains(n[i]);
+            // Entries are matched by Name; added entries are copies, so the later += sums into the
+            // list and leaves the config rows as loaded.
+            bool isContains = o.Exists(x => x.Name == n[i].Name);
             if (isContains)
             {
                 AddAttributeField existing = o.Find(x => x.Name == n[i].Name);
@@ -119,7 +119,7 @@ public class LionData
             }
             else
             {
-                o.Add(n[i]);
+                o.Add(new AddAttributeField { Name = n[i].Name, Value = n[i].Value });
             }
         }
     }

@@ -634,6 +634,33 @@ public class HeroJobTests
         finally { DropLionSkillRows(); }
     }
 
+    // The lion's attributes: a form and a skill granting the same attribute give one summed entry,
+    // the same on each call, and the table rows keep their values.
+    [Fact]
+    public void LionAttributesSumFormAndSkillByName()
+    {
+        UnityEngine.EngineLoop.Reset();
+        GiveLion();
+        UseLionSkillRows();
+        var formAttr = new AddAttributeField { Name = "Atk", Value = 7 };
+        var forms = new LionCharacterData();
+        forms.pbs.Add(new LionCharacterPB { ID = 202, Name = "Guardian", Attribute = new AddAttributeList() });
+        forms.pbs[0].Attribute.Attributes.Add(formAttr);
+        Play.UseTable<LionCharacterTable>().LoadTable(forms);
+        try
+        {
+            LionData lion = Singleton<LionDataCenter>.Instance.GetCurLion();
+            Assert.Equal(47, Assert.Single(lion.GetAttr()).Value);
+            Assert.Equal(47, Assert.Single(lion.GetAttr()).Value);
+            Assert.Equal(7, formAttr.Value);
+        }
+        finally
+        {
+            DropLionSkillRows();
+            Play.DropTable<LionCharacterTable>();
+        }
+    }
+
     // The skill upgrade job: the lion window's skill button opens the skills over it, a click on a
     // learned skill opens its upgrade popup with this level's and the next level's gain, and the
     // server's upgrade reply raises the level that the popup and the skill list show.
