@@ -182,13 +182,11 @@ class LordProfileWindow : UIFullScreen, IPoolRelease
         dataList.Add(vo.dead_num);
         dataList.Add(vo.heal_num);
 
-        // The fifth label reads as a defense failure count, while the fifth value is
-        // def_win_times.
         string[] numList = new string[] {   UIUtil.XLAT("NumberOfVictories"),
                          UIUtil.XLAT("NumberOfFailure"),
                          UIUtil.XLAT("AttackNumberOfVictories"),
                          UIUtil.XLAT("AttackNumberOfFailure"),
-                         UIUtil.XLAT("DefenseNumberOfFailure"),
+                         UIUtil.XLAT("DefenseNumberOfVictories"),
                          UIUtil.XLAT("DefenseWinningPercentage"),
                          UIUtil.XLAT("NumberOfInvestigations"),
                          UIUtil.XLAT("KillTheEnemy"),

@@ -288,8 +288,9 @@ public class HeroJobTests
     }
 
     // The lord profile job: the show notification asks for the attributes, the record and the
-    // detail; the record reply opens the window with the name, level, icon, the record block and
-    // one block of attributes per view type, and the kingdom of the server entered.
+    // detail; the record reply opens the window with the name, level, icon, the record block (the
+    // defense wins under their own label) and one block of attributes per view type, and the
+    // kingdom of the server entered.
     [Fact]
     public void LordProfileShowsRecordDetailAndAttributes()
     {
@@ -315,13 +316,16 @@ public class HeroJobTests
             reply.attrs.Add(new AttrKV { id = 11, value = 50 });
             Play.Deliver(reply);
             Play.Deliver(new HeroInfoResp { id = self, name = "Ann", union_name = "", lv = 7, icon_id = 3, power = 900 });
-            Play.Deliver(new HeroRecordResp { id = self, win_times = 2 });
+            Play.Deliver(new HeroRecordResp { id = self, win_times = 2, def_win_times = 4 });
 
             LordProfileWindow window = Shown<LordProfileWindow>();
             Assert.Equal("Ann", Play.Text(window, "basicInfoSpr/nameBgSpr/Label"));
             Assert.EndsWith(":7", Play.Text(window, "basicInfoSpr/lordLvLbl"));
             Assert.Equal("head3", window.transform.Find("basicInfoSpr/picFrameSpr/picSpr").GetComponent<UISprite>().spriteName);
             Assert.Equal(5, window.transform.Find("scrollview/uitable").childCount);
+            LordAttrItem defenseWins = System.Array.Find(window.GetComponentsInChildren<LordAttrItem>(true),
+                row => Play.Text(row, "nameLbl") == "DefenseNumberOfVictories");
+            Assert.Equal("4", Play.Text(defenseWins, "value_2_Lbl"));
             Assert.Equal("KingDom:K1", Play.Text(window, "basicInfoSpr/kingdomSpr/kingdomLbl"));
         }
         finally
