@@ -84,8 +84,8 @@ public class ShopBuyItemWindow : UIPopup
             Trans[TxtLabel].text = itemData.displayDescribe;
         }
 
-        // The maximum is affordable gold divided by price, capped at 999. A result of -1 means
-        // there is no item yet, and then only the 999 cap applies.
+        // The maximum is the held price currency divided by price, capped at 999. A result of -1
+        // means there is no item yet, and then only the 999 cap applies.
         int maxBuyNum = GetMaxBuyNum();
         if (maxBuyNum >= 0)
         {
@@ -204,8 +204,8 @@ public class ShopBuyItemWindow : UIPopup
         if (itemVO == null)
             return -1;
 
-        // Affordability here always uses gold, whichever currency item the shop row names.
-        int totalNum = Singleton<UserDataMgr>.Instance.GetItemInfo(ItemBaseType.Gold);
+        // Affordability uses the held amount of the currency item that the shop row names.
+        int totalNum = itemVO.CurrentNum;
         double max = Math.Floor((float)totalNum / itemVO.ShopInfo.NeedItem.Count);
         return (int)max;
     }

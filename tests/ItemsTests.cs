@@ -1201,6 +1201,35 @@ public class ItemsTests : System.IDisposable
         }
     }
 
+    // A good sold for silver: the buy window's slider reaches as many as the silver held pays for.
+    [Fact]
+    public void BuyWindowCountsTheCurrencyTheGoodIsPricedIn()
+    {
+        EngineLoop.Reset();
+        UseItems(new ItemPB { ID = 1100004, Name = "Silver", Icon = "item_silver", Type = 1 });
+        var goods = new ShopData();
+        goods.shopPB.Add(new ShopPB { ID = 7, Sold = 1, NeedItem = new ItemField { ItemID = 1100004, Count = 100 } });
+        Play.UseTable<ShopTable>().LoadTable(goods);
+        try
+        {
+            var held = new QueryBagResp();
+            held.items.Add(new ItemsField { item_id = 1100004, count = 300 });
+            held.items.Add(new ItemsField { item_id = 1100005, count = 0 });
+            Play.Deliver(held);
+            AppFacade.Instance.SendNotification("ShowShopBuyItem", 7, false);
+            EngineLoop.RunFrame();
+            var buy = Play.Window<ShopBuyItemWindow>();
+            buy.transform.Find("CommonSlider/Slider").GetComponent<UISlider>().value = 1f;
+            Assert.Contains("[f5f0b7]3[-]", Play.Text(buy, "TotalQuantityLabel"));
+            Assert.Equal("300", Play.Text(buy, "BuyButton/BuyLabel"));
+        }
+        finally
+        {
+            Play.DropTable<ShopTable>();
+            Play.DropTable<ItemTable>();
+        }
+    }
+
     [Fact]
     public void EventListsRunByTablePriorityAndTheGoldAnswerMarksTheChestsDrawn()
     {
