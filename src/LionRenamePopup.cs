@@ -46,8 +46,8 @@ public class LionRenamePopup : UIPopup
         }
 
         var shopData = TableDataMgr.GetTable<ShopTable>().GetData(itembase.CfgData.ShopID);
-        // Compares the shop price against gold only, whatever currency the shop entry names.
-        isEnough = shopData.NeedItem.Count <= Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.Gold);
+        // Compares the shop price against the held amount of the currency the shop entry names.
+        isEnough = shopData.NeedItem.Count <= Singleton<ServerDataMgr>.Instance.GetItemInfoNum(shopData.NeedItem.ItemID);
         needItemID = shopData.NeedItem.ItemID;//货币类型
         // Without a card the price label is shown in place of the confirm label, and the confirm
         // path asks to pay currency.

@@ -729,6 +729,41 @@ public class HeroJobTests
         }
     }
 
+    // With no rename card, a rename priced in silver is paid with the silver held (and no gold).
+    [Fact]
+    public void LionRenameWithoutACardPaysInTheShopsCurrency()
+    {
+        UnityEngine.EngineLoop.Reset();
+        LionDataCenter center = GiveLion();
+        var items = new ItemData();
+        items.itemPB.Add(new ItemPB { ID = 1103045, Name = "RenameCard", ShopID = 45 });
+        Play.UseTable<ItemTable>().LoadTable(items);
+        var goods = new ShopData();
+        goods.shopPB.Add(new ShopPB { ID = 45, PropID = new ItemField { ItemID = 1103045, Count = 1 }, NeedItem = new ItemField { ItemID = (int)ItemBaseType.Silver, Count = 100 } });
+        Play.UseTable<ShopTable>().LoadTable(goods);
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new System.Collections.Generic.List<ItemsField> {
+            new ItemsField { item_id = (int)ItemBaseType.Silver, count = 300 }, new ItemsField { item_id = (int)ItemBaseType.Gold, count = 0 }, new ItemsField { item_id = 1103045, count = 0 } });
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            Play.Click(OpenLionMain(), "nameNode/setNameBtn");
+            LionRenamePopup popup = Shown<LionRenamePopup>();
+            Assert.Equal("100", Play.Text(popup, "ConfirmBtn/GoldSpr/GoldNumLbl"));
+            popup.transform.Find("ChangeNameInput").GetComponent<UIInput>().value = "Leo";
+            Play.Click(popup, "ConfirmBtn");
+            Play.Click(Play.Window<MsgBoxBase>(), "BtnConfirm");
+            Assert.Equal(new[] { "SHOW_WAITING" }, heard.Got);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            center.Clear();
+            Play.DropTable<ShopTable>();
+            Play.DropTable<ItemTable>();
+            Play.DropTable<LionCharacterTable>();
+        }
+    }
+
     // The lion upgrade prompt job: an upgrade push above the lion's level opens the prompt at the
     // first new level.
     [Fact]
