@@ -54,7 +54,7 @@ class LordChangeNameWindow : UIPopup
             Debuger.LogError("shopData is null");
             return;
         }
-        isEnough = shopData.NeedItem.Count <= Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.Gold);
+        isEnough = shopData.NeedItem.Count <= Singleton<ServerDataMgr>.Instance.GetItemInfoNum(shopData.NeedItem.ItemID);
         needItemID = shopData.NeedItem.ItemID;
         if (Singleton<ServerDataMgr>.Instance.GetItemInfoNum(itemDataList[0].ID) == 0) {
             Trans[goldSpr].gameObject.SetActive(true);

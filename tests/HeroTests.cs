@@ -357,6 +357,45 @@ public class HeroJobTests
         finally { Play.Forget(heard); }
     }
 
+    // A card of the given item type and subtype, none of it held, whose shop row costs 100 silver;
+    // 300 silver and no gold are held.
+    static void UseCardPricedInSilver(int id, int type, int subtype)
+    {
+        var items = new ItemData();
+        items.itemPB.Add(new ItemPB { ID = id, Name = "Card", Type = type, Subtypes = subtype, ShopID = 46 });
+        Play.UseTable<ItemTable>().LoadTable(items);
+        var goods = new ShopData();
+        goods.shopPB.Add(new ShopPB { ID = 46, PropID = new ItemField { ItemID = id, Count = 1 }, NeedItem = new ItemField { ItemID = (int)ItemBaseType.Silver, Count = 100 } });
+        Play.UseTable<ShopTable>().LoadTable(goods);
+        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new System.Collections.Generic.List<ItemsField> {
+            new ItemsField { item_id = (int)ItemBaseType.Silver, count = 300 }, new ItemsField { item_id = (int)ItemBaseType.Gold, count = 0 }, new ItemsField { item_id = id, count = 0 } });
+    }
+
+    // With no rename card, a lord rename priced in silver is paid with the silver held (and no gold).
+    [Fact]
+    public void ChangeNameWithoutACardPaysInTheShopsCurrency()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UseCardPricedInSilver(1104002, 4, 4002);
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            AppFacade.Instance.SendNotification(NotifyConst.show_change_name_win);
+            LordChangeNameWindow window = Shown<LordChangeNameWindow>();
+            Assert.Equal("100", Play.Text(window, "ConfirmBtn/GoldSpr/GoldNumLbl"));
+            window.transform.Find("ChangeNameInput").GetComponent<UIInput>().value = "Carl";
+            Play.Click(window, "ConfirmBtn");
+            Play.Click(Play.Window<MsgBoxBase>(), "BtnConfirm");
+            Assert.Equal(new[] { "SHOW_WAITING" }, heard.Got);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<ShopTable>();
+            Play.DropTable<ItemTable>();
+        }
+    }
+
     // The change icon job: the window lists one head per image row, the arrows move the choice
     // along them, and the server's reply sets the lord's icon.
     [Fact]
