@@ -242,8 +242,8 @@ class LordChangeIconWindow : UIPopup
 
     /// <summary>
     /// The chosen icon ID is stored before asking. With no owned item the prompt quotes the gold
-    /// price and sends the request only if gold covered the shop cost when the window opened;
-    /// otherwise the owned item is used.
+    /// price and sends the request only if the held currency of the shop row covered the shop
+    /// cost when the window opened; otherwise the owned item is used.
     /// </summary>
     void OnOkBtnClick()
     {
@@ -329,9 +329,9 @@ class LordChangeIconWindow : UIPopup
             Debuger.LogError("shopData is null");
             return;
         }
-        // Gold sufficiency is checked once at open; later gold changes are not seen until the
-        // window is rebuilt.
-        isEnough = shopData.NeedItem.Count <= Singleton<ServerDataMgr>.Instance.GetItemInfoBaseNum(ItemBaseType.Gold);
+        // Sufficiency of the currency the shop row names is checked once at open; later changes
+        // are not seen until the window is rebuilt.
+        isEnough = shopData.NeedItem.Count <= Singleton<ServerDataMgr>.Instance.GetItemInfoNum(shopData.NeedItem.ItemID);
         needItemID = shopData.NeedItem.ItemID;
     
 

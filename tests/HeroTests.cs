@@ -424,6 +424,34 @@ public class HeroJobTests
         finally { Play.DropTable<PlayerImageTable>(); }
     }
 
+    // With no icon card, an icon change priced in silver is paid with the silver held (and no gold).
+    [Fact]
+    public void ChangeIconWithoutACardPaysInTheShopsCurrency()
+    {
+        UnityEngine.EngineLoop.Reset();
+        var images = new PlayerImageData();
+        images.playerImagePB.Add(new PlayerImagePB { ID = 1, Icon = "head1", Resouce = "h1" });
+        Play.UseTable<PlayerImageTable>().LoadTable(images);
+        UseCardPricedInSilver(1103001, 3, 4001);
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            AppFacade.Instance.SendNotification(NotifyConst.show_change_icon_win);
+            LordChangeIconWindow window = Shown<LordChangeIconWindow>();
+            Assert.Equal("100", Play.Text(window, "ConfirmButton/GoldSpr/GoldLbl"));
+            Play.Click(window, "ConfirmButton");
+            Play.Click(Play.Window<MsgBoxBase>(), "BtnConfirm");
+            Assert.Equal(new[] { "SHOW_WAITING" }, heard.Got);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<ShopTable>();
+            Play.DropTable<ItemTable>();
+            Play.DropTable<PlayerImageTable>();
+        }
+    }
+
     // The other lord job: the show notification opens the window and asks for the lord, whose
     // reply fills the name and power and, when the lord shows them, the worn equipment.
     [Fact]
