@@ -198,9 +198,9 @@ internal class LordTalentWindow : UIFullScreen
         if(shopPB == null)
             return;
 
-        // Evaluated now and read later when the reset is confirmed. A gold change after this
-        // refresh is not seen until the next InitWindow.
-        isEnough = shopPB.NeedItem.Count <= ServerDataMgr.Instance.GetItemInfoBaseNum(ItemBaseType.Gold);
+        // Evaluated now and read later when the reset is confirmed. A change in the held currency
+        // of the shop entry after this refresh is not seen until the next InitWindow.
+        isEnough = shopPB.NeedItem.Count <= ServerDataMgr.Instance.GetItemInfoNum(shopPB.NeedItem.ItemID);
         needItemID = shopPB.NeedItem.ItemID;
         // If no reset item is owned, the button shows the gold price. Otherwise it shows how many
         // items are owned.

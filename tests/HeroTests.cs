@@ -515,6 +515,36 @@ public class HeroJobTests
         finally { Play.DropTable<TalentTechTypeTable>(); }
     }
 
+    // With no reset item, a talent reset priced in silver is paid with the silver held (and no gold).
+    [Fact]
+    public void TalentResetWithoutAnItemPaysInTheShopsCurrency()
+    {
+        UnityEngine.EngineLoop.Reset();
+        UseTalentRows();
+        var args = new ArgsData();
+        args.argsPB.Add(new ArgsPB { ID = 1, Name = "activation_price", Value = "1100005,500" });
+        args.argsPB.Add(new ArgsPB { ID = 2, Name = "talent_reset", Value = "1107001,1" });
+        Play.UseTable<ArgsTable>().LoadTable(args);
+        UseCardPricedInSilver(1107001, 4, 4005);
+        LordTalentWindow window = OpenTalents();
+        var heard = Play.Listen("SHOW_WAITING");
+        try
+        {
+            Assert.Equal("100", Play.Text(window, "Middle/Container/ResetButton/GoldSpr/GoldNum"));
+            Play.Click(window, "Middle/Container/ResetButton");
+            Play.Click(Play.Window<MsgBoxBase>(), "BtnConfirm");
+            Assert.Equal(new[] { "SHOW_WAITING" }, heard.Got);
+        }
+        finally
+        {
+            Play.Forget(heard);
+            Play.DropTable<ShopTable>();
+            Play.DropTable<ItemTable>();
+            Play.DropTable<ArgsTable>();
+            Play.DropTable<TalentTechTypeTable>();
+        }
+    }
+
     // The talent detail job: a click on a talent of the tree opens its detail at its level, and the
     // study reply raises the level shown.
     [Fact]
