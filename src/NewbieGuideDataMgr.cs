@@ -447,9 +447,9 @@ public class NewbieGuideDataMgr : Singleton<NewbieGuideDataMgr>
             }
             else
             {
-                // A node whose first step cannot be resolved also clears CurrentVO, even when
-                // another node was showing.
-                CurrentVO = null;
+                // A node whose first step cannot be resolved is dropped; a node already showing
+                // stays current.
+                vo = null;
             }
         });
         return isInit;

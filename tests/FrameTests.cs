@@ -575,17 +575,48 @@ public class FrameTests
         finally { DropGuide(); }
     }
 
-    // Guide node 2 follows node 1 and has the one step given; the guide starts with nothing finished.
-    static void UseGuide(SoltaTo.PB.Table.NewbieGuideSubPB step)
+    // A node that starts while another is on screen, but whose step's control is not there, is
+    // dropped: the node on screen stays current and a tap on its dialog still ends it.
+    [Fact]
+    public void NodeWhoseControlIsMissingLeavesTheNodeOnScreenCurrent()
+    {
+        EngineLoop.Reset();
+        UseGuide(new SoltaTo.PB.Table.NewbieGuideSubPB { ID = 11, GuideType = (int)GuideType.Dialog, ParametType = 1, ParametOne = "GuideHello" },
+            (new SoltaTo.PB.Table.NewbieGuidePB { ID = 3, Type = (int)TriggerType.OpenUI, ParametOne = 7 },
+             new SoltaTo.PB.Table.NewbieGuideSubPB { ID = 12, GuideType = (int)GuideType.GuideFrame, ParametType = 2, ParametOne = "No Panel/noBtn" }));
+        try
+        {
+            Play.Deliver(new NewbieGuideResp { id = 1 });
+            AppFacade.Instance.SendNotification("OPEN_UI", 7);
+            EngineLoop.RunFrame();
+            var window = Play.Window<NewbieGuideWindow>();
+            Assert.Equal("[b]GuideHello[-]", Text(window, "Dialog/Content/Label"));
+
+            Play.Click(window, "Dialog");
+            Assert.False(window.gameObject.activeSelf);
+        }
+        finally { DropGuide(); }
+    }
+
+    // Guide node 2 follows node 1 and has the one step given, and each further node given has its
+    // step; the guide starts with nothing finished.
+    static void UseGuide(SoltaTo.PB.Table.NewbieGuideSubPB step,
+        params (SoltaTo.PB.Table.NewbieGuidePB node, SoltaTo.PB.Table.NewbieGuideSubPB step)[] more)
     {
         var nodes = new SoltaTo.PB.Table.NewbieGuideData();
         nodes.newbieGuidePB.Add(new SoltaTo.PB.Table.NewbieGuidePB { ID = 1, Type = (int)TriggerType.NodeGudie });
         var second = new SoltaTo.PB.Table.NewbieGuidePB { ID = 2, Type = (int)TriggerType.NodeGudie, ParametOne = 1 };
         second.Item.Add(step.ID);
         nodes.newbieGuidePB.Add(second);
-        Play.UseTable<SoltaTo.PB.Table.NewbieGuideTable>().LoadTable(nodes);
         var steps = new SoltaTo.PB.Table.NewbieGuideSubData();
         steps.newbieGuideSubPB.Add(step);
+        foreach (var (node, nodeStep) in more)
+        {
+            node.Item.Add(nodeStep.ID);
+            nodes.newbieGuidePB.Add(node);
+            steps.newbieGuideSubPB.Add(nodeStep);
+        }
+        Play.UseTable<SoltaTo.PB.Table.NewbieGuideTable>().LoadTable(nodes);
         Play.UseTable<SoltaTo.PB.Table.NewbieGuideSubTable>().LoadTable(steps);
         Singleton<NewbieGuideDataMgr>.Instance.Init(new List<int>());
     }
