@@ -29,11 +29,16 @@ public class UnLockBuildPopup : UIPopup
     #endregion
 
     /// <summary>
-    /// Adds one row per entry with no clearing first, so a second call on an open popup adds
-    /// duplicate rows and throws on repeated keys.
+    /// Adds one row per entry after removing the rows of an earlier call, so a second call on an
+    /// open popup replaces its rows.
     /// </summary>
     public void InitView(Dictionary<int, UnLockBuildVO> dict)
     {
+        foreach (UnLockBuildItem oldItem in _itemDict.Values)
+        {
+            DestroyImmediate(oldItem.gameObject);
+        }
+        _itemDict.Clear();
         foreach (KeyValuePair<int, UnLockBuildVO> kv in dict)
         {
             GameObject item = Instantiate(Trans[UnLockItem].gameObject);

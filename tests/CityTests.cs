@@ -655,7 +655,8 @@ public class CityTests : System.IDisposable
     }
 
     // Unlock a building: the unlock window lists the building's unlock items that are held, or
-    // sold in the shop; using one asks the server to unlock it.
+    // sold in the shop; using one asks the server to unlock it. Another locked building tapped
+    // while the window is open takes the window's rows.
     [Fact]
     public void UnlockListsTheUnlockItemsAndUsesOne()
     {
@@ -682,6 +683,14 @@ public class CityTests : System.IDisposable
             Assert.Equal(2, ((UnLockBuildVO)heard.Body).ItemNeedNum);
         }
         finally { Play.Forget(heard); }
+
+        CityEntityVO other = Building(BuildType.Prison, 1);
+        other.BuildData.UnlockItems = new ItemList();
+        other.BuildData.UnlockItems.Items.Add(new ItemField { ItemID = 1001, Count = 4 });
+        AppFacade.Instance.SendNotification("SHOW_BUILD_UNLOCK", other);
+        Frames();
+        row = Assert.Single(Play.Window<UnLockBuildPopup>().GetComponentsInChildren<UnLockBuildItem>());
+        Assert.Equal("5", Text(row, "BlockItem/CountBg/CountLab"));
     }
 
     // Wall defence and repair: opening the wall asks the server for its state; a wall not burning
