@@ -571,8 +571,8 @@ public class NewbieGuideDataMgr : Singleton<NewbieGuideDataMgr>
                 {
                     CurrentVO = _waitQueue.Dequeue();
                     // Only the node at the front of the queue is checked. If it belongs to another
-                    // scene it goes to the back and nothing is shown until the next trigger, while
-                    // the queue keeps the node.
+                    // scene it goes to the back and the guide is hidden until the next trigger,
+                    // while the queue keeps the node.
                     if (CurrentVO.GuideSceneType == Singleton<SceneMgr>.Instance.CurrSceneType)
                     {
                         IsDelayed(CurrentVO, ()=>
@@ -584,6 +584,7 @@ public class NewbieGuideDataMgr : Singleton<NewbieGuideDataMgr>
                     {
                         _waitQueue.Enqueue(CurrentVO);
                         CurrentVO = null;
+                        AppFacade.Instance.SendNotification("HIDE_NEWBIEGUIDE");
                     }
                 }
                 else

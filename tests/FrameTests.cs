@@ -598,6 +598,37 @@ public class FrameTests
         finally { DropGuide(); }
     }
 
+    // A node that waits behind the one on screen but belongs to another scene than the one the
+    // player has gone to stays waiting when the node on screen ends, and the guide is hidden.
+    [Fact]
+    public void NodeEndingBeforeAWaitingNodeOfAnotherSceneHidesTheGuide()
+    {
+        EngineLoop.Reset();
+        SceneType scene = Singleton<SceneMgr>.Instance.CurrSceneType;
+        Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.City;
+        UseGuide(new SoltaTo.PB.Table.NewbieGuideSubPB { ID = 11, GuideType = (int)GuideType.Dialog, ParametType = 1, ParametOne = "GuideHello" },
+            (new SoltaTo.PB.Table.NewbieGuidePB { ID = 3, Type = (int)TriggerType.GotoWorldMap, Scene = (int)SceneType.City },
+             new SoltaTo.PB.Table.NewbieGuideSubPB { ID = 12, GuideType = (int)GuideType.Dialog, ParametType = 1, ParametOne = "GuideMap" }));
+        try
+        {
+            Play.Deliver(new NewbieGuideResp { id = 1 });
+            AppFacade.Instance.SendNotification("GOTO_WORLD_MAP");
+            EngineLoop.RunFrame();
+            var window = Play.Window<NewbieGuideWindow>();
+            Assert.Equal("[b]GuideHello[-]", Text(window, "Dialog/Content/Label"));
+
+            Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.Map;
+            Play.Click(window, "Dialog");
+            Assert.Null(Singleton<NewbieGuideDataMgr>.Instance.CurrentVO);
+            Assert.False(window.gameObject.activeSelf);
+        }
+        finally
+        {
+            Singleton<SceneMgr>.Instance.CurrSceneType = scene;
+            DropGuide();
+        }
+    }
+
     // Guide node 2 follows node 1 and has the one step given, and each further node given has its
     // step; the guide starts with nothing finished.
     static void UseGuide(SoltaTo.PB.Table.NewbieGuideSubPB step,
