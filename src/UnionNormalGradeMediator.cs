@@ -12,8 +12,8 @@ using PureMVC.Interfaces;
 public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, UnionNormalGradeWindow>
 {   
     /// <summary>
-    /// Static, so the value outlives the window. It is set from the member only while it is 0, and
-    /// MinusNum then sets it to the last requested grade.
+    /// Static, so the value outlives the window. It is set from the member while it is 0 or the
+    /// member changes, and MinusNum then sets it to the last requested grade.
     /// </summary>
     public static int memberNormalGrade = 0;
     public int specialGrade;
@@ -92,9 +92,10 @@ public class UnionNormalGradeMediator : BaseMediator<UnionNormalGradeMediator, U
                 }
             }
             
-            // When the static is already non-zero, the grade from an earlier open is kept and this
-            // member's own grade is ignored.
-            if (memberNormalGrade == 0)
+            // When the static is already non-zero and this is the member of the earlier open, the
+            // grade from that open is kept and this member's own grade is ignored; another member
+            // takes its own grade.
+            if (memberNormalGrade == 0 || memberNormalGradeId != member.id)
             {
                 memberNormalGrade = member.normal_grade;
             }

@@ -522,6 +522,7 @@ public class UnionTests : System.IDisposable
             var resp = new UnionMembersResp();
             resp.normal_member.Add(Member(41, "Ash", 105));
             resp.normal_member.Add(Member(42, "Bo", 104));
+            resp.normal_member.Add(Member(43, "Cy", 102));
             ListMembers(resp);
             Show("show_union_normal_grade_wnd", Member(42, "Bo", 104));
             UnionNormalGradeWindow grade = Play.Window<UnionNormalGradeWindow>();
@@ -536,6 +537,11 @@ public class UnionTests : System.IDisposable
             Assert.Equal(1, Singleton<UnionMemberDataCenter>.Instance.R3Num);
             Assert.Contains("SuccessfullyAdjusted", Texts());
             Assert.Equal("[B]R3(1/4[-])", Play.Text(grade, "bgSpr/elderBtn/elderLbl"));
+
+            // Another member's grade window greys that member's own grade, not Bo's.
+            Show("show_union_normal_grade_wnd", Member(43, "Cy", 102));
+            Assert.True(grade.transform.Find("bgSpr/elderBtn").GetComponent<BoxCollider>().enabled);
+            Assert.False(grade.transform.Find("bgSpr/eliteBtn").GetComponent<BoxCollider>().enabled);
         }
         finally
         {
