@@ -152,11 +152,13 @@ public class CityProgressComponent: IEntityComponent
     /// </summary>
     public void ShowView()
     {
-        SetIcon();
         _progressObj.SetActive(true);
         // ShowView adds the handler each time it is called, and HideView removes one; calls must
         // stay paired or OnTimer runs more than once per tick.
         Singleton<TimeDataMgr>.Instance.OnTimerEvent += OnTimer;
+        // SetIcon runs last, so in a state without a bar it hides the bar again and removes the
+        // handler.
+        SetIcon();
     }
     /// <summary>
     /// 隐藏更多节点

@@ -252,11 +252,15 @@ public class CitySceneTests : System.IDisposable
     }
 
     // Progress bar: a building that the server's push puts to upgrading shows, over the model, the
-    // bar with the upgrade icon, the time left and the part of the time gone.
+    // bar with the upgrade icon, the time left and the part of the time gone; an idle building
+    // asked to show it keeps it hidden.
     [Fact]
     public void UpgradingBuildingShowsItsProgressBar()
     {
         City((BuildType.Castle, 1, 1001));
+        CityEntity castle = CityMgr.GetEntityByPID(1001);
+        castle.Progress.ShowView();
+        Assert.False(castle.Model.Find("ProgressPos").GetChild(0).gameObject.activeSelf);
         int now = Singleton<TimeMgr>.Instance.GetCurrentServerTime();
         Singleton<TimeDataMgr>.Instance.SetServerTime(now);              // the clock the bar reads, as the city tests set it
         var work = new Progress { begin_time = now - 1800, total_time = 3600 };
