@@ -570,10 +570,10 @@ public class NewbieGuideDataMgr : Singleton<NewbieGuideDataMgr>
                 if (_waitQueue.Count > 0) 
                 {
                     CurrentVO = _waitQueue.Dequeue();
-                    // Only the node at the front of the queue is checked. If it belongs to another
-                    // scene it goes to the back and the guide is hidden until the next trigger,
-                    // while the queue keeps the node.
-                    if (CurrentVO.GuideSceneType == Singleton<SceneMgr>.Instance.CurrSceneType)
+                    // Only the node at the front of the queue is checked. A node of no scene (None)
+                    // shows in any scene. If it belongs to another scene it goes to the back and the
+                    // guide is hidden until the next trigger, while the queue keeps the node.
+                    if (CurrentVO.GuideSceneType == SceneType.None || CurrentVO.GuideSceneType == Singleton<SceneMgr>.Instance.CurrSceneType)
                     {
                         IsDelayed(CurrentVO, ()=>
                         {

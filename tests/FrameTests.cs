@@ -598,6 +598,36 @@ public class FrameTests
         finally { DropGuide(); }
     }
 
+    // A node of no scene that starts while another is on screen waits, and shows once the node on
+    // screen ends, here in the city.
+    [Fact]
+    public void WaitingNodeOfNoSceneShowsWhenTheNodeOnScreenEnds()
+    {
+        EngineLoop.Reset();
+        SceneType scene = Singleton<SceneMgr>.Instance.CurrSceneType;
+        Singleton<SceneMgr>.Instance.CurrSceneType = SceneType.City;
+        UseGuide(new SoltaTo.PB.Table.NewbieGuideSubPB { ID = 11, GuideType = (int)GuideType.Dialog, ParametType = 1, ParametOne = "GuideHello" },
+            (new SoltaTo.PB.Table.NewbieGuidePB { ID = 3, Type = (int)TriggerType.OpenUI, ParametOne = 7 },
+             new SoltaTo.PB.Table.NewbieGuideSubPB { ID = 12, GuideType = (int)GuideType.Dialog, ParametType = 1, ParametOne = "GuideTalent" }));
+        try
+        {
+            Play.Deliver(new NewbieGuideResp { id = 1 });
+            AppFacade.Instance.SendNotification("OPEN_UI", 7);
+            EngineLoop.RunFrame();
+            var window = Play.Window<NewbieGuideWindow>();
+            Assert.Equal("[b]GuideHello[-]", Text(window, "Dialog/Content/Label"));
+
+            Play.Click(window, "Dialog");
+            Assert.Equal(3, Singleton<NewbieGuideDataMgr>.Instance.CurrentVO.GuideID);
+            Assert.Equal("[b]GuideTalent[-]", Text(window, "Dialog/Content/Label"));
+        }
+        finally
+        {
+            Singleton<SceneMgr>.Instance.CurrSceneType = scene;
+            DropGuide();
+        }
+    }
+
     // A node that waits behind the one on screen but belongs to another scene than the one the
     // player has gone to stays waiting when the node on screen ends, and the guide is hidden.
     [Fact]
@@ -652,13 +682,16 @@ public class FrameTests
         Singleton<NewbieGuideDataMgr>.Instance.Init(new List<int>());
     }
 
-    // With no guide rows the guide is off again; the node report that found no game socket started
-    // a reconnect, which ends here.
+    // With no guide rows the guide is off again, with no node current or waiting; the node report
+    // that found no game socket started a reconnect, which ends here.
     static void DropGuide()
     {
         Play.DropTable<SoltaTo.PB.Table.NewbieGuideTable>();
         Play.DropTable<SoltaTo.PB.Table.NewbieGuideSubTable>();
-        Singleton<NewbieGuideDataMgr>.Instance.Init(new List<int>());
+        NewbieGuideDataMgr guide = Singleton<NewbieGuideDataMgr>.Instance;
+        guide.Init(new List<int>());
+        guide.CurrentVO = null;
+        ((Queue<NewbieGuideVO>)typeof(NewbieGuideDataMgr).GetField("_waitQueue", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(guide)).Clear();
         Play.NoReconnect();
     }
 
