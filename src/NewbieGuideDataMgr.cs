@@ -404,13 +404,14 @@ public class NewbieGuideDataMgr : Singleton<NewbieGuideDataMgr>
     }
 
     /// <summary>
-    /// Runs action after the step's DelayTime. Whenever the delay is positive, the mask
-    /// notification is sent first so input is blocked during the wait.
+    /// Runs action after the step's DelayTime. When the delay is positive and no other node is on
+    /// screen, the mask notification is sent first so input is blocked during the wait; a node that
+    /// will wait behind the one on screen leaves that one as it is.
     /// </summary>
     private void IsDelayed(NewbieGuideVO vo, Action action)
     {
         float time = vo.SubData.DelayTime;
-        if (time > 0)
+        if (time > 0 && (CurrentVO == null || CurrentVO == vo))
         {
             AppFacade.Instance.SendNotification("SHOW_NEWBIEGUIDE_MASK");
         }

@@ -628,6 +628,29 @@ public class FrameTests
         }
     }
 
+    // A node whose first step comes after a delay, starting while another is on screen, leaves the
+    // node on screen shown, and a tap on its dialog ends it.
+    [Fact]
+    public void DelayedNodeStartingBehindTheNodeOnScreenLeavesItShown()
+    {
+        EngineLoop.Reset();
+        UseGuide(new SoltaTo.PB.Table.NewbieGuideSubPB { ID = 11, GuideType = (int)GuideType.Dialog, ParametType = 1, ParametOne = "GuideHello" },
+            (new SoltaTo.PB.Table.NewbieGuidePB { ID = 3, Type = (int)TriggerType.OpenUI, ParametOne = 7 },
+             new SoltaTo.PB.Table.NewbieGuideSubPB { ID = 12, GuideType = (int)GuideType.Dialog, ParametType = 1, ParametOne = "GuideTalent", DelayTime = 5 }));
+        try
+        {
+            Play.Deliver(new NewbieGuideResp { id = 1 });
+            EngineLoop.RunFrame();
+            AppFacade.Instance.SendNotification("OPEN_UI", 7);
+            var window = Play.Window<NewbieGuideWindow>();
+            Assert.True(window.transform.Find("Dialog").gameObject.activeSelf);
+
+            Play.Click(window, "Dialog");
+            Assert.False(window.gameObject.activeSelf);
+        }
+        finally { DropGuide(); }
+    }
+
     // A node that waits behind the one on screen but belongs to another scene than the one the
     // player has gone to stays waiting when the node on screen ends, and the guide is hidden.
     [Fact]
