@@ -371,6 +371,16 @@ public class HeroJobTests
             new ItemsField { item_id = (int)ItemBaseType.Silver, count = 300 }, new ItemsField { item_id = (int)ItemBaseType.Gold, count = 0 }, new ItemsField { item_id = id, count = 0 } });
     }
 
+    // The price label reads 100, and confirming with the card not held, then confirming the
+    // payment, sends the request.
+    static void PaysOneHundred(UnityEngine.Component window, string priceLabel, string confirmButton, Play.Heard heard)
+    {
+        Assert.Equal("100", Play.Text(window, priceLabel));
+        Play.Click(window, confirmButton);
+        Play.Click(Play.Window<MsgBoxBase>(), "BtnConfirm");
+        Assert.Equal(new[] { "SHOW_WAITING" }, heard.Got);
+    }
+
     // With no rename card, a lord rename priced in silver is paid with the silver held (and no gold).
     [Fact]
     public void ChangeNameWithoutACardPaysInTheShopsCurrency()
@@ -382,11 +392,8 @@ public class HeroJobTests
         {
             AppFacade.Instance.SendNotification(NotifyConst.show_change_name_win);
             LordChangeNameWindow window = Shown<LordChangeNameWindow>();
-            Assert.Equal("100", Play.Text(window, "ConfirmBtn/GoldSpr/GoldNumLbl"));
             window.transform.Find("ChangeNameInput").GetComponent<UIInput>().value = "Carl";
-            Play.Click(window, "ConfirmBtn");
-            Play.Click(Play.Window<MsgBoxBase>(), "BtnConfirm");
-            Assert.Equal(new[] { "SHOW_WAITING" }, heard.Got);
+            PaysOneHundred(window, "ConfirmBtn/GoldSpr/GoldNumLbl", "ConfirmBtn", heard);
         }
         finally
         {
@@ -438,10 +445,7 @@ public class HeroJobTests
         {
             AppFacade.Instance.SendNotification(NotifyConst.show_change_icon_win);
             LordChangeIconWindow window = Shown<LordChangeIconWindow>();
-            Assert.Equal("100", Play.Text(window, "ConfirmButton/GoldSpr/GoldLbl"));
-            Play.Click(window, "ConfirmButton");
-            Play.Click(Play.Window<MsgBoxBase>(), "BtnConfirm");
-            Assert.Equal(new[] { "SHOW_WAITING" }, heard.Got);
+            PaysOneHundred(window, "ConfirmButton/GoldSpr/GoldLbl", "ConfirmButton", heard);
         }
         finally
         {
@@ -530,10 +534,7 @@ public class HeroJobTests
         var heard = Play.Listen("SHOW_WAITING");
         try
         {
-            Assert.Equal("100", Play.Text(window, "Middle/Container/ResetButton/GoldSpr/GoldNum"));
-            Play.Click(window, "Middle/Container/ResetButton");
-            Play.Click(Play.Window<MsgBoxBase>(), "BtnConfirm");
-            Assert.Equal(new[] { "SHOW_WAITING" }, heard.Got);
+            PaysOneHundred(window, "Middle/Container/ResetButton/GoldSpr/GoldNum", "Middle/Container/ResetButton", heard);
         }
         finally
         {
@@ -832,24 +833,14 @@ public class HeroJobTests
     {
         UnityEngine.EngineLoop.Reset();
         LionDataCenter center = GiveLion();
-        var items = new ItemData();
-        items.itemPB.Add(new ItemPB { ID = 1103045, Name = "RenameCard", ShopID = 45 });
-        Play.UseTable<ItemTable>().LoadTable(items);
-        var goods = new ShopData();
-        goods.shopPB.Add(new ShopPB { ID = 45, PropID = new ItemField { ItemID = 1103045, Count = 1 }, NeedItem = new ItemField { ItemID = (int)ItemBaseType.Silver, Count = 100 } });
-        Play.UseTable<ShopTable>().LoadTable(goods);
-        Singleton<ServerDataMgr>.Instance.UpdateItemInfoDic(new System.Collections.Generic.List<ItemsField> {
-            new ItemsField { item_id = (int)ItemBaseType.Silver, count = 300 }, new ItemsField { item_id = (int)ItemBaseType.Gold, count = 0 }, new ItemsField { item_id = 1103045, count = 0 } });
+        UseCardPricedInSilver(1103045, 0, 0);
         var heard = Play.Listen("SHOW_WAITING");
         try
         {
             Play.Click(OpenLionMain(), "nameNode/setNameBtn");
             LionRenamePopup popup = Shown<LionRenamePopup>();
-            Assert.Equal("100", Play.Text(popup, "ConfirmBtn/GoldSpr/GoldNumLbl"));
             popup.transform.Find("ChangeNameInput").GetComponent<UIInput>().value = "Leo";
-            Play.Click(popup, "ConfirmBtn");
-            Play.Click(Play.Window<MsgBoxBase>(), "BtnConfirm");
-            Assert.Equal(new[] { "SHOW_WAITING" }, heard.Got);
+            PaysOneHundred(popup, "ConfirmBtn/GoldSpr/GoldNumLbl", "ConfirmBtn", heard);
         }
         finally
         {
