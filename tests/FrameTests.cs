@@ -853,6 +853,31 @@ public class FrameTests
         Assert.False(Singleton<SoltaTo.Net.NetMgr>.Instance.IsConnected(ConnectType.Login));
     }
 
+    // A login with "remember" off keeps the account but writes no password to the account file.
+    [Fact]
+    public void LoginWithRememberOffSavesNoPassword()
+    {
+        EngineLoop.Reset();
+        Play.NoReconnect();
+        AppFacade.Instance.SendNotification("ShowLoginWindow");
+        EngineLoop.RunFrame();
+        LoginWindow login = Play.Window<LoginWindow>();
+        login.transform.Find("Remember").GetComponent<UIToggle>().value = false;
+        login.transform.Find("User").GetComponent<UIInput>().value = "tester";
+        login.transform.Find("Password").GetComponent<UIInput>().value = "secret";
+        try
+        {
+            Play.Click(login, "LoginBtn");
+            // The connection's answer, here a refusal, frees the button again.
+            var clicked = typeof(LoginWindow).GetField("_isClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Play.Until(() => !(bool)clicked.GetValue(login));
+            UserConfig.AccountData saved = UserConfig.Instance.LoadAccount();
+            Assert.Equal("tester", saved.userName);
+            Assert.Equal("", saved.passWord);
+        }
+        finally { PlayerPrefs.SetInt("isRemember", 1); }
+    }
+
     // Lord names: 3 to 15 characters, letters, digits, CJK and the middle dot only, and none of the
     // filter table's words; the first rule broken names its toast.
     [Fact]
