@@ -21,7 +21,7 @@ public class UserConfig : Singleton<UserConfig>
         accountData.passWord = pwd;
         try
         {
-            using (Stream writeFile = File.Open(PathUtil.persistentDataPath + configFileName, FileMode.OpenOrCreate, FileAccess.Write))
+            using (Stream writeFile = File.Open(PathUtil.persistentDataPath + configFileName, FileMode.Create, FileAccess.Write))
             using (BinaryWriter writer = new BinaryWriter(writeFile, Encoding.UTF8))
             {
                 writer.Write(accountData.userName ?? string.Empty);

@@ -853,12 +853,14 @@ public class FrameTests
         Assert.False(Singleton<SoltaTo.Net.NetMgr>.Instance.IsConnected(ConnectType.Login));
     }
 
-    // A login with "remember" off keeps the account but writes no password to the account file.
+    // A login with "remember" off keeps the account but leaves no password in the account file,
+    // not even one an earlier login saved.
     [Fact]
     public void LoginWithRememberOffSavesNoPassword()
     {
         EngineLoop.Reset();
         Play.NoReconnect();
+        UserConfig.Instance.SaveAccount("tester", "secret");
         AppFacade.Instance.SendNotification("ShowLoginWindow");
         EngineLoop.RunFrame();
         LoginWindow login = Play.Window<LoginWindow>();
@@ -874,6 +876,7 @@ public class FrameTests
             UserConfig.AccountData saved = UserConfig.Instance.LoadAccount();
             Assert.Equal("tester", saved.userName);
             Assert.Equal("", saved.passWord);
+            Assert.DoesNotContain("secret", System.IO.File.ReadAllText(PathUtil.persistentDataPath + "account.dat"));
         }
         finally { PlayerPrefs.SetInt("isRemember", 1); }
     }
