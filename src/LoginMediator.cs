@@ -111,9 +111,8 @@ public class LoginMediator : BaseMediator<LoginMediator, LoginWindow>
         }
         else
         {
-            // The account is saved before connecting, so it is kept even if the connection fails;
-            // the password only when the login window is to remember it.
-            UserConfig.Instance.SaveAccount(vo.UserName, PlayerPrefs.GetInt("isRemember") == 1 ? vo.PassWord : string.Empty);
+            // The account is saved before connecting, so it is kept even if the connection fails.
+            UserConfig.Instance.SaveAccount(vo.UserName, vo.PassWord);
 
             var info = ServerInfoMgr.Instance.GetCurrentServerInfo();
 

@@ -74,7 +74,7 @@ public class RegisterMediator : BaseMediator<RegisterMediator, RegisterWindow>
         }
 
         UserConfig config = Singleton<UserConfig>.Instance;
-        config.SaveAccount(vo.UserName, PlayerPrefs.GetInt("isRemember") == 1 ? vo.PassWord : string.Empty);
+        config.SaveAccount(vo.UserName, vo.PassWord);
 
         ServerInfo info = Singleton<ServerInfoMgr>.Instance.GetCurrentServerInfo();
         if (info != null)

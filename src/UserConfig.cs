@@ -18,7 +18,8 @@ public class UserConfig : Singleton<UserConfig>
     {
         AccountData accountData = new AccountData();
         accountData.userName = name;
-        accountData.passWord = pwd;
+        // The password is kept only when the login window is to remember it.
+        accountData.passWord = PlayerPrefs.GetInt("isRemember") == 1 ? pwd : string.Empty;
         try
         {
             using (Stream writeFile = File.Open(PathUtil.persistentDataPath + configFileName, FileMode.Create, FileAccess.Write))

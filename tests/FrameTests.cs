@@ -860,6 +860,7 @@ public class FrameTests
     {
         EngineLoop.Reset();
         Play.NoReconnect();
+        PlayerPrefs.SetInt("isRemember", 1);
         UserConfig.Instance.SaveAccount("tester", "secret");
         AppFacade.Instance.SendNotification("ShowLoginWindow");
         EngineLoop.RunFrame();
